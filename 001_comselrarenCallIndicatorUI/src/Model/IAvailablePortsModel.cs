@@ -1,0 +1,10 @@
+namespace com.selraren.CallIndicator.UI.Model
+{
+    interface IAvailablePortsModel
+    {
+        IPortTreeRootNode Tree
+        {
+            get;
+        }
+    }
+}

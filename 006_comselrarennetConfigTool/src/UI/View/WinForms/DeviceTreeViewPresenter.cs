@@ -1,0 +1,14 @@
+using com.selraren.netConfigTool.UI.Presenter;
+
+namespace com.selraren.netConfigTool.UI.View.WinForms
+{
+	/// <summary>
+	/// Empty placeholder type that only fixes the presenter interface for the view base class.
+	/// </summary>
+	public class DeviceTreeViewPresenter : View<IDeviceTreePresenter>
+	{
+        public DeviceTreeViewPresenter()
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using com.selraren.netConfigTool.UI.Presenter;
+
+namespace com.selraren.netConfigTool.UI.View.WinForms
+{
+    /// <summary>
+    /// Binds the generic View base to IMainPresenter, so MainView inherits a non-generic class.
+    /// </summary>
+    public class MainViewPresenter : View<IMainPresenter>
+    {
+    }
+}

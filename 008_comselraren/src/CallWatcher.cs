@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using com.selraren.Data;
+using com.selraren.recsClient;
+
+namespace com.selraren
+{
+    public partial class CallWatcher
+        : System.Windows.Forms.Form
+    {
+        #region Members
+        private CallPopUpApplicationContext appContext;
+        private HostService hostService;
+        /// <summary>
+        /// Maps a call uid to its note window. A null value means the window was disposed but the
+        /// call is not yet released, which blocks a new window for that uid. Handlers on other
+        /// threads use it, so every access locks it.
+        /// </summary>
+        private Dictionary<ulong, CallPopUpWindow> activeCalls;
+        private QueueLineState.Origination origination;
+        private int closeTimeoutSec;
+        private string passwordHash;
+        #endregion
+        #region Properties
+        public Host[] Hosts { get { return hostService.Hosts; } }
+        public QueueLineState.Origination ValidOrigination { get { return origination; } set { origination = value; } }
+        public int CloseTimeout { get { return closeTimeoutSec; } set { closeTimeoutSec = value; } }
+        public string PasswordHash { get { return passwordHash; } set { passwordHash = value; } }
+        #endregion
+        public CallWatcher(CallPopUpApplicationContext appContext) {
+
+            this.appContext = appContext;
+            activeCalls = new Dictionary<ulong, CallPopUpWindow>();
+            // The main form is zero-sized and hidden in OnLoad, so it only serves as the UI-thread
+            // target for Invoke.
+            this.Width = 0;
+            this.Height = 0;
+            // Settings are loaded before hostService exists, so a failed load's saveConfiguration
+            // skips saving hosts.
+            loadConfiguration();
+            hostService = new HostService(configurationFilePath, "hosts.xml");
+            hostService.CallChanged += new CallChangedHandler(HostService_CallChanged);
+            hostService.HostConnected += new HostChangedHandler(hostService_HostConnected);
+            hostService.HostDisconnected += new HostChangedHandler(hostService_HostDisconnected);
+            hostService.startup();
+        }
+        #region Class methods
+        #region Configuration
+        /// <summary>
+        /// Per-user folder under the application data directory, shared by settings.xml and
+        /// hosts.xml.
+        /// </summary>
+        public static string configurationFilePath { get { return System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + System.IO.Path.DirectorySeparatorChar + "selraren" + System.IO.Path.DirectorySeparatorChar + "CallPopUp"; } }
+        #endregion
+        #region Host management
+        public void addHost(Host host) {
+            hostService.addHost(host);
+        }
+        public void removeHost(Host host) {
+            hostService.removeHost(host);
+        }
+        #endregion
+        #region Configuration management
+        private void loadConfiguration() {
+            try {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load(configurationFilePath + System.IO.Path.DirectorySeparatorChar + "settings.xml");
+                if (doc.DocumentElement["origination"] != null) {
+                    origination = (QueueLineState.Origination)Enum.Parse(typeof(QueueLineState.Origination)
+                        , doc.DocumentElement["origination"].InnerText);
+                } else {
+                    origination = QueueLineState.Origination.Ignore;
+                }
+                if (doc.DocumentElement["closeWindowTimeout"] != null) {
+                    // A non-numeric timeout falls back to 0, as does a missing element.
+                    if (!Int32.TryParse(doc.DocumentElement["closeWindowTimeout"].InnerText, out closeTimeoutSec))
+                        closeTimeoutSec = 0;
+                } else {
+                    closeTimeoutSec = 0;
+                }
+                if (doc.DocumentElement["password"] != null) {
+                    passwordHash = doc.DocumentElement["password"].InnerText;
+                } else {
+                    passwordHash = "";
+                }
+            } catch {
+                origination = QueueLineState.Origination.Ignore;
+                closeTimeoutSec = 0;
+                saveConfiguration();
+            }
+        }
+        public void saveConfiguration() {
+            if (hostService != null) {
+                hostService.saveHosts();
+            }
+            try {
+                string dirname = configurationFilePath;
+                if (dirname != null && !System.IO.Directory.Exists(dirname)) {
+                    System.IO.Directory.CreateDirectory(dirname);
+                }
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                doc.AppendChild(doc.CreateElement("settings"));
+                doc.DocumentElement.AppendChild(doc.CreateElement("origination"));
+                doc.DocumentElement["origination"].InnerText = origination.ToString();
+                doc.DocumentElement.AppendChild(doc.CreateElement("closeWindowTimeout"));
+                doc.DocumentElement["closeWindowTimeout"].InnerText = closeTimeoutSec.ToString();
+                doc.DocumentElement.AppendChild(doc.CreateElement("password"));
+                doc.DocumentElement["password"].InnerText = passwordHash;
+
+                doc.Save(dirname + System.IO.Path.DirectorySeparatorChar + "settings.xml");
+            } catch (Exception err) {
+                MessageSheet.Show(this, err.ToString());
+            }
+        }
+        #endregion
+        #region Event handlers
+        private void hostService_HostConnected(Host host) {
+            // The phone book service is reached on the call service port plus one, for example
+            // 5000 gives 5001. If it does not connect, the host gets no Tag and none of its calls
+            // open note windows.
+            PhoneBookConnection pbConn = new PhoneBookConnection(host.Name, host.Port + 1);
+            if (pbConn.connect()) {
+                host.Tag = pbConn;
+            }
+        }
+        private void hostService_HostDisconnected(Host host) {
+            PhoneBookConnection pbConn = host.Tag as PhoneBookConnection;
+            if (pbConn != null) {
+                lock (activeCalls) {
+                    // Every note window for a call on the disconnecting host is asked to close,
+                    // because its phone book connection is about to be closed.
+                    foreach (KeyValuePair<ulong, CallPopUpWindow> item in activeCalls) {
+                        foreach (Probe probe in host.Probes) {
+                            foreach (Port port in probe.Ports) {
+                                foreach (Channel chan in port.Channels) {
+                                    foreach (Call call in chan.Calls) {
+                                        if (call.Uid == item.Key && item.Value != null) {
+                                            item.Value.wantClose(true);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                pbConn.close();
+                host.Tag = null;
+            }
+        }
+        #endregion
+        protected override void OnLoad(EventArgs e) {
+            base.OnLoad(e);
+            this.Hide();
+            ShowInTaskbar = false;
+            if (appContext.ShowPhoneBookOnly) {
+                appContext.showPhoneBookForm();
+            }
+        }
+        #region Comment form management
+        private CallPopUpWindow findOrCreateCommentForm(Call call) {
+            CallPopUpWindow commentForm = null;
+            // Uid 0 never gets a window or an entry.
+            if (call.Uid != 0ul) {
+                lock (activeCalls) {
+                    if (!activeCalls.TryGetValue(call.Uid, out commentForm)
+                        && call.Channel != null && call.Channel.Port != null && call.Channel.Port.Probe != null && call.Channel.Port.Probe.Host != null) {
+                        PhoneBookConnection pbConn = call.Channel.Port.Probe.Host.Tag as PhoneBookConnection;
+                        if (pbConn != null) {
+                            // The stored number is the other party: the caller for incoming calls
+                            // and the called number otherwise.
+                            string phoneNumber = call.Origination == QueueLineState.Origination.incoming ? call.CallingParty : call.CalledParty;
+                            commentForm = new CallPopUpWindow(pbConn, call.Uid, call.Origination, phoneNumber, closeTimeoutSec);
+                            commentForm.Disposed += new EventHandler(f_Disposed);
+                            activeCalls.Add(call.Uid, commentForm);
+                        }
+                    }
+                }
+            }
+            return commentForm;
+        }
+        void f_Disposed(object sender, EventArgs e) {
+            CallPopUpWindow form = sender as CallPopUpWindow;
+            if (form != null) {
+                lock (activeCalls) {
+                    // The entry is set to null instead of removed, so later events for the same
+                    // live call do not reopen a window the user closed.
+                    activeCalls[form.Uid] = null;
+                }
+            }
+        }
+        private void releaseCommentForm(Call call) {
+            if (call.Uid != 0ul) {
+                lock (activeCalls) {
+                    activeCalls.Remove(call.Uid);
+                }
+            }
+        }
+        #endregion
+        /// <summary>
+        /// Only the incoming and outgoing settings filter calls. Ignore and any other value let
+        /// every call through.
+        /// </summary>
+        private bool matchOrigination(Call call) {
+            switch (origination) {
+                case QueueLineState.Origination.incoming:
+                case QueueLineState.Origination.outgoing:
+                    return call.Origination == origination;
+                default:
+                    return true;
+            }
+        }
+        #region Call event handlers
+        private void HostService_CallChanged(Host host, Probe probe, Port port, Call call, QueueLineState.CallState callState) {
+            if (!appContext.ShowPhoneBookOnly) {
+                if (call != null && call.Channel != null && matchOrigination(call)) {
+                    CallPopUpWindow commentForm = null;
+                    switch (call.CallState) {
+                        case QueueLineState.CallState.ALERTING:
+                            commentForm = findOrCreateCommentForm(call);
+                            break;
+                        case QueueLineState.CallState.INITIATED:
+                        case QueueLineState.CallState.SETUP_REQUEST:
+                        case QueueLineState.CallState.CALL_PROCEEDING:
+                        case QueueLineState.CallState.CONNECTED:
+                        case QueueLineState.CallState.ACTIVE:
+                        case QueueLineState.CallState.ACCEPTED:
+                        case QueueLineState.CallState.XFER:
+                        case QueueLineState.CallState.HOLD_INITIATED:
+                        case QueueLineState.CallState.HOLD:
+                            commentForm = findOrCreateCommentForm(call);
+                            break;
+                        case QueueLineState.CallState.DISCONNECTED:
+                            // Found or created first so a call seen only at hang-up still gets its
+                            // notes window, which is then told to close on its timeout. Releasing
+                            // the uid lets a later call with the same uid open a fresh window.
+                            commentForm = findOrCreateCommentForm(call);
+                            if (commentForm != null) {
+                                commentForm.wantClose(false);
+                            }
+                            releaseCommentForm(call);
+                            break;
+                    }
+                    if (commentForm != null) {
+                        // The host service raises this off the UI thread, so Show is marshalled to
+                        // the hidden form's thread. Invoke blocks until the window is shown.
+                        Invoke(new MethodInvoker(() => commentForm.Show()));
+                    }
+                }
+            }
+        }
+
+        #endregion
+        #endregion
+
+        private delegate void MethodInvoker();
+    }
+}

@@ -1,0 +1,16 @@
+using com.selraren.NetConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.Device;
+
+namespace com.selraren.NetConfigTool.UI.View.WinForms
+{
+	/// <summary>
+	/// Fixes the generic ConfigView's presenter type to IVolumeConfigPresenter and adds nothing
+	/// else.
+	/// </summary>
+	public class VolumeConfigViewPresenter : ConfigView<IVolumeConfigPresenter>
+	{
+		public VolumeConfigViewPresenter()
+		{
+		}
+	}
+}

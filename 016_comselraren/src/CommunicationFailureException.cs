@@ -1,0 +1,13 @@
+using System;
+
+namespace com.selraren
+{
+    public class CommunicationFailureException : Exception
+    {
+        public CommunicationFailureException() : base() { }
+        public CommunicationFailureException(string message) : base(message) { }
+        public CommunicationFailureException(string message, Exception inner) : base(message, inner) { }
+        protected CommunicationFailureException(System.Runtime.Serialization.SerializationInfo info,
+                                                System.Runtime.Serialization.StreamingContext context) { }
+    }
+}

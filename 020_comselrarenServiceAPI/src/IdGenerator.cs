@@ -1,0 +1,15 @@
+using System;
+using System.Threading;
+
+namespace com.selraren.ServiceAPI
+{
+    static class IdGenerator
+    {
+        public static uint NewId()
+        {
+            return (uint)Interlocked.Increment(ref lastId);
+        }
+
+        private static int lastId = (int)DateTime.UtcNow.Ticks;
+    }
+}
