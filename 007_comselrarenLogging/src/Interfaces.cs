@@ -44,5 +44,7 @@ namespace com.selraren.Logging
         Layer1Related,
         LogRelated,
         TcsRelated,
+        EyeSDN = TcsRelated,
+        FACILITY_COLLECTOR = ColsRelated,
     }
 }

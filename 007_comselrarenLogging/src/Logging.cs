@@ -29,6 +29,14 @@ namespace com.selraren.Logging
         /// </summary>
         internal static IList<ILogSink> LogSinks { get; private set; } = new List<ILogSink>();
 
+        /// <summary>
+        /// Console logging only, at the given level; callers add a log file or syslog later.
+        /// </summary>
+        public static void Init(String version, Facility defaultFacility, String name, Level consoleMinLogLevel)
+        {
+            Init(version, defaultFacility, name, Level.None, null, 0, Level.None, null, consoleMinLogLevel, Level.None);
+        }
+
         public static void Init(String version, Facility defaultFacility, String name,
                                 Level syslogMinLogLevel, String syslogServer, int syslogPort,
                                 Level logFileMinLogLevel, String logFileName,
@@ -244,6 +252,7 @@ namespace com.selraren.Logging
     /// </summary>
     public enum DebugFlag
     {
+        None = 0,
         Voltage = 'A',
         Frame = 'B',
         CasMfcR2 = 'C',
@@ -266,5 +275,10 @@ namespace com.selraren.Logging
 		SqLite = 'T',
 		FileOp = 'U',
 		Tapi = 'V',
+		EyeSDNConnector = 'W',
+		CallEvents = 'X',
+		TapiConnector = 'Y',
+		PORT = 'Z',
+		NETWORK = 'a',
     }
 }
