@@ -7,7 +7,6 @@ using com.selraren.NetConfigTool.Domain.Services;
 using com.selraren.ServiceAPI;
 
 using System.Net;
-using com.selraren.NetConfigTool.L10n;
 
 namespace com.selraren.NetConfigTool
 {

@@ -82,6 +82,14 @@ namespace com.selraren.NetConfigTool
         /// </summary>
         Locked,
         /// <summary>
+        /// Volume is mounted and in use.
+        /// </summary>
+        VolumeMounted,
+        /// <summary>
+        /// Volume is not mounted.
+        /// </summary>
+        VolumeUnmounted,
+        /// <summary>
         /// Count sentinel, not a real state.
         /// </summary>
         Max

@@ -8,7 +8,6 @@ using System.Net;
 using System.Windows.Forms;
 using FlexFieldControlLib;
 using com.selraren.NetConfigTool;
-using com.selraren.NetConfigTool.L10n;
 using com.selraren.NetConfigTool.Services;
 using com.selraren.NetConfigTool.Domain.Services;
 

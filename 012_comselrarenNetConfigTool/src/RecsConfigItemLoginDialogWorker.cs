@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
-using com.selraren.registry;
 using com.selraren.login;
 using com.selraren.Data;
 
-using RecsConfigItemLoginResult=com.selraren.NetConfigTool.LoginDialogWorkerBase<com.selraren.NetConfigTool.RecsConfigItem>.LoginResult;
 
 namespace com.selraren.NetConfigTool
 {
@@ -86,11 +84,11 @@ namespace com.selraren.NetConfigTool
                 // raises none.
                 if (exception is AuthenticationFailedException)
                 {
-                    this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.Invalid);
+                    this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.AuthenticationFailed);
                 }
                 else if (exception is CommunicationFailureException)
                 {
-                    this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.Failed);
+                    this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.LinkFailed);
                 }
             }
             else if (isFinalResult)
@@ -102,7 +100,7 @@ namespace com.selraren.NetConfigTool
                 else
                 {
                     // A final result without data is reported as a failure.
-                    this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.Failed);
+                    this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.LinkFailed);
                 }
             }
         }

@@ -2,7 +2,6 @@ namespace com.selraren.NetConfigTool {
     using System;
     using System.Net;
     using System.Collections.Generic;
-    using com.selraren.ServiceAPI.Devices;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
     using com.selraren.NetConfigTool.Services;
@@ -311,9 +310,9 @@ namespace com.selraren.NetConfigTool {
                     HostConfigItem hostConfigItem = GetOrAddHostConfigItem(scanResult.Ip.ToString(), scanResult.Id, false);
                     hostConfigItem.DetectedBySysConfig = true;
 
-                    // Only Main devices get network, volumes and system children.
+                    // Only servers get network, volumes and system children.
                     switch (scanResult.Type) {
-                        case DeviceType.Main:
+                        case ScanDevicesWorkItem.ScanResult.DeviceType.Server:
                             // A newly created network, volumes or system item for this result
                             // shares this one password; existing items keep their own.
                             AgingPassword password = new AgingPassword();

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using com.selraren.NetConfigTool;
-using com.selraren.NetConfigTool.L10n;
 
 
 

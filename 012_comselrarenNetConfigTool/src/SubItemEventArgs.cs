@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using com.selraren.NetConfigTool;
-using com.selraren.NetConfigTool.L10n;
 
 
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Xml;
+using com.selraren.NetConfigTool.Domain.Network;
 
 namespace com.selraren.NetConfigTool.Services
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using com.selraren.NetConfigTool.Domain.Network;
 
 namespace com.selraren.NetConfigTool.Services
 {

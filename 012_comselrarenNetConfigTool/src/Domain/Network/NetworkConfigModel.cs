@@ -3,7 +3,6 @@ namespace com.selraren.NetConfigTool.Domain.Network {
     using System.Net;
     using System.Linq;
     using System.Collections.Generic;
-    using com.selraren.NetConfigTool.Domain.Model;
 
     /// <summary>
     /// Settings of one interface. Static mode is used only when address, mask and gateway are all
@@ -129,7 +128,7 @@ namespace com.selraren.NetConfigTool.Domain.Network {
                 identical = false;
             } else if (this.ConfigMode != dns.ConfigMode) {
                 identical = false;
-            } else if (this.ConfigMode == DnsConfigMode.Manual) {
+            } else if (this.ConfigMode == DnsConfigMode.Static) {
                 if (dnsServers.Count != dns.Servers.Count) {
                     identical = false;
                 } else {

@@ -39,7 +39,8 @@ namespace com.selraren.NetConfigTool.Domain.Services
 
         private readonly string hostName;
         private readonly int portNumber;
-        private readonly string exe = "confTool.exe";
+        // The "ConfTool" setting gives the program's path, relative to this program's folder.
+        private readonly string exe = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["ConfTool"] ?? "ConfTool.exe"));
         private Process child = null;
 
         private const uint WM_SYSCOMMAND = 0x112;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using com.selraren.NetConfigTool.UI.View;
 using com.selraren.NetConfigTool.UI.Model;
 using com.selraren.NetConfigTool.Services;
-using com.selraren.NetConfigTool.Device;
-using com.selraren.NetConfigTool.Winforms.GuiComponents;
 
 namespace com.selraren.NetConfigTool.UI.Presenter
 {

@@ -4,7 +4,7 @@ using System.Net;
 using com.selraren.NetConfigTool.UI.View;
 using com.selraren.NetConfigTool.UI.Model;
 using com.selraren.NetConfigTool.Services;
-using com.selraren.NetConfigTool.Device;
+using com.selraren.NetConfigTool.Domain.Network;
 
 namespace com.selraren.NetConfigTool.UI.Presenter
 {

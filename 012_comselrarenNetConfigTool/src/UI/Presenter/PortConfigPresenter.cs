@@ -1,7 +1,6 @@
 using com.selraren.NetConfigTool.UI.View;
 using com.selraren.NetConfigTool.UI.Model;
 using com.selraren.NetConfigTool.Services;
-using com.selraren.NetConfigTool.Device;
 
 namespace com.selraren.NetConfigTool.UI.Presenter
 {

@@ -1,13 +1,13 @@
 using System.Threading;
 using System;
 
-using L=com.brivavik.Language.Language;
-using com.selraren.netConfigTool.UI.View;
-using com.selraren.netConfigTool.UI.Model;
+using L = com.selraren.L;
+using com.selraren.NetConfigTool.UI.View;
+using com.selraren.NetConfigTool.UI.Model;
 
-using com.selraren.netConfigTool.Services;
+using com.selraren.NetConfigTool.Services;
 
-namespace com.selraren.netConfigTool.UI.Presenter
+namespace com.selraren.NetConfigTool.UI.Presenter
 {
     /// <summary>
     /// Base for settings pages that need the device password. The page stays locked and loads

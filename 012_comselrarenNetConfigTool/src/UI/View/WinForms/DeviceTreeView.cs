@@ -1,18 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.selraren.netConfigTool.UI.Presenter;
-using com.selraren.netConfigTool.UI.Resources;
-using com.selraren.netConfigTool.Data;
+using com.selraren.NetConfigTool.UI.Presenter;
 using System.Drawing;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
     /// <summary>
     /// Shows the configuration items as a flat, indented list that reads as a tree. Each row's Tag
     /// holds its IConfigItem, and every lookup and presenter call goes through that Tag.
     /// </summary>
-    public class DeviceTreeView : DeviceTreeViewPresenter, IDeviceTreeView
+    public class DeviceTreeView : DeviceTreeViewPresenter, IDeviceTreeView, ILocalizableComponent
     {
         /// <summary>
         /// cancelingSelection and cancelingStage2 drive the two-step undo of a selection change
@@ -36,62 +34,63 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
             InitializeComponent();
 
             this.Disposed+=new EventHandler(DeviceTreeView_Disposed);
+            this.Load+=new EventHandler(DeviceTreeView_Load);
 
             // Images are stored in groups of nine, one group per operation state, in the order
             // neutral, idle, starting, operating, failure. SetItemState computes state * 9 + item
             // type, so every group must keep the same type order and a stride of nine.
             imageListNodeTypes.ImageSize=new Size(24,24);
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.network_settings_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.volumes_group_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.volume_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.system_settings_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_device_24x24_neutral);
-			imageListNodeTypes.Images.Add(DefaultResources.port_24x24_neutral);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
+			imageListNodeTypes.Images.Add(DefaultResources.network_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.volumes_group);
+			imageListNodeTypes.Images.Add(DefaultResources.volume);
+			imageListNodeTypes.Images.Add(DefaultResources.system_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_device);
+			imageListNodeTypes.Images.Add(DefaultResources.port);
 			// This ninth entry pads the group to nine so the next state group starts at a multiple
 			// of nine.
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_neutral);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
 
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.network_settings_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.volumes_group_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.volume_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.system_settings_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_device_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.port_24x24_idle);
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_neutral);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
+			imageListNodeTypes.Images.Add(DefaultResources.network_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.volumes_group);
+			imageListNodeTypes.Images.Add(DefaultResources.volume);
+			imageListNodeTypes.Images.Add(DefaultResources.system_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_device);
+			imageListNodeTypes.Images.Add(DefaultResources.port);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
 			
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.network_settings_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.volumes_group_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.volume_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.system_settings_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_device_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.port_24x24_starting);
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_neutral);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
+			imageListNodeTypes.Images.Add(DefaultResources.network_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.volumes_group);
+			imageListNodeTypes.Images.Add(DefaultResources.volume);
+			imageListNodeTypes.Images.Add(DefaultResources.system_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_device);
+			imageListNodeTypes.Images.Add(DefaultResources.port);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
 
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.network_settings_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.volumes_group_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.volume_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.system_settings_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_device_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.port_24x24_operating);
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_neutral);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
+			imageListNodeTypes.Images.Add(DefaultResources.network_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.volumes_group);
+			imageListNodeTypes.Images.Add(DefaultResources.volume);
+			imageListNodeTypes.Images.Add(DefaultResources.system_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_device);
+			imageListNodeTypes.Images.Add(DefaultResources.port);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
 
-			imageListNodeTypes.Images.Add(DefaultResources.network_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.network_settings_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.volumes_group_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.volume_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.system_settings_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.recording_device_24x24_failure);
-			imageListNodeTypes.Images.Add(DefaultResources.port_24x24_failure);
+			imageListNodeTypes.Images.Add(DefaultResources.network);
+			imageListNodeTypes.Images.Add(DefaultResources.network_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.volumes_group);
+			imageListNodeTypes.Images.Add(DefaultResources.volume);
+			imageListNodeTypes.Images.Add(DefaultResources.system_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings);
+			imageListNodeTypes.Images.Add(DefaultResources.recording_device);
+			imageListNodeTypes.Images.Add(DefaultResources.port);
 
 			listView.SmallImageList=imageListNodeTypes;
 
@@ -110,6 +109,12 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
         {
             // Lets the presenter release what it holds for this view.
             Presenter.ViewDisposed();
+        }
+
+        void DeviceTreeView_Load(object sender, EventArgs e)
+        {
+            // The model is filled only once the tree is shown.
+            Presenter.Shown();
         }
 
         #region local use only
@@ -444,7 +449,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
         private void InitializeComponent()
         {
             this.textBoxEdit = new System.Windows.Forms.TextBox();
-            this.listView = new com.selraren.netConfigTool.UI.View.WinForms.EditableListView();
+            this.listView = new EditableListView();
             this.SuspendLayout();
             // 
             // textBoxEdit
@@ -502,7 +507,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
             this.listView.ReselectAfterRemove = false;
             this.listView.Size = new System.Drawing.Size(150, 150);
             this.listView.TabIndex = 0;
-            this.listView.SubItemEndEditing += new com.selraren.netConfigTool.UI.View.WinForms.SubItemEndEditingEventHandler(this.listView_SubItemEndEditing);
+            this.listView.SubItemEndEditing += new SubItemEndEditingEventHandler(this.listView_SubItemEndEditing);
             this.listView.ItemSelectionChanged += new System.EventHandler<System.Windows.Forms.ListViewItemSelectionChangedEventArgs>(this.listView_ItemSelectionChanged);
             // 
             // DeviceTreeView

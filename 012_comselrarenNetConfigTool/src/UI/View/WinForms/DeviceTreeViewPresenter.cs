@@ -1,6 +1,6 @@
-using com.selraren.netConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.UI.Presenter;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
 	/// <summary>
 	/// Empty placeholder type that only fixes the presenter interface for the view base class.

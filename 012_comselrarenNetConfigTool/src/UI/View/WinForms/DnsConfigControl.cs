@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
     /// <summary>
     /// Edits the name-server mode and the manual server list. Combo index 0 means DHCP and index 1
@@ -169,11 +169,11 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
         private void InitializeComponent()
         {
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.comboBoxMode = new com.selraren.netConfigTool.UI.View.WinForms.ThemedComboBox();
+            this.comboBoxMode = new ThemedComboBox();
             this.labelMode = new System.Windows.Forms.Label();
             this.panel = new System.Windows.Forms.Panel();
-            this.iacServer = new com.selraren.netConfigTool.UI.View.WinForms.IPAddressControl();
-            this.listViewServers = new com.selraren.netConfigTool.UI.View.WinForms.EditableListView();
+            this.iacServer = new com.selraren.NetConfigTool.IPAddressControl();
+            this.listViewServers = new EditableListView();
             this.tableLayoutPanel.SuspendLayout();
             this.panel.SuspendLayout();
             this.SuspendLayout();
@@ -285,8 +285,8 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
             this.listViewServers.LabelTitle.Text = "DNS Servers";
             this.listViewServers.LabelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.listViewServers.LabelTitle.Visible = false;
-            this.listViewServers.SubItemClicked += new com.selraren.netConfigTool.UI.View.WinForms.SubItemEventHandler(this.listViewServers_SubItemClicked);
-            this.listViewServers.SubItemEndEditing += new com.selraren.netConfigTool.UI.View.WinForms.SubItemEndEditingEventHandler(this.listViewServers_SubItemEndEditing);
+            this.listViewServers.SubItemClicked += new SubItemEventHandler(this.listViewServers_SubItemClicked);
+            this.listViewServers.SubItemEndEditing += new SubItemEndEditingEventHandler(this.listViewServers_SubItemEndEditing);
             this.listViewServers.SizeChanged += new System.EventHandler(this.listViewServers_SizeChanged);
             this.listViewServers.Location = new System.Drawing.Point(0, 0);
             this.listViewServers.Name = "listViewServers";

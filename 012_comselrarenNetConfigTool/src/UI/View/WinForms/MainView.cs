@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
     /// <summary>
     /// Device tree beside a titled configuration panel. The view's minimum size follows the
@@ -58,6 +58,29 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
                 this.labelConfigTitle.Text = value;
             }
         }
+
+        /// <summary>
+        /// Root shows no settings page; the other types show the page their presenter activated.
+        /// </summary>
+        ConfigItemType IMainView.ConfigItemType
+        {
+            get
+            {
+                return configItemType;
+            }
+            set
+            {
+                configItemType = value;
+                if (value == ConfigItemType.Root)
+                {
+                    foreach (Control view in panelConfig.Controls)
+                    {
+                        view.Visible = false;
+                    }
+                }
+            }
+        }
+        private ConfigItemType configItemType;
 
         #endregion
 
@@ -146,7 +169,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
         private void InitializeComponent()
         {
             this.splitContainer = new System.Windows.Forms.SplitContainer();
-            this.deviceTreeView = new com.selraren.netConfigTool.UI.View.WinForms.DeviceTreeView();
+            this.deviceTreeView = new com.selraren.NetConfigTool.UI.View.WinForms.DeviceTreeView();
             this.tableLayoutPanelConfig = new System.Windows.Forms.TableLayoutPanel();
             this.labelConfigTitle = new System.Windows.Forms.Label();
             this.panelConfig = new System.Windows.Forms.Panel();
@@ -257,7 +280,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
         #endregion
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.SplitContainer splitContainer;
-        private com.selraren.netConfigTool.UI.View.WinForms.DeviceTreeView deviceTreeView;
+        private com.selraren.NetConfigTool.UI.View.WinForms.DeviceTreeView deviceTreeView;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelConfig;
         private System.Windows.Forms.Label labelConfigTitle;
         private System.Windows.Forms.Panel panelConfig;

@@ -1,6 +1,6 @@
-using com.selraren.netConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.UI.Presenter;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
     /// <summary>
     /// Binds the generic View base to IMainPresenter, so MainView inherits a non-generic class.

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.Net;
 using System.Drawing;
 
-using com.selraren.netConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.UI.Presenter;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
-	public class NetworkConfigView : NetworkConfigViewPresenter, INetworkConfigView
+	public class NetworkConfigView : NetworkConfigViewPresenter, INetworkConfigView, ILocalizableComponent
 	{
         /// <summary>Network config view</summary>
         public NetworkConfigView()
@@ -191,11 +191,11 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NetworkConfigView));
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.groupBoxIp = new System.Windows.Forms.GroupBox();
-            this.eth0IpV4ConfigControl = new com.selraren.netConfigTool.UI.View.WinForms.IpV4ConfigControl();
+            this.eth0IpV4ConfigControl = new com.selraren.NetConfigTool.UI.View.WinForms.IpV4ConfigControl();
             this.groupBoxDns = new System.Windows.Forms.GroupBox();
-            this.dnsConfigControl = new com.selraren.netConfigTool.UI.View.WinForms.DnsConfigControl();
+            this.dnsConfigControl = new com.selraren.NetConfigTool.UI.View.WinForms.DnsConfigControl();
             this.groupBoxNtp = new System.Windows.Forms.GroupBox();
-            this.ntpConfigControl = new com.selraren.netConfigTool.UI.View.WinForms.NtpConfigControl();
+            this.ntpConfigControl = new com.selraren.NetConfigTool.UI.View.WinForms.NtpConfigControl();
             this.tableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanelButtons = new System.Windows.Forms.TableLayoutPanel();
             this.buttonUnlock = new ThemedButton();
@@ -250,7 +250,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
             this.eth0IpV4ConfigControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.eth0IpV4ConfigControl.Gateway = ((System.Net.IPAddress)(resources.GetObject("eth0IpV4ConfigControl.Gateway")));
             this.eth0IpV4ConfigControl.Location = new System.Drawing.Point(3, 16);
-            this.eth0IpV4ConfigControl.Mode = com.selraren.netConfigTool.UI.Presenter.NetworkInterfaceIpV4ConfigMode.Static;
+            this.eth0IpV4ConfigControl.Mode = com.selraren.NetConfigTool.NetworkInterfaceIpV4ConfigMode.Static;
             this.eth0IpV4ConfigControl.Name = "eth0IpV4ConfigControl";
             this.eth0IpV4ConfigControl.Netmask = ((System.Net.IPAddress)(resources.GetObject("eth0IpV4ConfigControl.Netmask")));
             this.eth0IpV4ConfigControl.Size = new System.Drawing.Size(232, 105);
@@ -275,7 +275,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
             this.dnsConfigControl.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.dnsConfigControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dnsConfigControl.Location = new System.Drawing.Point(3, 16);
-            this.dnsConfigControl.Mode = com.selraren.netConfigTool.UI.Presenter.DnsConfigMode.Static;
+            this.dnsConfigControl.Mode = com.selraren.NetConfigTool.DnsConfigMode.Static;
             this.dnsConfigControl.Name = "dnsConfigControl";
             this.dnsConfigControl.Size = new System.Drawing.Size(232, 170);
             this.dnsConfigControl.TabIndex = 0;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
     partial class NtpConfigControl
     {
@@ -30,7 +30,7 @@ namespace com.selraren.netConfigTool.UI.View.WinForms
         /// </summary>
         private void InitializeComponent()
         {
-            this.listViewServers = new com.selraren.netConfigTool.UI.View.WinForms.EditableListView();
+            this.listViewServers = new EditableListView();
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.panel = new System.Windows.Forms.Panel();
             this.textBoxAddress = new System.Windows.Forms.TextBox();

@@ -5,7 +5,7 @@ using System;
 #endregion
 
 
-namespace com.selraren.netConfigTool.UI.View.WinForms {
+namespace com.selraren.NetConfigTool.UI.View.WinForms {
     partial class SystemConfigView {
         #region Variables
 

@@ -4,14 +4,14 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using com.selraren.netConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.UI.Presenter;
 
-using L = com.selraren.netConfigTool.Localization;
+using L = com.selraren.L;
 
 #endregion
 
-namespace com.selraren.netConfigTool.UI.View.WinForms {
-    public partial class SystemConfigView: SystemConfigViewPresenter, ISystemConfigView {
+namespace com.selraren.NetConfigTool.UI.View.WinForms {
+    public partial class SystemConfigView: SystemConfigViewPresenter, ISystemConfigView, ILocalizableComponent {
         private L.AutoUpdater localizationUpdater;
 
         #region Constructors (1)

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-using com.selraren.netConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.UI.Presenter;
 
-namespace com.selraren.netConfigTool.UI.View.WinForms
+namespace com.selraren.NetConfigTool.UI.View.WinForms
 {
 	/// <summary>
 	/// Builds the WinForms views. CreateMainView must be called before Run or any other Create

@@ -1,5 +1,4 @@
 using com.selraren.NetConfigTool.UI.Presenter;
-using com.selraren.NetConfigTool.Device;
 
 namespace com.selraren.NetConfigTool.UI.View.WinForms
 {

@@ -1,0 +1,11 @@
+using com.selraren.NetConfigTool.UI.Presenter;
+
+namespace com.selraren.NetConfigTool.UI.View.WinForms
+{
+    /// <summary>
+    /// Device page: the main view shows its title, and the page itself has nothing to edit.
+    /// </summary>
+    public class DeviceConfigView : ConfigView<IDeviceConfigPresenter>, IDeviceConfigView
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using com.selraren.NetConfigTool.UI.Presenter;
+
+namespace com.selraren.NetConfigTool.UI.View.WinForms
+{
+	/// <summary>
+	/// Fixes the generic ConfigView's presenter type to INetworkConfigPresenter and adds nothing
+	/// else.
+	/// </summary>
+	public class NetworkConfigViewPresenter : ConfigView<INetworkConfigPresenter>
+	{
+	}
+}
