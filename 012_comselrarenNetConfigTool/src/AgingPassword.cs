@@ -2,6 +2,7 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.XPath;
 
+using com.selraren.registry;
 
 namespace com.selraren.NetConfigTool
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using com.selraren.NetConfigTool.Domain.Services;
 using com.selraren.ServiceAPI;
 using com.selraren.Data;
+using com.selraren.registry;
 
 namespace com.selraren.NetConfigTool
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
+using com.selraren.registry;
 using com.selraren.login;
 using com.selraren.Data;
 
@@ -82,7 +83,7 @@ namespace com.selraren.NetConfigTool
             {
                 // Only these two exception types raise a completion event; any other exception
                 // raises none.
-                if (exception is AuthenticationFailedException)
+                if (exception is com.selraren.ServiceAPI.AuthenticationFailedException)
                 {
                     this.OnConnectionCompleted(ConnectionCompletedEventArgs.StatusEnum.AuthenticationFailed);
                 }

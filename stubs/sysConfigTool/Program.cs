@@ -39,20 +39,60 @@ namespace sysConfigTool
                 return Scan();
             }
 
-            XDocument data = XDocument.Load(dataFile);
-            XElement device = data.Root.Elements("device").FirstOrDefault(d => (string)d.Attribute("serial") == Option("-s") && (string)d.Attribute("power") != "off");
-            if (device == null)
+            using (LockDataFile())
             {
-                return Status(ToolSide + NotFound, "", "Device not found");
-            }
-            if (Option("-p") != (string)device.Attribute("password"))
-            {
-                return Status(DeviceSide + InvalidKey, "", "Invalid key");
-            }
+                XDocument data = XDocument.Load(dataFile);
+                XElement device = data.Root.Elements("device").FirstOrDefault(d => (string)d.Attribute("serial") == Option("-s") && (string)d.Attribute("power") != "off");
+                if (device == null)
+                {
+                    return Status(ToolSide + NotFound, "", "Device not found");
+                }
+                if (Option("-p") != (string)device.Attribute("password"))
+                {
+                    return Status(DeviceSide + InvalidKey, "", "Invalid key");
+                }
 
-            int result = Run(args[0], device);
-            data.Save(dataFile);
-            return result;
+                bool changed = false;
+                data.Changed += (sender, e) => changed = true;
+                int result = Run(args[0], device);
+                if (changed)
+                {
+                    // Written aside and moved in place, so a scan never reads half a file.
+                    data.Save(dataFile + ".new");
+                    File.Replace(dataFile + ".new", dataFile, null);
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// One command at a time reads and writes the data file. A lock left by a stopped command
+        /// is broken after ten seconds.
+        /// </summary>
+        private static IDisposable LockDataFile()
+        {
+            string lockFile = dataFile + ".lock";
+            for (;;)
+            {
+                try
+                {
+                    return new FileStream(lockFile, FileMode.CreateNew, FileAccess.Write, FileShare.None, 1, FileOptions.DeleteOnClose);
+                }
+                catch (IOException)
+                {
+                    try
+                    {
+                        if (File.GetLastWriteTimeUtc(lockFile) < DateTime.UtcNow.AddSeconds(-10))
+                        {
+                            File.Delete(lockFile);
+                        }
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    Thread.Sleep(20);
+                }
+            }
         }
 
         /// <summary>

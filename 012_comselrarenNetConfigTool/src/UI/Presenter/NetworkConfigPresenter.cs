@@ -357,7 +357,7 @@ namespace com.selraren.NetConfigTool.UI.Presenter
 			
 			for (int pos = 0; pos < ip.Length; pos++)
 			{
-				if (((~ip[pos]) & (~mask[pos])) != 0)
+				if ((byte)((~ip[pos]) & (~mask[pos])) != 0)
 				{
 					isBroadcastAddress = false;
 					break;

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using com.selraren;
+using com.selraren.NetConfigTool;
+using com.selraren.NetConfigTool.UI.Model;
+using com.selraren.NetConfigTool.UI.Presenter;
+using com.selraren.NetConfigTool.UI.View;
+using com.selraren.NetConfigTool.UI.View.WinForms;
+using Xunit;
+
+namespace selraren.Tests.NetConfigTool
+{
+    /// <summary>
+    /// The tests share the process-wide settings the tool reads (its data folder, the device
+    /// stand-in's data file), so they run one after another; the temp folder goes at the end.
+    /// </summary>
+    [CollectionDefinition("NetConfigTool")]
+    public class NetConfigToolCollection : ICollectionFixture<NetConfigToolCollection>, IDisposable
+    {
+        public void Dispose()
+        {
+            if (Directory.Exists(NetConfigToolApp.ConfigHome))
+            {
+                Directory.Delete(NetConfigToolApp.ConfigHome, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Opens the tool's main window the way Program.Main builds it, against a copy of the device
+    /// stand-in's data file and a hosts.xml in a temp folder, and answers the dialogs it opens.
+    /// </summary>
+    public sealed class NetConfigToolApp : IDisposable
+    {
+        internal static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "netconfig-tests-" + Guid.NewGuid().ToString("N"));
+
+        static NetConfigToolApp()
+        {
+            // The hosts list lives in the user's application data folder, which Mono takes from
+            // XDG_CONFIG_HOME; the tool reads the folder once, so it is pointed here only meanwhile.
+            string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+            RuntimeHelpers.RunClassConstructor(typeof(DeviceTreeModel).TypeHandle);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
+        }
+
+        public static string HostsFile
+        {
+            get { return Path.Combine(ConfigHome, "selraren", "netConfigTool", "hosts.xml"); }
+        }
+
+        public readonly string DataFile;
+        public readonly MainView MainView;
+        /// <summary>
+        /// Titles of the dialogs seen so far, in order.
+        /// </summary>
+        public readonly List<string> Dialogs = new List<string>();
+
+        private readonly Form form;
+        private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly System.Windows.Forms.Timer dialogTimer;
+
+        public NetConfigToolApp(params string[] manualHosts)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(HostsFile));
+            DataFile = Path.Combine(ConfigHome, Guid.NewGuid().ToString("N") + ".xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.xml"), DataFile);
+            Environment.SetEnvironmentVariable("SYSCONFIGTOOL_DATA", DataFile);
+            new XDocument(new XElement("hosts", manualHosts.Select(h => new XElement("host", new XAttribute("name", h))))).Save(HostsFile);
+
+            L.ReInit("Defaults4");
+            ViewFactory viewFactory = new ViewFactory();
+            new PresenterFactory(viewFactory).CreateMainPresenter();
+            MainView = viewFactory.MainView;
+            form = MainView.FindForm();
+
+            dialogTimer = new System.Windows.Forms.Timer { Interval = 50 };
+            dialogTimer.Tick += AnswerDialogs;
+            dialogTimer.Start();
+            form.Show();
+        }
+
+        public XElement Device
+        {
+            get { return XDocument.Load(DataFile).Root.Element("device"); }
+        }
+
+        public EditableListView Tree
+        {
+            get { return MainView.DeviceTree.Controls.OfType<EditableListView>().Single(); }
+        }
+
+        public IEnumerable<IConfigItem> TreeItems
+        {
+            get { return Tree.Items.Cast<ListViewItem>().Select(i => (IConfigItem)i.Tag).ToList(); }
+        }
+
+        public Control Page
+        {
+            get { return MainView.ConfigControlPanel.Controls.Cast<Control>().FirstOrDefault(c => c.Visible); }
+        }
+
+        public void WaitFor(Func<bool> condition, int timeoutMs = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                {
+                    throw new TimeoutException("Dialogs: " + string.Join(", ", Dialogs));
+                }
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Waits for the tree item, selects it and returns the page it opens.
+        /// </summary>
+        public T Select<T>(Func<IConfigItem, bool> match) where T : Control
+        {
+            IConfigItem item = null;
+            WaitFor(() => (item = TreeItems.FirstOrDefault(match)) != null);
+            MainView.DeviceTree.SelectedTreeItem = item;
+            WaitFor(() => Page is T && MainView.DeviceTree.SelectedTreeItem == item);
+            return (T)Page;
+        }
+
+        /// <summary>
+        /// Clicks the button and waits until the page has done its work.
+        /// </summary>
+        public void Click(Control page, string buttonName)
+        {
+            Button button = (Button)page.Controls.Find(buttonName, true).Single();
+            WaitFor(() => button.Enabled);
+            button.PerformClick();
+            IConfigView view = page as IConfigView;
+            WaitFor(() => view == null || !view.Processing);
+        }
+
+        /// <summary>
+        /// The next dialog is closed with this result.
+        /// </summary>
+        public void Answer(DialogResult result)
+        {
+            answers.Enqueue(f => f.DialogResult = result);
+        }
+
+        /// <summary>
+        /// The next dialog is the password dialog; the password is entered and confirmed.
+        /// </summary>
+        public void AnswerPassword(string password)
+        {
+            answers.Enqueue(f =>
+            {
+                f.Controls.Find("textBoxNew2", true).Single().Text = password;
+                ((Button)f.Controls.Find("buttonOK", true).Single()).PerformClick();
+            });
+        }
+
+        private void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (dialog != form && dialog.Visible && answered.Add(dialog))
+                {
+                    Dialogs.Add(dialog.Text);
+                    if (answers.Count > 0)
+                    {
+                        answers.Dequeue()(dialog);
+                    }
+                    else
+                    {
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            // Stops the scan, the host connections and the volume polls before the window goes.
+            IDeviceTreePresenter presenter = MainView.DeviceTree.Presenter;
+            DeviceTreeModel model = (DeviceTreeModel)presenter.GetType().GetField("model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presenter);
+            foreach (IConfigItem item in model.RootItem.SubItems.ToArray())
+            {
+                model.RootItem.SubItems.RecursiveRemove(item);
+            }
+            model.Dispose();
+            dialogTimer.Stop();
+            form.Close();
+            form.Dispose();
+        }
+
+    }
+}

@@ -1,0 +1,207 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using com.selraren.NetConfigTool;
+using com.selraren.NetConfigTool.UI.View.WinForms;
+using Xunit;
+
+namespace selraren.Tests.NetConfigTool
+{
+    /// <summary>
+    /// The tool's jobs from its main window, on the device the sysConfigTool stand-in offers
+    /// (REC-0001 at 127.0.0.1, password "admin").
+    /// </summary>
+    [Collection("NetConfigTool")]
+    public class NetConfigToolTests
+    {
+        private static string Table(XElement device, string name, string item)
+        {
+            XElement table = device.Descendants("TABLE").First(t => (string)t.Attribute("name") == name);
+            XElement element = table.Elements().FirstOrDefault(e => (string)e.Attribute("name") == item);
+            return element == null ? null : element.Value;
+        }
+
+        [Fact]
+        public void ScanShowsTheServerWithItsNetworkVolumesAndSystemItems()
+        {
+            using (NetConfigToolApp app = new NetConfigToolApp())
+            {
+                app.WaitFor(() => app.TreeItems.Count(i => i.ParentItem != null && i.ParentItem.ItemType == ConfigItemType.Host) == 3);
+
+                IConfigItem host = app.TreeItems.Single(i => i.ItemType == ConfigItemType.Host);
+                Assert.Equal("REC-0001", host.PropertiesText);
+                Assert.Equal(ConfigItemOperationState.Operational, host.OperationState);
+                Assert.Equal(new[] { ConfigItemType.NetworkSettings, ConfigItemType.Volumes, ConfigItemType.System },
+                    host.SubItems.Select(i => i.ItemType).OrderBy(t => t).ToArray());
+            }
+        }
+
+        [Fact]
+        public void LockAndUnlockByPasswordHoldForAllPagesOfTheDevice()
+        {
+            using (NetConfigToolApp app = new NetConfigToolApp())
+            {
+                SystemConfigView page = app.Select<SystemConfigView>(i => i.ItemType == ConfigItemType.System);
+                Assert.True(page.Locked);
+
+                app.AnswerPassword("wrong");
+                app.Answer(DialogResult.OK);
+                app.AnswerPassword("admin");
+                app.Click(page, "buttonUnlock");
+                Assert.Equal(new[] { "Password", "Error", "Password" }, app.Dialogs);
+                Assert.False(page.Locked);
+                Assert.Equal("4.2.0", page.ActiveFirmwareVersion);
+
+                NetworkConfigView network = app.Select<NetworkConfigView>(i => i.ItemType == ConfigItemType.NetworkSettings);
+                Assert.False(network.Locked);
+                app.Click(network, "buttonLock");
+                Assert.True(network.Locked);
+                Assert.True(page.Locked);
+            }
+        }
+
+        [Fact]
+        public void NetworkPageLoadsAndAppliesInterfacesDnsAndNtpThenRediscoversTheDevice()
+        {
+            using (NetConfigToolApp app = new NetConfigToolApp())
+            {
+                NetworkConfigView page = app.Select<NetworkConfigView>(i => i.ItemType == ConfigItemType.NetworkSettings);
+                app.AnswerPassword("admin");
+                app.Click(page, "buttonUnlock");
+                app.WaitFor(() => !page.Invalid);
+                Assert.Equal(NetworkInterfaceIpV4ConfigMode.Dhcp, page.Eth0IpV4Mode);
+                Assert.Equal(DnsConfigMode.Dhcp, page.DnsMode);
+                Assert.Equal(new[] { "pool.ntp.org" }, page.NtpServers);
+
+                page.DnsMode = DnsConfigMode.Static;
+                page.DnsServers.Add(IPAddress.Parse("10.1.2.3"));
+                page.NtpServers.Add("ntp.example.org");
+                app.Click(page, "buttonApply");
+
+                Assert.Equal("Information", app.Dialogs.Last());
+                XElement device = app.Device;
+                Assert.Equal("1", Table(device, "eth0", "dhcp"));
+                Assert.Equal("10.1.2.3", Table(device, "dns", "server0"));
+                Assert.Equal("ntp.example.org", Table(device, "ntp", "server1"));
+                // The device is dropped from the tree and found again by the scan.
+                app.WaitFor(() => app.TreeItems.Any(i => i.ItemType == ConfigItemType.NetworkSettings));
+            }
+        }
+
+        [Fact]
+        public void NetworkPageRefusesAStaticAddressThatIsNotAHostAddressForItsNetmask()
+        {
+            using (NetConfigToolApp app = new NetConfigToolApp())
+            {
+                NetworkConfigView page = app.Select<NetworkConfigView>(i => i.ItemType == ConfigItemType.NetworkSettings);
+                app.AnswerPassword("admin");
+                app.Click(page, "buttonUnlock");
+                app.WaitFor(() => !page.Invalid);
+
+                page.Eth0IpV4Mode = NetworkInterfaceIpV4ConfigMode.Static;
+                page.Eth0IpV4Gateway = IPAddress.Parse("10.0.0.1");
+                foreach (string[] addressAndMask in new[] {
+                    new[] { "10.0.0.5", "255.0.255.0" },        // mask with a gap
+                    new[] { "0.0.0.5", "255.255.255.0" },       // zero network part
+                    new[] { "10.0.0.255", "255.255.255.0" },    // broadcast address
+                    new[] { "127.0.0.5", "255.0.0.0" } })       // loopback
+                {
+                    page.Eth0IpV4Address = IPAddress.Parse(addressAndMask[0]);
+                    page.Eth0IpV4Netmask = IPAddress.Parse(addressAndMask[1]);
+                    app.Click(page, "buttonApply");
+                    Assert.True(app.Dialogs.Last() == "Error", addressAndMask[0]);
+                }
+                Assert.Equal("1", Table(app.Device, "eth0", "dhcp"));
+            }
+        }
+
+        [Fact]
+        public void VolumePageShowsInfoAndInitializesChecksMountsAndEjects()
+        {
+            using (NetConfigToolApp app = new NetConfigToolApp())
+            {
+                VolumesConfigView volumes = app.Select<VolumesConfigView>(i => i.ItemType == ConfigItemType.Volumes);
+                app.AnswerPassword("admin");
+                app.Click(volumes, "buttonUnlock");
+
+                VolumeConfigView page = app.Select<VolumeConfigView>(i => i.Name == "sdb1");
+                app.WaitFor(() => !page.Invalid);
+                Assert.Equal("Stick", page.Model);
+                Assert.Equal("BACKUP", ((com.selraren.NetConfigTool.UI.View.IVolumeConfigView)page).Name);
+                Assert.Equal("14 GB", page.VolumeSize);
+                Assert.Equal("---", page.Free);
+                Assert.Equal("left", page.Slot);
+                Assert.False(page.Mounted);
+
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonInit");
+                app.Click(page, "buttonMount");
+                Assert.True(page.Mounted);
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonCheck");
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonUmount");
+                Assert.False(page.Mounted);
+
+                Assert.Equal(new[] { "Password", "Question", "Information", "Information", "Question", "Information", "Question", "Information" }, app.Dialogs);
+                XElement volume = app.Device.Elements("volume").Single(v => (string)v.Attribute("id") == "sdb1");
+                Assert.Equal("RECORDINGS", (string)volume.Attribute("name"));
+                Assert.Equal((string)volume.Attribute("sizeKiB"), (string)volume.Attribute("freeKiB"));
+                Assert.True(app.Device.Elements("volume").All(v => (string)v.Attribute("mounted") == "0"));
+            }
+        }
+
+        [Fact]
+        public void SystemPageSetsTimeUpdatesFirmwareRebootsRunsSupportImageChangesPasswordResetsAndShutsDown()
+        {
+            using (NetConfigToolApp app = new NetConfigToolApp())
+            {
+                SystemConfigView page = app.Select<SystemConfigView>(i => i.ItemType == ConfigItemType.System);
+                app.AnswerPassword("admin");
+                app.Click(page, "buttonUnlock");
+
+                app.Click(page, "buttonSyncTime");
+                long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                Assert.InRange((long)app.Device.Attribute("time"), now - 60, now);
+
+                string image = Path.Combine(Path.GetDirectoryName(app.DataFile), "firmware-5.0.0.img");
+                File.WriteAllText(image, "5.0.0\n");
+                page.FirmwareImageName = image;
+                page.UpdateBootloader = true;
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonUpdateFirmware");
+                Assert.Equal("5.0.0", page.ActiveFirmwareVersion);
+                Assert.Equal("5.0.0", (string)app.Device.Attribute("bootloader"));
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonReboot");
+                Assert.Equal("5.0.0", (string)app.Device.Attribute("running"));
+
+                page.SupportImageName = image;
+                page.SupportArguments = "--collect logs";
+                app.Click(page, "buttonUploadSupportImage");
+                Assert.Equal("--collect logs", (string)app.Device.Element("exec").Attribute("arguments"));
+
+                page.NewPassword1 = "secret";
+                page.NewPassword2 = "secret";
+                app.Click(page, "buttonSetPassword");
+                Assert.Equal("secret", (string)app.Device.Attribute("password"));
+                Assert.False(page.Locked);
+
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonFactoryDefaults");
+                Assert.Equal("admin", (string)app.Device.Attribute("password"));
+                Assert.True(page.Locked);
+
+                app.AnswerPassword("admin");
+                app.Click(page, "buttonUnlock");
+                app.Answer(DialogResult.Yes);
+                app.Click(page, "buttonShutdown");
+                Assert.Equal("off", (string)app.Device.Attribute("power"));
+                Assert.DoesNotContain("Error", app.Dialogs);
+            }
+        }
+    }
+}
