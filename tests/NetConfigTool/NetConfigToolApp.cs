@@ -168,7 +168,8 @@ namespace selraren.Tests.NetConfigTool
 
         private void AnswerDialogs(object sender, EventArgs e)
         {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+            // Dialogs are top-level forms or, shown as sheets, forms inside the main window.
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Concat(form.Controls.OfType<Form>()).Distinct().ToList())
             {
                 if (dialog != form && dialog.Visible && answered.Add(dialog))
                 {

@@ -92,6 +92,21 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
 			imageListNodeTypes.Images.Add(DefaultResources.recording_device);
 			imageListNodeTypes.Images.Add(DefaultResources.port);
 
+			// Locked, VolumeMounted and VolumeUnmounted have no images of their own; their groups
+			// repeat the plain ones, Root slot first.
+			for (int state = (int)ConfigItemOperationState.Locked; state < (int)ConfigItemOperationState.Max; state++)
+			{
+				imageListNodeTypes.Images.Add(DefaultResources.network);
+				imageListNodeTypes.Images.Add(DefaultResources.network);
+				imageListNodeTypes.Images.Add(DefaultResources.network_settings);
+				imageListNodeTypes.Images.Add(DefaultResources.volumes_group);
+				imageListNodeTypes.Images.Add(DefaultResources.volume);
+				imageListNodeTypes.Images.Add(DefaultResources.system_settings);
+				imageListNodeTypes.Images.Add(DefaultResources.recording_service_settings);
+				imageListNodeTypes.Images.Add(DefaultResources.recording_device);
+				imageListNodeTypes.Images.Add(DefaultResources.port);
+			}
+
 			listView.SmallImageList=imageListNodeTypes;
 
             listView.EditControl = textBoxEdit;
