@@ -11,9 +11,9 @@ namespace com.selraren.ServiceAPI
             : base(now, messageTime, eventTime, serialPortStr)
         {
             Uid = uid ?? 0;
-            TeleService = teleServiceNum != null ? (Enum.IsDefined(typeof(TeleService), teleServiceNum) ? (TeleService)Enum.ToObject(typeof(TeleService), teleServiceNum) : TeleService.Invalid) : TeleService.Invalid;
+            TeleService = teleServiceNum != null ? (Enum.IsDefined(typeof(TeleService), teleServiceNum) ? (TeleService)Enum.ToObject(typeof(TeleService), teleServiceNum) : TeleService.invalid) : TeleService.invalid;
             Cause = cause;
-            Origination = Enum.IsDefined(typeof(Origination), originationStr) ? (Origination)Enum.Parse(typeof(Origination), originationStr) : Origination.NoValue;
+            Origination = Enum.IsDefined(typeof(Origination), originationStr) ? (Origination)Enum.Parse(typeof(Origination), originationStr) : Origination.invalid;
             QueueName = queueName;
             CallingParty = callingParty;
             CallingPartyName = callingPartyName;

@@ -34,4 +34,20 @@ namespace com.selraren.ServiceAPI
             return client;
         }
     }
+
+    public static class StatusServiceClientFactory
+    {
+        public static IStatusServiceClient Create(string host, int baseTcpPort, RemoteCertificateValidationCallback remoteCertificateValidationCallback, AuthenticationRequestHandler authenticationRequestHandler, ICredential credential = null)
+        {
+            return ServiceClientFactory.Create<Rel4.StatusServiceClient, Rel5.RecServiceClient, IStatusServiceClient>(host, baseTcpPort, remoteCertificateValidationCallback, authenticationRequestHandler, credential);
+        }
+    }
+
+    public static class RecordingControlServiceClientFactory
+    {
+        public static IRecordingControlServiceClient Create(string host, int baseTcpPort, RemoteCertificateValidationCallback remoteCertificateValidationCallback, AuthenticationRequestHandler authenticationRequestHandler, ICredential credential = null)
+        {
+            return ServiceClientFactory.Create<Rel4.RecordingControlServiceClient, Rel5.RecServiceClient, IRecordingControlServiceClient>(host, baseTcpPort, remoteCertificateValidationCallback, authenticationRequestHandler, credential);
+        }
+    }
 }

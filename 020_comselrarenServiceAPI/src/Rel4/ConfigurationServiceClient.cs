@@ -5,7 +5,6 @@ namespace com.selraren.ServiceAPI.Rel4
 	using System.Net.Security;
 	using System.Security;
 
-	using Queue;
 
 
 	internal abstract class ServiceClient : ServiceClientBase

@@ -575,7 +575,7 @@ namespace com.selraren.ServiceAPI.Rel5
         /// Builds a successful reply to the given request, tagged NO_ERROR, with the version string
         /// wrapped in the data member.
         /// </summary>
-        public GetVersionResponse(GetVersionRequest req, string version) : base(req, ServiceAPI.RpcMessage.ErrorEnum.NO_ERROR)
+        public GetVersionResponse(GetVersionRequest req, string version) : base(req, RpcMessage.ErrorEnum.NO_ERROR)
         {
             Data = new DataContainer() { Version = version };
         }

@@ -97,7 +97,7 @@ namespace com.selraren.ServiceAPI.Rel5
                 throw new BrokenConnectionException();
             // A response with no error field counts as success.
             if (response.Error.HasValue)
-                if (response.Error.Value != RpcMessage.ErrorEnum.NO_ERROR)
+                if (response.Error.Value != (int)RpcMessage.ErrorEnum.NO_ERROR)
                     throw new IllegalConfigurationRequest(response.Result.Trim(), response.Error.Value);
             return response;
         }
@@ -128,7 +128,7 @@ namespace com.selraren.ServiceAPI.Rel5
             this.SendRpcMessage(new SetChildInfoRequest(listenPort));
         }
 
-		public IEnumerable<UserExtensionInfo> GetUserExtensionInfo()
+		public IEnumerable<ServiceAPI.UserExtensionInfo> GetUserExtensionInfo()
 		{
 			var response = this.SendRpcRequestAndWaitForResponse<GetUserExtensionInfoRequest, GetUserExtensionInfoResponse>(new GetUserExtensionInfoRequest());
             return response.Data.UserExtensionInfos;

@@ -26,7 +26,7 @@ namespace com.selraren.ServiceAPI.Rel5
             /// </summary>
             [DataMember(Name = "groupPermissions")]
             private GroupPermissions GroupPermissionsImpl { get; set; }
-            public override GroupPermissions GroupPermissions { get { return GroupPermissionsImpl; } }
+            public override ServiceAPI.GroupPermissions GroupPermissions { get { return GroupPermissionsImpl; } }
             [DataMember(Name = "phone")]
             public override string Phone { get; set; }
             [DataMember(Name = "email")]

@@ -72,7 +72,7 @@ namespace com.selraren.ServiceAPI.Rel5
         /// </summary>
         /// <param name="groupName">the name of the group to add</param>
         /// <param name="permissions">the permissions, the new group should have</param>
-        public void AddGroup(string groupName, GroupPermissions permissions)
+        public void AddGroup(string groupName, ServiceAPI.GroupPermissions permissions)
         {
             AddGroupResponse response = SendRpcRequestAndWaitForResponse<AddGroupRequest, AddGroupResponse>(new AddGroupRequest(groupName, permissions), 10000);
         }
@@ -91,7 +91,7 @@ namespace com.selraren.ServiceAPI.Rel5
         /// </summary>
         /// <param name="groupName">the name of the group to retrieve the permissions from</param>
         /// <returns>the permissions</returns>
-        public GroupPermissions GetGroupPermissions(string groupName)
+        public ServiceAPI.GroupPermissions GetGroupPermissions(string groupName)
         {
             GetGroupResponse response = SendRpcRequestAndWaitForResponse<GetGroupRequest, GetGroupResponse>(new GetGroupRequest(groupName), 10000);
             return response.Data.Info;
@@ -102,7 +102,7 @@ namespace com.selraren.ServiceAPI.Rel5
         /// </summary>
         /// <param name="groupName">the name of the group to change the permissions for</param>
         /// <param name="permissions">the new permissions</param>
-        public void SetGroupPermissions(string groupName, GroupPermissions permissions)
+        public void SetGroupPermissions(string groupName, ServiceAPI.GroupPermissions permissions)
         {
             UpdateGroupResponse response = SendRpcRequestAndWaitForResponse<UpdateGroupRequest, UpdateGroupResponse>(new UpdateGroupRequest(groupName, permissions), 10000);
         }

@@ -84,7 +84,7 @@ namespace com.selraren.ServiceAPI.Rel5
                     w.OnClose -= WebSocket_OnClose;
                     w.OnMessage -= WebSocket_OnMessage;
                     w.OnError -= WebSocket_OnError;
-                    w?.Dispose();
+                    ((IDisposable)w)?.Dispose();
                 }
             }
             finally

@@ -2,7 +2,7 @@ namespace com.selraren
 {
     public class Interface
     {
-        public static Interface.Type typeFromSerial(string serial)
+        public static Interface.Type TypeFromSerial(string serial)
         {
             if (serial.Length >= 3)
             {
@@ -53,41 +53,41 @@ namespace com.selraren
             return Interface.Type.None;
         }
 
-        public static bool isFile(Interface.Type type)
+        public static bool IsFile(Interface.Type type)
         {
             return ((Interface.Type.FileS0 == type) || (Interface.Type.File4S == type) || (Interface.Type.File2S == type) ||
                     (Interface.Type.FileE1 == type) || (Interface.Type.FileA2 == type) || (Interface.Type.FileA8 == type) ||
                     (Interface.Type.FileSIP == type));
         }
-        public static bool isFile(string serial)
+        public static bool IsFile(string serial)
         {
-            return Interface.isFile(Interface.typeFromSerial(serial));
+            return Interface.IsFile(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isDevice(Interface.Type type)
+        public static bool IsDevice(Interface.Type type)
         {
-            return (!Interface.isFile(type));
+            return (!Interface.IsFile(type));
         }
-        public static bool isDevice(string serial)
+        public static bool IsDevice(string serial)
         {
-            return Interface.isDevice(Interface.typeFromSerial(serial));
+            return Interface.IsDevice(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isStatic(Interface.Type type)
+        public static bool IsStatic(Interface.Type type)
         {
             return ((Interface.Type.DeviceSIP == type) ||
                     (Interface.Type.FileS0 == type) || (Interface.Type.File4S == type) || (Interface.Type.File2S == type) ||
                     (Interface.Type.FileE1 == type) || (Interface.Type.FileT1 == type) || 
                     (Interface.Type.FileA2 == type) || (Interface.Type.FileA8 == type) || (Interface.Type.FileSIP == type));
         }
-        public static bool isStatic(string serial)
+        public static bool IsStatic(string serial)
         {
-            return Interface.isStatic(Interface.typeFromSerial(serial));
+            return Interface.IsStatic(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isIlid(string serial)
+        public static bool IsIlid(string serial)
         {
-            switch ( Interface.typeFromSerial(serial))
+            switch ( Interface.TypeFromSerial(serial))
             {
                 case Interface.Type.Ilid4S0:
                 case Interface.Type.Ilid2E1:
@@ -100,65 +100,65 @@ namespace com.selraren
             return false;
         }
 
-        public static bool isAnalogueFile(Interface.Type type)
+        public static bool IsAnalogueFile(Interface.Type type)
         {
             return ((Interface.Type.FileA2 == type) || (Interface.Type.FileA8 == type));
         }
-        public static bool isAnalogueFile(string serial)
+        public static bool IsAnalogueFile(string serial)
         {
-            return Interface.isAnalogueFile(Interface.typeFromSerial(serial));
+            return Interface.IsAnalogueFile(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isAnalogueDevice(Interface.Type type)
+        public static bool IsAnalogueDevice(Interface.Type type)
         {
             return ((Interface.Type.DeviceA2 == type) || (Interface.Type.DeviceA8 == type) ||
                     (Interface.Type.Ilid2FXS == type) || (Interface.Type.Ilid4FXS == type) || (Interface.Type.Ilid2FXO == type))||
                     (Interface.Type.Device8AN==type);
         }
-        public static bool isAnalogueDevice(string serial)
+        public static bool IsAnalogueDevice(string serial)
         {
-            return Interface.isAnalogueDevice(Interface.typeFromSerial(serial));
+            return Interface.IsAnalogueDevice(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isAnalogue(Interface.Type type)
+        public static bool IsAnalogue(Interface.Type type)
         {
-            return (Interface.isAnalogueFile(type) || Interface.isAnalogueDevice(type));
+            return (Interface.IsAnalogueFile(type) || Interface.IsAnalogueDevice(type));
         }
-        public static bool isAnalogue(string serial)
+        public static bool IsAnalogue(string serial)
         {
-            return Interface.isAnalogue(Interface.typeFromSerial(serial));
+            return Interface.IsAnalogue(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isBriDevice(Interface.Type type)
+        public static bool IsBriDevice(Interface.Type type)
         {
             return ((Interface.Type.DeviceS0 == type)    || (Interface.Type.Device4S == type)  || (Interface.Type.Device2S == type) || 
                     (Interface.Type.Ilid4S0==type)       || (Interface.Type.Device4SN==type)
                     ||(type==Interface.Type.Device4SD) || (type==Interface.Type.Device2SD) || (type==Interface.Type.DeviceS0D));
         }
-        public static bool isBriDevice(string serial)
+        public static bool IsBriDevice(string serial)
         {
-            return Interface.isBriDevice(Interface.typeFromSerial(serial));
+            return Interface.IsBriDevice(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isBriFile(Interface.Type type)
+        public static bool IsBriFile(Interface.Type type)
         {
             return ((Interface.Type.FileS0 == type) || (Interface.Type.File4S == type) || (Interface.Type.File2S == type));
         }
-        public static bool isBriFile(string serial)
+        public static bool IsBriFile(string serial)
         {
-            return Interface.isBriFile(Interface.typeFromSerial(serial));
+            return Interface.IsBriFile(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isBri(Interface.Type type)
+        public static bool IsBri(Interface.Type type)
         {
-            return (Interface.isBriDevice(type) || Interface.isBriFile(type));
+            return (Interface.IsBriDevice(type) || Interface.IsBriFile(type));
         }
-        public static bool isBri(string serial)
+        public static bool IsBri(string serial)
         {
-            return Interface.isBri(Interface.typeFromSerial(serial));
+            return Interface.IsBri(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isPriDevice(Interface.Type type)
+        public static bool IsPriDevice(Interface.Type type)
         {
             return ((Interface.Type.DeviceE1 == type) || (Interface.Type.DeviceT1 == type) || 
                 (type == Interface.Type.Ilid2E1) 
@@ -166,57 +166,57 @@ namespace com.selraren
                 
                 );
         }
-        public static bool isPriDevice(string serial)
+        public static bool IsPriDevice(string serial)
         {
-            return Interface.isPriDevice(Interface.typeFromSerial(serial));
+            return Interface.IsPriDevice(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isPriFile(Interface.Type type)
+        public static bool IsPriFile(Interface.Type type)
         {
             return ((Interface.Type.FileE1 == type) || (Interface.Type.FileT1 == type));
         }
-        public static bool isPriFile(string serial)
+        public static bool IsPriFile(string serial)
         {
-            return Interface.isPriFile(Interface.typeFromSerial(serial));
+            return Interface.IsPriFile(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isPri(Interface.Type type)
+        public static bool IsPri(Interface.Type type)
         {
-            return (Interface.isPriDevice(type) || Interface.isPriFile(type));
+            return (Interface.IsPriDevice(type) || Interface.IsPriFile(type));
         }
-        public static bool isPri(string serial)
+        public static bool IsPri(string serial)
         {
-            return Interface.isPri(Interface.typeFromSerial(serial));
+            return Interface.IsPri(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isSIPDevice(Interface.Type type)
+        public static bool IsSIPDevice(Interface.Type type)
         {
             return (Interface.Type.DeviceSIP == type);
         }
-        public static bool isSIPDevice(string serial)
+        public static bool IsSIPDevice(string serial)
         {
-            return Interface.isSIPDevice(Interface.typeFromSerial(serial));
+            return Interface.IsSIPDevice(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isSIPFile(Interface.Type type)
+        public static bool IsSIPFile(Interface.Type type)
         {
             return (Interface.Type.FileSIP == type);
         }
-        public static bool isSIPFile(string serial)
+        public static bool IsSIPFile(string serial)
         {
-            return Interface.isSIPFile(Interface.typeFromSerial(serial));
+            return Interface.IsSIPFile(Interface.TypeFromSerial(serial));
         }
 
-        public static bool isSIP(Interface.Type type)
+        public static bool IsSIP(Interface.Type type)
         {
-            return (Interface.isSIPDevice(type) || Interface.isSIPFile(type));
+            return (Interface.IsSIPDevice(type) || Interface.IsSIPFile(type));
         }
-        public static bool isSIP(string serial)
+        public static bool IsSIP(string serial)
         {
-            return Interface.isSIP(Interface.typeFromSerial(serial));
+            return Interface.IsSIP(Interface.TypeFromSerial(serial));
         }
 
-        public static string serialFromType(Interface.Type type)
+        public static string SerialFromType(Interface.Type type)
         {
             switch (type)
             {
@@ -262,7 +262,7 @@ namespace com.selraren
             return "S0M";
         }
 
-        public static int numberFromSerial(string serial)
+        public static int NumberFromSerial(string serial)
         {
             int num;
             if (false == int.TryParse(serial.Substring(3), out num))
@@ -272,7 +272,20 @@ namespace com.selraren
             return num;
         }
 
-        public static int portsFromType(Interface.Type type)
+        // A device name is the serial and the port letter, e.g. "E1M1234-B" (serial "E1M1234", port index 1).
+        public static string SerialFromDeviceName(string deviceName)
+        {
+            int dash = deviceName.LastIndexOf('-');
+            return dash < 0 ? deviceName : deviceName.Substring(0, dash);
+        }
+
+        public static int PortIndexFromDeviceName(string deviceName)
+        {
+            int dash = deviceName.LastIndexOf('-');
+            return dash < 0 || dash + 1 >= deviceName.Length ? 0 : char.ToUpper(deviceName[dash + 1]) - 'A';
+        }
+
+        public static int PortsFromType(Interface.Type type)
         {
             switch (type)
             {

@@ -4,7 +4,7 @@ namespace com.selraren
 {
     public class Hash
     {
-        public static String getHashOf(byte[] key)
+        public static String GetHashOf(byte[] key)
         {
             if (key.Length > HASH_LENGTH)
             {
@@ -19,7 +19,7 @@ namespace com.selraren
             }
             return hash;
         }
-        public static byte [] getKeyOf(String hash)
+        public static byte [] GetKeyOf(String hash)
         {
             byte[] key = new byte[hash.Length / 2];
             for (int i = 0; i < key.Length; i++)
