@@ -329,6 +329,8 @@ namespace com.selraren.ServiceAPI
         /// key is optional. When it is null, only the certificate is passed.
         /// </summary>
         void SetSslCertificate(string crt, string key = null);
+
+        SpeechAiLicenseInfo CheckSpeechAiConnection(string host, int port, bool tls, bool strictCertificateCheck, string apiKey);
     }
 
     public interface IDatabaseServiceClient : ICommonServiceClient, ILoginConnection, IDisposable

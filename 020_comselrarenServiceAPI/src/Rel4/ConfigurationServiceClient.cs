@@ -244,6 +244,11 @@ namespace com.selraren.ServiceAPI.Rel4
 			throw new IllegalConfigurationRequest( "rel4 service has no user management support" );
 		}
 
+		public SpeechAiLicenseInfo CheckSpeechAiConnection(string host, int port, bool tls, bool strictCertificateCheck, string apiKey)
+		{
+			throw new IllegalConfigurationRequest( "rel4 service has no speech AI support" );
+		}
+
 		public void RegisterSystemKey(string hostname, int port, string adminName, SecureString adminPassword, string forUser)
 		{
 			throw new IllegalConfigurationRequest( "rel4 service has no user management support" );

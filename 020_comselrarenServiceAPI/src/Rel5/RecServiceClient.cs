@@ -1340,5 +1340,13 @@ namespace com.selraren.ServiceAPI.Rel5
         {
             SetSslCertificateResponse response = SendRpcRequestAndWaitForResponse<SetSslCertificateRequest, SetSslCertificateResponse>(new SetSslCertificateRequest(crt, key), 10000);
         }
+
+        /// <summary>
+        /// The recording server connects to the Speech AI server and returns its license.
+        /// </summary>
+        public SpeechAiLicenseInfo CheckSpeechAiConnection(string host, int port, bool tls, bool strictCertificateCheck, string apiKey)
+        {
+            return SendRpcRequestAndWaitForResponse<intern.Rel5.CheckSpeechAiConnectionRequest, intern.Rel5.CheckSpeechAiConnectionResponse>(new intern.Rel5.CheckSpeechAiConnectionRequest(host, port, tls, strictCertificateCheck, apiKey), 60000).Data;
+        }
     }
 }
