@@ -3,7 +3,7 @@ using System.Threading;
 
 namespace com.selraren.ServiceAPI
 {
-    static class IdGenerator
+    public static class IdGenerator
     {
         public static uint NewId()
         {
