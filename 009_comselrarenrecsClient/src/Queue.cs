@@ -296,10 +296,11 @@ namespace com.selraren.recsClient
                 TcpClient newTcpClient = new TcpClient(addressFamily);
                 if (newTcpClient != null)
                 {
-                    // don't inherit TCP stream to newly forked process(es)
-                    SetHandleInformation(newTcpClient.Client.Handle,
-                                         HANDLE_FLAGS.INHERIT,
-                                         (HANDLE_FLAGS)0);
+                    // don't inherit TCP stream to newly forked process(es); kernel32 exists on Windows only
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        SetHandleInformation(newTcpClient.Client.Handle,
+                                             HANDLE_FLAGS.INHERIT,
+                                             (HANDLE_FLAGS)0);
 
                     newTcpClient.ReceiveTimeout = int.MaxValue; // this disables the READ timeout
                     newTcpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
