@@ -159,6 +159,8 @@ namespace com.selraren.ServiceAPI.Rel5
             // The id of the last login message sent. Challenge waits and the final response wait
             // use this id.
             uint messageId = 0;
+            // Each wait is registered before its message is sent, so a fast answer is not missed.
+            WaitContext wait = null;
             try
             {
                 AuthRsaKeyChallenge challenge = null;
@@ -171,27 +173,32 @@ namespace com.selraren.ServiceAPI.Rel5
                         switch (authenticationParameters[0])
                         {
                             case "userpass": 
-                                messageId = SendRpcMessage<AuthUserPasswordRequest>(new AuthUserPasswordRequest(authenticationParameters[1], authenticationParameters[2], Dns.GetHostName(), authenticationParameters[3], bool.Parse(authenticationParameters[4])));
+                                var userPasswordRequest = new AuthUserPasswordRequest(authenticationParameters[1], authenticationParameters[2], Dns.GetHostName(), authenticationParameters[3], bool.Parse(authenticationParameters[4]));
+                                wait = PrepareWaitForMessage(userPasswordRequest.Id);
+                                messageId = SendRpcMessage<AuthUserPasswordRequest>(userPasswordRequest);
                                 break;
                             case "rsapubkey": 
-                                messageId = SendRpcMessage<AuthRsaKeyRequest>(new AuthRsaKeyRequest(authenticationParameters[1], Dns.GetHostName()));
+                                var rsaKeyRequest = new AuthRsaKeyRequest(authenticationParameters[1], Dns.GetHostName());
+                                wait = PrepareWaitForMessage(rsaKeyRequest.Id);
+                                messageId = SendRpcMessage<AuthRsaKeyRequest>(rsaKeyRequest);
                                 break;
                             default: throw new AuthenticationFailedException("Authentication method not supported");
                         }
                     },
                     () =>
                     {
-                        // This waits only after the send has completed. A challenge that arrives
-                        // before the wait is registered is missed, and the call then fails after
-                        // the timeout.
-                        challenge = WaitForMessage<AuthRsaKeyChallenge>(messageId);
+                        challenge = WaitForMessage<AuthRsaKeyChallenge>(wait);
                         if (challenge == null)
                         {
                             throw new AuthenticationFailedException("No answer from server");
                         }
                         return challenge.Data.Challenge;
                     },
-                    replyParameters => SendRpcMessage<AuthRsaKeyReply>(new AuthRsaKeyReply(challenge, replyParameters[0]))
+                    replyParameters =>
+                    {
+                        wait = PrepareWaitForMessage(messageId);
+                        SendRpcMessage<AuthRsaKeyReply>(new AuthRsaKeyReply(challenge, replyParameters[0]));
+                    }
                 );
             }
             catch (Exception ex)
@@ -201,7 +208,7 @@ namespace com.selraren.ServiceAPI.Rel5
 
             // For the key method the reply reuses the challenge id, so the final response is
             // awaited on the same messageId.
-            var response = WaitForMessage<RpcResponse>(messageId);
+            var response = wait != null ? WaitForMessage<RpcResponse>(wait) : null;
             if(response == null)
             {
                 // The credential is dropped so the next Connect asks for one again instead of
