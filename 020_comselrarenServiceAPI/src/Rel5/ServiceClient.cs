@@ -217,9 +217,9 @@ namespace com.selraren.ServiceAPI.Rel5
                 throw new AuthenticationFailedException("Authentication failed");
             }
 
-            // Here any error value at all counts as failure, including 0. This differs from
-            // SendRpcRequestAndWaitForResponse, which accepts NO_ERROR.
-            if(response.Error.HasValue)
+            // As in SendRpcRequestAndWaitForResponse, a missing error value or NO_ERROR is success
+            // (the service side, ServiceInstance, answers a good log-in with NO_ERROR).
+            if(response.Error.HasValue && response.Error.Value != (int)RpcMessage.ErrorEnum.NO_ERROR)
             {
                 Credential = null;
                 throw new AuthenticationFailedException("Authentication failed: " + response.Result);
