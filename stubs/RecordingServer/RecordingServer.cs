@@ -1,0 +1,314 @@
+// Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 only:
+// Rel5 secure websocket services recS and iciS at the base port (020 ServiceAPI's clients), and the
+// plain TCP database protocol of 016's dbConnection at the base port + 1. It is also the device:
+// calls on a port are injected through StartCall/SetCallState/EndCall (or its control file), reach
+// the clients as line-state events and end as rows of the calls table with a recording file.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using Newtonsoft.Json.Linq;
+using WebSocketSharp.Server;
+
+namespace com.selraren.RecordingServerStandIn
+{
+    public class RecordingServer : IDisposable
+    {
+        public const string Version = "5.0.0-stand-in";
+        public const string DefaultDatabase = "recordings";
+
+        readonly WebSocketServer webSocketServer;
+        readonly GdbServer gdbServer;
+        readonly List<Rel5Session> sessions = new List<Rel5Session>();
+        readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
+        long lastUid;
+
+        public string DataDirectory { get; }
+        public int Port { get; }
+        public State State { get; }
+        public RSACryptoServiceProvider SystemKey { get; }
+
+        /// <summary>Port counts and channels per port by the first letters of a serial number.</summary>
+        static readonly Dictionary<string, int[]> deviceTypes = new Dictionary<string, int[]>
+        {
+            ["S0"] = new[] { 1, 2 }, ["2S"] = new[] { 2, 2 }, ["4S"] = new[] { 4, 2 }, ["E1"] = new[] { 1, 30 }, ["A2"] = new[] { 2, 1 },
+            ["A8"] = new[] { 8, 1 }, ["8A"] = new[] { 8, 1 }, ["SI"] = new[] { 1, 30 }, ["ID"] = new[] { 4, 2 }, ["IE"] = new[] { 2, 30 },
+            ["IA"] = new[] { 2, 1 }, ["IB"] = new[] { 1, 1 }, ["IC"] = new[] { 2, 1 }, ["IF"] = new[] { 4, 1 },
+        };
+
+        public RecordingServer(string dataDirectory, int port, string certificateFile, string adminUser, string adminPassword)
+        {
+            DataDirectory = Path.GetFullPath(dataDirectory);
+            Port = port;
+            Directory.CreateDirectory(DataDirectory);
+            State = State.Load(Path.Combine(DataDirectory, "state.json"));
+            State.EnsureAdmin(adminUser, adminPassword);
+            CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
+
+            var keyFile = Path.Combine(DataDirectory, "systemkey.pem");
+            if (!File.Exists(keyFile))
+                using (var rsa = new RSACryptoServiceProvider(2048))
+                using (var writer = new StreamWriter(keyFile))
+                    RSAPem.ToPem(rsa, null, writer);
+            SystemKey = RSAPem.FromPem(File.ReadAllText(keyFile), null);
+
+            webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);
+            webSocketServer.SslConfiguration.ServerCertificate = new X509Certificate2(certificateFile, "");
+            webSocketServer.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
+            webSocketServer.Log.Output = (data, file) => { };
+            webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
+            webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
+            gdbServer = new GdbServer(this, port + 1);
+        }
+
+        public void Start()
+        {
+            webSocketServer.Start();
+            gdbServer.Start();
+        }
+
+        public void Dispose()
+        {
+            gdbServer.Stop();
+            webSocketServer.Stop();
+        }
+
+        internal void AddSession(Rel5Session session) { lock (sessions) sessions.Add(session); }
+        internal void RemoveSession(Rel5Session session) { lock (sessions) sessions.Remove(session); }
+        Rel5Session[] Sessions { get { lock (sessions) return sessions.ToArray(); } }
+
+        public ulong NewUid()
+        {
+            lock (calls)
+                return (ulong)(lastUid = Math.Max(lastUid + 1, DateTime.UtcNow.Ticks / 10));
+        }
+
+        // ---- events ----
+
+        /// <summary>Tells the iciS sessions that use this database which calls came, changed and went.</summary>
+        internal void DatabaseChanged(string database, DatabaseChanges changes)
+        {
+            if (!changes.Any)
+                return;
+            var data = new JObject { ["inserted"] = new JArray(changes.Inserted), ["updated"] = new JArray(changes.Updated), ["deleted"] = new JArray(changes.Deleted) };
+            foreach (var s in Sessions)
+                if (s.DatabaseEvents && s.DatabaseName == database)
+                    s.SendEvent("eventDatabaseChanged", data);
+        }
+
+        internal void LineStateEvent(JObject data)
+        {
+            foreach (var s in Sessions)
+                if (s.LineStateEvents)
+                    s.SendEvent("eventLineState", data);
+        }
+
+        // ---- devices: top-level keys of the configuration whose serial names a known device type ----
+
+        public static int[] DeviceType(string serial)
+        {
+            return serial != null && serial.Length >= 2 && deviceTypes.TryGetValue(serial.Substring(0, 2).ToUpperInvariant(), out var t) ? t : null;
+        }
+
+        public IEnumerable<string> Devices()
+        {
+            lock (State)
+                return State.Config.Keys.Keys.Where(k => DeviceType(k) != null).ToList();
+        }
+
+        public void AddDevice(string serial, string dataSource = "")
+        {
+            if (DeviceType(serial) == null)
+                throw new ArgumentException("unknown device type: " + serial);
+            State.SetValue(serial + "/dataSource", dataSource ?? "");
+        }
+
+        public string PortName(string serial, int port)
+        {
+            return State.GetValue(serial + "/port" + port + "/Name") ?? "";
+        }
+
+        static string PortLetter(int port) => ((char)('A' + port)).ToString();
+
+        // ---- calls on the device ----
+
+        class Call
+        {
+            public ulong Uid;
+            public string Serial, CallingParty, CalledParty, ConnectedParty = "", Origination, State, Comment = "";
+            public int Port, Channel;
+            public DateTime Setup, Connect, Disconnect;
+            public string[] Ext = new string[10];
+        }
+
+        static string Stamp(DateTime utc) => utc.ToString("dd.MM.yyyy-HH:mm:ss.ffffff", System.Globalization.CultureInfo.InvariantCulture);
+
+        JObject EventData(Call call, string eventName)
+        {
+            var now = DateTime.UtcNow;
+            return new JObject
+            {
+                ["eventName"] = eventName, ["uid"] = call.Uid, ["messageTime"] = Stamp(now), ["timestamp"] = Stamp(now),
+                ["source"] = call.Serial + "." + PortLetter(call.Port).ToLowerInvariant() + "/B" + call.Channel,
+                ["callingParty"] = call.CallingParty, ["calledParty"] = call.CalledParty, ["connectedParty"] = call.ConnectedParty, ["redirectParty"] = "",
+                ["callingPartyName"] = "", ["calledPartyName"] = "", ["connectedPartyName"] = "", ["redirectPartyName"] = "",
+                ["teleservice"] = 0, ["origination"] = call.Origination, ["cause"] = 0, ["ext"] = new JArray(call.Ext), ["comment"] = call.Comment,
+            };
+        }
+
+        Call FindCall(ulong uid)
+        {
+            lock (calls)
+                return calls.TryGetValue(uid, out var call) ? call : null;
+        }
+
+        /// <summary>A call begins on a port of a device ("initiated"); origination "TE" (outgoing) or "NT" (incoming).</summary>
+        public ulong StartCall(string serial, int port, string callingParty, string calledParty, string origination = "TE")
+        {
+            var type = DeviceType(serial);
+            if (type == null || !Devices().Contains(serial, StringComparer.OrdinalIgnoreCase) || port < 0 || port >= type[0])
+                throw new ArgumentException("no such port: " + serial + " " + port);
+            var call = new Call { Uid = NewUid(), Serial = serial, Port = port, CallingParty = callingParty ?? "", CalledParty = calledParty ?? "",
+                Origination = origination == "NT" ? "NT" : "TE", Setup = DateTime.UtcNow, State = "initiated" };
+            lock (calls)
+                call.Channel = Enumerable.Range(1, type[1]).FirstOrDefault(c => !calls.Values.Any(o => o.Serial == serial && o.Port == port && o.Channel == c));
+            if (call.Channel == 0)
+                throw new InvalidOperationException("all channels busy");
+            lock (calls)
+                calls[call.Uid] = call;
+            LineStateEvent(EventData(call, "initiated"));
+            return call.Uid;
+        }
+
+        /// <summary>The call moves to another line state (e.g. "alerting", "connectedAutomaticallyRecording", "parked").</summary>
+        public void SetCallState(ulong uid, string eventName)
+        {
+            var call = FindCall(uid) ?? throw new ArgumentException("no such call: " + uid);
+            if (eventName.StartsWith("connected") && call.Connect == default(DateTime))
+            {
+                call.Connect = DateTime.UtcNow;
+                call.ConnectedParty = call.CalledParty;
+            }
+            call.State = eventName;
+            LineStateEvent(EventData(call, eventName));
+        }
+
+        /// <summary>
+        /// The call ends ("disconnected", then "released"). A call that was connected and not dropped is
+        /// stored in the default database with its recording; its uid is returned, else 0.
+        /// </summary>
+        public ulong EndCall(ulong uid)
+        {
+            var call = FindCall(uid) ?? throw new ArgumentException("no such call: " + uid);
+            call.Disconnect = DateTime.UtcNow;
+            LineStateEvent(EventData(call, "disconnected"));
+            lock (calls)
+                calls.Remove(uid);
+            LineStateEvent(EventData(call, "released"));
+            if (call.Connect == default(DateTime) || call.State == "connectedTaggedForDeletion" || call.State == "connectedDeleted")
+                return 0;
+            long ms(DateTime t) => (long)(t - call.Setup).TotalMilliseconds;
+            var samples = (int)(8 * ms(call.Disconnect) - 8 * ms(call.Connect));
+            var row = new Dictionary<string, object>
+            {
+                ["uid"] = (long)call.Uid, ["name"] = PortName(call.Serial, call.Port), ["serial"] = call.Serial, ["port"] = call.Port,
+                ["callingParty"] = call.CallingParty, ["calledParty"] = call.CalledParty, ["connectedParty"] = call.ConnectedParty,
+                ["channelType"] = "B", ["timeslot"] = call.Channel, ["teleservice"] = 0,
+                ["setupTime"] = call.Setup.ToString("yyyy-MM-dd HH:mm:ss"), ["setupTimeMs"] = call.Setup.Millisecond,
+                ["connectTimeMs"] = ms(call.Connect), ["disconnectTimeMs"] = ms(call.Disconnect), ["releaseTimeMs"] = ms(call.Disconnect),
+                ["origination"] = call.Origination == "NT" ? 1 : 2, ["comment"] = call.Comment, ["sampleCount"] = samples,
+            };
+            for (int i = 0; i < 10; i++)
+                row["ext" + i] = call.Ext[i] ?? "";
+            AddCall(DefaultDatabase, row, Wave(samples));
+            return call.Uid;
+        }
+
+        /// <summary>A recording as the device writes it: 8 kHz, 8 bit, mono, silence.</summary>
+        static byte[] Wave(int samples)
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write("RIFF".ToCharArray()); w.Write(36 + samples); w.Write("WAVEfmt ".ToCharArray());
+            w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(8000); w.Write((short)1); w.Write((short)8);
+            w.Write("data".ToCharArray()); w.Write(samples); w.Write(Enumerable.Repeat((byte)0x80, samples).ToArray());
+            return ms.ToArray();
+        }
+
+        /// <summary>Layer 1 of a port goes up or down ("l1Activated"/"l1Deactivated").</summary>
+        public void SetL1State(string serial, int port, bool active)
+        {
+            var now = Stamp(DateTime.UtcNow);
+            LineStateEvent(new JObject { ["eventName"] = active ? "l1Activated" : "l1Deactivated", ["uid"] = 0, ["messageTime"] = now, ["timestamp"] = now,
+                ["source"] = serial + "." + PortLetter(port).ToLowerInvariant() + "/D", ["origination"] = "TE", ["cause"] = 0 });
+        }
+
+        // ---- recording control from the clients ----
+
+        internal string ControlRecording(ulong uid, string control)
+        {
+            var call = FindCall(uid);
+            if (call == null || !call.State.StartsWith("connected"))
+                return null;
+            var state = control == "keep" ? "connectedLocked" : control == "drop" ? "connectedTaggedForDeletion" : control == "record" ? "connectedManuallyRecording"
+                : control == "stop" ? "connectedPaused" : control == "mute" ? "connectedMuted" : null;
+            if (state != null)
+                SetCallState(uid, state);
+            return state;
+        }
+
+        /// <summary>The line-state data of a call after extension fields or a note were added; null for no such call.</summary>
+        internal JObject AddToCall(ulong uid, string[] ext, string comment)
+        {
+            var call = FindCall(uid);
+            if (call == null)
+                return null;
+            if (ext != null)
+                for (int i = 0; i < 10 && i < ext.Length; i++)
+                    call.Ext[i] = ext[i] ?? call.Ext[i];
+            if (comment != null)
+                call.Comment = comment;
+            return EventData(call, ext != null ? "extInfo" : "comment");
+        }
+
+        /// <summary>The uid of the one current call that matches the given line interface and parties; 0 for none.</summary>
+        internal ulong IdentifyCall(ulong? uid, string lineInterface, string calling, string called)
+        {
+            lock (calls)
+            {
+                var found = calls.Values.Where(c => (uid == null || c.Uid == uid)
+                    && (string.IsNullOrEmpty(lineInterface) || string.Equals(c.Serial + PortLetter(c.Port), lineInterface, StringComparison.OrdinalIgnoreCase))
+                    && (string.IsNullOrEmpty(calling) || c.CallingParty == calling)
+                    && (string.IsNullOrEmpty(called) || c.CalledParty == called)).ToList();
+                return found.Count == 1 ? found[0].Uid : 0;
+            }
+        }
+
+        // ---- the calls table, for the fixture and the device ----
+
+        /// <summary>Puts a call row into a recordings database (created if new), with its recording file if given.</summary>
+        public void AddCall(string database, IDictionary<string, object> columns, byte[] file = null)
+        {
+            using (var db = CallDatabase.Open(DataDirectory, database, false, true))
+            {
+                db.InsertCall(columns, file);
+                DatabaseChanged(database, db.TakeChanges());
+            }
+        }
+
+        /// <summary>Runs SQL on a database (recordings, or the global "phonebook") and returns its rows.</summary>
+        public SqlResult Query(string database, string sql, bool global = false)
+        {
+            using (var db = CallDatabase.Open(DataDirectory, database, global) ?? throw new ArgumentException("no such database: " + database))
+            {
+                var result = db.Run(sql);
+                DatabaseChanged(database, db.TakeChanges());
+                return result;
+            }
+        }
+    }
+}
