@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
 
-using L = com.selraren.LocalizedStringLib;
+using L = com.selraren.L;
 
 namespace com.selraren
 {
@@ -41,7 +41,7 @@ namespace com.selraren
             toolTipPlaceholder.InitialDelay = 2000;
             toolTipPlaceholder.AutoPopDelay = 50000;
             // Added after the designer's three columns, so the delete button is the last column.
-            deleteColumn = new DataGridViewImageButtonColumn(Resources.DefaultResources.edit_delete);
+            deleteColumn = new DataGridViewImageButtonColumn(DefaultResources.edit_delete);
             dataGridViewRestrictions.Columns.Add(deleteColumn);
 
             if (colDef != null)
@@ -966,7 +966,7 @@ namespace com.selraren
             // pictureBoxHelp2
             // 
             this.pictureBoxHelp2.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.pictureBoxHelp2.Image = Resources.DefaultResources.help_tooltip;
+            this.pictureBoxHelp2.Image = DefaultResources.help_tooltip;
             this.pictureBoxHelp2.Location = new System.Drawing.Point(345, 18);
             this.pictureBoxHelp2.Name = "pictureBoxHelp2";
             this.tableLayoutPanelCallsTo.SetRowSpan(this.pictureBoxHelp2, 2);
@@ -1103,7 +1103,7 @@ namespace com.selraren
             // pictureBoxHelp1
             // 
             this.pictureBoxHelp1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.pictureBoxHelp1.Image = Resources.DefaultResources.help_tooltip;
+            this.pictureBoxHelp1.Image = DefaultResources.help_tooltip;
             this.pictureBoxHelp1.Location = new System.Drawing.Point(345, 18);
             this.pictureBoxHelp1.Name = "pictureBoxHelp1";
             this.tableLayoutPanelCallsFrom.SetRowSpan(this.pictureBoxHelp1, 2);

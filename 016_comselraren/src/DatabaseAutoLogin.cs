@@ -1,7 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
-using LoginHistory;
+using static com.selraren.LoginHistory;
 
 namespace com.selraren
 {

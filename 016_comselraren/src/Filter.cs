@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using NeoTabControlLibrary;
-using Resources;
 using NeoTabControlLibrary.CommonObjects;
 using com.selraren.ServiceAPI;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-using L = selraren.uiLocalization.L;
+using L = com.selraren.L;
 
 using System;
 using System.Windows.Forms;

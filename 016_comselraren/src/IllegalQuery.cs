@@ -1,6 +1,6 @@
 using System;
 
-namespace com.selraren
+namespace com.selraren.registry
 {
     public class IllegalQuery : Exception
     {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using L = com.github.thediveo.enigmaship.localization.LocalizationProvider;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

@@ -119,7 +119,7 @@ namespace com.selraren
 		{
 			catalogs.Clear();
 
-			for (Lang lang = Lang.English; lang < Lang.Num; ++lang)
+			for (Lang lang = Lang.English; lang < Lang.Max; ++lang)
 			{
 				CatalogInfo catalogInfo = new CatalogInfo(lang);
 				catalogs.Add(catalogInfo);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.ComponentModel;
 using System.Threading;
-using L = com.selraren.Localization;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.selraren.application;
 
 namespace com.selraren
 {

@@ -205,7 +205,7 @@ namespace com.selraren {
 			// 
 			// pictureBoxComment
 			// 
-			this.pictureBoxComment.Image = global::com.selraren.Resources.DefaultResources.comment;
+			this.pictureBoxComment.Image = global::com.selraren.DefaultResources.comment;
 			this.pictureBoxComment.Location = new System.Drawing.Point(3, 3);
 			this.pictureBoxComment.Name = "pictureBoxComment";
 			this.pictureBoxComment.Size = new System.Drawing.Size(24, 24);
@@ -281,7 +281,7 @@ namespace com.selraren {
 			// 
 			// pictureBoxTime
 			// 
-			this.pictureBoxTime.Image = global::com.selraren.Resources.DefaultResources.clock;
+			this.pictureBoxTime.Image = global::com.selraren.DefaultResources.clock;
 			this.pictureBoxTime.Location = new System.Drawing.Point(3, 3);
 			this.pictureBoxTime.Name = "pictureBoxTime";
 			this.pictureBoxTime.Size = new System.Drawing.Size(24, 24);
@@ -398,7 +398,7 @@ namespace com.selraren {
 			// 
 			// pictureBoxExtension
 			// 
-			this.pictureBoxExtension.Image = global::com.selraren.Resources.DefaultResources.agent;
+			this.pictureBoxExtension.Image = global::com.selraren.DefaultResources.agent;
 			this.pictureBoxExtension.Location = new System.Drawing.Point(3, -2);
 			this.pictureBoxExtension.Name = "pictureBoxExtension";
 			this.pictureBoxExtension.Size = new System.Drawing.Size(24, 24);
@@ -432,7 +432,7 @@ namespace com.selraren {
 			// pictureBoxHelpExtension
 			// 
 			this.pictureBoxHelpExtension.Anchor = System.Windows.Forms.AnchorStyles.None;
-			this.pictureBoxHelpExtension.Image = global::com.selraren.Resources.DefaultResources.help_tooltip;
+			this.pictureBoxHelpExtension.Image = global::com.selraren.DefaultResources.help_tooltip;
 			this.pictureBoxHelpExtension.Location = new System.Drawing.Point(381, 4);
 			this.pictureBoxHelpExtension.Name = "pictureBoxHelpExtension";
 			this.pictureBoxHelpExtension.Size = new System.Drawing.Size(20, 20);
@@ -492,7 +492,7 @@ namespace com.selraren {
 			// 
 			// pictureBoxNumber
 			// 
-			this.pictureBoxNumber.Image = global::com.selraren.Resources.DefaultResources.telephone;
+			this.pictureBoxNumber.Image = global::com.selraren.DefaultResources.telephone;
 			this.pictureBoxNumber.Location = new System.Drawing.Point(3, 3);
 			this.pictureBoxNumber.Name = "pictureBoxNumber";
 			this.pictureBoxNumber.Size = new System.Drawing.Size(24, 24);
@@ -526,7 +526,7 @@ namespace com.selraren {
 			// pictureBoxHelpNumber
 			// 
 			this.pictureBoxHelpNumber.Anchor = System.Windows.Forms.AnchorStyles.None;
-			this.pictureBoxHelpNumber.Image = global::com.selraren.Resources.DefaultResources.help_tooltip;
+			this.pictureBoxHelpNumber.Image = global::com.selraren.DefaultResources.help_tooltip;
 			this.pictureBoxHelpNumber.Location = new System.Drawing.Point(381, 5);
 			this.pictureBoxHelpNumber.Name = "pictureBoxHelpNumber";
 			this.pictureBoxHelpNumber.Size = new System.Drawing.Size(20, 20);
@@ -582,7 +582,7 @@ namespace com.selraren {
 			// 
 			// pictureBoxDirection
 			// 
-			this.pictureBoxDirection.Image = global::com.selraren.Resources.DefaultResources.up_down;
+			this.pictureBoxDirection.Image = global::com.selraren.DefaultResources.up_down;
 			this.pictureBoxDirection.Location = new System.Drawing.Point(3, 3);
 			this.pictureBoxDirection.Name = "pictureBoxDirection";
 			this.pictureBoxDirection.Size = new System.Drawing.Size(24, 24);

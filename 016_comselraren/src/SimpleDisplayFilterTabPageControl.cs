@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using L = com.selraren.LocalizationHelpers;
+using L = com.selraren.L;
 using com.selraren.ServiceAPI;
 
 namespace com.selraren {

@@ -1,4 +1,5 @@
 using System;
+using com.selraren.ServiceAPI;
 
 namespace com.selraren.login
 {

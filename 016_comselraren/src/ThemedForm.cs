@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace com.selraren
+{
+    /// <summary>
+    /// Form with the theme's colours.
+    /// </summary>
+    public class ThemedForm : Form
+    {
+        public ThemedForm()
+        {
+            Theming.SetProperty(v => BackColor = v, DefaultResources.themeFormBackColor);
+            Theming.SetProperty(v => ForeColor = v, DefaultResources.themeFormForeColor);
+        }
+    }
+}
