@@ -130,9 +130,9 @@ namespace com.selraren
                             break;
 
                         // The Cancel button is hidden, but closing the dialog from its title bar
-                        // also returns Cancel and lands here.
+                        // also returns Cancel and lands here: rejected this time.
                         case DialogResult.Cancel: // Cancel
-                            e.Action = ServiceAPI.CertificateErrorArgs.Actions.Cancel;
+                            e.Action = ServiceAPI.CertificateErrorArgs.Actions.RejectThisTime;
                             break;
 
                         // Reject returns No. Any other result that is not Yes, Retry or Cancel,

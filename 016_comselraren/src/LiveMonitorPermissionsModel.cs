@@ -48,9 +48,10 @@ namespace com.selraren
         CanSaveAudio = false;
         LocalPartyFilter = null;
         RemotePartyFilter = null;
-        // Unknown is the no-direction-filter value the default set uses.
-        CallDirectionFilter = CallOrigination.Direction.Unknown;
-        LocalPartyFilterSource = LocalPartyFilterSourceEnum.UserName;
+        // All is the no-direction-filter value the default set uses; with no local party filter
+        // there is no source for it either.
+        CallDirectionFilter = CallOrigination.Direction.All;
+        LocalPartyFilterSource = LocalPartyFilterSourceEnum.None;
         AdditionalInfoFieldName = null;
       }
     }

@@ -152,7 +152,7 @@ namespace com.selraren
 
     public ICredential SuggestCredential(string hostname, string user)
     {
-      return this.authenticationManager.SuggestCredential(hostname, user, CredentialType.Password);
+      return this.authenticationManager.SuggestCredential(hostname, user, CredentialType.UserPass);
     }
 
     public void PostCredential(ICredential credential)

@@ -14,7 +14,7 @@ namespace com.selraren
 
     public override int DefaultPort { get { return DefaultTcpPort; } }
 
-    public RemoteRegistryLoginDialogWorker(LoginFormBase loginForm, Form parentForm) : base(loginForm, parentForm) { }
+    public RemoteRegistryLoginDialogWorker(LoginFormBase loginForm, Form parentForm) : base(loginForm, parentForm, null) { }
 
     protected override RemoteRegistry CreateConnection(string hostname, int port, CertificateErrorHandler certificateErrorHandler, bool checkLocalHostSslCertificate, AuthenticationRequestHandler authenticationRequestHandler, params object[] parameters)
     {

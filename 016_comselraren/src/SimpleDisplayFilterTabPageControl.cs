@@ -145,7 +145,7 @@ namespace com.selraren {
 					if (expression.DateToActive) { return false; }
 					if (expression.TimeFromActive) { return false; }
 					if (expression.TimeToActive) { return false; }
-					if (expression.CallDir != ServiceAPI.CallOrigination.Direction.both) { return false; }
+					if (expression.CallDir != ServiceAPI.CallOrigination.Direction.All) { return false; }
 				}
 				return true;
 			}

@@ -4,6 +4,7 @@ using System.Text;
 using System.IO;
 using System.Net.Sockets;
 using com.selraren;
+using com.selraren.ServiceAPI;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -46,7 +47,7 @@ namespace com.selraren {
         private Int64 fileSize;              // size of file downloaded
         private String fileName;             // name of file downloaded
         private byte[] md5Hash;              // MD5 hash of file downloaded
-        private vaw vawState;                // vaw decypher state
+        private Vaw vawState;                // vaw decypher state
 
         // shared input stream
         private Int32 inPtr;
@@ -80,7 +81,7 @@ namespace com.selraren {
             hostname = host;
             portnumber = port;
             this.downloadPath = downloadPath;
-            vawState = new vaw("");
+            vawState = new Vaw("");
             connectToDB();
             getDatabases();
         }
@@ -353,7 +354,7 @@ namespace com.selraren {
             this.uid = uniqueId;
             this.fileSize = 0;
             this.fileName = null;
-            vawState.setKey(password);
+            vawState.SetKey(password);
             execSql("get " + uid + ";", null);
             ArrayList result = new ArrayList(2);
             if (errorCode == 0) {
@@ -377,7 +378,7 @@ namespace com.selraren {
             this.fileSize = 0;
             this.fileName = null;
             String path = database + Path.DirectorySeparatorChar + subpath;
-            vawState.setKey(password);
+            vawState.SetKey(password);
             execSql("file get '" + path.Replace(Path.DirectorySeparatorChar, Constants.NetDirectorySeparatorChar) +
                     "';", null);
             ArrayList result = new ArrayList(2);
@@ -394,7 +395,7 @@ namespace com.selraren {
         /// </summary>
         /// <returns>percentage from 0 to 100</returns>
         public int fileProgress() {
-            return vawState.progress();
+            return vawState.Progress();
         }
 
 
@@ -588,7 +589,7 @@ namespace com.selraren {
                             }
                         }
                         if (validFile) {
-                            vawState.vawDecryptLifeStream(binReader, fileName, fileSize, out md5Hash);
+                            vawState.VawDecryptLifeStream(binReader, fileName, fileSize, out md5Hash);
                             result = dbResponse.FILE;
                         } else {
                             errorCode = -1;

@@ -333,6 +333,14 @@ namespace NeoTabControlLibrary
 
         public void RemoveAt(int index) => Remove(owner.Pages[index]);
 
+        public void Clear()
+        {
+            foreach (var page in owner.Pages.ToArray())
+            {
+                Remove(page);
+            }
+        }
+
         public IEnumerator GetEnumerator() => owner.Pages.ToArray().GetEnumerator();
     }
 }

@@ -4,9 +4,16 @@ using System.Text;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Security.AccessControl;
+using System.Security.Cryptography.X509Certificates;
+using com.selraren.ServiceAPI;
+using com.selraren.registry;
 
-namespace com.selraren.tapiConnector
+namespace com.selraren
 {
+    /// <summary>
+    /// The configuration of this machine in HKLM\Software\&lt;rp&gt;\&lt;rn&gt;, the path and name
+    /// that HKLM\Software\selraren\Defaults4 gives (its own defaults otherwise).
+    /// </summary>
     public class LocalRegistry : IRegistry, IDisposable
     {
         private RegistryKey key;
@@ -19,7 +26,7 @@ namespace com.selraren.tapiConnector
             var registryName = getRegistryName();
             try
             {
-                var machineKey = RegistryExtensions.OpenBaseKey(RegistryHive.LocalMachine, RegistryExtensions.RegistryHiveType.X86);
+                var machineKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 key = machineKey.OpenSubKey(registryName, true);
             }
             catch
@@ -63,7 +70,7 @@ namespace com.selraren.tapiConnector
 
                 rs.AddAccessRule(rule);
 
-                var machineKey = RegistryExtensions.OpenBaseKey(RegistryHive.LocalMachine, RegistryExtensions.RegistryHiveType.X86);
+                var machineKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 key = machineKey.CreateSubKey(registryName, RegistryKeyPermissionCheck.ReadWriteSubTree, rs);
             }
             catch
@@ -80,11 +87,30 @@ namespace com.selraren.tapiConnector
 
         private string getRegistryName()
         {
-            string registryName = "Software" + Delimiter + defaultRegistryPath + Delimiter + defaultRegistryName;
+            return "Software" + Delimiter + GetRegistryPath() + Delimiter + GetRegistryName();
+        }
+
+        public static string GetRegistryPath()
+        {
+            ReadDefaults(out string path, out string name);
+            return path;
+        }
+
+        public static string GetRegistryName()
+        {
+            ReadDefaults(out string path, out string name);
+            return name;
+        }
+
+        private static void ReadDefaults(out string registryPath, out string registryName)
+        {
+            const string Delimiter = "\\";
+            registryPath = defaultRegistryPath;
+            registryName = defaultRegistryName;
 
             try
             {
-                using (var machineKey = RegistryExtensions.OpenBaseKey(RegistryHive.LocalMachine, RegistryExtensions.RegistryHiveType.X86))
+                using (var machineKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
                 {
                     using (var defKey = machineKey.OpenSubKey("Software" + Delimiter + defaultRegistryPath + Delimiter + defaultDefaultsPath))
                     {
@@ -94,7 +120,8 @@ namespace com.selraren.tapiConnector
                             string defVal = (string)defKey.GetValue("rn");
                             if (defVal != null && defPath != null)
                             {
-                                registryName = "Software" + Delimiter + defPath + Delimiter + hex2asc(defVal);
+                                registryPath = defPath;
+                                registryName = hex2asc(defVal);
                             }
                         }
                     }
@@ -103,8 +130,6 @@ namespace com.selraren.tapiConnector
             catch
             {
             }
-
-            return registryName;            
         }
 
         static string hex2str(byte d1, byte d2)
@@ -223,7 +248,7 @@ namespace com.selraren.tapiConnector
             return sknames;
 		}
        
-        public IEnumerable<string> ValueNames(string name)
+        public IEnumerable<string> ParameterNames(string name)
         {
 			string[] vals = null;
 			if (key != null)
@@ -242,6 +267,38 @@ namespace com.selraren.tapiConnector
 			}
             return vals;
 		}
+
+        public string Host
+        {
+            get
+            {
+                return "localhost";
+            }
+        }
+
+        public int Port
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        public X509Certificate ServerCertificate
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        public ICredential Credential
+        {
+            get
+            {
+                return null;
+            }
+        }
 
         public string Delimiter
         {
