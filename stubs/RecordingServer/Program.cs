@@ -1,6 +1,7 @@
 // Stand-in for the recording server (not part of this code base): the command line.
-//   RecordingServer.exe --data DIR --admin USER:PASSWORD [--port 20000] [--cert DIR/server.pfx]
+//   RecordingServer.exe --data DIR --admin USER:PASSWORD [--port 20000] [--cert PFX]
 //                       [--device SERIAL]... [--control FILE]
+// The certificate defaults to the one make-cert.sh makes (~/.config/selraren-recording-server/server.pfx).
 // The control file is the device's input: each line appended to it is one command,
 //   call SERIAL PORT CALLING CALLED [TE|NT]   (prints "uid UID")
 //   state UID EVENTNAME                        (e.g. alerting, connectedAutomaticallyRecording)
@@ -38,7 +39,7 @@ namespace com.selraren.RecordingServerStandIn
                 Console.Error.WriteLine("usage: RecordingServer --data DIR --admin USER:PASSWORD [--port 20000] [--cert PFX] [--device SERIAL]... [--control FILE]");
                 return 2;
             }
-            var server = new RecordingServer(data, port, cert ?? Path.Combine(data, "server.pfx"),
+            var server = new RecordingServer(data, port, cert ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "selraren-recording-server", "server.pfx"),
                 admin.Substring(0, admin.IndexOf(':')), admin.Substring(admin.IndexOf(':') + 1));
             foreach (var serial in devices)
                 server.AddDevice(serial);

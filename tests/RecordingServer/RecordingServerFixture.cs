@@ -26,6 +26,7 @@ namespace selraren.Tests.RecordingServer
         public const string DefaultDatabase = com.selraren.RecordingServerStandIn.RecordingServer.DefaultDatabase;
 
         static readonly object certificateLock = new object();
+        static string certificateFile;
 
         /// <summary>Certificate check of a client that accepts only a certificate without errors.</summary>
         public static readonly RemoteCertificateValidationCallback TrustedOnly = (s, c, ch, errors) => errors == SslPolicyErrors.None;
@@ -57,22 +58,27 @@ namespace selraren.Tests.RecordingServer
                 Server.AddDevice(serial);
         }
 
-        /// <summary>The .pfx of the stand-in, made (and trusted for Mono) on first use.</summary>
+        /// <summary>
+        /// The .pfx of the stand-in: made once per machine and synced into Mono's trusted list once
+        /// per test process by make-cert.sh (another certificate's sync would have replaced it).
+        /// </summary>
         public static string CertificateFile
         {
             get
             {
-                var dir = Path.Combine(Path.GetTempPath(), "selraren-recording-server-cert");
                 lock (certificateLock)
                 {
-                    if (!File.Exists(Path.Combine(dir, "server.pfx")))
+                    if (certificateFile == null)
                     {
                         var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "make-cert.sh");
-                        using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false }))
+                        using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+                        {
+                            certificateFile = p.StandardOutput.ReadToEnd().Trim();
                             p.WaitForExit(60000);
+                        }
                     }
+                    return certificateFile;
                 }
-                return Path.Combine(dir, "server.pfx");
             }
         }
 
