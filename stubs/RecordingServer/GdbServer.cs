@@ -79,11 +79,11 @@ namespace com.selraren.RecordingServerStandIn
                         }
                         catch (RpcError error)
                         {
-                            Write("Error:" + error.Code + "(" + error.Message.Replace("\n", " ") + ")\n");
+                            Write("Error:" + error.Code + "(" + OneLine(error.Message) + ")\n");
                         }
                         catch (Exception ex)
                         {
-                            Write("Error:7(illegal SQL command: " + ex.Message.Replace("\n", " ").Replace("(", "[").Replace(")", "]") + ")\n");
+                            Write("Error:7(illegal SQL command: " + OneLine(ex.Message) + ")\n");
                         }
                         Write(">");
                         writer.Flush();
@@ -98,6 +98,9 @@ namespace com.selraren.RecordingServerStandIn
                 database?.Dispose();
             }
         }
+
+        /// <summary>An error text fits on its line and in its parentheses.</summary>
+        static string OneLine(string text) => Regex.Replace(text, @"\s+", " ").Replace("(", "[").Replace(")", "]");
 
         static string Record(IEnumerable<string> values) => values.Any() ? "[" + string.Join(",", values.Select(v => "[" + v + "]")) + "]\n" : "[]\n";
 

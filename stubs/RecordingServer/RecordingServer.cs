@@ -30,7 +30,24 @@ namespace com.selraren.RecordingServerStandIn
         public string DataDirectory { get; }
         public int Port { get; }
         public State State { get; }
-        public RSACryptoServiceProvider SystemKey { get; }
+        RSACryptoServiceProvider systemKey;
+
+        /// <summary>This server's own key pair (for its system id and for registering at other servers), made on first use.</summary>
+        public RSACryptoServiceProvider SystemKey
+        {
+            get
+            {
+                lock (State)
+                {
+                    var keyFile = Path.Combine(DataDirectory, "systemkey.pem");
+                    if (systemKey == null && !File.Exists(keyFile))
+                        using (var rsa = new RSACryptoServiceProvider(2048))
+                        using (var writer = new StreamWriter(keyFile))
+                            RSAPem.ToPem(rsa, null, writer);
+                    return systemKey ?? (systemKey = RSAPem.FromPem(File.ReadAllText(keyFile), null));
+                }
+            }
+        }
 
         /// <summary>Port counts and channels per port by the first letters of a serial number.</summary>
         static readonly Dictionary<string, int[]> deviceTypes = new Dictionary<string, int[]>
@@ -48,13 +65,6 @@ namespace com.selraren.RecordingServerStandIn
             State = State.Load(Path.Combine(DataDirectory, "state.json"));
             State.EnsureAdmin(adminUser, adminPassword);
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
-
-            var keyFile = Path.Combine(DataDirectory, "systemkey.pem");
-            if (!File.Exists(keyFile))
-                using (var rsa = new RSACryptoServiceProvider(2048))
-                using (var writer = new StreamWriter(keyFile))
-                    RSAPem.ToPem(rsa, null, writer);
-            SystemKey = RSAPem.FromPem(File.ReadAllText(keyFile), null);
 
             webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);
             webSocketServer.SslConfiguration.ServerCertificate = new X509Certificate2(certificateFile, "");

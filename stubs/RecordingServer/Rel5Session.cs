@@ -27,7 +27,7 @@ namespace com.selraren.RecordingServerStandIn
         static readonly Dictionary<int, string> Texts = new Dictionary<int, string>
         {
             [2] = "no database in use", [4] = "file not found", [5] = "can not open database", [7] = "illegal SQL command",
-            [15] = "illegal argument", [16] = "internal error", [17] = "login failed", [18] = "not authenticated", [27] = "call not found",
+            [15] = "illegal argument", [19] = "could not connect to recS", [32] = "invalid SSL certificate", [33] = "invalid private SSL key", [16] = "internal error", [17] = "login failed", [18] = "not authenticated", [27] = "call not found",
             [29] = "invalid user", [30] = "invalid group", [31] = "operation not supported", [34] = "permission denied",
         };
     }
@@ -341,6 +341,14 @@ namespace com.selraren.RecordingServerStandIn
                         u.PublicKeys.Add(new[] { (string)data["host"], pem });
                         state.Save();
                     }
+                    return new JObject();
+                case "generatePrivateSslKey":
+                    SslKeys.Generate(server, data["attributes"] as JObject);
+                    return new JObject();
+                case "getSslCertificateSigningRequest":
+                    return new JObject { ["csr"] = SslKeys.SigningRequest(server) };
+                case "setSslCertificate":
+                    SslKeys.SetCertificate(server, (string)data["crt"], (string)data["key"]);
                     return new JObject();
                 case "registerPublicRsaSystemKey":
                     RegisterSystemKey((string)data["remoteHost"], (int)data["remotePort"], (string)data["remoteAdmin"], (string)data["remoteAdminPassword"], (string)data["user"]);

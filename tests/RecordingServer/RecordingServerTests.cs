@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -99,6 +100,26 @@ namespace selraren.Tests.RecordingServer
                     using (var m = MD5.Create())
                         Assert.Equal(m.ComputeHash(content), md5);
                 }
+            }
+        });
+
+        [Fact(Timeout = 60000)]
+        public Task PhoneBookOverTheTcpDatabaseOf016sDbConnection() => Task.Run(() =>
+        {
+            using (var rs = new RecordingServerFixture())
+            using (var db = new dbConnection(rs.Host, rs.Port + 1))
+            {
+                Assert.Equal(new[] { RecordingServerFixture.DefaultDatabase }, db.databases);
+                db.openGlobalDatabase("phonebook");
+                Assert.Equal(0, db.execSql("begin transaction;", null));
+                Assert.Equal(0, db.execSql("insert into persons (key, name, description) values (5,'O''Neil','supplier');\n", null));
+                Assert.Equal(7, db.execSql("select nothing from nowhere;\n", null));
+                Assert.Equal(0, db.execSql("commit transaction;", null));
+
+                var records = new List<ArrayList>();
+                Assert.Equal(0, db.execSql("select id, name, description from persons where key=5;\n", (n, r) => records.Add(r)));
+                Assert.Equal(new object[] { "id", "name", "description" }, records[0].ToArray());
+                Assert.Equal(new object[] { "1", "O'Neil", "supplier" }, records[1].ToArray());
             }
         });
 
