@@ -175,6 +175,7 @@ namespace com.selraren.RecordingServerStandIn
             switch (name)
             {
                 case "authUserPassword":
+                    challenge = null;
                     if (!server.State.CheckPassword((string)data["user"], (string)data["password"]))
                     {
                         user = null;
@@ -424,7 +425,7 @@ namespace com.selraren.RecordingServerStandIn
                 case "openDatabase":
                     bool global = (string)data["type"] == "global";
                     var dbName = (string)data["database"];
-                    Require(global ? Can("canEditPhoneBook") || dbName != CallDatabase.PhoneBook : CanDatabase(dbName, "canAccessRecordings"));
+                    Require(global || CanDatabase(dbName, "canAccessRecordings"));
                     var opened = CallDatabase.Open(server.DataDirectory, dbName, global) ?? throw new RpcError(5);
                     database?.Dispose();
                     database = opened;

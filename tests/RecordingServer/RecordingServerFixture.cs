@@ -49,7 +49,7 @@ namespace selraren.Tests.RecordingServer
                     Server.Start();
                     break;
                 }
-                catch (SocketException) when (attempt < 5)
+                catch (Exception) when (attempt < 5)   // the port pair was taken meanwhile
                 {
                     Server?.Dispose();
                 }
