@@ -18,7 +18,9 @@ namespace com.selraren.RecordingServerStandIn
 {
     public class RecordingServer : IDisposable
     {
-        public const string Version = "5.0.0-stand-in";
+        public const string Version = "5.0.0";
+        /// <summary>The layout of the configuration the clients read and write (016 CSharpCSharedVariables.RegistrySchemaVersion).</summary>
+        public const int ConfigurationSchemaVersion = 32;
         public const string DefaultDatabase = "recordings";
 
         readonly WebSocketServer webSocketServer;
@@ -64,6 +66,10 @@ namespace com.selraren.RecordingServerStandIn
             Directory.CreateDirectory(DataDirectory);
             State = State.Load(Path.Combine(DataDirectory, "state.json"));
             State.EnsureAdmin(adminUser, adminPassword);
+            // The server describes itself in its configuration: the version it runs and the schema of its configuration.
+            State.SetValue("Version", Version);
+            if (State.GetValue("SchemaVersion") == null)
+                State.SetValue("SchemaVersion", ConfigurationSchemaVersion.ToString());
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
 
             webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);
