@@ -9,8 +9,6 @@ namespace com.selraren.Data {
 	using com.selraren.registry;
 	using Data;
 
-	public delegate void ProbeChangedHandler(Host host, Probe probe);
-
 	public class Host : ILoginConnection, IDisposable {
 		private IStatusServiceClient statusService;
 		private string name = String.Empty;
@@ -66,7 +64,7 @@ namespace com.selraren.Data {
 		public event HostChangedHandler HostDisconnected;
 
 		public int Port { get; set; } = 20000;
-		public object Expando {
+		public dynamic Expando {
 			get; }= new ExpandoObject();
 
 		public Host(string name, int port, string user, string extension) {

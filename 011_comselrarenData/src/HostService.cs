@@ -7,8 +7,6 @@ namespace com.selraren.Data {
 	using com.selraren.ServiceAPI;
 	using Data;
 
-	public delegate void AddingHostHandler(AddingHostEventArgs e);
-
 	public class AddingHostEventArgs {
 		public AddingHostEventArgs(String hostName) {
 			HostName = hostName;

@@ -3,7 +3,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.IO;
 
-namespace com.selraren
+namespace com.selraren.Data
 {
     public class Logging
     {
