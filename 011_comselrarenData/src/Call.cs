@@ -20,7 +20,7 @@ namespace com.selraren.Data
         {
             // Starts with empty strings so the party presentations return empty text rather than
             // null before the first state message.
-            CallState = global::com.selraren.ServiceAPI.CallState.NullState;
+            CallState = global::com.selraren.ServiceAPI.CallState.Released;
             CallingPartyNumber = string.Empty;
             CallingPartyName = string.Empty;
             CalledPartyNumber = string.Empty;
@@ -295,20 +295,23 @@ namespace com.selraren.Data
                 // Alerting and Disconnected, so true means the call is anywhere in its lifetime.
                 switch (CallState)
                 {
+                    case global::com.selraren.ServiceAPI.CallState.Initiated:
                     case global::com.selraren.ServiceAPI.CallState.Alerting:
-                    case global::com.selraren.ServiceAPI.CallState.Connected:
-                    case global::com.selraren.ServiceAPI.CallState.ConnectPending:
-                    case global::com.selraren.ServiceAPI.CallState.DisconnectIndication:
-                    case global::com.selraren.ServiceAPI.CallState.DisconnectPending:
-                    case global::com.selraren.ServiceAPI.CallState.Disconnected:
-                    case global::com.selraren.ServiceAPI.CallState.IdleCall:
-                    case global::com.selraren.ServiceAPI.CallState.IncomingCall:
-                    case global::com.selraren.ServiceAPI.CallState.OutgoingCall:
-                    case global::com.selraren.ServiceAPI.CallState.ProgressIndication:
-                    case global::com.selraren.ServiceAPI.CallState.Held:
-                    case global::com.selraren.ServiceAPI.CallState.CallBackWarning:
-                    case global::com.selraren.ServiceAPI.CallState.MessageWaitingOnCallBackCall:
-                    case global::com.selraren.ServiceAPI.CallState.ResumeRequest: return true;
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedRecordAutomatically:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedTaggedForDeletion:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedRecordManually:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedPaused:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedDeleted:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedMuted:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedLocked:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedFilteredOut:
+                    case global::com.selraren.ServiceAPI.CallState.ConnectedFax:
+                    case global::com.selraren.ServiceAPI.CallState.DisconnectedWaitingForCallMatch:
+                    case global::com.selraren.ServiceAPI.CallState.RetrievedRecordAutomatically:
+                    case global::com.selraren.ServiceAPI.CallState.RetrievedTaggedForDeletion:
+                    case global::com.selraren.ServiceAPI.CallState.RetrievedLocked:
+                    case global::com.selraren.ServiceAPI.CallState.RetrievedFilteredOut:
+                    case global::com.selraren.ServiceAPI.CallState.Parked: return true;
                     default: return false;
                 }
             }
@@ -321,13 +324,11 @@ namespace com.selraren.Data
         {
             get
             {
-                // Only Released, NullState and StopRecording count as inactive; every other state,
+                // Only Released counts as inactive; every other state,
                 // including unknown ones, is active.
                 switch (CallState)
                 {
-                    case global::com.selraren.ServiceAPI.CallState.Released:
-                    case global::com.selraren.ServiceAPI.CallState.NullState:
-                    case global::com.selraren.ServiceAPI.CallState.StopRecording: return false;
+                    case global::com.selraren.ServiceAPI.CallState.Released: return false;
                     default: return true;
                 }
             }
@@ -401,12 +402,12 @@ namespace com.selraren.Data
             Port.Probe.Host.OnCallChanged(Port.Probe.Host, Port.Probe, Port, this, this.CallState);
         }
         /// <summary>
-        /// A MuteRecording reply only sets Muted and keeps the previous CallState; any other state
+        /// A ConnectedMuted reply only sets Muted and keeps the previous CallState; any other state
         /// replaces CallState and clears Muted.
         /// </summary>
         private void UpdateCallState(CallState callState)
         {
-            if (callState == global::com.selraren.ServiceAPI.CallState.MuteRecording)
+            if (callState == global::com.selraren.ServiceAPI.CallState.ConnectedMuted)
                 Muted = true;
             else
             {
@@ -457,9 +458,9 @@ namespace com.selraren.Data
                 {
                     UpdateCallState(parameter.CallState);
 
-                    // NullState and Released messages update the state only; party details, Uid
+                    // Released messages update the state only; party details, Uid
                     // and TeleService keep their last values and the method returns false.
-                    if (parameter.CallState != global::com.selraren.ServiceAPI.CallState.NullState && parameter.CallState != global::com.selraren.ServiceAPI.CallState.Released)
+                    if (parameter.CallState != global::com.selraren.ServiceAPI.CallState.Released)
                     {
                         CallingPartyNumber = parameter.CallingParty;
                         CallingPartyName = parameter.CallingPartyName;

@@ -6,7 +6,6 @@ namespace com.selraren.Data {
 	using System.Threading;
 	using com.selraren.ServiceAPI;
 	using System.Dynamic;
-	using com.selraren.registry;
 	using Data;
 
 	public class Host : ILoginConnection, IDisposable {

@@ -18,7 +18,7 @@ namespace com.selraren.Data
 
     private void DummyCertificateErrorHandler(CertificateErrorArgs e)
     {
-      e.Action = CertificateErrorArgs.Actions.Ignore;
+      e.Action = CertificateErrorArgs.Actions.TrustThisTime;
     }
 
     protected override Host CreateConnection(string hostname, int port, CertificateErrorHandler certificateErrorHandler,

@@ -58,13 +58,13 @@ namespace com.selraren.Data {
 		protected override void LoginWorkItemResult(
 			LoginResult result, Boolean isFinalResult, Exception exception) {
 			if (exception != null) {
-				if (exception is AuthenticationFailedException) {
+				if (exception is ServiceAPI.AuthenticationFailedException) {
 					OnConnectionCompleted(
-						ConnectionCompletedEventArgs.StatusEnum.AuthenticationError);
+						ConnectionCompletedEventArgs.StatusEnum.AuthenticationFailed);
 				}
 				else if (exception is CommunicationFailureException) {
 					OnConnectionCompleted(
-						ConnectionCompletedEventArgs.StatusEnum.NetworkError);
+						ConnectionCompletedEventArgs.StatusEnum.LinkFailed);
 				}
 			}
 			else if (isFinalResult) {
@@ -73,7 +73,7 @@ namespace com.selraren.Data {
 				}
 				else {
 					OnConnectionCompleted(
-						ConnectionCompletedEventArgs.StatusEnum.NetworkError);
+						ConnectionCompletedEventArgs.StatusEnum.LinkFailed);
 				}
 			}
 		}

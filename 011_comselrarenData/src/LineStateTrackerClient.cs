@@ -133,11 +133,11 @@ namespace com.selraren.Data
       {
         switch (parameter.L1State)
         {
-          case L1State.Connected:
+          case L1State.Activated:
             port.Activated = true;
             break;
 
-          case L1State.Idle:
+          case L1State.Deactivated:
             lock (port)
             {
               foreach (Call call in new List<Call>(port.Calls))
@@ -155,23 +155,28 @@ namespace com.selraren.Data
     {
       Logging.Debug("Message from " + parameter.Serial + parameter.PortName + "/" + parameter.QueueName + "@" + host.Name + ": " + parameter.CallState.ToString() + " (" + parameter.TeleService.ToString() + ")");
       Port? port = host.LookUpPort(parameter.Serial, parameter.PortName);
-      if (port != null && (port.Activated || parameter.CallState != CallState.Idle))
+      if (port != null && (port.Activated || parameter.CallState != CallState.Released))
       {
         port.Activated = true;
         AudioFormat audioFormat = AudioFormat.Unknown;
         switch (parameter.TeleService)
         {
-          case TeleService.GSM:
-          case TeleService.SCGSM:
-          case TeleService.ULaw:
+          case TeleService.Speech_ULAW:
+          case TeleService.Audio_3__1kHz_ULAW:
+          case TeleService.Telephony_3__1kHz_ULAW:
             audioFormat = AudioFormat.ULaw;
             break;
+          case TeleService.Speech_ALAW:
           case TeleService.Speech:
-          case TeleService.Telephony:
-          case TeleService.Audio:
-          case TeleService.GSMPlus:
-          case TeleService.ALaw:
-          case TeleService.Fax:
+          case TeleService.Audio_3__1kHz_ALAW:
+          case TeleService.Audio_3__1kHz:
+          case TeleService.Audio_7kHz:
+          case TeleService.Telephony_3__1kHz_ALAW:
+          case TeleService.Telephony_3__1kHz:
+          case TeleService.Telephony_7kHz:
+          case TeleService.Fax_Group_2___3:
+          case TeleService.Fax_Group_3C:
+          case TeleService.Fax_Group_4:
             audioFormat = AudioFormat.ALaw;
             break;
           case TeleService.RTP:
@@ -214,7 +219,7 @@ namespace com.selraren.Data
         if (port != null && port.Activated)
         {
           Call? call = port.LookUpCall(parameter.Uid);
-          if (call != null && call.CallState != CallState.Idle)
+          if (call != null && call.CallState != CallState.Released)
           {
             call.ProcessExtendedCallInformationReply(parameter);
             CallChanged?.Invoke(port.Probe, port, call, call.CallState);
@@ -234,7 +239,7 @@ namespace com.selraren.Data
         if (port != null && port.Activated)
         {
           Call? call = port.LookUpCall(parameter.Uid);
-          if (call != null && call.CallState != CallState.Idle)
+          if (call != null && call.CallState != CallState.Released)
           {
             call.ProcessCommentReply(parameter);
             CallChanged?.Invoke(port.Probe, port, call, call.CallState);
