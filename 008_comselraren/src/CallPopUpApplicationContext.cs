@@ -71,11 +71,11 @@ namespace com.selraren {
                 };
 
                 notifyIcon.ContextMenuStrip.Items.Add(PhoneBookManager.ReadOnly ? I.sOf("Show phone book") : I.sOf("Edit phone book"),
-                    DefaultResources.edit_phonebook_32x32,
+                    DefaultResources.edit_phonebook,
                     showPhoneBookFormItem_Click);
-                notifyIcon.ContextMenuStrip.Items.Add(I.sOf("Configure"), DefaultResources.preferences_system_32x32, showConfigFormItem_Click);
+                notifyIcon.ContextMenuStrip.Items.Add(I.sOf("Configure"), DefaultResources.preferences_system, showConfigFormItem_Click);
                 notifyIcon.ContextMenuStrip.Items.Add(new ToolStripSeparator());
-                notifyIcon.ContextMenuStrip.Items.Add(I.sOf("Exit"), DefaultResources.application_exit_32x32, exitItem_Click);
+                notifyIcon.ContextMenuStrip.Items.Add(I.sOf("Exit"), DefaultResources.application_exit, exitItem_Click);
                 notifyIcon.MouseUp += new System.Windows.Forms.MouseEventHandler(this.notifyIcon_MouseUp);
             }
         }
@@ -90,13 +90,17 @@ namespace com.selraren {
         #region Event Listeners
         /// <summary>
         /// The menu is opened through a non-public NotifyIcon method so a left click shows the same
-        /// menu as a right click. If that method is not found, mi is null and this throws.
+        /// menu as a right click. Where that method is not found (Mono), the menu is shown at the
+        /// mouse position.
         /// </summary>
         private void notifyIcon_MouseUp(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Left) {
                 MethodInfo mi = typeof(NotifyIcon).GetMethod("ShowContextMenu",
                     BindingFlags.Instance | BindingFlags.NonPublic);
-                mi.Invoke(notifyIcon, null);
+                if (mi != null)
+                    mi.Invoke(notifyIcon, null);
+                else
+                    notifyIcon.ContextMenuStrip.Show(Cursor.Position);
             }
         }
 

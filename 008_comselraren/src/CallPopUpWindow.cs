@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using com.selraren.recsClient;
+using com.selraren.ServiceAPI;
 
 namespace com.selraren
 {
@@ -69,7 +69,7 @@ namespace com.selraren
         private ColumnHeader columnHeaderDateTime;
         private ColumnHeader columnHeaderText;
 
-        public CallPopUpWindow(PhoneBookConnection phoneBookConnection, ulong uid, QueueLineState.Origination origination, string number, int closeTimeoutSec)
+        public CallPopUpWindow(PhoneBookConnection phoneBookConnection, ulong uid, Origination origination, string number, int closeTimeoutSec)
         {
             this.phoneBookConnection = phoneBookConnection;
             this.uid = uid;
@@ -92,15 +92,15 @@ namespace com.selraren
             // setting up call description
             switch (origination)
             {
-                case QueueLineState.Origination.Incoming:
+                case Origination.NT:
                     labelCall.Text = L.sOf("Incoming call from");
-                    pictureBoxCallState.Image = DefaultResources.call_indication_incoming_128x128;
+                    pictureBoxCallState.Image = DefaultResources.call_indication_incoming;
                     break;
 
-                case QueueLineState.Origination.Outgoing:
+                case Origination.TE:
                 default:
                     labelCall.Text = L.sOf("Outgoing call to");
-                    pictureBoxCallState.Image = DefaultResources.call_indication_outgoing_128x128;
+                    pictureBoxCallState.Image = DefaultResources.call_indication_outgoing;
                     break;
             }
 

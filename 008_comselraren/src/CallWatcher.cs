@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using com.selraren.Data;
-using com.selraren.recsClient;
+using com.selraren.ServiceAPI;
 
 namespace com.selraren
 {
@@ -18,13 +18,13 @@ namespace com.selraren
         /// threads use it, so every access locks it.
         /// </summary>
         private Dictionary<ulong, CallPopUpWindow> activeCalls;
-        private QueueLineState.Origination origination;
+        private Origination origination;
         private int closeTimeoutSec;
         private string passwordHash;
         #endregion
         #region Properties
         public Host[] Hosts { get { return hostService.Hosts; } }
-        public QueueLineState.Origination ValidOrigination { get { return origination; } set { origination = value; } }
+        public Origination ValidOrigination { get { return origination; } set { origination = value; } }
         public int CloseTimeout { get { return closeTimeoutSec; } set { closeTimeoutSec = value; } }
         public string PasswordHash { get { return passwordHash; } set { passwordHash = value; } }
         #endregion
@@ -39,11 +39,11 @@ namespace com.selraren
             // Settings are loaded before hostService exists, so a failed load's saveConfiguration
             // skips saving hosts.
             loadConfiguration();
-            hostService = new HostService(configurationFilePath, "hosts.xml");
+            hostService = new HostService(configurationFilePath, "hosts.xml", null);
             hostService.CallChanged += new CallChangedHandler(HostService_CallChanged);
             hostService.HostConnected += new HostChangedHandler(hostService_HostConnected);
             hostService.HostDisconnected += new HostChangedHandler(hostService_HostDisconnected);
-            hostService.startup();
+            hostService.Startup();
         }
         #region Class methods
         #region Configuration
@@ -55,10 +55,10 @@ namespace com.selraren
         #endregion
         #region Host management
         public void addHost(Host host) {
-            hostService.addHost(host);
+            hostService.AddHost(host, false);
         }
         public void removeHost(Host host) {
-            hostService.removeHost(host);
+            hostService.RemoveHost(host);
         }
         #endregion
         #region Configuration management
@@ -68,10 +68,10 @@ namespace com.selraren
                 doc.XmlResolver = null;
                 doc.Load(configurationFilePath + System.IO.Path.DirectorySeparatorChar + "settings.xml");
                 if (doc.DocumentElement["origination"] != null) {
-                    origination = (QueueLineState.Origination)Enum.Parse(typeof(QueueLineState.Origination)
+                    origination = (Origination)Enum.Parse(typeof(Origination)
                         , doc.DocumentElement["origination"].InnerText);
                 } else {
-                    origination = QueueLineState.Origination.Ignore;
+                    origination = Origination.invalid;
                 }
                 if (doc.DocumentElement["closeWindowTimeout"] != null) {
                     // A non-numeric timeout falls back to 0, as does a missing element.
@@ -86,14 +86,14 @@ namespace com.selraren
                     passwordHash = "";
                 }
             } catch {
-                origination = QueueLineState.Origination.Ignore;
+                origination = Origination.invalid;
                 closeTimeoutSec = 0;
                 saveConfiguration();
             }
         }
         public void saveConfiguration() {
             if (hostService != null) {
-                hostService.saveHosts();
+                hostService.SaveHosts();
             }
             try {
                 string dirname = configurationFilePath;
@@ -123,11 +123,11 @@ namespace com.selraren
             // open note windows.
             PhoneBookConnection pbConn = new PhoneBookConnection(host.Name, host.Port + 1);
             if (pbConn.connect()) {
-                host.Tag = pbConn;
+                host.Expando.Tag = pbConn;
             }
         }
         private void hostService_HostDisconnected(Host host) {
-            PhoneBookConnection pbConn = host.Tag as PhoneBookConnection;
+            PhoneBookConnection pbConn = PhoneBookConnectionOf(host);
             if (pbConn != null) {
                 lock (activeCalls) {
                     // Every note window for a call on the disconnecting host is asked to close,
@@ -135,11 +135,9 @@ namespace com.selraren
                     foreach (KeyValuePair<ulong, CallPopUpWindow> item in activeCalls) {
                         foreach (Probe probe in host.Probes) {
                             foreach (Port port in probe.Ports) {
-                                foreach (Channel chan in port.Channels) {
-                                    foreach (Call call in chan.Calls) {
-                                        if (call.Uid == item.Key && item.Value != null) {
-                                            item.Value.wantClose(true);
-                                        }
+                                foreach (Call call in port.Calls) {
+                                    if (call.Uid == item.Key && item.Value != null) {
+                                        item.Value.wantClose(true);
                                     }
                                 }
                             }
@@ -147,7 +145,7 @@ namespace com.selraren
                     }
                 }
                 pbConn.close();
-                host.Tag = null;
+                host.Expando.Tag = null;
             }
         }
         #endregion
@@ -159,6 +157,14 @@ namespace com.selraren
                 appContext.showPhoneBookForm();
             }
         }
+        /// <summary>
+        /// A host's phone book connection is kept in its Expando as Tag; null until one is set.
+        /// </summary>
+        public static PhoneBookConnection PhoneBookConnectionOf(Host host) {
+            object tag;
+            ((IDictionary<string, object>)host.Expando).TryGetValue("Tag", out tag);
+            return tag as PhoneBookConnection;
+        }
         #region Comment form management
         private CallPopUpWindow findOrCreateCommentForm(Call call) {
             CallPopUpWindow commentForm = null;
@@ -166,12 +172,12 @@ namespace com.selraren
             if (call.Uid != 0ul) {
                 lock (activeCalls) {
                     if (!activeCalls.TryGetValue(call.Uid, out commentForm)
-                        && call.Channel != null && call.Channel.Port != null && call.Channel.Port.Probe != null && call.Channel.Port.Probe.Host != null) {
-                        PhoneBookConnection pbConn = call.Channel.Port.Probe.Host.Tag as PhoneBookConnection;
+                        && call.Port != null && call.Port.Probe != null && call.Port.Probe.Host != null) {
+                        PhoneBookConnection pbConn = PhoneBookConnectionOf(call.Port.Probe.Host);
                         if (pbConn != null) {
                             // The stored number is the other party: the caller for incoming calls
                             // and the called number otherwise.
-                            string phoneNumber = call.Origination == QueueLineState.Origination.incoming ? call.CallingParty : call.CalledParty;
+                            string phoneNumber = call.Origination == Origination.NT ? call.CallingParty : call.CalledParty;
                             commentForm = new CallPopUpWindow(pbConn, call.Uid, call.Origination, phoneNumber, closeTimeoutSec);
                             commentForm.Disposed += new EventHandler(f_Disposed);
                             activeCalls.Add(call.Uid, commentForm);
@@ -205,34 +211,40 @@ namespace com.selraren
         /// </summary>
         private bool matchOrigination(Call call) {
             switch (origination) {
-                case QueueLineState.Origination.incoming:
-                case QueueLineState.Origination.outgoing:
+                case Origination.NT:
+                case Origination.TE:
                     return call.Origination == origination;
                 default:
                     return true;
             }
         }
         #region Call event handlers
-        private void HostService_CallChanged(Host host, Probe probe, Port port, Call call, QueueLineState.CallState callState) {
+        private void HostService_CallChanged(Host host, Probe probe, Port port, Call call, CallState callState) {
             if (!appContext.ShowPhoneBookOnly) {
-                if (call != null && call.Channel != null && matchOrigination(call)) {
+                if (call != null && call.Port != null && matchOrigination(call)) {
                     CallPopUpWindow commentForm = null;
                     switch (call.CallState) {
-                        case QueueLineState.CallState.ALERTING:
+                        case CallState.Alerting:
                             commentForm = findOrCreateCommentForm(call);
                             break;
-                        case QueueLineState.CallState.INITIATED:
-                        case QueueLineState.CallState.SETUP_REQUEST:
-                        case QueueLineState.CallState.CALL_PROCEEDING:
-                        case QueueLineState.CallState.CONNECTED:
-                        case QueueLineState.CallState.ACTIVE:
-                        case QueueLineState.CallState.ACCEPTED:
-                        case QueueLineState.CallState.XFER:
-                        case QueueLineState.CallState.HOLD_INITIATED:
-                        case QueueLineState.CallState.HOLD:
+                        case CallState.Initiated:
+                        case CallState.ConnectedRecordAutomatically:
+                        case CallState.ConnectedTaggedForDeletion:
+                        case CallState.ConnectedRecordManually:
+                        case CallState.ConnectedPaused:
+                        case CallState.ConnectedDeleted:
+                        case CallState.ConnectedMuted:
+                        case CallState.ConnectedLocked:
+                        case CallState.ConnectedFilteredOut:
+                        case CallState.ConnectedFax:
+                        case CallState.RetrievedRecordAutomatically:
+                        case CallState.RetrievedTaggedForDeletion:
+                        case CallState.RetrievedLocked:
+                        case CallState.RetrievedFilteredOut:
+                        case CallState.Parked:
                             commentForm = findOrCreateCommentForm(call);
                             break;
-                        case QueueLineState.CallState.DISCONNECTED:
+                        case CallState.Released:
                             // Found or created first so a call seen only at hang-up still gets its
                             // notes window, which is then told to close on its timeout. Releasing
                             // the uid lets a later call with the same uid open a fresh window.

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using com.selraren.Data;
-using com.selraren.recsClient;
+using com.selraren.ServiceAPI;
 
 
 namespace com.selraren
@@ -71,13 +71,13 @@ namespace com.selraren
             // The stored port must lie in 1..65535, the range of the control.
             numericUpDownPort.Value = host.Port;
 
-            QueueLineState.Origination origination = this.callWatcher.ValidOrigination;
+            Origination origination = this.callWatcher.ValidOrigination;
             switch (origination)
             {
-                case QueueLineState.Origination.Incoming:
+                case Origination.NT:
                     radioButtonIncomingCalls.Checked = true;
                     break;
-                case QueueLineState.Origination.Outgoing:
+                case Origination.TE:
                     radioButtonOutgoingCalls.Checked = true;
                     break;
                 default:
@@ -161,19 +161,19 @@ namespace com.selraren
             // removed, and the new one is started and added.
             if (host.Name != textBoxHostName.Text || host.Port != numericUpDownPort.Value)
             {
-                host.stop();
+                host.Stop();
                 callWatcher.removeHost(host);
-                host = new Host(textBoxHostName.Text, (int)numericUpDownPort.Value);
-                host.start();
+                host = new Host(textBoxHostName.Text, (int)numericUpDownPort.Value, null, null);
+                host.Start();
                 callWatcher.addHost(host);
             }
 
             if (radioButtonOutgoingCalls.Checked)
-                callWatcher.ValidOrigination = QueueLineState.Origination.Outgoing;
+                callWatcher.ValidOrigination = Origination.TE;
             else if (radioButtonIncomingCalls.Checked)
-                callWatcher.ValidOrigination = QueueLineState.Origination.Incoming;
+                callWatcher.ValidOrigination = Origination.NT;
             else
-                callWatcher.ValidOrigination = QueueLineState.Origination.Invalid;
+                callWatcher.ValidOrigination = Origination.invalid;
 
             // A timeout of 0 means the note is closed manually, matching the check in the
             // constructor.

@@ -16,8 +16,12 @@ namespace com.selraren {
         /// </summary>
         public static void Restore(Form form) {
             // if window was minimized.
+            // Mono has no user32, so the window state is set there instead.
             if (form.WindowState == FormWindowState.Minimized)
-                ShowWindow(form.Handle, SW_RESTORE);
+                if (Type.GetType("Mono.Runtime") != null)
+                    form.WindowState = FormWindowState.Normal;
+                else
+                    ShowWindow(form.Handle, SW_RESTORE);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using L = com.selraren.Localizer;
+using L = com.selraren.L;
 using com.selraren.Data;
 
 namespace com.selraren
@@ -65,7 +65,7 @@ namespace com.selraren
                     {
                         break;
                     }
-                    else if (host.Tag != null)
+                    else if (CallWatcher.PhoneBookConnectionOf(host) != null)
                     {
                         connected = true;
                         break;
@@ -364,7 +364,7 @@ namespace com.selraren
                     // Result of the wait is not consulted; Tag is read again here. A timeout
                     // leaves Tag null, and a Tag of another type also gives null, so both end in
                     // the "Could not connect" branch.
-                    phoneBookConnection = host.Tag as PhoneBookConnection;
+                    phoneBookConnection = CallWatcher.PhoneBookConnectionOf(host);
 
                     if (phoneBookConnection != null)
                     {
