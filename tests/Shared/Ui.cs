@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace selraren.Tests.Shared
+{
+    /// <summary>
+    /// Drives dialogs in tests: a timer on the test thread (whose message loop the dialog runs)
+    /// repeats a step until it returns true; after a time limit it closes all open forms so a
+    /// dialog that never reacts fails the test instead of hanging it.
+    /// </summary>
+    static class Ui
+    {
+        /// <summary>
+        /// Runs a test body on a thread of its own named like the programs' UI thread (the base
+        /// forms refuse other named threads), and rethrows what it throws.
+        /// </summary>
+        public static void Run(Action body, int timeoutMs = 60000)
+        {
+            Exception failure = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            }) { Name = "Main Thread", IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(timeoutMs))
+            {
+                throw new TimeoutException("the UI test did not finish");
+            }
+            if (failure != null)
+            {
+                throw new Exception("UI test failed", failure);
+            }
+        }
+
+        public static void Drive(Func<bool> step, int timeoutMs = 15000)
+        {
+            var started = DateTime.Now;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                bool done;
+                try
+                {
+                    done = step();
+                }
+                catch
+                {
+                    done = false;
+                }
+                if (done)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+                else if ((DateTime.Now - started).TotalMilliseconds > timeoutMs)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        form.DialogResult = DialogResult.Abort;
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        public static T Find<T>(Control root, Func<T, bool> match = null) where T : Control
+        {
+            return All(root).OfType<T>().FirstOrDefault(c => match == null || match(c));
+        }
+
+        public static Button Button(Control root, string text)
+        {
+            return Find<Button>(root, b => b.Text == text && b.Visible && b.Enabled);
+        }
+
+        public static Form Parent()
+        {
+            var parent = new Form { Width = 900, Height = 700 };
+            parent.Show();
+            return parent;
+        }
+    }
+}
