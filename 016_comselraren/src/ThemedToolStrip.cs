@@ -136,7 +136,7 @@ namespace com.selraren
         /// non-blank text take part in wrapping, alignment and equal sizing.
         /// </summary>
         private bool IsResizableButton(ToolStripItem item)
-            => item is IResizableToolStripItem && item.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText && !string.IsNullOrEmpty(item.Text.Trim());
+            => item is IResizableToolStripItem && item.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText && !string.IsNullOrEmpty(item.Text?.Trim());
 
 
         private void Item_TextChanged(object sender, System.EventArgs e)
