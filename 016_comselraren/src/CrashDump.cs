@@ -174,6 +174,7 @@ namespace com.selraren
 				string version = VersionInfo.FileVersion;
 					
 				// CreateText overwrites an earlier dump, so only the latest crash is kept.
+				Directory.CreateDirectory( Path.GetDirectoryName( FileName ) );
 				StreamWriter stream = File.CreateText( FileName );
 				stream.WriteLine( string.Format("selraren crash dump at {0} from {1}", Environment.MachineName, DateTime.Now  ) );
 				stream.WriteLine( "application: " + name );

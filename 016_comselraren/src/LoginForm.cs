@@ -49,6 +49,16 @@ namespace com.selraren
             }
             SelectItem(loginPreset ?? LoginHistory.FirstItem);
             AutoLoginEnabled = false;
+            Shown += LoginForm_Shown;
+        }
+
+        private void LoginForm_Shown(object sender, EventArgs e)
+        {
+            if (worker != null && loginPreset == null && LoginHistory.FirstItem == null)
+            {
+                numericUpDownPort.Value = worker.DefaultPort;
+            }
+            SuggestPassword();
         }
 
         /// <summary>
@@ -109,11 +119,6 @@ namespace com.selraren
                 {
                     worker.AuthenticationRequired += Worker_AuthenticationRequired;
                     worker.ConnectionCompleted += Worker_ConnectionCompleted;
-                    if (loginPreset == null && LoginHistory.FirstItem == null)
-                    {
-                        numericUpDownPort.Value = worker.DefaultPort;
-                    }
-                    SuggestPassword();
                 }
             }
         }

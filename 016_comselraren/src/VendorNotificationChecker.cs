@@ -535,6 +535,12 @@ namespace com.selraren
         {
             get
             {
+                // The setting UpdateCheckUrl (appSettings of the program's .config) points the check
+                // at another update service.
+                string configured = System.Configuration.ConfigurationManager.AppSettings["UpdateCheckUrl"];
+                if (!string.IsNullOrEmpty(configured))
+                    return configured;
+
                 switch (serviceUrlType)
                 {
                     case ServiceUrlType.Public:

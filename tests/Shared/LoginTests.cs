@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using com.selraren;
+using selraren.Tests.RecordingServer;
+using Xunit;
+
+namespace selraren.Tests.Shared
+{
+    [Collection("Shared UI")]
+    public class LoginTests
+    {
+        [Fact]
+        public void LogInDialogConnectsPutsTheHostFirstInTheHistoryAndTheRememberedPasswordLogsInAutomatically()
+        {
+            string dataHome = Path.Combine(Path.GetTempPath(), "selraren-credentials-" + Guid.NewGuid().ToString("N"));
+            string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            try
+            {
+                using (var rs = new RecordingServerFixture("4SM00001"))
+                {
+                    rs.SetConfig("TapiOutboundDialPrefix", "0");
+                    RemoteRegistry connection = null;
+                    LoginHistory history = null;
+                    Ui.Run(() =>
+                    {
+                        using (var parent = Ui.Parent())
+                        using (var form = new LoginForm(new LoginHistory(new[] { new LoginHistory.HistoryItem("oldhost", 20000, "bob") }), new LoginHistory.HistoryItem(rs.Host, rs.Port, "admin")))
+                        using (var worker = new RemoteRegistryLoginDialogWorker(form, parent))
+                        {
+                            Ui.Drive(() =>
+                            {
+                                if (!form.Visible)
+                                    return false;
+                                Ui.All(form).OfType<TextBox>().First(t => t.UseSystemPasswordChar).Text = RecordingServerFixture.AdminPassword;
+                                Ui.Find<CheckBox>(form, c => c.Text == "Remember password").Checked = true;
+                                Ui.Button(form, "OK").PerformClick();
+                                return true;
+                            }, 30000);
+                            connection = worker.ShowLoginDialog();
+                            history = form.LoginHistory;
+                        }
+                    }, 90000);
+                    Assert.NotNull(connection);
+                    using (connection)
+                        Assert.Equal("0", connection.GetString("TapiOutboundDialPrefix"));
+                    Assert.Equal(new[] { rs.Host, "oldhost" }, history.Items.Select(i => i.Hostname));
+                    Assert.Equal("admin", history.FirstItem.User);
+
+                    AuthenticationManager.ClearCache();
+                    using (var autoLogin = new RemoteRegistryAutoLogin(null, history.FirstItem))
+                    using (var automatic = autoLogin.Login())
+                        Assert.Equal("0", automatic.GetString("TapiOutboundDialPrefix"));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldDataHome);
+                if (Directory.Exists(dataHome))
+                    Directory.Delete(dataHome, true);
+            }
+        }
+    }
+}
