@@ -173,10 +173,11 @@ namespace com.selraren
 		{
 			Filter tmpFilter = new Filter();
 			readFromControls(tmpFilter);
-			ThemedTabPage tabPage = (ThemedTabPage)tabControlExpressions.TabPages[0];
+			// While the pages are replaced the tab control can be empty for a moment.
+			ThemedTabPage tabPage = tabControlExpressions.TabCount > 0 ? (ThemedTabPage)tabControlExpressions.TabPages[0] : null;
 			// The dialog counts as untouched when no page holds an expression, only one tab exists
 			// and it still has the default name. Renaming that tab is enough to count as a change.
-			bool isEmpty = tmpFilter.Equals(Filter.Empty) && tabControlExpressions.TabCount == 1 && tabPage.Text == L.sOf("Search Filter") + " 1";
+			bool isEmpty = tmpFilter.Equals(Filter.Empty) && tabControlExpressions.TabCount == 1 && tabPage?.Text == L.sOf("Search Filter") + " 1";
 			// OK also needs a non-empty filter name.
 			this.buttonOk.Enabled = (!String.IsNullOrEmpty(textBoxName.Text)) && !isEmpty;
 		}

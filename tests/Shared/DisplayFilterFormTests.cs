@@ -1,0 +1,42 @@
+using System.Linq;
+using System.Windows.Forms;
+using com.selraren;
+using Xunit;
+
+namespace selraren.Tests.Shared
+{
+    [Collection("Shared UI")]
+    public class DisplayFilterFormTests
+    {
+        [Fact]
+        public void DisplayFilterPageTakesANumberPatternIntoTheFilterAndItsWhereClause()
+        {
+            var colDef = new ColumnDefinition();
+            Filter result = null;
+            Ui.Run(() =>
+            {
+                using (var parent = Ui.Parent())
+                using (var form = new DisplayFilterForm(colDef, null, false, true))
+                {
+                    form.Filter = new Filter { Name = "Calls with Bob" };
+                    Ui.Drive(() =>
+                    {
+                        var page = Ui.Find<SimpleDisplayFilterTabPageControl>(form);
+                        if (page == null || !form.Visible)
+                            return false;
+                        Ui.Find<TextBox>(page, t => t.Name == "textBoxNumber").Text = "0123*";
+                        Ui.Button(form, "OK").PerformClick();
+                        return true;
+                    });
+                    if (form.ShowDialog(parent) == DialogResult.OK)
+                        result = form.Filter;
+                }
+            });
+            Assert.NotNull(result);
+            Assert.Equal("Calls with Bob", result.Name);
+            var expression = Assert.IsType<Filter.SimpleExpression>(result.expressions.Single());
+            Assert.Equal("0123*", expression.NumbersOrNames);
+            Assert.StartsWith("(((lower([callingParty]) GLOB '0123*') OR", result.GetWhereClause(colDef, new UserDictionary(), null, null));
+        }
+    }
+}
