@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 using com.selraren.Data;
 using com.selraren.NetConfigTool.Domain.Services;
@@ -40,6 +41,11 @@ namespace com.selraren.NetConfigTool
         private bool detectedByRecS;
 
         private bool detectedByIciS;
+
+        /// <summary>
+        /// The context of the thread the tree lives on; a Host reports its events there.
+        /// </summary>
+        private SynchronizationContext syncContext;
 
         /// <summary>
         /// Every Host connection, in both discovery and login, uses this port.
@@ -271,6 +277,7 @@ namespace com.selraren.NetConfigTool
         {
             // Each call creates a new Host on recsPort; its events build the recording service,
             // device and port items below this host.
+            this.syncContext = SynchronizationContext.Current;
             this.host = new Host(this.HostAddress, this.recsPort, null, null);
             this.host.HostConnected += new HostChangedHandler(this.host_HostConnected);
             this.host.HostConnectionFailed += new HostChangedHandler(this.host_HostConnectionFailed);
@@ -306,7 +313,11 @@ namespace com.selraren.NetConfigTool
         {
             // A separate Host is connected first. The current one is replaced only on success, so
             // a failed login leaves the existing connection in place.
+            // Login runs on a worker thread; the Host takes the tree's context when it is made.
+            SynchronizationContext loginContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(this.syncContext);
             Host newHost = new Host(this.HostAddress, this.recsPort, null, null);
+            SynchronizationContext.SetSynchronizationContext(loginContext);
             newHost.HostConnected += new HostChangedHandler(this.host_HostConnected);
             newHost.HostConnectionFailed += new HostChangedHandler(this.host_HostConnectionFailed);
             newHost.HostDisconnected += new HostChangedHandler(this.host_HostDisconnected);

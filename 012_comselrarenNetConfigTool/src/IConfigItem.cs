@@ -121,8 +121,6 @@ namespace com.selraren.NetConfigTool
         AgingPassword Password {get; }
     }
 
-    public delegate void SubItemEndEditingEventHandler(object sender, SubItemEndEditingEventArgs e);
-    public delegate void SubItemEventHandler(object sender, SubItemEventArgs e);
     public delegate void OperationStateChangedEventHandler(object sender, OperationStateChangedEventArgs e);
     public delegate void ChangesPendingChangedEventHandler(object sender, ChangesPendingChangedEventArgs e);
     public delegate void SubItemCollectionChangedEventHandler(object sender, SubItemCollectionChangedEventArgs e);

@@ -13,6 +13,7 @@ using com.selraren.NetConfigTool.UI.Model;
 using com.selraren.NetConfigTool.UI.Presenter;
 using com.selraren.NetConfigTool.UI.View;
 using com.selraren.NetConfigTool.UI.View.WinForms;
+using selraren.Tests.RecordingServer;
 using Xunit;
 
 namespace selraren.Tests.NetConfigTool
@@ -59,20 +60,80 @@ namespace selraren.Tests.NetConfigTool
         public readonly string DataFile;
         public readonly MainView MainView;
         /// <summary>
-        /// Titles of the dialogs seen so far, in order.
+        /// Titles (message boxes) or class names (sheets) of the dialogs seen so far, in order.
         /// </summary>
         public readonly List<string> Dialogs = new List<string>();
 
         private readonly Form form;
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
-        private readonly HashSet<Form> answered = new HashSet<Form>();
+        /// <summary>
+        /// When each dialog was first seen; one still open after a minute is cancelled, so a test
+        /// fails instead of hanging.
+        /// </summary>
+        private readonly Dictionary<Form, DateTime> answered = new Dictionary<Form, DateTime>();
         private readonly System.Windows.Forms.Timer dialogTimer;
 
-        public NetConfigToolApp(params string[] manualHosts)
+        private static Control uiThreadControl;
+
+        /// <summary>
+        /// Runs the body with a newly opened tool on the one UI thread of these tests (the forms
+        /// refuse a named thread other than the program's "Main Thread") and passes on what it
+        /// throws.
+        /// </summary>
+        public static void Run(Action<NetConfigToolApp> body, string[] manualHosts = null, bool scanFindsDevice = true)
+        {
+            lock (typeof(NetConfigToolApp))
+            {
+                if (uiThreadControl == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread thread = new Thread(() =>
+                    {
+                        uiThreadControl = new Control();
+                        uiThreadControl.CreateControl();
+                        ready.Set();
+                        Application.Run();
+                    }) { Name = "Main Thread", IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
+            Exception failure = null;
+            IAsyncResult result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
+            {
+                try
+                {
+                    using (NetConfigToolApp app = new NetConfigToolApp(manualHosts ?? new string[0], scanFindsDevice))
+                    {
+                        body(app);
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            }));
+            if (!result.AsyncWaitHandle.WaitOne(180000))
+            {
+                throw new TimeoutException("test body did not end");
+            }
+            if (failure != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+            }
+        }
+
+        private NetConfigToolApp(string[] manualHosts, bool scanFindsDevice)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(HostsFile));
             DataFile = Path.Combine(ConfigHome, Guid.NewGuid().ToString("N") + ".xml");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.xml"), DataFile);
+            XDocument devices = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.xml"));
+            if (!scanFindsDevice)
+            {
+                devices.Root.Elements("device").Remove();
+            }
+            devices.Save(DataFile);
             Environment.SetEnvironmentVariable("SYSCONFIGTOOL_DATA", DataFile);
             new XDocument(new XElement("hosts", manualHosts.Select(h => new XElement("host", new XAttribute("name", h))))).Save(HostsFile);
 
@@ -166,14 +227,54 @@ namespace selraren.Tests.NetConfigTool
             });
         }
 
+        /// <summary>
+        /// The next dialog is the log-in dialog; user and password are entered and confirmed.
+        /// </summary>
+        public void AnswerLogin(string user, string password)
+        {
+            answers.Enqueue(f =>
+            {
+                ((TextBox)typeof(LoginForm).GetField("textBoxUser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = user;
+                ((TextBox)typeof(LoginForm).GetField("textBoxPassword", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = password;
+                ((Button)typeof(LoginForm).GetField("buttonOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// The recording-server stand-in on the port the tool connects every host to (20000), with
+        /// the device 4SM00001 (ports A-D) and the fixture's admin user.
+        /// </summary>
+        public static com.selraren.RecordingServerStandIn.RecordingServer StartRecordingServer()
+        {
+            var server = new com.selraren.RecordingServerStandIn.RecordingServer(
+                Path.Combine(ConfigHome, "recording-server-" + Guid.NewGuid().ToString("N")), 20000,
+                RecordingServerFixture.CertificateFile, RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
+            server.Start();
+            server.AddDevice("4SM00001");
+            return server;
+        }
+
         private void AnswerDialogs(object sender, EventArgs e)
         {
             // Dialogs are top-level forms or, shown as sheets, forms inside the main window.
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Concat(form.Controls.OfType<Form>()).Distinct().ToList())
             {
-                if (dialog != form && dialog.Visible && answered.Add(dialog))
+                if (dialog == form || !dialog.Visible)
                 {
-                    Dialogs.Add(dialog.Text);
+                    continue;
+                }
+                if (answered.ContainsKey(dialog))
+                {
+                    if (answered[dialog] < DateTime.Now.AddMinutes(-1))
+                    {
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
+                }
+                else
+                {
+                    answered[dialog] = DateTime.Now;
+                    // A sheet shows its title in a label of its own; it is named by its class.
+                    Dialogs.Add(dialog.Text.Length > 0 ? dialog.Text : dialog.GetType().Name);
                     if (answers.Count > 0)
                     {
                         answers.Dequeue()(dialog);

@@ -2,10 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using com.selraren.NetConfigTool;
 using com.selraren.NetConfigTool.UI.View.WinForms;
+using selraren.Tests.RecordingServer;
 using Xunit;
 
 namespace selraren.Tests.NetConfigTool
@@ -27,7 +29,7 @@ namespace selraren.Tests.NetConfigTool
         [Fact]
         public void ScanShowsTheServerWithItsNetworkVolumesAndSystemItems()
         {
-            using (NetConfigToolApp app = new NetConfigToolApp())
+            NetConfigToolApp.Run(app =>
             {
                 app.WaitFor(() => app.TreeItems.Count(i => i.ParentItem != null && i.ParentItem.ItemType == ConfigItemType.Host) == 3);
 
@@ -36,13 +38,81 @@ namespace selraren.Tests.NetConfigTool
                 Assert.Equal(ConfigItemOperationState.Operational, host.OperationState);
                 Assert.Equal(new[] { ConfigItemType.NetworkSettings, ConfigItemType.Volumes, ConfigItemType.System },
                     host.SubItems.Select(i => i.ItemType).OrderBy(t => t).ToArray());
+            });
+        }
+
+        [Fact]
+        public void HostsAreAddedToAndRemovedFromTheManualListAndItsFile()
+        {
+            NetConfigToolApp.Run(app =>
+            {
+                app.Tree.ButtonAdd.PerformClick();
+                TextBox edit = app.MainView.DeviceTree.Controls.OfType<TextBox>().Single();
+                edit.Text = "127.0.0.5";
+                // Enter in the edit box accepts the new host.
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                IConfigItem host = null;
+                app.WaitFor(() => (host = app.TreeItems.FirstOrDefault(i => i.Name == "127.0.0.5")) != null);
+                Assert.Equal(new[] { "localhost", "127.0.0.5" }, XDocument.Load(NetConfigToolApp.HostsFile).Root.Elements("host").Select(h => (string)h.Attribute("name")));
+
+                app.MainView.DeviceTree.SelectedTreeItem = host;
+                app.WaitFor(() => app.Tree.ButtonRemove.Enabled);
+                app.Tree.ButtonRemove.PerformClick();
+                app.WaitFor(() => !app.TreeItems.Any(i => i.Name == "127.0.0.5"));
+                Assert.Equal(new[] { "localhost" }, XDocument.Load(NetConfigToolApp.HostsFile).Root.Elements("host").Select(h => (string)h.Attribute("name")));
+            }, new[] { "localhost" }, false);
+        }
+
+        [Fact]
+        public void LockedRecordingServiceIsUnlockedByLoggingIn()
+        {
+            using (var server = NetConfigToolApp.StartRecordingServer())
+            {
+                NetConfigToolApp.Run(app =>
+                {
+                    RecsConfigView page = app.Select<RecsConfigView>(i => i.ItemType == ConfigItemType.RecordingService);
+                    IConfigItem recs = app.TreeItems.Single(i => i.ItemType == ConfigItemType.RecordingService);
+                    Assert.Equal(ConfigItemOperationState.Locked, recs.OperationState);
+                    Assert.True(page.UnlockVisible);
+
+                    app.AnswerLogin(RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
+                    app.Click(page, "buttonUnlock");
+                    Assert.Equal(new[] { "LoginForm" }, app.Dialogs);
+                    Assert.Equal(ConfigItemOperationState.Operational, recs.OperationState);
+                    Assert.False(page.UnlockVisible);
+                }, new[] { "localhost" }, false);
+            }
+        }
+
+        [Fact]
+        public void RecordingServiceShowsItsDevicesAndPortsLive()
+        {
+            using (var server = NetConfigToolApp.StartRecordingServer())
+            {
+                NetConfigToolApp.Run(app =>
+                {
+                    RecsConfigView page = app.Select<RecsConfigView>(i => i.ItemType == ConfigItemType.RecordingService);
+                    app.AnswerLogin(RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
+                    app.Click(page, "buttonUnlock");
+
+                    IConfigItem port = null;
+                    app.WaitFor(() => (port = app.TreeItems.FirstOrDefault(i => i.ItemType == ConfigItemType.Port && i.Name == "B")) != null);
+                    Assert.Equal("4SM00001", port.ParentItem.Name);
+                    Assert.Equal(4, port.ParentItem.SubItems.Count);
+
+                    server.SetL1State("4SM00001", 1, true);
+                    app.WaitFor(() => port.OperationState == ConfigItemOperationState.Operational);
+                    server.SetL1State("4SM00001", 1, false);
+                    app.WaitFor(() => port.OperationState == ConfigItemOperationState.Failure);
+                }, new[] { "localhost" }, false);
             }
         }
 
         [Fact]
         public void LockAndUnlockByPasswordHoldForAllPagesOfTheDevice()
         {
-            using (NetConfigToolApp app = new NetConfigToolApp())
+            NetConfigToolApp.Run(app =>
             {
                 SystemConfigView page = app.Select<SystemConfigView>(i => i.ItemType == ConfigItemType.System);
                 Assert.True(page.Locked);
@@ -51,7 +121,7 @@ namespace selraren.Tests.NetConfigTool
                 app.Answer(DialogResult.OK);
                 app.AnswerPassword("admin");
                 app.Click(page, "buttonUnlock");
-                Assert.Equal(new[] { "Password", "Error", "Password" }, app.Dialogs);
+                Assert.Equal(new[] { "PasswordForm", "Error", "PasswordForm" }, app.Dialogs);
                 Assert.False(page.Locked);
                 Assert.Equal("4.2.0", page.ActiveFirmwareVersion);
 
@@ -60,13 +130,13 @@ namespace selraren.Tests.NetConfigTool
                 app.Click(network, "buttonLock");
                 Assert.True(network.Locked);
                 Assert.True(page.Locked);
-            }
+            });
         }
 
         [Fact]
         public void NetworkPageLoadsAndAppliesInterfacesDnsAndNtpThenRediscoversTheDevice()
         {
-            using (NetConfigToolApp app = new NetConfigToolApp())
+            NetConfigToolApp.Run(app =>
             {
                 NetworkConfigView page = app.Select<NetworkConfigView>(i => i.ItemType == ConfigItemType.NetworkSettings);
                 app.AnswerPassword("admin");
@@ -88,13 +158,13 @@ namespace selraren.Tests.NetConfigTool
                 Assert.Equal("ntp.example.org", Table(device, "ntp", "server1"));
                 // The device is dropped from the tree and found again by the scan.
                 app.WaitFor(() => app.TreeItems.Any(i => i.ItemType == ConfigItemType.NetworkSettings));
-            }
+            });
         }
 
         [Fact]
         public void NetworkPageRefusesAStaticAddressThatIsNotAHostAddressForItsNetmask()
         {
-            using (NetConfigToolApp app = new NetConfigToolApp())
+            NetConfigToolApp.Run(app =>
             {
                 NetworkConfigView page = app.Select<NetworkConfigView>(i => i.ItemType == ConfigItemType.NetworkSettings);
                 app.AnswerPassword("admin");
@@ -115,13 +185,13 @@ namespace selraren.Tests.NetConfigTool
                     Assert.True(app.Dialogs.Last() == "Error", addressAndMask[0]);
                 }
                 Assert.Equal("1", Table(app.Device, "eth0", "dhcp"));
-            }
+            });
         }
 
         [Fact]
         public void VolumePageShowsInfoAndInitializesChecksMountsAndEjects()
         {
-            using (NetConfigToolApp app = new NetConfigToolApp())
+            NetConfigToolApp.Run(app =>
             {
                 VolumesConfigView volumes = app.Select<VolumesConfigView>(i => i.ItemType == ConfigItemType.Volumes);
                 app.AnswerPassword("admin");
@@ -146,18 +216,18 @@ namespace selraren.Tests.NetConfigTool
                 app.Click(page, "buttonUmount");
                 Assert.False(page.Mounted);
 
-                Assert.Equal(new[] { "Password", "Question", "Information", "Information", "Question", "Information", "Question", "Information" }, app.Dialogs);
+                Assert.Equal(new[] { "PasswordForm", "Question", "Information", "Information", "Question", "Information", "Question", "Information" }, app.Dialogs);
                 XElement volume = app.Device.Elements("volume").Single(v => (string)v.Attribute("id") == "sdb1");
                 Assert.Equal("RECORDINGS", (string)volume.Attribute("name"));
                 Assert.Equal((string)volume.Attribute("sizeKiB"), (string)volume.Attribute("freeKiB"));
                 Assert.True(app.Device.Elements("volume").All(v => (string)v.Attribute("mounted") == "0"));
-            }
+            });
         }
 
         [Fact]
         public void SystemPageSetsTimeUpdatesFirmwareRebootsRunsSupportImageChangesPasswordResetsAndShutsDown()
         {
-            using (NetConfigToolApp app = new NetConfigToolApp())
+            NetConfigToolApp.Run(app =>
             {
                 SystemConfigView page = app.Select<SystemConfigView>(i => i.ItemType == ConfigItemType.System);
                 app.AnswerPassword("admin");
@@ -201,7 +271,7 @@ namespace selraren.Tests.NetConfigTool
                 app.Click(page, "buttonShutdown");
                 Assert.Equal("off", (string)app.Device.Attribute("power"));
                 Assert.DoesNotContain("Error", app.Dialogs);
-            }
+            });
         }
     }
 }

@@ -5,12 +5,6 @@ using com.selraren.ServiceAPI;
 namespace com.selraren.NetConfigTool.Services
 {
     /// <summary>
-    /// isFinalResult separates a last callback from progress callbacks. exception is non-null on
-    /// failure.
-    /// </summary>
-    public delegate void AsyncCallback<T>(T Result, bool isFinalResult, Exception exception);
-
-    /// <summary>
     /// A unit of background work that can be cancelled through Abort.
     /// </summary>
     public interface IAsyncWorkItem

@@ -14,7 +14,9 @@ namespace com.selraren.NetConfigTool.Services
 
         public SysConfigService()
         {
-            this.SysConfigToolExecutable = "sysConfigTool.exe";
+            // The helper sits beside this program; Mono, unlike Windows, does not look there for a
+            // bare program name.
+            this.SysConfigToolExecutable = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sysConfigTool.exe");
         }
 
         /// <summary>
