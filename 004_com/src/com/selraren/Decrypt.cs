@@ -1,4 +1,3 @@
-using L;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -274,7 +273,7 @@ namespace com.selraren
         private TableLayoutPanel tableLayoutPanelOkCancel;
         private TableLayoutPanel tableLayoutPanelControls;
         private readonly System.ComponentModel.Container components;
-        private readonly AutoUpdater localizationUpdater;
+        private readonly L.AutoUpdater localizationUpdater;
 
         /// <summary>
         /// Builds the default destination from the source. A lower-case or upper-case ".rc4"/".vaw"
@@ -328,7 +327,7 @@ namespace com.selraren
         {
             InitializeComponent();
             Icon = (System.Drawing.Icon)DefaultResources.app_decrypt;
-            localizationUpdater = new AutoUpdater(this);            
+            localizationUpdater = new L.AutoUpdater(this);            
 
             textSource.Text = filename;
             textSource.AcceptsReturn = true;
@@ -348,16 +347,16 @@ namespace com.selraren
         /// </summary>
         public void LocalizeComponent()
         {
-            labelSource.Text = L.L.SOf("decrypt" ,"Source");
-            labelDest.Text = L.L.SOf("decrypt", "Destination");
-            labelPassphrase.Text = L.L.SOf("Passphrase");
-            checkBoxErase.Text = L.L.SOf("Erase cyphertext after successful decoding.");
+            labelSource.Text = L.SOf("decrypt" ,"Source");
+            labelDest.Text = L.SOf("decrypt", "Destination");
+            labelPassphrase.Text = L.SOf("Passphrase");
+            checkBoxErase.Text = L.SOf("Erase cyphertext after successful decoding.");
             
-            buttonOK.Text = L.L.SOf("Decrypt");
-            buttonCancel.Text = L.L.SOf("Cancel");
-            browseSrc.Text = L.L.SOf("Browse");
-            browseDst.Text = L.L.SOf("Browse");
-            Text = L.L.SOf("Decrypt Call Recordings");
+            buttonOK.Text = L.SOf("Decrypt");
+            buttonCancel.Text = L.SOf("Cancel");
+            browseSrc.Text = L.SOf("Browse");
+            browseDst.Text = L.SOf("Browse");
+            Text = L.SOf("Decrypt Call Recordings");
         }
         /// <summary>
         /// Clean up any resources being used.
@@ -389,7 +388,7 @@ namespace com.selraren
             else
                 argfile = args[0];
 
-            L.L.ReInit("Defaults4");
+            L.ReInit("Defaults4");
             Application.Run(new Decrypt(argfile));
         }
 
@@ -397,7 +396,7 @@ namespace com.selraren
         private void browseSrc_Click(object sender, System.EventArgs e)
         {
             openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Filter = L.L.SOf("Encrypted Calls (*.vaw)|*.vaw");
+            openFileDialog1.Filter = L.SOf("Encrypted Calls (*.vaw)|*.vaw");
             if (DirOf(textSource.Text).Length > 0)
                 openFileDialog1.InitialDirectory = DirOf(textSource.Text);
             if (FilenameOf(textSource.Text).Length > 0)
@@ -412,7 +411,7 @@ namespace com.selraren
         private void browseDst_Click(object sender, System.EventArgs e)
         {
             saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.Filter = L.L.SOf("Recorded Calls (*.wav)|*.wav");
+            saveFileDialog1.Filter = L.SOf("Recorded Calls (*.wav)|*.wav");
             if (DirOf(textDest.Text).Length > 0)
                 saveFileDialog1.InitialDirectory = DirOf(textDest.Text);
             if (FilenameOf(textDest.Text).Length > 0)
@@ -443,7 +442,7 @@ namespace com.selraren
 
             try
             {
-                err = Vaw.VawErr.No;
+                err = Vaw.VawErr.NoError;
                 si = new StreamReader(textSource.Text, System.Text.Encoding.ASCII);
                 // Seeking to the end yields the file size. The rewind is required so the reader
                 // starts at byte 0.
@@ -455,10 +454,10 @@ namespace com.selraren
             {
                 to = null;
                 si = null;
-                err = Vaw.VawErr.FATAL_IO;
+                err = Vaw.VawErr.FileIO;
                 fromsize = 0;
             }
-            if (err == Vaw.VawErr.No)
+            if (err == Vaw.VawErr.NoError)
             {
                 if (rc4)
                     err = l.Rc4Decrypt(to, textDest.Text);
@@ -470,17 +469,17 @@ namespace com.selraren
 
             // Deletion is attempted only after a successful decrypt. If it fails, the run is
             // reported as an error even though the WAV was written.
-            if (checkBoxErase.Checked && err == Vaw.VawErr.No)
+            if (checkBoxErase.Checked && err == Vaw.VawErr.NoError)
                 try
                 {
                     File.Delete(textSource.Text);
                 }
                 catch
                 {
-                    err = Vaw.VawErr.IO_ERASE;
+                    err = Vaw.VawErr.Delete;
                 }
 
-            if (err == Vaw.VawErr.No)
+            if (err == Vaw.VawErr.NoError)
             {
                 // On success the whole process exits, not just this dialog.
                 Environment.Exit(0);
@@ -492,39 +491,39 @@ namespace com.selraren
                 // Every message names only the file name of the source, not its folder.
                 switch (err)
                 {
-                    case Vaw.VawErr.No_Pass:
-                        msg = L.L.SOf("Could not decrypt file\n\"{0}\"");
+                    case Vaw.VawErr.NoKey:
+                        msg = L.SOf("Could not decrypt file\n\"{0}\"");
                         msg = string.Format(msg, FilenameOf(textSource.Text));
                         msg += "\n";
-                        msg += L.L.SOf("You did not specify a passphrase.");
+                        msg += L.SOf("You did not specify a passphrase.");
                         break;
-                    case Vaw.VawErr.Wrong_Pass:
-                        msg = L.L.SOf("Could not decrypt file\n\"{0}\"");
+                    case Vaw.VawErr.WrongKey:
+                        msg = L.SOf("Could not decrypt file\n\"{0}\"");
                         msg = string.Format(msg, FilenameOf(textSource.Text));
                         msg += "\n";
 
-                        msg += L.L.SOf("You specified an incorrect passphrase.");
+                        msg += L.SOf("You specified an incorrect passphrase.");
                         break;
-                    case Vaw.VawErr.FATAL_IO:
-                        msg = L.L.SOf("Could not decrypt file\n\"{0}\"");
+                    case Vaw.VawErr.FileIO:
+                        msg = L.SOf("Could not decrypt file\n\"{0}\"");
                         msg = string.Format(msg, FilenameOf(textSource.Text));
                         msg += "\n";
-                        msg += L.L.SOf("File I/O error or illegal output file.");
+                        msg += L.SOf("File I/O error or illegal output file.");
                         break;
-                    case Vaw.VawErr.IO_ERASE:
-                        msg = L.L.SOf("Could not delete cyphertext-file\n\"{0}\"");
+                    case Vaw.VawErr.Delete:
+                        msg = L.SOf("Could not delete cyphertext-file\n\"{0}\"");
                         msg = string.Format(msg, FilenameOf(textSource.Text));
                         msg += "\n";
-                        msg += L.L.SOf("Could not erase the source file.\nMaybe it is opened by another application.");
+                        msg += L.SOf("Could not erase the source file.\nMaybe it is opened by another application.");
                         break;
                     default:
-                        msg = L.L.SOf("Could not decrypt file\n\"{0}\"");
+                        msg = L.SOf("Could not decrypt file\n\"{0}\"");
                         msg = string.Format(msg, FilenameOf(textSource.Text));
                         msg += "\n";
-                        msg += L.L.SOf("Unknown error, possibly permission problem?");
+                        msg += L.SOf("Unknown error, possibly permission problem?");
                         break;
                 }
-                MessageBox.Show(msg, L.L.SOf("Decryption Error"));
+                MessageBox.Show(msg, L.SOf("Decryption Error"));
             }
         }
 
