@@ -27,7 +27,7 @@ namespace com.selraren.RecordingServerStandIn
         static readonly Dictionary<int, string> Texts = new Dictionary<int, string>
         {
             [2] = "no database in use", [4] = "file not found", [5] = "can not open database", [7] = "illegal SQL command",
-            [15] = "illegal argument", [16] = "internal error", [17] = "login failed", [18] = "not authenticated", [27] = "call not found",
+            [15] = "illegal argument", [19] = "could not connect to recS", [32] = "invalid SSL certificate", [33] = "invalid private SSL key", [16] = "internal error", [17] = "login failed", [18] = "not authenticated", [27] = "call not found",
             [29] = "invalid user", [30] = "invalid group", [31] = "operation not supported", [34] = "permission denied",
         };
     }
@@ -175,6 +175,7 @@ namespace com.selraren.RecordingServerStandIn
             switch (name)
             {
                 case "authUserPassword":
+                    challenge = null;
                     if (!server.State.CheckPassword((string)data["user"], (string)data["password"]))
                     {
                         user = null;
@@ -342,6 +343,14 @@ namespace com.selraren.RecordingServerStandIn
                         state.Save();
                     }
                     return new JObject();
+                case "generatePrivateSslKey":
+                    SslKeys.Generate(server, data["attributes"] as JObject);
+                    return new JObject();
+                case "getSslCertificateSigningRequest":
+                    return new JObject { ["csr"] = SslKeys.SigningRequest(server) };
+                case "setSslCertificate":
+                    SslKeys.SetCertificate(server, (string)data["crt"], (string)data["key"]);
+                    return new JObject();
                 case "registerPublicRsaSystemKey":
                     RegisterSystemKey((string)data["remoteHost"], (int)data["remotePort"], (string)data["remoteAdmin"], (string)data["remoteAdminPassword"], (string)data["user"]);
                     return new JObject();
@@ -416,7 +425,7 @@ namespace com.selraren.RecordingServerStandIn
                 case "openDatabase":
                     bool global = (string)data["type"] == "global";
                     var dbName = (string)data["database"];
-                    Require(global ? Can("canEditPhoneBook") || dbName != CallDatabase.PhoneBook : CanDatabase(dbName, "canAccessRecordings"));
+                    Require(global || CanDatabase(dbName, "canAccessRecordings"));
                     var opened = CallDatabase.Open(server.DataDirectory, dbName, global) ?? throw new RpcError(5);
                     database?.Dispose();
                     database = opened;
