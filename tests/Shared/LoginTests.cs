@@ -14,12 +14,9 @@ namespace selraren.Tests.Shared
         [Fact]
         public void LogInDialogConnectsPutsTheHostFirstInTheHistoryAndTheRememberedPasswordLogsInAutomatically()
         {
-            string dataHome = Path.Combine(Path.GetTempPath(), "selraren-credentials-" + Guid.NewGuid().ToString("N"));
-            string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-            try
+            using (var rs = new RecordingServerFixture("4SM00001"))
             {
-                using (var rs = new RecordingServerFixture("4SM00001"))
+                try
                 {
                     rs.SetConfig("TapiOutboundDialPrefix", "0");
                     RemoteRegistry connection = null;
@@ -54,12 +51,10 @@ namespace selraren.Tests.Shared
                     using (var automatic = autoLogin.Login())
                         Assert.Equal("0", automatic.GetString("TapiOutboundDialPrefix"));
                 }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldDataHome);
-                if (Directory.Exists(dataHome))
-                    Directory.Delete(dataHome, true);
+                finally
+                {
+                    new AuthenticationManager().RemoveStoredCredential(rs.Host, "admin");
+                }
             }
         }
     }

@@ -8,20 +8,20 @@ using Xunit;
 namespace selraren.Tests.Shared
 {
     /// <summary>
-    /// Installs po/en.po and po/de.po beside the library (the installed catalogs) and points the
-    /// user's data folder at a temp folder for the edited copies.
+    /// Installs po/*.po beside the library (the installed catalogs); the editor's copy goes to the
+    /// user's data folder and is removed afterwards.
     /// </summary>
     [Collection("Shared UI")]
     public class TranslationTests : IDisposable
     {
         const string Header = "msgid \"\"\nmsgstr \"\"\n\"Content-Type: text/plain; charset=UTF-8\\n\"\n\"PO-Revision-Date: 2020-01-01 10:00+0000\\n\"\n\n";
         readonly string poFolder = Path.Combine(PathConstants.AssemblyFolder, "po");
-        readonly string userFolder = Path.Combine(Path.GetTempPath(), "selraren-po-" + Guid.NewGuid().ToString("N"));
-        readonly string oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly string userCopy = Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "po", "de.po");
+        readonly string userCopyBefore;
 
         public TranslationTests()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", userFolder);
+            userCopyBefore = File.Exists(userCopy) ? File.ReadAllText(userCopy) : null;
             Directory.CreateDirectory(poFolder);
             File.WriteAllText(Path.Combine(poFolder, "en.po"), Header + "msgid \"Cancel\"\nmsgstr \"\"\n\nmsgid \"Close\"\nmsgstr \"\"\n\n");
             File.WriteAllText(Path.Combine(poFolder, "de.po"), Header + "msgid \"Cancel\"\nmsgstr \"Abbrechen\"\n\nmsgid \"Close\"\nmsgstr \"\"\n\n");
@@ -35,9 +35,10 @@ namespace selraren.Tests.Shared
         {
             L.SetLanguage(Lang.English);
             Directory.Delete(poFolder, true);
-            if (Directory.Exists(userFolder))
-                Directory.Delete(userFolder, true);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
+            if (userCopyBefore != null)
+                File.WriteAllText(userCopy, userCopyBefore);
+            else if (File.Exists(userCopy))
+                File.Delete(userCopy);
             L.Reload();
         }
 
@@ -76,7 +77,7 @@ namespace selraren.Tests.Shared
                 }
             });
             Assert.Equal("Schliessen", shownAfterSave);
-            Assert.Contains("msgstr \"Schliessen\"", File.ReadAllText(Path.Combine(userFolder, "selraren", "po", "de.po")));
+            Assert.Contains("msgstr \"Schliessen\"", File.ReadAllText(userCopy));
         }
     }
 }

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace selraren.Tests.Shared
 {
+    [Collection("Shared UI")]
     public class VendorNotificationTests
     {
         /// <summary>
@@ -18,9 +19,8 @@ namespace selraren.Tests.Shared
         /// </summary>
         public class CheckRunner : MarshalByRefObject
         {
-            public string[] Check(string configHome)
+            public string[] Check()
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
                 using (var checker = new VendorNotificationChecker("4.0.0", "windows", "BrareMex EyeSDN"))
                 using (var done = new ManualResetEvent(false))
                 {
@@ -48,6 +48,11 @@ namespace selraren.Tests.Shared
                 + "<message><newsid>9</newsid><date>2024-05-03</date><url>" + baseUrl + "missing.html</url></message>"
                 + "</news><platform><name>windows</name><repository><name>release</name><packages><package><name>Windows installer</name>"
                 + "<version>4.1.0</version><url>" + baseUrl + "setup.exe</url><date>2024-06-01</date><notes>fixes</notes></package></packages></repository></platform></product></update>";
+            // the read list is kept in the user's data folder: put back afterwards
+            string readList = Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "vendornotifications.xml");
+            string readListBefore = File.Exists(readList) ? File.ReadAllText(readList) : null;
+            if (readListBefore != null)
+                File.Delete(readList);
             string dir = Path.Combine(Path.GetTempPath(), "selraren-update-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string config = Path.Combine(dir, "program.config");
@@ -80,15 +85,19 @@ namespace selraren.Tests.Shared
                 try
                 {
                     var runner = (CheckRunner)domain.CreateInstanceAndUnwrap(typeof(CheckRunner).Assembly.FullName, typeof(CheckRunner).FullName);
-                    var first = runner.Check(dir);
+                    var first = runner.Check();
                     Assert.Equal(new[] { "BrareMex EyeSDN 4.1.0 software update|" + baseUrl + "setup.exe", "news 7|" }, first);
-                    var second = runner.Check(dir);
+                    var second = runner.Check();
                     Assert.Equal(new[] { "BrareMex EyeSDN 4.1.0 software update|" + baseUrl + "setup.exe" }, second);
                 }
                 finally
                 {
                     AppDomain.Unload(domain);
                     Directory.Delete(dir, true);
+                    if (readListBefore != null)
+                        File.WriteAllText(readList, readListBefore);
+                    else if (File.Exists(readList))
+                        File.Delete(readList);
                 }
             }
         }
