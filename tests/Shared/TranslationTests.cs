@@ -8,8 +8,8 @@ using Xunit;
 namespace selraren.Tests.Shared
 {
     /// <summary>
-    /// Installs po/*.po beside the library (the installed catalogs); the editor's copy goes to the
-    /// user's data folder and is removed afterwards.
+    /// Installs small po/*.po beside the library in place of the shipped catalogs (put back
+    /// afterwards); the editor's copy goes to the user's data folder and is removed afterwards.
     /// </summary>
     [Collection("Shared UI")]
     public class TranslationTests : IDisposable
@@ -18,11 +18,14 @@ namespace selraren.Tests.Shared
         readonly string poFolder = Path.Combine(PathConstants.AssemblyFolder, "po");
         readonly string userCopy = Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "po", "de.po");
         readonly string userCopyBefore;
+        readonly System.Collections.Generic.Dictionary<string, byte[]> shipped = new System.Collections.Generic.Dictionary<string, byte[]>();
 
         public TranslationTests()
         {
             userCopyBefore = File.Exists(userCopy) ? File.ReadAllText(userCopy) : null;
             Directory.CreateDirectory(poFolder);
+            foreach (var file in Directory.GetFiles(poFolder, "*.po"))
+                shipped[file] = File.ReadAllBytes(file);
             File.WriteAllText(Path.Combine(poFolder, "en.po"), Header + "msgid \"Cancel\"\nmsgstr \"\"\n\nmsgid \"Close\"\nmsgstr \"\"\n\n");
             File.WriteAllText(Path.Combine(poFolder, "de.po"), Header + "msgid \"Cancel\"\nmsgstr \"Abbrechen\"\n\nmsgid \"Close\"\nmsgstr \"\"\n\n");
             // the editor shows every language, so each has its file
@@ -34,7 +37,10 @@ namespace selraren.Tests.Shared
         public void Dispose()
         {
             L.SetLanguage(Lang.English);
-            Directory.Delete(poFolder, true);
+            foreach (var file in Directory.GetFiles(poFolder, "*.po"))
+                File.Delete(file);
+            foreach (var file in shipped)
+                File.WriteAllBytes(file.Key, file.Value);
             if (userCopyBefore != null)
                 File.WriteAllText(userCopy, userCopyBefore);
             else if (File.Exists(userCopy))
