@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -13,9 +11,9 @@ namespace com.selraren.Licensing
     /// <summary>
     /// Client of the online licensing service: activation policy, activation, licence state and
     /// licence updates. Each request is a JSON POST to "{service URL}/{operation}"; the answer is a
-    /// status and one item per key or serial. The service URLs are the application settings
-    /// "OnlineLicenseServiceUrl" and "OnlineLicenseServiceDemoUrl"; with none set there is no
-    /// service, and every request gives null.
+    /// status and one item per key or serial. The service URLs are the Settings
+    /// OnlineLicenseServiceUrl and OnlineLicenseServiceDemoUrl; with none set there is no service,
+    /// and every request gives null.
     /// </summary>
     public class OnlineLicenseService
     {
@@ -130,7 +128,7 @@ namespace com.selraren.Licensing
         {
             get
             {
-                string url = ConfigurationManager.AppSettings[serviceUrlType == ServiceUrlType.Demo ? "OnlineLicenseServiceDemoUrl" : "OnlineLicenseServiceUrl"];
+                string url = serviceUrlType == ServiceUrlType.Demo ? Settings.Default.OnlineLicenseServiceDemoUrl : Settings.Default.OnlineLicenseServiceUrl;
                 return string.IsNullOrEmpty(url) ? null : url.TrimEnd('/');
             }
         }
