@@ -11,6 +11,7 @@ using System.Timers;
 namespace com.selraren.TapiConnector
 {
     using Logging = com.selraren.Logging.Logging;
+    using CallState = JulMar.Atapi.CallState;
 
     /// <summary>
     /// holds call information
@@ -110,7 +111,7 @@ namespace com.selraren.TapiConnector
         /// <summary>
         /// origination that was sent to eyeSDN
         /// </summary>
-        private Origination sentOrigination = Origination.Unknown;
+        private Origination sentOrigination = Origination.invalid;
 
         /// <summary>
         /// call (key) that was sent to eyeSDN
@@ -439,7 +440,7 @@ namespace com.selraren.TapiConnector
             {
                 // A transfer time is reported only for inbound calls. For outbound or unknown
                 // calls it is hidden, even though the field may hold a value.
-                return Origination == Origination.Inbound ? transferTime : null as DateTime?;
+                return Origination == Origination.NT ? transferTime : null as DateTime?;
             }
         }
 
@@ -455,7 +456,7 @@ namespace com.selraren.TapiConnector
         {
             get
             {
-                return origination.HasValue ? origination.Value : Origination.Unknown;
+                return origination.HasValue ? origination.Value : Origination.invalid;
             }
         }
 
@@ -477,14 +478,14 @@ namespace com.selraren.TapiConnector
                     // CallOrigin flags.
                     if (!string.IsNullOrEmpty(FindMatchingOutboundDialPrefix(tapiCall.CalledId)))
                     {
-                        origination = Origination.Outbound;
+                        origination = Origination.TE;
                     }
                     else if (!string.IsNullOrEmpty(FindMatchingOutboundDialPrefix(tapiCall.CallerId)))
                     {
-                        origination = Origination.Inbound;
+                        origination = Origination.NT;
                     }
                 }
-                Logging.Debug(DebugFlag.CallEvents, string.Format("Call ({0}, {1}): Calling:{2} Called: {3} -> {4}", Instance, CallId, tapiCall.CallerId, tapiCall.CalledId, origination.HasValue ? origination.Value : Origination.Unknown));
+                Logging.Debug(DebugFlag.CallEvents, string.Format("Call ({0}, {1}): Calling:{2} Called: {3} -> {4}", Instance, CallId, tapiCall.CallerId, tapiCall.CalledId, origination.HasValue ? origination.Value : Origination.invalid));
             }
             // The second pass uses TAPI's CallOrigin flags. An External or Inbound flag means the
             // call is inbound. An Outbound flag only makes the call outbound when the numbers are
@@ -493,9 +494,9 @@ namespace com.selraren.TapiConnector
             {
                 CallOrigins callOrigin = tapiCall.CallOrigin;
                 if ((callOrigin & CallOrigins.External) != 0)
-                    origination = Origination.Inbound;
+                    origination = Origination.NT;
                 else if ((callOrigin & CallOrigins.Inbound) != 0)
-                    origination = Origination.Inbound;
+                    origination = Origination.NT;
                 else if ((callOrigin & CallOrigins.Outbound) != 0)
                 {
                     if (origination.HasValue)
@@ -512,10 +513,10 @@ namespace com.selraren.TapiConnector
                     }
                     else
                     {
-                        origination = Origination.Outbound;
+                        origination = Origination.TE;
                     }
                 }
-                Logging.Debug(DebugFlag.CallEvents, string.Format("Call ({0}, {1}): Call origin {2} -> {3}", Instance, CallId, callOrigin, origination.HasValue ? origination.Value : Origination.Unknown));
+                Logging.Debug(DebugFlag.CallEvents, string.Format("Call ({0}, {1}): Call origin {2} -> {3}", Instance, CallId, callOrigin, origination.HasValue ? origination.Value : Origination.invalid));
             }
         }
 
@@ -667,9 +668,9 @@ namespace com.selraren.TapiConnector
             {
                 switch (Origination)
                 {
-                    case Origination.Outbound:
+                    case Origination.TE:
                             return relatedTapiCall.TapiCall.CallerName;
-                    case Origination.Inbound:
+                    case Origination.NT:
                             return relatedTapiCall.TapiCall.CalledName;
                 }
             }
@@ -728,13 +729,13 @@ namespace com.selraren.TapiConnector
             {
                 switch (Origination)
                 {
-                    case Origination.Unknown:
+                    case Origination.invalid:
                         connectedMatch = (CallingPartyNumber == connectedId) || (CalledPartyNumber == connectedId);
                         break;
-                    case Origination.Inbound:
+                    case Origination.NT:
                         connectedMatch = CallingPartyNumber == connectedId;
                         break;
-                    case Origination.Outbound:
+                    case Origination.TE:
                         connectedMatch = CallingPartyNumber == connectedId;
                         break;
                 }
@@ -943,7 +944,7 @@ namespace com.selraren.TapiConnector
             }
             AddNewTapiCall(tapiCall, line);
             SetOrigination(tapiCall);
-            if (emptyList && (Origination == Origination.Inbound))
+            if (emptyList && (Origination == Origination.NT))
             {
                 DateTime pendingTime = tapiConnector.GetSetupTimeOfPendingInboundCall(CallingPartyNumber);
                 // DateTime.MinValue means there is no pending inbound call with this calling
@@ -976,7 +977,7 @@ namespace com.selraren.TapiConnector
                             if (!ConnectedTime.HasValue)
                                 ConnectedTime = FixTime(tapiCall.LastEventTime);
                         }
-                        if (Origination != Origination.Unknown)
+                        if (Origination != Origination.invalid)
                         {
                             PostExtendedCallInfoIfChanged();
                         }
@@ -1000,7 +1001,7 @@ namespace com.selraren.TapiConnector
                         if (connected)
                         {
                             DisconnectTime = FixTime(tapiCall.LastEventTime);
-                            if (Origination != Origination.Unknown)
+                            if (Origination != Origination.invalid)
                             {
                                 PostExtendedCallInfoIfChanged();
                             }
@@ -1025,7 +1026,7 @@ namespace com.selraren.TapiConnector
         private void PostExtendedCallInfoIfChanged()
         {
             string calledPartyNumber = CalledPartyNumber;
-            if (Origination == Origination.Outbound)
+            if (Origination == Origination.TE)
             {
                 // On outbound calls everything except digits is removed from the called number, so
                 // "+49 (30) 123" becomes "4930123".
@@ -1046,11 +1047,11 @@ namespace com.selraren.TapiConnector
 
                 // Only the external party's number and name are sent. The calling side is left
                 // null on outbound calls, and the called side is left null on inbound calls.
-                sentCallingPartyNumber = (Origination == Origination.Outbound) ? (string)null : CallingPartyNumber;
-                sentCalledPartyNumber = (Origination == Origination.Inbound) ? (string)null : calledPartyNumber;
+                sentCallingPartyNumber = (Origination == Origination.TE) ? (string)null : CallingPartyNumber;
+                sentCalledPartyNumber = (Origination == Origination.NT) ? (string)null : calledPartyNumber;
                 sentOrigination = Origination;
-                sentCallingPartyName = (Origination == Origination.Outbound) ? (string)null : CallingPartyName;
-                sentCalledPartyName = (Origination == Origination.Inbound) ? (string)null : CalledPartyName;
+                sentCallingPartyName = (Origination == Origination.TE) ? (string)null : CallingPartyName;
+                sentCalledPartyName = (Origination == Origination.NT) ? (string)null : CalledPartyName;
 
                 Logging.Debug(DebugFlag.CallEvents, string.Format("{0}: Identifying call: uid={1} setupTime={2} alertingTime={3} connectedTime={4} transferTime={5} disconnectTime={6} ", ToIdString(),
                     sentUid, sentSetupTime, sentAlertingTime, sentConnectedTime, sentTransferTime, sentDisconnectTime) +
@@ -1059,9 +1060,9 @@ namespace com.selraren.TapiConnector
                     (sentCalledPartyName == null ? "" : " calledName=" + sentCalledPartyName));
 
                 foreach (EventTime eventTime in new EventTime[] {
-                    new EventTime(SetupTime,        EventTimeType.Start),
-                    new EventTime(AlertingTime,     EventTimeType.Alerting),
-                    new EventTime(ConnectedTime,    EventTimeType.Connected),
+                    new EventTime(SetupTime,        EventTimeType.Setup),
+                    new EventTime(AlertingTime,     EventTimeType.Ring),
+                    new EventTime(ConnectedTime,    EventTimeType.Connect),
                     new EventTime(transferTime,     EventTimeType.Transfer),
                     new EventTime(DisconnectTime,   EventTimeType.Disconnect) })
                 {
@@ -1120,7 +1121,7 @@ namespace com.selraren.TapiConnector
                     ((sentFirstAgentName == null) ? "" : " firstAgent=" + sentFirstAgentName) +
                     ((sentLastAgentName == null) ? "" : " lastAgent=" + sentLastAgentName));
 
-                tapiConnector.eyeSDNCallTracker.PostExtendedCallInfo(sentUid.Value, sentFirstExtension, sentLastExtension, sentFirstLine, sentLastLine, sentCallingPartyName, sentCalledPartyName, sentFirstAgentName, sentLastAgentName, null, null);
+                tapiConnector.eyeSDNCallTracker.PostExtendedCallInfo(sentUid.Value, new[] { sentFirstExtension, sentLastExtension, sentFirstLine, sentLastLine, sentCallingPartyName, sentCalledPartyName, sentFirstAgentName, sentLastAgentName, null, sentKey });
             }
         }
 
@@ -1133,8 +1134,8 @@ namespace com.selraren.TapiConnector
         {
             switch (origination)
             {
-                case Origination.Outbound: return "outbound ";
-                case Origination.Inbound: return "inbound ";
+                case Origination.TE: return "outbound ";
+                case Origination.NT: return "inbound ";
             }
             return "unknown ";
         }

@@ -14,7 +14,7 @@ namespace com.selraren.TapiConnector
             // The crash handler and logging are set up before argument parsing so parse messages
             // and early faults are recorded.
             CrashDump.AddHandler();
-            Logging.Logging.Init(Selraren.Shared.VersionInfo.FileVersion, Facility.EyeSDN, "tcS", Level.Info);
+            Logging.Logging.Init(VersionInfo.FileVersion, Facility.EyeSDN, "tcS", Level.Info);
 
             var arguments = CmdLineArguments.Parse(args);
             if (arguments != null)

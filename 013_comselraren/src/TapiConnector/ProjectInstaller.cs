@@ -42,14 +42,16 @@ namespace com.selraren.TapiConnector
             RegistryKey services = controlSet.OpenSubKey("Services");
             //Open the key of this service
             RegistryKey newService = services.OpenSubKey(this.serviceInstaller.ServiceName, true);
-            // The description and extra arguments can only be set once base.Install has created
+            // The description can only be set once base.Install has created
             // the service key.
             newService.SetValue("Description", "Fügt TAPI-Rufinformationen zu Rufinformationen hinzu");
-            string exePath = (string)newService.GetValue("ImagePath");
-            // Appends host and port to the service command line. Missing parameters leave empty
-            // values, e.g. "--host  --port ".
-            exePath = exePath + " --host " + GetContextParameter("host") + " --port " + GetContextParameter("port");
-            newService.SetValue("ImagePath", exePath);
+            // Host and port of the recording service go where the connector reads them, the local
+            // registry; a parameter not given leaves its value as it is.
+            using (IRegistry localConfig = new LocalRegistry())
+            {
+                if (GetContextParameter("host") != "") localConfig.SetString("TapiRecsHost", GetContextParameter("host"));
+                if (int.TryParse(GetContextParameter("port"), out int port)) localConfig.SetInt("TapiRecsPort", port);
+            }
             newService.Close();
             services.Close();
             controlSet.Close();

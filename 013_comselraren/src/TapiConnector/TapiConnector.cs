@@ -194,7 +194,7 @@ namespace com.selraren.TapiConnector
 
                         FreeRemoteRegistry(ref remoteConfig);
 
-                        remoteConfig = new RemoteRegistry(recSHost, recSPort, (e) => { e.Action = CertificateErrorArgs.Actions.Accept; }, null, credential, false /* no debug messages */);
+                        remoteConfig = new RemoteRegistry(recSHost, recSPort, (e) => { e.Action = CertificateErrorArgs.Actions.TrustThisTime; }, null, credential, false /* no debug messages */);
 
                         FreeLicenseManagement(ref licenseRpc, ref licenseManagement);
                         ConnectToLicenseManagement(ref licenseRpc, ref licenseManagement);
@@ -399,8 +399,8 @@ namespace com.selraren.TapiConnector
         {
             switch (origination)
             {
-                case Origination.Outbound: return "outbound ";
-                case Origination.Inbound:  return "inbound ";
+                case Origination.TE: return "outbound ";
+                case Origination.NT:  return "inbound ";
             }
 
             return "unknown ";
@@ -503,7 +503,7 @@ namespace com.selraren.TapiConnector
             {
                 foreach (Call call in calls.Values)
                 {
-                    if (call.Origination == Origination.Inbound && call.CallingPartyNumber == callingParty)
+                    if (call.Origination == Origination.NT && call.CallingPartyNumber == callingParty)
                     {
                         result = call;
                         break;
@@ -518,7 +518,7 @@ namespace com.selraren.TapiConnector
         {
             CleanupPendingInboundCalls();
 
-            if (parameter.Origination == Origination.Inbound && parameter.CallState == CallState.Setup)
+            if (parameter.Origination == Origination.NT && parameter.CallState == CallState.Initiated)
             {
                 lock (pendingInboundCalls)
                 {
