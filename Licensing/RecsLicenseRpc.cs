@@ -33,13 +33,14 @@ namespace com.selraren.Licensing
 
         /// <summary>
         /// Connects to the recording service; false when it cannot be reached in time, refuses the
-        /// login or offers no licence commands. The server certificate must be trusted.
+        /// login or offers no licence commands. The server certificate is checked as for every
+        /// connection of the application (CertificateValidator), with no one to ask.
         /// </summary>
         internal bool Connect()
         {
             if (Client == null)
             {
-                var connecting = Task.Run(() => ConfigurationServiceClientFactory.Create(Host, Port, null, null, credential));
+                var connecting = Task.Run(() => ConfigurationServiceClientFactory.Create(Host, Port, new CertificateValidator(Host, null, false).RemoteCertificateValidationCallback, null, credential));
                 try
                 {
                     if (connecting.Wait(TimeSpan.FromSeconds(timeoutSec)))

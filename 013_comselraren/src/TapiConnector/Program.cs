@@ -20,8 +20,8 @@ namespace com.selraren.TapiConnector
             if (arguments != null)
             {
                 // With no usable standard input the process is taken to be started by the service
-                // manager; otherwise it runs as a console program.
-                if (Console.OpenStandardInput(1) == System.IO.Stream.Null)
+                // manager (under Mono: by mono-service); otherwise it runs as a console program.
+                if (Console.OpenStandardInput(1) == System.IO.Stream.Null || Environment.GetCommandLineArgs()[0].EndsWith("mono-service.exe"))
                 {
                     using (TapiConnectorService tapiConnectorService = new TapiConnectorService())
                     {

@@ -27,12 +27,13 @@ namespace com.selraren.TapiConnector
             }
             else
             {
-                // Element 0 of GetCommandLineArgs is the executable path, so it is skipped.
-                string[] rest = new string[Environment.GetCommandLineArgs().Length - 1];
-                for (int i = 1; i < Environment.GetCommandLineArgs().Length; i++)
-                {
-                    rest[i - 1] = Environment.GetCommandLineArgs()[i];
-                }
+                // The arguments after the executable's path: element 0 of GetCommandLineArgs, or
+                // under mono-service the one after mono-service's own arguments.
+                string[] commandLine = Environment.GetCommandLineArgs();
+                string exe = System.IO.Path.GetFileName(System.Reflection.Assembly.GetEntryAssembly().Location);
+                int first = Array.FindIndex(commandLine, a => System.IO.Path.GetFileName(a) == exe) + 1;
+                string[] rest = new string[commandLine.Length - first];
+                Array.Copy(commandLine, first, rest, 0, rest.Length);
                 arguments = CmdLineArguments.Parse(rest);
             }
 
