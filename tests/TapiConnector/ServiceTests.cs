@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace selraren.Tests.TapiConnector
+{
+    [Collection("Logging")]
+    public class ServiceTests
+    {
+        [Fact]
+        public void MonoServiceStartsTheConnectorWithTheServicesArgumentsAndStopsIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "tcS-" + Guid.NewGuid());
+            Directory.CreateDirectory(dir);
+            var output = new StringBuilder();
+            try
+            {
+                using (LocalRegistrySnapshot.Of("TapiRecsHost", "TapiRecsPort"))
+                {
+                    using (var local = new com.selraren.LocalRegistry())
+                    {
+                        local.SetString("TapiRecsHost", "127.0.0.1");
+                        local.SetInt("TapiRecsPort", 9);  // nothing listens: the connector keeps trying
+                    }
+                    using (Process host = CommandLineTests.Start("mono-service", "--no-daemon -d:" + dir + " -l:" + Path.Combine(dir, "tcS.lock") + " -m:tcS " + CommandLineTests.Exe + " --verbose"))
+                    {
+                        host.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+                        host.BeginOutputReadLine();
+                        try
+                        {
+                            Assert.True(WaitFor(() => { lock (output) return output.ToString().Contains("Connecting to recording service @ 127.0.0.1:9"); }, 20000), output.ToString());
+                            // parsed by Main, then by the service's OnStart with the service's arguments
+                            Assert.Equal(2, Regex.Matches(output.ToString(), "Started with arguments '--verbose'").Count);
+                            Assert.Contains("Starting TAPI connector", output.ToString());
+                        }
+                        finally
+                        {
+                            Process.Start("kill", host.Id.ToString()).WaitForExit();
+                            Assert.True(host.WaitForExit(20000));
+                            Assert.Equal(0, host.ExitCode);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        internal static bool WaitFor(Func<bool> condition, int timeoutMs)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMs)
+                {
+                    return false;
+                }
+                Thread.Sleep(100);
+            }
+            return true;
+        }
+    }
+}
