@@ -78,13 +78,14 @@ namespace JulMar.Atapi
         }
 
         /// <summary>
-        /// Transfers a call to another address: the new leg is offered there, related to the call
-        /// and redirected from its address; then the transferred leg is disconnected and goes idle.
+        /// Transfers a call to another address (whose user is targetName): the new leg is offered
+        /// there, related to the call and redirected from its address; then the transferred leg is
+        /// disconnected and goes idle.
         /// </summary>
-        public static TapiCall Transfer(TapiCall call, TapiAddress target)
+        public static TapiCall Transfer(TapiCall call, TapiAddress target, string targetName)
         {
             TapiCall leg = NewCall(target, call.CallOrigin, CallReasons.Transfer,
-                call.CallerId, call.CallerName, call.CalledId, call.CalledName, call.Id);
+                call.CallerId, call.CallerName, target.Address, targetName, call.Id);
             leg.RedirectingId = call.Address.Address;
             leg.RedirectionId = target.Address;
             leg.ConnectedId = call.ConnectedId;
