@@ -30,40 +30,48 @@ namespace selraren.Tests.TapiConnector
 
         public ConnectorFixture()
         {
-            Server = new RecordingServerFixture(Device);
-            Server.SetConfig("TapiEnabled", "1");
-            Server.SetConfig("TapiOutboundDialPrefix", "0");
-            // the recording server's syslog, which the stand-in has not: a socket that takes the datagrams
-            syslog = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-            Server.SetConfig("logServer", "127.0.0.1");
-            Server.SetConfig("logPort", ((IPEndPoint)syslog.Client.LocalEndPoint).Port.ToString());
-            Server.SetConfig("logDebugMask", "0");
-            Server.AddUser("###tapiconnector", Guid.NewGuid().ToString());
-            var publicKey = new StringWriter();
-            RSAPem.ToPublicPem(MachineSystemKey(), publicKey);
-            using (var admin = ConfigurationServiceClientFactory.Create(Server.Host, Server.Port, RecordingServerFixture.TrustedOnly, null, Server.AdminCredential))
+            try
             {
-                admin.AddPublicRsaUserKey("###tapiconnector", publicKey.ToString());
-            }
+                Server = new RecordingServerFixture(Device);
+                Server.SetConfig("TapiEnabled", "1");
+                Server.SetConfig("TapiOutboundDialPrefix", "0");
+                // the recording server's syslog, which the stand-in has not: a socket that takes the datagrams
+                syslog = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+                Server.SetConfig("logServer", "127.0.0.1");
+                Server.SetConfig("logPort", ((IPEndPoint)syslog.Client.LocalEndPoint).Port.ToString());
+                Server.SetConfig("logDebugMask", "0");
+                Server.AddUser("###tapiconnector", Guid.NewGuid().ToString());
+                var publicKey = new StringWriter();
+                RSAPem.ToPublicPem(MachineSystemKey(), publicKey);
+                using (var admin = ConfigurationServiceClientFactory.Create(Server.Host, Server.Port, RecordingServerFixture.TrustedOnly, null, Server.AdminCredential))
+                {
+                    admin.AddPublicRsaUserKey("###tapiconnector", publicKey.ToString());
+                }
 
-            localRegistry = LocalRegistrySnapshot.Of("TapiRecsHost", "TapiRecsPort");
-            using (var local = new LocalRegistry())
-            {
-                local.SetString("TapiRecsHost", Server.Host);
-                local.SetInt("TapiRecsPort", Server.Port);
-            }
+                localRegistry = LocalRegistrySnapshot.Of("TapiRecsHost", "TapiRecsPort");
+                using (var local = new LocalRegistry())
+                {
+                    local.SetString("TapiRecsHost", Server.Host);
+                    local.SetInt("TapiRecsPort", Server.Port);
+                }
 
-            // The test host has no entry assembly; the connector's version is that of its program.
-            RuntimeHelpers.RunClassConstructor(typeof(com.selraren.TapiConnector.VersionInfo).TypeHandle);
-            typeof(com.selraren.TapiConnector.VersionInfo).GetField("assembly", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, typeof(Connector).Assembly);
-            com.selraren.Logging.Logging.Init("test", Facility.EyeSDN, "tcS", Level.None);
-            com.selraren.Logging.Logging.LogFileMinLogLevel = Level.Info;
-            Connector = new Connector(new com.selraren.TapiConnector.CmdLineArguments.Arguments { repeat = 1, logFile = logFile });
-            // the pass ends by making the registry's TAPI extension fields match the tracking state
-            if (!ServiceTests.WaitFor(() => Server.GetConfig("TapiExtensionFields") != null, 30000))
+                // The test host has no entry assembly; the connector's version is that of its program.
+                RuntimeHelpers.RunClassConstructor(typeof(com.selraren.TapiConnector.VersionInfo).TypeHandle);
+                typeof(com.selraren.TapiConnector.VersionInfo).GetField("assembly", BindingFlags.NonPublic | BindingFlags.Static)
+                    .SetValue(null, typeof(Connector).Assembly);
+                com.selraren.Logging.Logging.Init("test", Facility.EyeSDN, "tcS", Level.None);
+                com.selraren.Logging.Logging.LogFileMinLogLevel = Level.Info;
+                Connector = new Connector(new com.selraren.TapiConnector.CmdLineArguments.Arguments { repeat = 1, logFile = logFile });
+                // the pass ends by making the registry's TAPI extension fields match the tracking state
+                if (!ServiceTests.WaitFor(() => Server.GetConfig("TapiExtensionFields") != null, 30000))
+                {
+                    throw new TimeoutException("no configuration pass: " + Log);
+                }
+            }
+            catch
             {
-                throw new TimeoutException("no configuration pass: " + Log);
+                Dispose();
+                throw;
             }
         }
 
@@ -116,9 +124,9 @@ namespace selraren.Tests.TapiConnector
         {
             Connector?.Dispose();
             _ = Log;
-            localRegistry.Dispose();
-            Server.Dispose();
-            syslog.Dispose();
+            localRegistry?.Dispose();
+            Server?.Dispose();
+            syslog?.Dispose();
         }
     }
 }
