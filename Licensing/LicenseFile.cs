@@ -10,11 +10,12 @@ namespace com.selraren.Licensing
     public class LicenseFile : ILicenseInfo
     {
         private readonly ILicenseFileInformation info;
+        private readonly Lazy<string> hash;
 
-        internal LicenseFile(ILicenseFileInformation info, string hash)
+        internal LicenseFile(ILicenseFileInformation info, Func<string> readHash)
         {
             this.info = info;
-            Hash = hash;
+            hash = new Lazy<string>(readHash);
         }
 
         public string Serial => info.Serial;
@@ -25,9 +26,9 @@ namespace com.selraren.Licensing
         public string Name => info.Description;
 
         /// <summary>
-        /// The licence content, where it was read or given; null otherwise.
+        /// The licence content, read from the recording service on first use; null when it cannot be read.
         /// </summary>
-        public string Hash { get; }
+        public string Hash => hash.Value;
 
         public bool IsValid => info.Valid == LicenseFileValidity.Valid;
 

@@ -139,7 +139,7 @@ namespace com.selraren.Licensing
             try
             {
                 ILicenseFileInformation info = Client?.GetLicenseInfo(serial, language);
-                return info == null ? null : new LicenseFile(info, null);
+                return info == null ? null : new LicenseFile(info, () => ReadLicenseFile(serial));
             }
             catch
             {
