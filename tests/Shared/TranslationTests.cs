@@ -44,7 +44,11 @@ namespace selraren.Tests.Shared
             if (userCopyBefore != null)
                 File.WriteAllText(userCopy, userCopyBefore);
             else if (File.Exists(userCopy))
+            {
                 File.Delete(userCopy);
+                if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(userCopy)).Any())
+                    Directory.Delete(Path.GetDirectoryName(userCopy));
+            }
             L.Reload();
         }
 
