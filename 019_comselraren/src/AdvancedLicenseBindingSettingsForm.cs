@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Licensing = com.selraren.Licensing;
-using Il8n = L;
+using Il8n = com.selraren.L;
 
 namespace com.selraren {
     public partial class AdvancedLicenseBindingSettingsForm : SheetForm, ILocalizableComponent {

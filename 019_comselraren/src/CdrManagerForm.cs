@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using com.selraren;
 using com.selraren.registry;
 using com.selraren.ServiceAPI;
-using L = com.selraren.localization.Localization;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

@@ -6,7 +6,7 @@ namespace com.selraren {
     using System.IO;
     using System.Windows.Forms;
 
-    using L = com.selraren.Resources;
+    using L = com.selraren.L;
 
     public partial class CreateDemoDeviceForm : SheetForm, ILocalizableComponent {
         #region Member Attributes

@@ -1,4 +1,4 @@
-using L = com.selraren.Localizer;
+using L = com.selraren.L;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

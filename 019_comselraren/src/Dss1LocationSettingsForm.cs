@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
-using L = Resources.Localizer;
-using Resources;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

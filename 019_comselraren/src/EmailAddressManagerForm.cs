@@ -6,7 +6,7 @@ namespace com.selraren
     using System.Collections.Generic;
     using System.Windows.Forms;
 
-    using L = Resources.Strings;
+    using L = com.selraren.L;
     using registry;
 
     /// <summary>

@@ -3,7 +3,7 @@
 namespace com.selraren
 {
     using System;
-    using L = Resources.Strings;
+    using L = com.selraren.L;
 
 
     /// <summary>

@@ -1,4 +1,3 @@
-using com.selraren.Resources.Theming;
 using System.Windows.Forms;
 
 namespace com.selraren {

@@ -1,7 +1,5 @@
-using L = com.selraren.Resources.Localization.L;
+using L = com.selraren.L;
 using com.selraren.Licensing;
-using com.selraren.Resources.Configuration;
-using com.selraren.Resources.Theming;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

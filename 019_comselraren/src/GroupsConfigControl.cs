@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
-using L = com.selraren.Localization.Localization;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

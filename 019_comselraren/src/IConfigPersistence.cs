@@ -103,6 +103,8 @@ namespace com.selraren
 
         CollectorConfigModel CollectorSettings { get; set; }
 
+        SpeechToTextConfigModel SpeechToTextSettings { get; set; }
+
         DevicesStatusModel DevicesStatus { get; }
 
         DevicesStatusModel.StatusEnum GetDeviceStatus(string serial);

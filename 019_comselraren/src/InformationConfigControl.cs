@@ -7,9 +7,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
-using selrarenShared;
 
-using L = selraren.Localizer;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

@@ -1,6 +1,4 @@
-using L;
-using Resources;
-using ServiceAPI.ActiveViewService;
+using L = com.selraren.L;
 using System;
 using System.Windows.Forms;
 

@@ -8,7 +8,7 @@ namespace com.selraren
     /// Entry points for renewing software licences online: choosing bindings, requesting the
     /// licence hash and registering it.
     /// </summary>
-    internal static class LicenseManagement
+    internal static class OnlineLicenseManagement
     {
         /// <summary>
         /// Returns true only when the server answers with exactly one item and that item's policy
@@ -63,7 +63,7 @@ namespace com.selraren
             LicenseType desiredLicenseType,
             bool isSipTestLicenseRequest,
             bool alreadyActivated,
-            AllowedLicenseTypeCollection allowedLicenses,
+            LicenseWizardForm.AllowedLicenseTypeCollection allowedLicenses,
             BindingCollection sipBindings)
         {
             var bindings = licenseService.ListHardwareIds();
@@ -423,7 +423,7 @@ namespace com.selraren
                     LicenseType.SB_SystemIdOnly,
                     isSipTestLicenseRequest: false,
                     alreadyActivated: true,
-                    new AllowedLicenseTypeCollection(),
+                    new LicenseWizardForm.AllowedLicenseTypeCollection(),
                     new BindingCollection());
                 var licenseHash = GetLicenseHashFromServer(
                     caller,

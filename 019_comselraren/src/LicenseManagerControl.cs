@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using com.selraren.Drawing;
 using com.selraren.Licensing;
-using Localization;
-using Drawing;
-using Licensing;
 
 namespace com.selraren
 {

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.galbevia.Licensing;
 using System.Drawing;
-using com.selraren.App;
 
 namespace com.selraren
 {

@@ -4,10 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
-using innovCTIAPI;
 
 using com.selraren;
-using Selraren.Resources;
 
 namespace com.selraren
 {

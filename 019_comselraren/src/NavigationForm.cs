@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.IO.IsolatedStorage;
 using System.Xml.Serialization;
 
-using L = com.selraren.Localization;
+using L = com.selraren.L;
 using LManagement = com.selraren.Licensing.LicenseManagement;
 
 namespace com.selraren
@@ -288,7 +288,7 @@ namespace com.selraren
                 {
                     return false;
                 }
-                return ServerVersionModel.Releases.UR3 <= this.serverVersion.Release;
+                return Release.Rel5 <= this.serverVersion.Release;
             }
         }
 
@@ -305,7 +305,7 @@ namespace com.selraren
                 {
                     return false;
                 }
-                return ServerVersionModel.Releases.UR3 <= this.serverVersion.Release;
+                return Release.Rel5 <= this.serverVersion.Release;
             }
         }
 
@@ -317,7 +317,7 @@ namespace com.selraren
                 {
                     return false;
                 }
-                return ServerVersionModel.Releases.UR3 <= this.serverVersion.Release;
+                return Release.Rel5 <= this.serverVersion.Release;
             }
         }
 

@@ -166,7 +166,7 @@ namespace com.selraren
             // by UpdateSoftwareLicenses.
             if (availableUpdateListWeb.Count < availableUpdateList.Count)
             {
-                LicenseManagement.UpdateSoftwareLicenses(parentForm);
+                OnlineLicenseManagement.UpdateSoftwareLicenses(parentForm);
             }
 
                 //Refresh list to get new state from files

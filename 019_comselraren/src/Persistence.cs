@@ -4,10 +4,8 @@ using System.Linq;
 using System.Runtime.Caching;
 using System.Text;
 using System.IO;
-using Conftool.NetVars;
 using com.selraren.ServiceAPI;
 using com.selraren.registry;
-using Resources;
 
 namespace com.selraren
 {
@@ -42,7 +40,7 @@ namespace com.selraren
                 MailSettingsModel result = null;
                 // Below the ApplicationServer release the getter returns null, and the setter
                 // writes nothing.
-                if (serverVersion.Release >= Release.ApplicationServer)
+                if (serverVersion.Release >= Release.Rel4)
                 {
                     result = new MailSettingsModel()
                     {
@@ -85,7 +83,7 @@ namespace com.selraren
 
             set
             {
-                if (serverVersion.Release >= Release.ApplicationServer)
+                if (serverVersion.Release >= Release.Rel4)
                 {
                     registry.SetString("smtpHost", value.SmtpHost);
                     registry.SetInt("smtpPort", value.SmtpPort);
@@ -124,7 +122,7 @@ namespace com.selraren
             get
             {
                 TapiConfigModel result = null;
-                if (serverVersion.Release >= Release.ApplicationServer)
+                if (serverVersion.Release >= Release.Rel4)
                 {
                     result = new TapiConfigModel(serverVersion)
                     {
@@ -159,7 +157,7 @@ namespace com.selraren
             set
             {
                 // Unlike the getter, the setter also writes when the release is Unknown.
-                if (serverVersion.Release >= Release.ApplicationServer
+                if (serverVersion.Release >= Release.Rel4
                     || serverVersion.Release == Release.Unknown)
                 {
                     if (serverVersion.ParamsSchema < 23)
@@ -190,7 +188,7 @@ namespace com.selraren
             get
             {
                 ComPortConfigModel result = null;
-                if (serverVersion.Release >= Release.ApplicationServer)
+                if (serverVersion.Release >= Release.Rel4)
                 {
                     result = new ComPortConfigModel(registry.GetString("ComPorts"));
                 }
@@ -200,7 +198,7 @@ namespace com.selraren
 
             set
             {
-                if (serverVersion.Release >= Release.ApplicationServer)
+                if (serverVersion.Release >= Release.Rel4)
                 {
                     registry.SetString("ComPorts", value.ConfigString);
                 }
@@ -255,6 +253,48 @@ namespace com.selraren
             catch (IllegalQuery)
             {
                 return defaultValue;
+            }
+        }
+
+        private string GetRegistryStringOrDefault(string registryPath, string defaultValue)
+        {
+            try
+            {
+                return registry.GetString(registryPath);
+            }
+            catch (IllegalQuery)
+            {
+                return defaultValue;
+            }
+        }
+
+        public SpeechToTextConfigModel SpeechToTextSettings
+        {
+            get
+            {
+                return new SpeechToTextConfigModel()
+                {
+                    Host = GetRegistryStringOrDefault("speechAiHost", ""),
+                    Port = GetRegistryIntOrDefault("speechAiPort", 443),
+                    Tls = GetRegistryIntOrDefault("speechAiTls", 1) != 0,
+                    StrictCertificateCheck = GetRegistryIntOrDefault("speechAiStrictCertificateCheck", 1) != 0,
+                    ApiKey = GetRegistryStringOrDefault("speechAiApiKey", ""),
+                    Language = GetRegistryStringOrDefault("speechToTextLanguage", "auto"),
+                    MaxSeconds = GetRegistryIntOrDefault("speechToTextMaxSeconds", 600),
+                    Summary = GetRegistryIntOrDefault("speechToTextSummary", 0) != 0
+                };
+            }
+
+            set
+            {
+                registry.SetString("speechAiHost", value.Host);
+                registry.SetInt("speechAiPort", value.Port);
+                registry.SetInt("speechAiTls", value.Tls ? 1 : 0);
+                registry.SetInt("speechAiStrictCertificateCheck", value.StrictCertificateCheck ? 1 : 0);
+                registry.SetString("speechAiApiKey", value.ApiKey);
+                registry.SetString("speechToTextLanguage", value.Language);
+                registry.SetInt("speechToTextMaxSeconds", value.MaxSeconds);
+                registry.SetInt("speechToTextSummary", value.Summary ? 1 : 0);
             }
         }
 

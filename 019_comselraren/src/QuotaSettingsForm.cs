@@ -70,7 +70,7 @@ namespace com.selraren
                 splitButtonSetDirectory.Visible = false;
 
             // The age limit row is shown only for Release 4 or later servers.
-            labelQuotaAge.Visible = tableLayoutPanelQuotaAge.Visible = this.serverVersion.Release >= ServerVersionModel.ServerRelease.Release_4;
+            labelQuotaAge.Visible = tableLayoutPanelQuotaAge.Visible = this.serverVersion.Release >= Release.Rel4;
 
             StoragePath = new EmptyStoragePathModel();
             Quota = 0;

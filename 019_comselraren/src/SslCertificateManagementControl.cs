@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 
-using L = global::Resources.Localizer;
+using L = com.selraren.L;
 
 namespace com.selraren
 {

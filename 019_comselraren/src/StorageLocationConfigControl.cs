@@ -3,7 +3,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using L = com.selraren.ApplicationResources;
+using L = com.selraren.L;
 
 
 namespace com.selraren {

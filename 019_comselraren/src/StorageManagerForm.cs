@@ -7,7 +7,6 @@ using System.Resources;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
-using Resources;
 
 namespace com.selraren
 {
@@ -440,19 +439,19 @@ namespace com.selraren
 		public int ParamsSchema { get; private set; }
 
 		private Release GetRelease(string version) {
-			Release result = Release.unknown;
+			Release result = Release.Unknown;
 			try {
 				// Only the major part before the first dot counts, e.g. "4.2.1" gives release4.
 				// Any other major, or a version that throws, gives unknown.
 				switch(version.Split('.')[0]) {
 				case "3":
-					result = Release.release3;
+					result = Release.Rel3;
 					break;
 				case "4":
-					result = Release.release4;
+					result = Release.Rel4;
 					break;
 				case "5":
-					result = Release.release5;
+					result = Release.Rel5;
 					break;
 				}
 			}

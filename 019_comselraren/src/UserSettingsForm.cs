@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using com.selraren.ServiceAPI;
 using System.Collections.Generic;
 using System.Linq;
-using L = com.selraren.DesignTime.LocalizationHelpers;
+using L = com.selraren.L;
 
 namespace com.selraren {
     public class UserSettingsForm : SheetForm, ILocalizableComponent {
