@@ -5,7 +5,6 @@ namespace com.selraren.ServiceAPI.Rel4
 	using System.Net.Security;
 	using System.Security;
 
-	using Queue;
 
 
 	internal abstract class ServiceClient : ServiceClientBase
@@ -243,6 +242,11 @@ namespace com.selraren.ServiceAPI.Rel4
 		public UserSettings GetUserSettings(string username)
 		{
 			throw new IllegalConfigurationRequest( "rel4 service has no user management support" );
+		}
+
+		public SpeechAiLicenseInfo CheckSpeechAiConnection(string host, int port, bool tls, bool strictCertificateCheck, string apiKey)
+		{
+			throw new IllegalConfigurationRequest( "rel4 service has no speech AI support" );
 		}
 
 		public void RegisterSystemKey(string hostname, int port, string adminName, SecureString adminPassword, string forUser)
