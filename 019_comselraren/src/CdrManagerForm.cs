@@ -215,21 +215,21 @@ namespace com.selraren
 			{
 				foreach (string serial in devices)
 				{
-					global::com.selraren.ServiceAPI.Interface.Type deviceType = global::com.selraren.ServiceAPI.Interface.TypeFromSerial(serial);
-					int maxPorts = global::com.selraren.ServiceAPI.Interface.PortsFromType(deviceType);
+					Interface.Type deviceType = Interface.TypeFromSerial(serial);
+					int maxPorts = Interface.PortsFromType(deviceType);
 					int maxChannels = 0;
-					if (global::com.selraren.ServiceAPI.Interface.IsAnalogue(deviceType))
+					if (Interface.IsAnalogue(deviceType))
 						maxChannels = 1;
-					else if (global::com.selraren.ServiceAPI.Interface.IsBri(deviceType))
+					else if (Interface.IsBri(deviceType))
 						maxChannels = 2;
-					else if (global::com.selraren.ServiceAPI.Interface.IsPri(deviceType))
+					else if (Interface.IsPri(deviceType))
 					{
 						// Only PRI devices read port0's isT1 flag: a positive value gives 24
 						// channels, otherwise the channel count reuses maxCdrs (30).
 						string isT1Key = serial + persistence.Registry.Delimiter + "port0" + persistence.Registry.Delimiter + "isT1";
 						maxChannels = ((persistence.Registry.GetInt(isT1Key) > 0) ? 24 : maxCdrs);
 					}
-					else if (global::com.selraren.ServiceAPI.Interface.IsSIP(deviceType))
+					else if (Interface.IsSIP(deviceType))
 					{
 						maxChannels = recordingServiceControl.GetChannelLimit(serial, 0);
 					}

@@ -21,7 +21,7 @@ namespace com.selraren {
 			// Only top-level keys whose name maps to a known interface type are treated as device
 			// serials; other keys are skipped.
 			foreach (string serial in persistence.Registry.SubKeyNames("")) {
-				if(ServiceAPI.Interface.TypeFromSerial(serial)!=ServiceAPI.Interface.Type.NONE) {
+				if(Interface.TypeFromSerial(serial)!=Interface.Type.None) {
 					foreach (string port in persistence.Registry.SubKeyNames(serial)) {
 						// A port counts as a user only when its CdrIdx value equals cdrIdx
 						// exactly.

@@ -43,5 +43,26 @@ namespace com.selraren
             this.serverVersion = serverVersion;
             this.loginModel = loginModel;
         }
+
+        /// <summary>
+        /// Automatically sets the width of the given controls to that of the widest control
+        /// </summary>
+        /// <param name="controls">controls of which the width should be automatically adjusted</param>
+        protected void AdjustControlWidth(Control[] controls)
+        {
+            int maxWidth = 0;
+            foreach (Control control in controls)
+            {
+                if (maxWidth < control.PreferredSize.Width)
+                {
+                    maxWidth = control.PreferredSize.Width;
+                }
+            }
+
+            foreach (Control control in controls)
+            {
+                control.Width = maxWidth;
+            }
+        }
     }
 }

@@ -6,7 +6,6 @@ namespace com.selraren {
     using System.IO;
     using System.Windows.Forms;
 
-    using L = com.selraren.L;
 
     public partial class CreateDemoDeviceForm : SheetForm, ILocalizableComponent {
         #region Member Attributes
@@ -157,21 +156,21 @@ namespace com.selraren {
 
                     int channels = 0;
 
-                    ServiceAPI.Interface.Type type = ServiceAPI.Interface.TypeFromSerial(deviceSerial);
-                    if( ServiceAPI.Interface.IsAnalogue(type) ){
-                        channels = ServiceAPI.Interface.PortsFromType(type);
+                    Interface.Type type = Interface.TypeFromSerial(deviceSerial);
+                    if( Interface.IsAnalogue(type) ){
+                        channels = Interface.PortsFromType(type);
 
                         // The "8AN" prefix is renamed to "A8F" rather than "8AF", so it matches an
                         // emulator entry in GetDeviceTypeDescription.
                         if (deviceSerial.Substring(0,3)== "8AN") {
                             serial = "A8F" + deviceSerial.Substring(3, 5);
                         }
-                    } else if (ServiceAPI.Interface.IsBri(type)) {
+                    } else if (Interface.IsBri(type)) {
                         // Each BRI port counts as 2 channels and each PRI or SIP port as 30. For
                         // example, a BRI type with 4 ports gives 8 channels.
-                        channels = 2 * ServiceAPI.Interface.PortsFromType(type);
-                    } else if (ServiceAPI.Interface.IsPri(type) || ServiceAPI.Interface.IsSIP(type)) {
-                        channels = 30 * ServiceAPI.Interface.PortsFromType(type);
+                        channels = 2 * Interface.PortsFromType(type);
+                    } else if (Interface.IsPri(type) || Interface.IsSIP(type)) {
+                        channels = 30 * Interface.PortsFromType(type);
                     }
 
                     // A type that matches no branch leaves channels at 0. No info is built, so the

@@ -172,7 +172,7 @@ namespace com.selraren
 
         bool IsS0Device(string serial)
         {
-            return Interface.TypeFromSerial(serial) == Interface.Type.S0;
+            return Interface.TypeFromSerial(serial) == Interface.Type.DeviceS0;
         }
 
         bool IsSipDevice(string serial)

@@ -6,7 +6,6 @@ namespace com.selraren
     using System.Collections.Generic;
     using System.Windows.Forms;
 
-    using L = com.selraren.L;
     using registry;
 
     /// <summary>

@@ -3,7 +3,6 @@
 namespace com.selraren
 {
     using System;
-    using L = com.selraren.L;
 
 
     /// <summary>

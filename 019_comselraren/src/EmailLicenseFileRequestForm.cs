@@ -129,7 +129,7 @@ namespace com.selraren {
         /// </summary>
         private void AddBindings(BindingCollection bindings, StringBuilder sb) {
             if (bindings != null && bindings.Count > 0) {
-                foreach (Binding t in bindings) {
+                foreach (Licensing.Binding t in bindings) {
                     if (this.branding == Branding.PrirozaElectronic) {
                         String bindingType = null;
 

@@ -48,7 +48,7 @@ namespace com.selraren {
             var serials = persistence.Registry.SubKeyNames("");
             foreach (var serial in serials) {
                 var type = Interface.TypeFromSerial(serial);
-                if (type != Interface.Type.Unknown) {
+                if (type != Interface.Type.None) {
                     var ports = persistence.Registry.SubKeyNames($"{serial}");
                     foreach (var port in ports) {
                         var portPath = $"{serial}{persistence.Registry.Delimiter}{port}{persistence.Registry.Delimiter}";

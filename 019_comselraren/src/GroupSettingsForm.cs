@@ -263,11 +263,11 @@ namespace com.selraren
 			checkBoxEditLVFilters.Checked = model.Permissions.LiveMonitor.CanEditFilter;
 			// LocalPartyFilterSource is a flag set. Each checkbox shows one bit, and
 			// ReadGroupSettingsModelFromControls ORs them back together.
-			checkBoxPartyNumber.Checked = ((model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.PhoneNumber) != 0);
-			checkBoxFirstExtension.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.ExtensionFirst) != 0;
-			checkBoxCurrentExtension.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.ExtensionCurrent) != 0;
-			checkBoxFirstLine.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.LineFirst) != 0;
-			checkBoxCurrentLine.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.LineCurrent) != 0;
+			checkBoxPartyNumber.Checked = ((model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.CallingCalledParty) != 0);
+			checkBoxFirstExtension.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.FirstExtension) != 0;
+			checkBoxCurrentExtension.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.CurrentExtension) != 0;
+			checkBoxFirstLine.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.FirstLine) != 0;
+			checkBoxCurrentLine.Checked = (model.Permissions.LiveMonitor.LocalPartyFilterSource & LiveMonitorPermissions.LocalPartyFilterSourceEnum.CurrentLine) != 0;
 
 			textBoxLocalParty.Text = model.Permissions.LiveMonitor.LocalPartyFilter;
 			textBoxRemoteParty.Text = model.Permissions.LiveMonitor.RemotePartyFilter;
@@ -275,15 +275,15 @@ namespace com.selraren
 			// other direction value leaves the previous selection unchanged.
 			switch (model.Permissions.LiveMonitor.CallDirectionFilter)
 			{
-				case CallOrigination.Direction.Any:
+				case CallOrigination.Direction.All:
 					comboBoxCallDirection.SelectedIndex = 0;
 					break;
 
-				case CallOrigination.Direction.OnlyInbound:
+				case CallOrigination.Direction.In:
 					comboBoxCallDirection.SelectedIndex = 1;
 					break;
 
-				case CallOrigination.Direction.OnlyOutbound:
+				case CallOrigination.Direction.Out:
 					comboBoxCallDirection.SelectedIndex = 2;
 					break;
 			}
@@ -484,12 +484,12 @@ namespace com.selraren
 			result.Permissions.LiveMonitor.CanMuteRecording = checkBoxMuteRecording.Checked;
 			result.Permissions.LiveMonitor.CanProvideCallMatchingInfo = checkBoxProvideAdditionalCallInfo.Checked;
 			result.Permissions.LiveMonitor.CanEditFilter = checkBoxEditLVFilters.Checked;
-			result.Permissions.LiveMonitor.LocalPartyFilterSource = (checkBoxPartyNumber.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.PhoneNumber : 0) | (checkBoxFirstExtension.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.ExtensionFirst : 0) | (checkBoxCurrentExtension.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.ExtensionCurrent : 0) | (checkBoxFirstLine.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.LineFirst : 0) | (checkBoxCurrentLine.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.LineCurrent : 0);
+			result.Permissions.LiveMonitor.LocalPartyFilterSource = (checkBoxPartyNumber.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.CallingCalledParty : 0) | (checkBoxFirstExtension.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.FirstExtension : 0) | (checkBoxCurrentExtension.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.CurrentExtension : 0) | (checkBoxFirstLine.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.FirstLine : 0) | (checkBoxCurrentLine.Checked ? LiveMonitorPermissions.LocalPartyFilterSourceEnum.CurrentLine : 0);
 			result.Permissions.LiveMonitor.LocalPartyFilter = textBoxLocalParty.Text;
 			result.Permissions.LiveMonitor.RemotePartyFilter = textBoxRemoteParty.Text;
 			// Any index other than 0 or 1, including -1 for no selection, is stored as
 			// OnlyOutbound.
-			result.Permissions.LiveMonitor.CallDirectionFilter = comboBoxCallDirection.SelectedIndex == 0 ? CallOrigination.Direction.Any : comboBoxCallDirection.SelectedIndex == 1 ? CallOrigination.Direction.OnlyInbound : CallOrigination.Direction.OnlyOutbound;
+			result.Permissions.LiveMonitor.CallDirectionFilter = comboBoxCallDirection.SelectedIndex == 0 ? CallOrigination.Direction.All : comboBoxCallDirection.SelectedIndex == 1 ? CallOrigination.Direction.In : CallOrigination.Direction.Out;
 			result.Permissions.LiveMonitor.AdditionalInfoFieldName = checkBoxAdditionalFieldEnabled.Checked ? textBoxFieldName.Text : "";
 
 			// Database specific permissions

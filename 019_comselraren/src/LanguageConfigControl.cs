@@ -21,7 +21,7 @@ namespace com.selraren
             comboBoxLanguage.Items.Clear();
             // Skips lang_Default and stops before lang_Last; each item is named in its own
             // language.
-            for (var l = Lang.lang_Default+1; (int)l < (int)Lang.lang_Last; l++)
+            for (var l = Lang.LangID+1; (int)l < (int)Lang.Max; l++)
             {
                 // The prompt is repeated in every language, one per line.
                 labelLanguage.Text += L.SOf(l,"Select &Language") + "\r\n";

@@ -3,7 +3,6 @@ namespace com.selraren
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using Licensing = com.selraren.Licensing;
 
     /// <summary>
     /// Edits one licence binding: its kind and its value.

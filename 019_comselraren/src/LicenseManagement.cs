@@ -256,7 +256,7 @@ namespace com.selraren
             var hardwareIds = licenseService.ListHardwareIds();
             // The BaseBinding is preferred as the base id; the System ID is used only when no
             // BaseBinding exists, and an empty string when neither exists.
-            Binding hardwareId = hardwareIds.Find<BaseBinding>();
+            Licensing.Binding hardwareId = hardwareIds.Find<BaseBinding>();
             var baseId = hardwareIds.Find<SystemIdBinding>();
             if (hardwareId == null)
             {

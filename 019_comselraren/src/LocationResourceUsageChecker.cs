@@ -77,7 +77,7 @@ namespace com.selraren
             var devices = persistence.Registry.SubKeyNames("");
             foreach (string device in devices)
             {
-                if (ServiceAPI.Interface.TypeFromSerial(device) != default(ServiceAPI.Interface.Type))
+                if (Interface.TypeFromSerial(device) != default(Interface.Type))
                 {
                     // Each subkey of a device is a port key; its last character must be a digit,
                     // since PortName parses it.

@@ -222,23 +222,6 @@ namespace com.selraren {
 		}
 
 		/// <summary>
-		/// Automatically sets the width of the given controls to that of the widest control
-		/// </summary>
-		/// <param name="controls">controls of which the width should be automatically adjusted</param>
-		private void AdjustControlWidth(Control[] controls) {
-			int maxWidth = 0;
-			foreach (Control control in controls) {
-				if (maxWidth < control.PreferredSize.Width) {
-					maxWidth = control.PreferredSize.Width;
-				}
-			}
-
-			foreach (Control control in controls) {
-				control.Width = maxWidth;
-			}
-		}
-
-		/// <summary>
 		/// Ensures GUI components are in a proper state depending on SMTP server setting
 		/// </summary>
 		private void SetServerSettingsState() {

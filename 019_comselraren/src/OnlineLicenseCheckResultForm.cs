@@ -30,14 +30,14 @@ namespace com.selraren
             Icon = parent.Icon;
 
             // load device state images
-            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_starting, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height));
+            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_starting, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height, false));
             // Insertion order defines the indexes returned by StatusCodeToStateImageIndex: 0
             // update available, 1 up-to-date, 2 not found, 3 invalid, 4 any other status.
             // Reordering these adds changes the icons.
-            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_running, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height));
-            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_disabled, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height));
-            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.test_failed, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height));
-            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_stopped, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height));
+            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_running, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height, false));
+            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_disabled, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height, false));
+            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.test_failed, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height, false));
+            imageListLicenseState.Images.Add(ImageResizer.Resize(DefaultResources.device_stopped, imageListLicenseState.ImageSize.Width, imageListLicenseState.ImageSize.Height, false));
             
             this.localizationUpdater = new L.AutoUpdater(this);
             

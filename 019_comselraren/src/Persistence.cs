@@ -392,7 +392,7 @@ namespace com.selraren
                 foreach (var serial in registry.SubKeyNames(""))
                 {
                     var type = Interface.TypeFromSerial(serial);
-                    if (type != Interface.Type.UNKNOWN)
+                    if (type != Interface.Type.None)
                     {
                         int portCount = Interface.PortsFromType(type);
                         if (portCount > 0)

@@ -460,7 +460,7 @@ namespace com.selraren
 				}
 
 				Key = tokens.Length >= 26
-					? Hash.GetKeyStringOf(tokens[25])
+					? System.Text.Encoding.ASCII.GetString(Hash.GetKeyOf(tokens[25]))
 					: "";
 			}
 		}
@@ -572,7 +572,7 @@ namespace com.selraren
 			// that Deserialize accepts.
 			if (!string.IsNullOrEmpty(Key))
 			{
-				vt += "," + Hash.GetHashOf(Key);
+				vt += "," + Hash.GetHashOf(System.Text.Encoding.ASCII.GetBytes(Key));
 			}
 
 			return vt;

@@ -500,10 +500,10 @@ namespace com.selraren
             this.components = new System.ComponentModel.Container();
             this.treeView = new System.Windows.Forms.TreeView();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
-            this.buttonOK = new Selraren.SettingsHandling.ThemedButton();
-            this.buttonCancel = new Selraren.SettingsHandling.ThemedButton();
-            this.comboBoxFileType = new Selraren.SettingsHandling.ThemedComboBox();
-            this.buttonCreateFolder = new Selraren.SettingsHandling.ThemedButton();
+            this.buttonOK = new ThemedButton();
+            this.buttonCancel = new ThemedButton();
+            this.comboBoxFileType = new ThemedComboBox();
+            this.buttonCreateFolder = new ThemedButton();
             this.tableLayoutPanelDialog = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanelOkCancel = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanelButtons = new System.Windows.Forms.TableLayoutPanel();

@@ -212,7 +212,7 @@ namespace com.selraren
             List<string> list = new List<string>();
             foreach (DevicesStatusModel.DeviceStatusModel device in model.Devices)
             {
-                if (ServiceAPI.Interface.IsSIPDevice(device.Serial))
+                if (Interface.IsSIPDevice(device.Serial))
                 {
                     list.Add(device.Serial);
                 }

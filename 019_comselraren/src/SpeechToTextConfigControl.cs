@@ -55,8 +55,8 @@ namespace com.selraren
             // settings do not depend on the interface language.
             List<LanguageItem> languages = new List<LanguageItem>
             {
-                new LanguageItem(L.SOf(Lang.MetaLanguage, "Automatic"), "auto"),
-                new LanguageItem(L.SOf(Lang.MetaLanguage, "German"), "de"),
+                new LanguageItem(L.SOf(Lang.LangID, "Automatic"), "auto"),
+                new LanguageItem(L.SOf(Lang.LangID, "German"), "de"),
                 new LanguageItem(L.SOf(Lang.English, "English"), "en"),
             };
 

@@ -351,7 +351,7 @@ namespace com.selraren
 					// bytes is stored, never the password itself.
 					persistence.Registry.SetString("folderList" + persistence.Registry.Delimiter + location.Index.ToString(),
 						netPath.NormalizedPath + "|" + location.Quota.ToString() + "|" + location.MaxAge.ToString() + "|" + "" + "|" +
-							netPath.UserName + "|" + selraren.ServiceAPI.Hash.GetHashOf(Encoding.ASCII.GetBytes(netPath.Password)));
+							netPath.UserName + "|" + selraren.Hash.GetHashOf(Encoding.ASCII.GetBytes(netPath.Password)));
 				} else {
 					// Local entries stop after the max-age field, with a trailing delimiter and no
 					// network fields.
