@@ -1,0 +1,122 @@
+// Test helper: ConfTool logged in to the recording-server stand-in the way NavigationForm does it
+// (RemoteRegistry, ServerVersionModel, Persistence, the licence commands), with a host form, so a test
+// builds a configuration page or dialog through the program's own classes and works its controls.
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using com.selraren;
+using selraren.Tests.RecordingServer;
+
+namespace selraren.Tests.ConfTool
+{
+    public sealed class ConfToolSession : IDisposable
+    {
+        public RecordingServerFixture Server { get; }
+        public RemoteRegistry Registry { get; }
+        public ServerVersionModel Version { get; }
+        public Persistence Persistence { get; }
+        public LoginModel Login { get; }
+        public Form Host { get; }
+
+        public ConfToolSession(params string[] devices)
+        {
+            Server = new RecordingServerFixture(devices);
+            // The version and parameter schema that a current recording service reports.
+            Server.SetConfig("Version", "5.0.0");
+            Server.SetConfig("SchemaVersion", "32");
+            Registry = new RemoteRegistry(Server.Host, Server.Port, null, null, Server.AdminCredential);
+            Version = new ServerVersionModel(Registry.GetString("Version"), Registry.GetInt("SchemaVersion"));
+            Persistence = new Persistence(Registry, Registry, Version);
+            Login = new LoginModel { Hostname = Registry.Host, Port = Registry.Port, Credential = Registry.Credential };
+            com.selraren.Licensing.LicenseManagement.Init(new com.selraren.Licensing.RecsLicenseRpc(Server.Host, Server.Port, Server.AdminCredential, 10));
+            Host = new Form();
+            Host.Show();
+        }
+
+        /// <summary>A configuration page, built as NavigationForm builds it, on the host form.</summary>
+        public T Page<T>() where T : ConfigControlBase
+        {
+            var page = (T)Activator.CreateInstance(typeof(T), Host, null, Persistence, Registry, Registry, Version, Login);
+            Host.Controls.Add(page);
+            Pump();
+            return page;
+        }
+
+        /// <summary>A private field of a form or page (its controls).</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Calls a private method, e.g. a button's click handler.</summary>
+        public static object Call(object owner, string name, params object[] args)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (method != null)
+                {
+                    return method.Invoke(owner, args);
+                }
+            }
+            throw new MissingMethodException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Handles window messages until the condition holds; false after the timeout.</summary>
+        public static bool Pump(Func<bool> until = null, int timeoutMs = 10000)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            do
+            {
+                Application.DoEvents();
+                if (until == null || until())
+                {
+                    return true;
+                }
+                Thread.Sleep(20);
+            }
+            while (DateTime.UtcNow < end);
+            return false;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog of the given type (a sheet or form opened by the code
+        /// under test) from a timer on the UI thread; returns what the handler saw.
+        /// </summary>
+        public static void OnDialog<TForm>(Action<TForm> handle) where TForm : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is TForm dialog && dialog.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        handle(dialog);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            Host.Dispose();
+            com.selraren.Licensing.LicenseManagement.Instance?.Dispose();
+            Persistence.Dispose();
+            Server.Dispose();
+        }
+    }
+}
