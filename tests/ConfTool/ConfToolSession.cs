@@ -22,9 +22,17 @@ namespace selraren.Tests.ConfTool
         public ConfToolSession(params string[] devices)
         {
             Server = new RecordingServerFixture(devices);
-            // The version and parameter schema that a current recording service reports.
-            Server.SetConfig("Version", "5.0.0");
-            Server.SetConfig("SchemaVersion", "32");
+            // What a freshly installed recording service holds: its version and parameter schema,
+            // the mail settings, the default storage location.
+            foreach (var value in new[]
+            {
+                "Version=5.0.0", "SchemaVersion=32", "smtpHost=", "smtpPort=25", "smtpUser=", "smtpPass=", "smtpTls=0",
+                "smtpFromIdx=-1", "smtpAdminAddressIdx=-1", "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600",
+                "DirIdx=0", "folderList/0=" + Server.DataDirectory + "/recordings|0|0|0",
+            })
+            {
+                Server.SetConfig(value.Substring(0, value.IndexOf('=')), value.Substring(value.IndexOf('=') + 1));
+            }
             Registry = new RemoteRegistry(Server.Host, Server.Port, null, null, Server.AdminCredential);
             Version = new ServerVersionModel(Registry.GetString("Version"), Registry.GetInt("SchemaVersion"));
             Persistence = new Persistence(Registry, Registry, Version);
@@ -41,6 +49,37 @@ namespace selraren.Tests.ConfTool
             Host.Controls.Add(page);
             Pump();
             return page;
+        }
+
+        /// <summary>
+        /// Runs a test body on a UI thread of its own, named as the program's main thread (the
+        /// forms refuse any other named thread), and passes on what it throws.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            })
+            { Name = "Main Thread" };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(120000))
+            {
+                throw new TimeoutException("test body did not end");
+            }
+            if (failure != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+            }
         }
 
         /// <summary>A private field of a form or page (its controls).</summary>

@@ -13,6 +13,8 @@ namespace selraren.Tests.ConfTool
         [Fact]
         public void LoggingPageLoadsAndSavesTheLogSettings()
         {
+            ConfToolSession.Run(() =>
+            {
             using (var s = new ConfToolSession())
             {
                 s.Server.SetConfig("logLevelSyslog", "3");
@@ -33,6 +35,97 @@ namespace selraren.Tests.ConfTool
                 Assert.Equal("4096", s.Server.GetConfig("maxSyslogSizeKB"));
                 Assert.False(page.Modified);
             }
+            });
+        }
+
+        [Fact]
+        public void ComPortPageAddsAPortToTheServersList()
+        {
+            ConfToolSession.Run(() =>
+            {
+            using (var s = new ConfToolSession())
+            {
+                s.Server.SetConfig("ComPorts", "COM1:9600/8-N-1");
+                var page = s.Page<ComPortConfigControl>();
+                var list = ConfToolSession.Field<ListBox>(page, "listBoxComPorts");
+                Assert.Single(list.Items);
+
+                ConfToolSession.Field<TextBox>(page, "textBoxPortName").Text = "COM2";
+                ConfToolSession.Call(page, "buttonAdd_Click", null, System.EventArgs.Empty);
+                ConfToolSession.Call(page, "buttonApply_Click", null, System.EventArgs.Empty);
+
+                Assert.StartsWith("COM1:9600/8-N-1,COM2:", s.Server.GetConfig("ComPorts"));
+            }
+            });
+        }
+
+        [Fact]
+        public void UsersPageAddsAUserWhoCanLogIn()
+        {
+            ConfToolSession.Run(() =>
+            {
+            using (var s = new ConfToolSession())
+            {
+                var page = s.Page<UsersConfigControl>();
+                ConfToolSession.OnDialog<UserSettingsForm>(form =>
+                {
+                    ConfToolSession.Field<TextBox>(form, "textBoxLoginName").Text = "bob";
+                    ConfToolSession.Field<TextBox>(form, "textBoxFullName").Text = "Bob";
+                    ConfToolSession.Field<TextBox>(form, "textBoxPassword1").Text = "pw-bob";
+                    ConfToolSession.Field<TextBox>(form, "textBoxPassword2").Text = "pw-bob";
+                    ConfToolSession.Field<Button>(form, "buttonOK").PerformClick();
+                });
+                ConfToolSession.Call(page, "buttonAdd_Click", null, System.EventArgs.Empty);
+
+                Assert.True(s.Server.Server.State.CheckPassword("bob", "pw-bob"));
+                Assert.Equal("Bob", s.Server.Server.State.Users["bob"].DisplayName);
+                Assert.Contains("bob", s.Persistence.Users.Users);
+            }
+            });
+        }
+
+        [Fact]
+        public void GroupsPageAddsAGroup()
+        {
+            ConfToolSession.Run(() =>
+            {
+            using (var s = new ConfToolSession())
+            {
+                var page = s.Page<GroupsConfigControl>();
+                ConfToolSession.OnDialog<GroupSettingsForm>(form =>
+                {
+                    ConfToolSession.Field<TextBox>(form, "textBoxName").Text = "operators";
+                    ConfToolSession.Field<Button>(form, "buttonOK").PerformClick();
+                });
+                ConfToolSession.Call(page, "buttonAdd_Click", null, System.EventArgs.Empty);
+
+                Assert.True(s.Server.Server.State.Groups.ContainsKey("operators"));
+                Assert.Contains("operators", s.Persistence.Groups.Groups);
+            }
+            });
+        }
+
+        [Fact]
+        public void MailPageLoadsAndSavesTheSmtpServer()
+        {
+            ConfToolSession.Run(() =>
+            {
+            using (var s = new ConfToolSession())
+            {
+                s.Server.SetConfig("smtpHost", "mail.example");
+                s.Server.SetConfig("smtpPort", "25");
+                var page = s.Page<MailConfigControl>();
+                var host = ConfToolSession.Field<TextBox>(page, "textBoxServer");
+                Assert.Equal("mail.example", host.Text);
+
+                host.Text = "127.0.0.1";
+                ConfToolSession.Field<NumericUpDown>(page, "numericUpDownPort").Value = 2525;
+                ConfToolSession.Call(page, "buttonApply_Click", null, System.EventArgs.Empty);
+
+                Assert.Equal("127.0.0.1", s.Server.GetConfig("smtpHost"));
+                Assert.Equal("2525", s.Server.GetConfig("smtpPort"));
+            }
+            });
         }
     }
 }
