@@ -33,6 +33,17 @@ namespace selraren.Tests.ConfTool
             {
                 Server.SetConfig(value.Substring(0, value.IndexOf('=')), value.Substring(value.IndexOf('=') + 1));
             }
+            // and the settings of the devices' ports: name, no storage location or CDR source of
+            // their own.
+            foreach (var serial in devices)
+            {
+                for (int i = 0; i < Interface.PortsFromType(Interface.TypeFromSerial(serial)); i++)
+                {
+                    Server.SetConfig(serial + "/port" + i + "/Name", serial + (char)('A' + i));
+                    Server.SetConfig(serial + "/port" + i + "/DirIdx", "-1");
+                    Server.SetConfig(serial + "/port" + i + "/CdrIdx", "-1");
+                }
+            }
             Registry = new RemoteRegistry(Server.Host, Server.Port, null, null, Server.AdminCredential);
             Version = new ServerVersionModel(Registry.GetString("Version"), Registry.GetInt("SchemaVersion"));
             Persistence = new Persistence(Registry, Registry, Version);
@@ -51,14 +62,36 @@ namespace selraren.Tests.ConfTool
             return page;
         }
 
+        private static Control uiThreadControl;
+
         /// <summary>
-        /// Runs a test body on a UI thread of its own, named as the program's main thread (the
-        /// forms refuse any other named thread), and passes on what it throws.
+        /// Runs a test body on the one UI thread of the test run, named as the program's main
+        /// thread (the forms refuse any other named thread; Mono's WinForms delivers timers and
+        /// background-worker results to the first thread that ran a message loop), and passes on
+        /// what it throws.
         /// </summary>
         public static void Run(Action body)
         {
+            lock (typeof(ConfToolSession))
+            {
+                if (uiThreadControl == null)
+                {
+                    var ready = new ManualResetEvent(false);
+                    var thread = new Thread(() =>
+                    {
+                        uiThreadControl = new Control();
+                        uiThreadControl.CreateControl();
+                        ready.Set();
+                        Application.Run();
+                    })
+                    { Name = "Main Thread", IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
             Exception failure = null;
-            var thread = new Thread(() =>
+            var result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
             {
                 try
                 {
@@ -68,11 +101,8 @@ namespace selraren.Tests.ConfTool
                 {
                     failure = e;
                 }
-            })
-            { Name = "Main Thread" };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(120000))
+            }));
+            if (!result.AsyncWaitHandle.WaitOne(120000))
             {
                 throw new TimeoutException("test body did not end");
             }
@@ -148,6 +178,52 @@ namespace selraren.Tests.ConfTool
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Answers every message sheet that opens, until disposed, and keeps their texts.
+        /// </summary>
+        public sealed class SheetAnswerer : IDisposable
+        {
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            public System.Collections.Generic.List<string> Texts { get; } = new System.Collections.Generic.List<string>();
+
+            public SheetAnswerer(DialogResult answer)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is MessageSheet sheet && sheet.Visible && sheet.DialogResult == DialogResult.None)
+                        {
+                            Texts.Add(string.Join(" ", TextsOf(sheet)));
+                            sheet.DialogResult = answer;
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+            }
+
+            private static System.Collections.Generic.IEnumerable<string> TextsOf(Control control)
+            {
+                foreach (Control child in control.Controls)
+                {
+                    if (child is Label || child is TextBox)
+                    {
+                        yield return child.Text;
+                    }
+                    foreach (var text in TextsOf(child))
+                    {
+                        yield return text;
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
         }
 
         public void Dispose()

@@ -1,0 +1,176 @@
+// The devices page of ConfTool against the recording-server stand-in: status, start/stop (which
+// enables a disabled port), dumps, removing; a new SIP device behind the licence; the demo device;
+// the port editor and its sub-dialogs.
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using com.selraren;
+using Xunit;
+
+namespace selraren.Tests.ConfTool
+{
+    [Collection("ConfTool")]
+    public class DeviceTests
+    {
+        private static ListView DeviceList(DevicesConfigControl page)
+        {
+            var list = ConfToolSession.Field<ListView>(page, "listViewDevices");
+            Assert.True(ConfToolSession.Pump(() => list.Items.Count > 0), "the device list was not filled");
+            return list;
+        }
+
+        [Fact]
+        public void DevicesPageStartsADisabledPortBlocksItAndTurnsTheDumpOn()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("4SM00001"))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    Assert.Equal(new[] { "4SM00001-A", "4SM00001-B", "4SM00001-C", "4SM00001-D" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    list.Items[1].Selected = true;
+
+                    s.Persistence.DisablePort("4SM00001", 1);
+                    using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.OK))
+                    {
+                        ConfToolSession.Call(page, "buttonStartStop_Click", null, EventArgs.Empty);
+                        Assert.Single(sheets.Texts);
+                    }
+                    Assert.True(s.Persistence.IsPortEnabled("4SM00001", 1));
+                    Assert.False(s.Persistence.IsDeviceBlocked("4SM00001"));
+
+                    ConfToolSession.Call(page, "buttonStartStop_Click", null, EventArgs.Empty);
+                    Assert.True(s.Persistence.IsDeviceBlocked("4SM00001"));
+
+                    ConfToolSession.Call(page, "toolStripMenuItemUsbDump_Click", null, EventArgs.Empty);
+                    Assert.True(s.Persistence.IsCreatingDumpFile("4SM00001"));
+                }
+            });
+        }
+
+        [Fact(Skip = "the recording-server stand-in refuses to restart a device it has just removed (Persistence.DeleteDevice restarts it after removing it)")]
+        public void RemovingADeviceDeletesItAtTheServer()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("4SM00001", "E1M00002"))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    list.Items.Cast<ListViewItem>().First(i => i.Text == "E1M00002-A").Selected = true;
+                    using (new ConfToolSession.SheetAnswerer(DialogResult.Yes))
+                    {
+                        ConfToolSession.Call(page, "buttonRemove_Click", null, EventArgs.Empty);
+                    }
+                    Assert.DoesNotContain(s.Persistence.DevicesStatus.Devices, d => d.Serial == "E1M00002");
+                    Assert.True(ConfToolSession.Pump(() => list.Items.Count == 4), "the removed device is still listed");
+                }
+            });
+        }
+
+        [Fact]
+        public void NewSipDeviceIsRefusedWithoutALicense()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("4SM00001"))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    DeviceList(page);
+                    bool wizardShown = false;
+                    ConfToolSession.OnDialog<LicenseWizardForm>(wizard =>
+                    {
+                        wizardShown = true;
+                        var next = ConfToolSession.Field<Button>(wizard, "buttonNext");
+                        ConfToolSession.Field<RadioButton>(wizard, "radioButtonOnlineActivation").Checked = true;
+                        next.PerformClick();
+                        ConfToolSession.Field<MaskedTextBox>(wizard, "maskedTextBoxActivationKey").Text = "ABCDE12345ABCDE12345ABCDE";
+                        next.PerformClick();
+                        var interfaces = ConfToolSession.Field<ListView>(wizard, "listViewInterfaces");
+                        Assert.NotEmpty(interfaces.Items);
+                        interfaces.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text.Length > 0).Checked = true;
+                        using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.OK))
+                        {
+                            next.PerformClick();
+                            Assert.NotEmpty(sheets.Texts);
+                        }
+                        // The licence was refused: the wizard stays before the check page.
+                        Assert.False(ConfToolSession.Field<Button>(wizard, "buttonFinish").Visible);
+                        ConfToolSession.Field<Button>(wizard, "buttonCancel").PerformClick();
+                    });
+                    ConfToolSession.Call(page, "splitButtonCreate_CreateSIPDevice", null, EventArgs.Empty);
+
+                    Assert.True(wizardShown);
+                    Assert.DoesNotContain(s.Persistence.DevicesStatus.Devices, d => Interface.IsSIPDevice(d.Serial));
+                }
+            });
+        }
+
+        [Fact]
+        public void DemoDeviceIsCreatedFromAnEmulationFile()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("4SM00001"))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    DeviceList(page);
+                    var file = Path.Combine(s.Server.DataDirectory, "recordings", "dbg", "E1M12345.dmp");
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.WriteAllText(file, "");
+                    ConfToolSession.OnDialog<CreateDemoDeviceForm>(form =>
+                    {
+                        ConfToolSession.OnDialog<RemoteBrowserForm>(browser =>
+                        {
+                            typeof(RemoteBrowserForm).GetProperty("SelectedItem").SetValue(browser, file);
+                            browser.DialogResult = DialogResult.OK;
+                        });
+                        ConfToolSession.Call(form, "buttonSelectEmulationFile_Click", null, EventArgs.Empty);
+                        Assert.Equal("E1F12345", ConfToolSession.Field<TextBox>(form, "textBoxSerial").Text);
+                        ConfToolSession.Field<Button>(form, "buttonCreate").PerformClick();
+                    });
+                    ConfToolSession.Call(page, "splitButtonCreate_CreateDemoDevice", null, EventArgs.Empty);
+
+                    Assert.Contains("E1F12345", s.Server.Server.Devices());
+                }
+            });
+        }
+
+        [Fact]
+        public void PortEditorSavesNameRuleAndLocationPrefixes()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("4SM00001"))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    list.Items[2].Selected = true;
+                    ConfToolSession.Call(page, "buttonEdit_Click", null, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<ConfigDeviceForm>().Single();
+                    Assert.Equal("4SM00001-C", editor.DeviceName);
+
+                    ConfToolSession.Field<TextBox>(editor, "textBoxName").Text = "Sales";
+                    ConfToolSession.OnDialog<PrefilterRuleForm>(rule => ConfToolSession.Field<Button>(rule, "buttonOK").PerformClick());
+                    ConfToolSession.Call(editor, "buttonNew_Click", null, EventArgs.Empty);
+                    Assert.Single(editor.Rules);
+                    ConfToolSession.OnDialog<Dss1LocationSettingsForm>(dss1 =>
+                    {
+                        var boxes = ConfToolSession.Field<TextBox>(dss1, "textBoxInternationalPrefix");
+                        boxes.Text = "00";
+                        ConfToolSession.Field<Button>(dss1, "buttonApply").PerformClick();
+                    });
+                    ConfToolSession.Call(editor, "buttonDss1Location_Click", null, EventArgs.Empty);
+                    ConfToolSession.Field<Button>(editor, "buttonOK").PerformClick();
+
+                    Assert.False(editor.Visible);
+                    Assert.Equal("Sales", s.Server.GetConfig("4SM00001/port2/Name"));
+                    Assert.StartsWith("Rule 0,", s.Server.GetConfig("4SM00001/port2/rule00"));
+                    Assert.Equal("00", s.Server.GetConfig("4SM00001/port2/internationalPrefix"));
+                }
+            });
+        }
+    }
+}
