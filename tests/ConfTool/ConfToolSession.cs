@@ -19,7 +19,12 @@ namespace selraren.Tests.ConfTool
         public LoginModel Login { get; }
         public Form Host { get; }
 
-        public ConfToolSession(params string[] devices)
+        public ConfToolSession(params string[] devices) : this(true, devices)
+        {
+        }
+
+        /// <summary>Without logIn only the stand-in is started, for a test that logs in through the program.</summary>
+        public ConfToolSession(bool logIn, params string[] devices)
         {
             Server = new RecordingServerFixture(devices);
             // What a freshly installed recording service holds: its version and parameter schema,
@@ -43,6 +48,10 @@ namespace selraren.Tests.ConfTool
                     Server.SetConfig(serial + "/port" + i + "/DirIdx", "-1");
                     Server.SetConfig(serial + "/port" + i + "/CdrIdx", "-1");
                 }
+            }
+            if (!logIn)
+            {
+                return;
             }
             Registry = new RemoteRegistry(Server.Host, Server.Port, null, null, Server.AdminCredential);
             Version = new ServerVersionModel(Registry.GetString("Version"), Registry.GetInt("SchemaVersion"));
@@ -228,9 +237,9 @@ namespace selraren.Tests.ConfTool
 
         public void Dispose()
         {
-            Host.Dispose();
+            Host?.Dispose();
             com.selraren.Licensing.LicenseManagement.Instance?.Dispose();
-            Persistence.Dispose();
+            Persistence?.Dispose();
             Server.Dispose();
         }
     }
