@@ -72,6 +72,7 @@ namespace selraren.Tests.ConfTool
         }
 
         private static Control uiThreadControl;
+        private static Exception dialogFailure;
 
         /// <summary>
         /// Runs a test body on the one UI thread of the test run, named as the program's main
@@ -102,6 +103,7 @@ namespace selraren.Tests.ConfTool
             Exception failure = null;
             var result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
             {
+                dialogFailure = null;
                 try
                 {
                     body();
@@ -110,6 +112,7 @@ namespace selraren.Tests.ConfTool
                 {
                     failure = e;
                 }
+                failure = dialogFailure ?? failure;
             }));
             if (!result.AsyncWaitHandle.WaitOne(120000))
             {
@@ -181,7 +184,17 @@ namespace selraren.Tests.ConfTool
                     {
                         timer.Stop();
                         timer.Dispose();
-                        handle(dialog);
+                        try
+                        {
+                            handle(dialog);
+                        }
+                        catch (Exception failure)
+                        {
+                            // The dialog is closed so the code under test goes on; the test body
+                            // fails with what the handler threw.
+                            dialogFailure = dialogFailure ?? failure;
+                            dialog.DialogResult = DialogResult.Abort;
+                        }
                         return;
                     }
                 }
