@@ -116,7 +116,7 @@ namespace com.selraren {
 
             if (!String.IsNullOrEmpty(path)) {
                 try {
-                    string filename = Path.GetFileNameWithoutExtension(path);
+                    string filename = Path.GetFileNameWithoutExtension(path.Replace(PathConstants.NetDirectorySeparatorChar, Path.DirectorySeparatorChar));
 
                     // An 8-character name is taken as the serial with no checksum test and keeps
                     // its original case.

@@ -69,13 +69,15 @@ namespace com.selraren.RecordingServerStandIn
                     return "OK";
                 case "!x":
                 case "!r":
-                    if (!server.Devices().Contains(arg, StringComparer.OrdinalIgnoreCase))
+                    // A restart also stops a device that was just removed.
+                    if (op == "!x" && !server.Devices().Contains(arg, StringComparer.OrdinalIgnoreCase))
                         throw new RpcError(15, "no such device: " + arg);
                     if (op == "!x")
                         state.Delete(arg);
                     return "OK";
                 case "?a":
-                    return state.GetValue(arg + "/args") ?? "0";
+                    // A device that is not there has no arguments (-1).
+                    return state.GetValue(arg + "/args") ?? (server.Devices().Contains(arg, StringComparer.OrdinalIgnoreCase) ? "0" : "-1");
                 case "!a":
                     if (value == null || !int.TryParse(value, out _))
                         throw new RpcError(15);

@@ -70,6 +70,11 @@ namespace com.selraren.RecordingServerStandIn
             State.SetValue("Version", Version);
             if (State.GetValue("SchemaVersion") == null)
                 State.SetValue("SchemaVersion", ConfigurationSchemaVersion.ToString());
+            // and the settings it starts with: no mail server, the default storage location.
+            foreach (var value in new[] { "smtpHost=", "smtpPort=25", "smtpUser=", "smtpPass=", "smtpTls=0", "smtpFromIdx=-1", "smtpAdminAddressIdx=-1",
+                "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600", "DirIdx=0", "folderList/0=" + DefaultDatabase + "|0|0|0" })
+                if (State.GetValue(value.Substring(0, value.IndexOf('='))) == null)
+                    State.SetValue(value.Substring(0, value.IndexOf('=')), value.Substring(value.IndexOf('=') + 1));
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
 
             webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);
@@ -140,7 +145,13 @@ namespace com.selraren.RecordingServerStandIn
         {
             if (DeviceType(serial) == null)
                 throw new ArgumentException("unknown device type: " + serial);
-            State.SetValue(serial + "/dataSource", dataSource ?? "");
+            // The data source belongs to the first port; every port starts with a name and with
+            // no storage location or CDR source of its own (-1).
+            State.SetValue(serial + "/port0/dataSource", dataSource ?? "");
+            for (int port = 0; port < DeviceType(serial)[0]; port++)
+                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1" })
+                    if (State.GetValue(serial + "/port" + port + "/" + value.Split('=')[0]) == null)
+                        State.SetValue(serial + "/port" + port + "/" + value.Split('=')[0], value.Split('=')[1]);
         }
 
         public string PortName(string serial, int port)

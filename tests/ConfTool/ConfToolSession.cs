@@ -27,28 +27,6 @@ namespace selraren.Tests.ConfTool
         public ConfToolSession(bool logIn, params string[] devices)
         {
             Server = new RecordingServerFixture(devices);
-            // What a freshly installed recording service holds: its version and parameter schema,
-            // the mail settings, the default storage location.
-            foreach (var value in new[]
-            {
-                "Version=5.0.0", "SchemaVersion=32", "smtpHost=", "smtpPort=25", "smtpUser=", "smtpPass=", "smtpTls=0",
-                "smtpFromIdx=-1", "smtpAdminAddressIdx=-1", "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600",
-                "DirIdx=0", "folderList/0=" + Server.DataDirectory + "/recordings|0|0|0",
-            })
-            {
-                Server.SetConfig(value.Substring(0, value.IndexOf('=')), value.Substring(value.IndexOf('=') + 1));
-            }
-            // and the settings of the devices' ports: name, no storage location or CDR source of
-            // their own.
-            foreach (var serial in devices)
-            {
-                for (int i = 0; i < Interface.PortsFromType(Interface.TypeFromSerial(serial)); i++)
-                {
-                    Server.SetConfig(serial + "/port" + i + "/Name", serial + (char)('A' + i));
-                    Server.SetConfig(serial + "/port" + i + "/DirIdx", "-1");
-                    Server.SetConfig(serial + "/port" + i + "/CdrIdx", "-1");
-                }
-            }
             if (!logIn)
             {
                 return;

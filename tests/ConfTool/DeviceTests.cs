@@ -50,7 +50,7 @@ namespace selraren.Tests.ConfTool
             });
         }
 
-        [Fact(Skip = "the recording-server stand-in refuses to restart a device it has just removed (Persistence.DeleteDevice restarts it after removing it)")]
+        [Fact]
         public void RemovingADeviceDeletesItAtTheServer()
         {
             ConfToolSession.Run(() =>
@@ -124,7 +124,8 @@ namespace selraren.Tests.ConfTool
                     {
                         ConfToolSession.OnDialog<RemoteBrowserForm>(browser =>
                         {
-                            typeof(RemoteBrowserForm).GetProperty("SelectedItem").SetValue(browser, file);
+                            // The remote path of the file, as the browser's tree gives it.
+                            typeof(RemoteBrowserForm).GetProperty("SelectedItem").SetValue(browser, @"\recordings\dbg\E1M12345.dmp");
                             browser.DialogResult = DialogResult.OK;
                         });
                         ConfToolSession.Call(form, "buttonSelectEmulationFile_Click", null, EventArgs.Empty);
@@ -133,7 +134,8 @@ namespace selraren.Tests.ConfTool
                     });
                     ConfToolSession.Call(page, "splitButtonCreate_CreateDemoDevice", null, EventArgs.Empty);
 
-                    Assert.Contains("E1F12345", s.Server.Server.Devices());
+                    Assert.Contains(s.Persistence.DevicesStatus.Devices, d => d.Serial == "E1F12345");
+                    Assert.Equal(@"\recordings\dbg\E1M12345.dmp", s.Persistence.GetDataSource("E1F12345"));
                 }
             });
         }
