@@ -627,7 +627,7 @@ namespace com.selraren
         private ThemedGroupBox groupBoxRules;
         private TableLayoutPanel tableLayoutPanelDialog;
         private TableLayoutPanel tableLayoutPanelGeneral;
-        private FlowLayoutPanel flowLayoutPanelLine;
+        private TableLayoutPanel tableLayoutPanelLine;
         private TableLayoutPanel tableLayoutPanelRules;
         private FlowLayoutPanel flowLayoutPanelRuleButtons;
         private FlowLayoutPanel flowLayoutPanelOkCancel;
@@ -687,7 +687,7 @@ namespace com.selraren
             this.groupBoxRules = new ThemedGroupBox();
             this.tableLayoutPanelDialog = new TableLayoutPanel();
             this.tableLayoutPanelGeneral = new TableLayoutPanel();
-            this.flowLayoutPanelLine = new FlowLayoutPanel();
+            this.tableLayoutPanelLine = new TableLayoutPanel();
             this.tableLayoutPanelRules = new TableLayoutPanel();
             this.flowLayoutPanelRuleButtons = new FlowLayoutPanel();
             this.flowLayoutPanelOkCancel = new FlowLayoutPanel();
@@ -758,23 +758,21 @@ namespace com.selraren
             this.tableLayoutPanelGeneral.Dock = DockStyle.Fill;
             this.tableLayoutPanelGeneral.Name = "tableLayoutPanelGeneral";
             this.tableLayoutPanelGeneral.RowCount = 6;
-            this.groupBoxGeneral.AutoSize = true;
             this.groupBoxGeneral.Controls.Add(this.tableLayoutPanelGeneral);
             this.groupBoxGeneral.Dock = DockStyle.Fill;
             this.groupBoxGeneral.Name = "groupBoxGeneral";
             // 
-            // flowLayoutPanelLine
+            // tableLayoutPanelLine: three controls a row; the rows of hidden controls collapse
             // 
-            this.flowLayoutPanelLine.AutoSize = true;
-            this.flowLayoutPanelLine.Controls.AddRange(new Control[] {
+            this.tableLayoutPanelLine.AutoSize = true;
+            this.tableLayoutPanelLine.ColumnCount = 3;
+            this.tableLayoutPanelLine.Controls.AddRange(new Control[] {
                 this.labelLineType, this.comboBoxLineType, this.checkBoxSwapPairs, this.buttonTimeslots, this.buttonBChannels,
                 this.buttonDss1Location, this.buttonVoxMode, this.buttonPhoneLine, this.buttonSipServers, this.buttonVoipServers,
                 this.buttonLocalPrefixes, this.buttonRemotePrefixes });
-            this.flowLayoutPanelLine.Dock = DockStyle.Fill;
-            this.flowLayoutPanelLine.MaximumSize = new Size(480, 0);
-            this.flowLayoutPanelLine.Name = "flowLayoutPanelLine";
-            this.groupBoxLine.AutoSize = true;
-            this.groupBoxLine.Controls.Add(this.flowLayoutPanelLine);
+            this.tableLayoutPanelLine.Dock = DockStyle.Fill;
+            this.tableLayoutPanelLine.Name = "tableLayoutPanelLine";
+            this.groupBoxLine.Controls.Add(this.tableLayoutPanelLine);
             this.groupBoxLine.Dock = DockStyle.Fill;
             this.groupBoxLine.Name = "groupBoxLine";
             // 
@@ -784,7 +782,6 @@ namespace com.selraren
             this.flowLayoutPanelRuleButtons.Controls.AddRange(new Control[] { this.buttonNew, this.buttonEdit, this.buttonRemove, this.buttonUp, this.buttonDown });
             this.flowLayoutPanelRuleButtons.FlowDirection = FlowDirection.TopDown;
             this.flowLayoutPanelRuleButtons.Name = "flowLayoutPanelRuleButtons";
-            this.tableLayoutPanelRules.AutoSize = true;
             this.tableLayoutPanelRules.ColumnCount = 2;
             this.tableLayoutPanelRules.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanelRules.ColumnStyles.Add(new ColumnStyle());
@@ -793,7 +790,6 @@ namespace com.selraren
             this.tableLayoutPanelRules.Dock = DockStyle.Fill;
             this.tableLayoutPanelRules.Name = "tableLayoutPanelRules";
             this.tableLayoutPanelRules.RowCount = 1;
-            this.groupBoxRules.AutoSize = true;
             this.groupBoxRules.Controls.Add(this.tableLayoutPanelRules);
             this.groupBoxRules.Dock = DockStyle.Fill;
             this.groupBoxRules.Name = "groupBoxRules";
@@ -807,9 +803,8 @@ namespace com.selraren
             // 
             // tableLayoutPanelDialog
             // 
-            this.tableLayoutPanelDialog.AutoSize = true;
-            this.tableLayoutPanelDialog.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelDialog.ColumnCount = 1;
+            this.tableLayoutPanelDialog.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanelDialog.Controls.Add(this.groupBoxGeneral, 0, 0);
             this.tableLayoutPanelDialog.Controls.Add(this.groupBoxLine, 0, 1);
             this.tableLayoutPanelDialog.Controls.Add(this.groupBoxRules, 0, 2);
@@ -818,14 +813,17 @@ namespace com.selraren
             this.tableLayoutPanelDialog.Name = "tableLayoutPanelDialog";
             this.tableLayoutPanelDialog.Padding = new Padding(9);
             this.tableLayoutPanelDialog.RowCount = 4;
+            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle(SizeType.Absolute, 205F));
+            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle(SizeType.Absolute, 150F));
+            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle());
             // 
             // ConfigDeviceForm
             // 
             this.AcceptButton = this.buttonOK;
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.CancelButton = this.buttonCancel;
+            this.ClientSize = new Size(600, 640);
             this.Controls.Add(this.tableLayoutPanelDialog);
             this.Font = new Font("Segoe UI", 8.25F);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

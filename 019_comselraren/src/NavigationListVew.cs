@@ -34,10 +34,11 @@ namespace com.selraren {
 		protected override void OnDrawItem(DrawListViewItemEventArgs e) {
 			e.DrawDefault = true;
 			// The first item of the second row shows the gap between rows; its top minus one row
-			// height is stored as verticalGap.
+			// height is stored as verticalGap. While a wide list puts that item into the first row the
+			// gap comes out negative and is not taken.
 			if (e.ItemIndex == NumColumns) {
 				int gap = e.Bounds.Top - e.Bounds.Height;
-				if (gap != this.verticalGap) {
+				if (gap >= 0 && gap != this.verticalGap) {
 					this.verticalGap = gap;
 					// Resizes again only when the measured gap changes, so the preferred size
 					// picks up the new spacing.

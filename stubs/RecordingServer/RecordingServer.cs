@@ -149,7 +149,7 @@ namespace com.selraren.RecordingServerStandIn
             // no storage location or CDR source of its own (-1).
             State.SetValue(serial + "/port0/dataSource", dataSource ?? "");
             for (int port = 0; port < DeviceType(serial)[0]; port++)
-                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1" })
+                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0" })
                     if (State.GetValue(serial + "/port" + port + "/" + value.Split('=')[0]) == null)
                         State.SetValue(serial + "/port" + port + "/" + value.Split('=')[0], value.Split('=')[1]);
         }
