@@ -51,6 +51,7 @@ namespace selraren.Tests.ConfTool
 
         private static Control uiThreadControl;
         private static Exception dialogFailure;
+        private static readonly System.Collections.Generic.HashSet<Form> handledDialogs = new System.Collections.Generic.HashSet<Form>();
 
         /// <summary>
         /// Runs a test body on the one UI thread of the test run, named as the program's main
@@ -158,8 +159,9 @@ namespace selraren.Tests.ConfTool
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is TForm dialog && dialog.Visible)
+                    if (form is TForm dialog && dialog.Visible && !handledDialogs.Contains(dialog))
                     {
+                        handledDialogs.Add(dialog);
                         timer.Stop();
                         timer.Dispose();
                         try
