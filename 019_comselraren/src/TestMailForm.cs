@@ -151,7 +151,7 @@ namespace com.selraren {
                 arguments = arguments + " -s " + QuoteArgument(L.SOf("Test mail from your call recording system"));
                 arguments = arguments + " -m " + QuoteArgument(L.SOf("Your mail settings seem to be ok."));
                 this.testTool = new ExternalProcess(
-                    "mailTestTool.exe",
+                    System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mailTestTool.exe"),
                     arguments,
                     new ExternalProcess.StdOutErrDelegate(StdOutErrUpdate),
                     new ExternalProcess.StdOutErrDelegate(StdOutErrUpdate),

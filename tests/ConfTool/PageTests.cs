@@ -1,6 +1,7 @@
 // One test a ConfTool job, each against the recording-server stand-in: the page is built as
 // NavigationForm builds it, loads what the stand-in holds, and what is changed and saved is read back
 // from the stand-in.
+using System;
 using System.Windows.Forms;
 using com.selraren;
 using Xunit;
@@ -125,6 +126,110 @@ namespace selraren.Tests.ConfTool
                 Assert.Equal("127.0.0.1", s.Server.GetConfig("smtpHost"));
                 Assert.Equal("2525", s.Server.GetConfig("smtpPort"));
             }
+            });
+        }
+
+        /// <summary>
+        /// A one-mail SMTP server on loopback: takes the mail of one client and keeps its envelope
+        /// and data.
+        /// </summary>
+        private sealed class SmtpListener : IDisposable
+        {
+            private readonly System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            public int Port => ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            public System.Text.StringBuilder Received { get; } = new System.Text.StringBuilder();
+
+            public SmtpListener()
+            {
+                listener.Start();
+                listener.BeginAcceptTcpClient(Accepted, null);
+            }
+
+            private void Accepted(IAsyncResult result)
+            {
+                try
+                {
+                    using (var client = listener.EndAcceptTcpClient(result))
+                    using (var stream = client.GetStream())
+                    using (var reader = new System.IO.StreamReader(stream))
+                    using (var writer = new System.IO.StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" })
+                    {
+                        client.ReceiveTimeout = 10000;
+                        writer.WriteLine("220 localhost");
+                        bool data = false;
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            lock (Received)
+                            {
+                                Received.AppendLine(line);
+                            }
+                            if (data)
+                            {
+                                if (line == ".")
+                                {
+                                    data = false;
+                                    writer.WriteLine("250 queued");
+                                }
+                            }
+                            else if (line.StartsWith("DATA"))
+                            {
+                                data = true;
+                                writer.WriteLine("354 go on");
+                            }
+                            else if (line.StartsWith("QUIT"))
+                            {
+                                writer.WriteLine("221 bye");
+                                break;
+                            }
+                            else
+                            {
+                                writer.WriteLine("250 ok");
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            public void Dispose()
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void TestMailGoesToTheSmtpServerOfThePage()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var smtp = new SmtpListener())
+                using (var s = new ConfToolSession())
+                {
+                    s.Server.SetConfig("emailList/0", "admin@example.org");
+                    s.Server.SetConfig("emailList/1", "recorder@example.org");
+                    s.Server.SetConfig("smtpAdminAddressIdx", "0");
+                    s.Server.SetConfig("smtpFromIdx", "1");
+                    var page = s.Page<MailConfigControl>();
+                    ConfToolSession.Field<TextBox>(page, "textBoxServer").Text = "127.0.0.1";
+                    ConfToolSession.Field<NumericUpDown>(page, "numericUpDownPort").Value = smtp.Port;
+                    string status = null;
+                    ConfToolSession.OnDialog<TestMailForm>(form =>
+                    {
+                        var pictureBoxStatus = ConfToolSession.Field<PictureBox>(form, "pictureBoxStatus");
+                        ConfToolSession.Pump(() => pictureBoxStatus.Visible, 20000);
+                        status = ConfToolSession.Field<Label>(form, "labelStatusMessage").Text;
+                        form.Close();
+                    });
+                    ConfToolSession.Call(page, "buttonTest_Click", null, EventArgs.Empty);
+
+                    Assert.Equal("Test mail sent successfully", status);
+                    var received = smtp.Received.ToString();
+                    Assert.Contains("MAIL FROM:<recorder@example.org>", received);
+                    Assert.Contains("RCPT TO:<admin@example.org>", received);
+                }
             });
         }
     }
