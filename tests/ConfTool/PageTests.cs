@@ -2,6 +2,7 @@
 // NavigationForm builds it, loads what the stand-in holds, and what is changed and saved is read back
 // from the stand-in.
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using com.selraren;
 using Xunit;
@@ -229,6 +230,48 @@ namespace selraren.Tests.ConfTool
                     var received = smtp.Received.ToString();
                     Assert.Contains("MAIL FROM:<recorder@example.org>", received);
                     Assert.Contains("RCPT TO:<admin@example.org>", received);
+                }
+            });
+        }
+
+        [Fact]
+        public void StorageLocationIsAddedThroughTheRemoteFolderBrowserAndMadeTheDefault()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(s.Server.DataDirectory, "archive"));
+                    var page = s.Page<StorageLocationConfigControl>();
+                    Assert.Equal("recordings", ConfToolSession.Field<TextBox>(page, "textBoxDir").Text);
+
+                    ConfToolSession.OnDialog<StorageManagerForm>(manager =>
+                    {
+                        ConfToolSession.OnDialog<QuotaSettingsForm>(quota =>
+                        {
+                            ConfToolSession.OnDialog<RemoteBrowserForm>(browser =>
+                            {
+                                var tree = ConfToolSession.Field<TreeView>(browser, "treeView");
+                                tree.Nodes[0].Expand();
+                                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "archive");
+                                ConfToolSession.Field<Button>(browser, "buttonOK").PerformClick();
+                            });
+                            ConfToolSession.Call(quota, "splitButtonSetDirectory_SetLocalDirectory", null, EventArgs.Empty);
+                            ConfToolSession.Field<Button>(quota, "buttonOK").PerformClick();
+                        });
+                        ConfToolSession.Call(manager, "buttonAdd_Click", null, EventArgs.Empty);
+                        var locations = ConfToolSession.Field<ListView>(manager, "listView");
+                        Assert.Equal(2, locations.Items.Count);
+                        locations.Items[1].Selected = true;
+                        ConfToolSession.Field<Button>(manager, "buttonSelect").PerformClick();
+                    });
+                    using (new ConfToolSession.SheetAnswerer(DialogResult.No))
+                    {
+                        ConfToolSession.Call(page, "buttonSelect_Click", null, EventArgs.Empty);
+                    }
+
+                    Assert.Equal("1", s.Server.GetConfig("DirIdx"));
+                    Assert.StartsWith(@"\archive|", s.Server.GetConfig("folderList/1"));
                 }
             });
         }
