@@ -275,5 +275,36 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void TapiPageSavesCallMatchingWithItsNumberPrefixModifiers()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    foreach (var name in new[] { "TapiEnabled=0", "TapiOutboundDialPrefix=0", "TapiLocalPartyNumberModifier=", "TapiRemotePartyNumberModifier=", "TapiOverwriteAgentInfo=0" })
+                    {
+                        s.Server.SetConfig(name.Split('=')[0], name.Split('=')[1]);
+                    }
+                    var page = s.Page<TapiConfigControl>();
+                    ConfToolSession.Field<CheckBox>(page, "checkBoxEnabled").Checked = true;
+                    ConfToolSession.Field<TextBox>(page, "textBoxOutboundDialPrefix").Text = "9";
+                    ConfToolSession.OnDialog<PartyNumberPrefixListForm>(form =>
+                    {
+                        ConfToolSession.Field<DataGridView>(form, "dataGridView").Rows.Add("0049", "0", true);
+                        form.DialogResult = DialogResult.OK;
+                    });
+                    ConfToolSession.Call(page, "buttonLocalNumberPrefixModifiers_Click", null, EventArgs.Empty);
+                    Assert.True(page.Modified);
+                    ConfToolSession.Call(page, "buttonApply_Click", null, EventArgs.Empty);
+
+                    Assert.Equal("1", s.Server.GetConfig("TapiEnabled"));
+                    Assert.Equal("9", s.Server.GetConfig("TapiOutboundDialPrefix"));
+                    var modifiers = s.Persistence.TapiSettings.LocalNumberPrefixModifiers;
+                    Assert.Equal("'0049*'=>'0*'", modifiers.Summary);
+                }
+            });
+        }
     }
 }
