@@ -328,6 +328,10 @@ namespace com.selraren.RecordingServerStandIn
                 case "addPublicRsaUserKey":
                     lock (state)
                     {
+                        // A hidden system user (e.g. "###collector", which another server's collector logs in as) is there once it has a key.
+                        var hidden = (string)data["user"] ?? "";
+                        if (hidden.StartsWith(Constants.HiddenUserGroupPrefix) && !state.Users.ContainsKey(hidden))
+                            state.Users[hidden] = new UserRecord { Group = "admin", DisplayName = hidden };
                         var u = FindUser(data);
                         var pem = (string)data["publicRsaKey"];
                         try

@@ -306,5 +306,43 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void CollectorTransferSetIsAddedAfterLoggingInToTheSourceAndExchangingKeys()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    var page = s.Page<CollectorConfigControl>();
+                    ConfToolSession.OnDialog<CollectorSettingsForm>(form =>
+                    {
+                        form.SourceHostname = s.Server.Host;
+                        form.SourceHostPort = s.Server.Port + 1;
+                        form.SourceDatabase = "recordings";
+                        form.SourceUser = selraren.Tests.RecordingServer.RecordingServerFixture.AdminUser;
+                        form.SourceSecurePassword = com.selraren.ServiceAPI.SecureStringHelper.CreateSecureString(selraren.Tests.RecordingServer.RecordingServerFixture.AdminPassword);
+                        form.DestinationDatabaseIdx = 0;
+                        form.CopyRecordings = false;
+                        ConfToolSession.Field<Button>(form, "buttonApply").PerformClick();
+                    });
+                    using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.OK))
+                    {
+                        ConfToolSession.Call(page, "buttonAdd_Click", null, EventArgs.Empty);
+                        Assert.Empty(sheets.Texts);
+                    }
+                    var sets = ConfToolSession.Field<ListView>(page, "listViewTransferSets");
+                    Assert.Single(sets.Items);
+                    ConfToolSession.Call(page, "buttonApply_Click", null, EventArgs.Empty);
+
+                    var stored = new CollectorTransferSetModel(s.Server.GetConfig("collector/000"), 0);
+                    Assert.Equal(s.Server.Host, stored.SourceHostname);
+                    Assert.Equal("recordings", stored.SourceDatabase);
+                    Assert.False(stored.CopyRecordings);
+                    // The collector logs in to the source with the destination's system key.
+                    Assert.Single(s.Server.Server.State.Users["###collector"].PublicKeys);
+                }
+            });
+        }
     }
 }
