@@ -344,5 +344,25 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void SslPageGeneratesAKeyWhoseSigningRequestTheServerHandsOut()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    var page = s.Page<SslCertificateManagementControl>();
+                    ConfToolSession.Field<TextBox>(page, "textBoxCommonName").Text = "recorder.example";
+                    using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.Yes))
+                    {
+                        ConfToolSession.Call(page, "buttonGenerateKey_Click", null, EventArgs.Empty);
+                        Assert.Single(sheets.Texts);
+                    }
+                    Assert.StartsWith("-----BEGIN CERTIFICATE REQUEST-----", s.Persistence.GetSslCertificateSigningRequest());
+                    Assert.True(ConfToolSession.Field<TableLayoutPanel>(page, "tableLayoutPanelDownloadCsr").Visible);
+                }
+            });
+        }
     }
 }
