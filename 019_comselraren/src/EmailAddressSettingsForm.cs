@@ -3,7 +3,6 @@
 namespace com.selraren
 {
     using System;
-    using L = Resources.Strings;
 
 
     /// <summary>
