@@ -36,6 +36,7 @@ namespace com.selraren
             _localParty, _localPartyNumber, _localPartyName,
             _remoteParty, _remotePartyNumber, _remotePartyName,
             _separator,
+            IPAddress,
             _max
         }
 

@@ -47,6 +47,7 @@ namespace com.selraren
 
 		void GeneratePrivateSslKey(string commonName, string eMailAddress, string country, string province, string locality, string organization, string organizationalUnit, List<string> dnsNames, List<string> ipAddresses);
 		string GetSslCertificateSigningRequest();
+		com.selraren.ServiceAPI.SpeechAiLicenseInfo CheckSpeechAiConnection(string host, int port, bool tls, bool strict, string apiKey);
 		/// <summary>
 		/// key may be null when the private key from GeneratePrivateSslKey is to be used.
 		/// </summary>

@@ -585,6 +585,11 @@ namespace com.selraren
 			}
 		}
 
+        public com.selraren.ServiceAPI.SpeechAiLicenseInfo CheckSpeechAiConnection(string host, int port, bool tls, bool strict, string apiKey)
+        {
+            return configService.CheckSpeechAiConnection(host, port, tls, strict, apiKey);
+        }
+
         public string GetSslCertificateSigningRequest()
 		{
 			try {

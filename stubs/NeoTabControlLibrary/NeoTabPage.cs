@@ -6,6 +6,7 @@ namespace NeoTabControlLibrary
 {
     public class NeoTabPage : Panel
     {
+        public string ToolTipText { get; set; }
         [Browsable(true)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public override string Text

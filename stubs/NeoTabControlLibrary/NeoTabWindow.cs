@@ -9,8 +9,13 @@ using System.Windows.Forms;
 
 namespace NeoTabControlLibrary
 {
-    public class NeoTabWindow : Control
+    public class NeoTabWindow : Control, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the control needs no deferred set-up.
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         private readonly List<NeoTabPage> pages = new List<NeoTabPage>();
         private RendererBase renderer;
         private int selectedIndex = -1;
