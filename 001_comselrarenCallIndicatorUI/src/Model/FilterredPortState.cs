@@ -202,11 +202,11 @@ namespace com.selraren.CallIndicator.UI.Model
         private bool MatchesFilter(ChannelStateService channelState)
         {
             bool matches = false;
-            if (channelState.CallOrigination != Origination.Unknown)
+            if (channelState.CallOrigination != Origination.invalid)
             {
                 string localParty;
                 string remoteParty;
-                if (channelState.CallOrigination == Origination.Local)
+                if (channelState.CallOrigination == Origination.NT)
                 {
                     localParty = channelState.CalledPartNumber ?? "";
                     remoteParty = channelState.CallingPartyNumber ?? "";

@@ -369,7 +369,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
 		{
 			// Passing an existing host opens the dialog for it and prefills its name, port and
 			// user.
-			using (HostLoginDialogWorker worker = new HostLoginDialogWorker(null, null, existingHost))
+			using (HostLoginDialogWorker worker = new HostLoginDialogWorker(null, null, existingHost, null))
 			{
 				LoginHistory.HistoryItem history = null;
 				if (existingHost != null)
@@ -477,7 +477,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
 			if (hostTreeNode != null)
 			{
 				// Selecting a host that isn't connected prompts a login for it straight away.
-				if (hostTreeNode.State != HostStateService.StateEnum.Connected)
+				if (hostTreeNode.State != NodeState.Normal)
 				{
 					ShowHostLoginDialog(stateService.GetHost(hostTreeNode.Name));
 				}

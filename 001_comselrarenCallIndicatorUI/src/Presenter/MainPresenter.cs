@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 using com.selraren.Data;
 using com.selraren.CallIndicator.UI.Model;
 using com.selraren.CallIndicator.UI.View;
-using com.selraren.CallIndicator.UI.Settings;
+using com.selraren;
 
 namespace com.selraren.CallIndicator.UI.Presenter
 {
@@ -99,7 +99,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
         /// Per-user settings file, a callIndicator folder with config.xml inside the user company
         /// application data folder.
         /// </summary>
-        static readonly string configFileName = Path.Combine(CallIndicator.UI.Settings.PathConstants.UserCompanyApplicationDataFolder, Path.Combine("callIndicator", "config.xml"));
+        static readonly string configFileName = Path.Combine(PathConstants.UserCompanyApplicationDataFolder, Path.Combine("callIndicator", "config.xml"));
 
         private ConfigModel GetDefaultConfiguration()
         {

@@ -109,8 +109,8 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
                 ListViewItem item = new ListViewItem(groupModel.Label)
                 {
                     Tag = groupModel,
-                    StateImageIndex = groupModel.State == GroupStateEnum.Locked ? 2 : 
-                        groupModel.State == GroupStateEnum.Problem ? 1 : 0
+                    StateImageIndex = groupModel.State == Model.GroupStateEnum.Locked ? 2 : 
+                        groupModel.State == Model.GroupStateEnum.Problem ? 1 : 0
                 };
                 listViewGroups.Items.Add(item);
 

@@ -529,7 +529,6 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.listViewAvailablePorts.LabelTitle.TabIndex = 2;
             this.listViewAvailablePorts.LabelTitle.Text = "Available ports";
             this.listViewAvailablePorts.LabelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.listViewAvailablePorts.ListViewClientSize = new System.Drawing.Size(193, 273);
             this.listViewAvailablePorts.Location = new System.Drawing.Point(0, 0);
             this.listViewAvailablePorts.Name = "listViewAvailablePorts";
             this.listViewAvailablePorts.ReselectAfterRemove = false;
@@ -539,7 +538,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.listViewAvailablePorts.TabIndex = 2;
             this.listViewAvailablePorts.AddingItem += new System.EventHandler<EditableListViewAddingItemArgs>(this.listViewAvailablePorts_AddingItem);
             this.listViewAvailablePorts.ItemRemoved += new System.EventHandler<EditableListViewItemsAddedOrRemovedArgs>(this.listViewAvailablePorts_ItemRemoved);
-            this.listViewAvailablePorts.ItemSelectionChanged += new System.EventHandler<System.Windows.Forms.ListViewItemSelectionChangedEventArgs>(this.listViewAvailablePorts_ItemSelectionChanged);
+            this.listViewAvailablePorts.ItemSelectionChanged += this.listViewAvailablePorts_ItemSelectionChanged;
             // 
             // imageListTreeIcons
             // 

@@ -6,7 +6,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
     using System.Collections.Generic;
     using System.Linq;
     using com.selraren.CallIndicator.UI.Presenter;
-    using com.selraren.CallIndicator.UI.Resources;
+    using com.selraren;
 
     public partial class GroupConfigView : ViewOfGroupConfigPresenter, IGroupConfigView, ILocalizableComponent
     {

@@ -31,7 +31,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.components = new System.ComponentModel.Container();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItemConfiguration = new System.Windows.Forms.ToolStripMenuItem();
-            this.buttonConfiguration = new com.selraren.CallIndicator.UI.View.WinForms.ThemedButton();
+            this.buttonConfiguration = new com.selraren.ThemedButton();
             this.panelButtonConfiguration = new System.Windows.Forms.Panel();
             this.contextMenuStrip.SuspendLayout();
             this.panelButtonConfiguration.SuspendLayout();
@@ -46,7 +46,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             // 
             // toolStripMenuItemConfiguration
             // 
-            this.toolStripMenuItemConfiguration.Image = global::com.selraren.CallIndicator.Properties.DefaultResources.preferences_columns;
+            this.toolStripMenuItemConfiguration.Image = global::com.selraren.DefaultResources.preferences_columns;
             this.toolStripMenuItemConfiguration.Name = "toolStripMenuItemConfiguration";
             this.toolStripMenuItemConfiguration.Size = new System.Drawing.Size(148, 22);
             this.toolStripMenuItemConfiguration.Text = "Configuration";

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace com.selraren.CallIndicator.UI.View.WinForms
 {
-    public partial class MainView : ViewOfMainPresenter, IMainView
+    public partial class MainView : ViewOfMainPresenter, IMainView, ILocalizableComponent
     {
         /// <summary>
         /// Keeps the localization updater alive for the lifetime of the view; it calls

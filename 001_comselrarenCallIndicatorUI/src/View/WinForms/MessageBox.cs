@@ -1,4 +1,4 @@
-using com.selraren.selrarenShared.UI;
+using com.selraren;
 using System;
 using System.Windows.Forms;
 

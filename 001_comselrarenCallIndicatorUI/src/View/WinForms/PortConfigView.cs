@@ -3,8 +3,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using L = com.selraren.CallIndicator.Resources.Strings;
-using com.selraren.CallIndicator.UI.View.Shared;
+using L = com.selraren.L;
+using com.selraren;
 using com.selraren.CallIndicator.UI.Model;
 
 namespace com.selraren.CallIndicator.UI.View.WinForms
@@ -13,7 +13,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
     /// Dialog that edits the local and remote party filters of a port; the presenter decides
     /// validity and enables OK.
     /// </summary>
-    public class PortConfigView : ViewOfPortConfigPresenter, IPortConfigView
+    public class PortConfigView : ViewOfPortConfigPresenter, IPortConfigView, ILocalizableComponent
     {
         private L.AutoUpdater localizationUpdater;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace com.selraren.CallIndicator.UI.View.WinForms
 {
-    public partial class StateView : ViewOfStatePresenter, IStateView
+    public partial class StateView : ViewOfStatePresenter, IStateView, ILocalizableComponent
     {
         private L.AutoUpdater localizationUpdater;
         /// <summary>
@@ -142,10 +142,10 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
                     ledBar.StateImage = null;
                     break;
                 case GroupStateEnum.Locked:
-                    ledBar.StateImage = Properties.DefaultResources.locked_modifier;
+                    ledBar.StateImage = DefaultResources.locked_modifier;
                     break;
                 case GroupStateEnum.Problem:
-                    ledBar.StateImage = Properties.DefaultResources.error_modifier;
+                    ledBar.StateImage = DefaultResources.error_modifier;
                     break;
             }
         }

@@ -50,7 +50,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
         {
             // A control cannot own a dialog, so the hosting form is the owner. FindForm returns
             // null until the control sits on a form.
-            return CertificateErrorForm.Show(this.FindForm(), host, sslPolicyErrors);
+            return MessageBox.Show(this, string.Format(L.SOf("The remote server certificate of host '{0}' is untrusted. How do you want to proceed?"), host), MessageBoxIconType.Warning, MessageBoxAnswer.Ok | MessageBoxAnswer.Cancel, MessageBoxAnswer.Cancel);
         }
 
         public T ShowLoginDialog<T>(LoginDialogWorkerBase<T> loginDialogWorker, LoginHistory loginHistory = null, LoginHistory.HistoryItem loginPreset = null) where T : class, com.selraren.ServiceAPI.ILoginConnection

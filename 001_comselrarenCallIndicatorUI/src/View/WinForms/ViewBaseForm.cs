@@ -42,7 +42,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
 
         public MessageBoxAnswer ShowSslErrorMessageBox(string host, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
-            return CertificateErrorForm.Show(this, host, sslPolicyErrors);            
+            return MessageBox.Show(this, string.Format(L.SOf("The remote server certificate of host '{0}' is untrusted. How do you want to proceed?"), host), MessageBoxIconType.Warning, MessageBoxAnswer.Ok | MessageBoxAnswer.Cancel, MessageBoxAnswer.Cancel);            
         }
 
         public T ShowLoginDialog<T>(LoginDialogWorkerBase<T> loginDialogWorker, LoginHistory loginHistory = null, LoginHistory.HistoryItem loginPreset = null) where T : class, com.selraren.ServiceAPI.ILoginConnection

@@ -1,4 +1,4 @@
-using com.selraren.CallIndicator.Service;
+using com.selraren.CallIndicator;
 using com.selraren.CallIndicator.UI.Presenter;
 using System.Windows.Forms;
 

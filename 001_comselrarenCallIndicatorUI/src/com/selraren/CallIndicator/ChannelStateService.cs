@@ -146,8 +146,8 @@ namespace com.selraren.CallIndicator
                 {
                     switch (callState)
                     {
-                        case CallState.Connecting:
-                        case CallState.Active:
+                        case CallState.Initiated:
+                        case CallState.Alerting:
                             State = ChannelStateEnum.Connecting;
                             break;
                         default:
@@ -164,7 +164,7 @@ namespace com.selraren.CallIndicator
                 CallingPartyName = string.Empty;
                 CalledPartNumber = string.Empty;
                 CalledPartyName = string.Empty;
-                CallOrigination = Origination.Unknown;
+                CallOrigination = Origination.invalid;
                 State = ChannelStateEnum.Idle;
                 callUid = 0;
             }
