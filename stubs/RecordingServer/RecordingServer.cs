@@ -141,6 +141,10 @@ namespace com.selraren.RecordingServerStandIn
             if (DeviceType(serial) == null)
                 throw new ArgumentException("unknown device type: " + serial);
             State.SetValue(serial + "/dataSource", dataSource ?? "");
+            // Each port has a control mode (read by clients at log-in); 0: clients do not control recording.
+            for (int port = 0; port < DeviceType(serial)[0]; port++)
+                if (State.GetValue(serial + "/port" + port + "/controlMode") == null)
+                    State.SetValue(serial + "/port" + port + "/controlMode", "0");
         }
 
         public string PortName(string serial, int port)

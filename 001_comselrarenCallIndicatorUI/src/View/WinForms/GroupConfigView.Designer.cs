@@ -510,6 +510,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.listViewAvailablePorts.ButtonRemove.UseVisualStyleBackColor = true;
             this.listViewAvailablePorts.ButtonRemove.EnabledChanged += new System.EventHandler(this.ButtonRemove_EnabledChanged);
             this.listViewAvailablePorts.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listViewAvailablePorts.Columns.Add(new System.Windows.Forms.ColumnHeader());
             this.listViewAvailablePorts.Font = new System.Drawing.Font("Segoe UI", 8.25F);
             this.listViewAvailablePorts.LabelItem.AutoSize = true;
             this.listViewAvailablePorts.LabelItem.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -1,0 +1,257 @@
+// Test helper: one run of CallIndicator as Program.Main runs it (ViewFactory, PresenterFactory.
+// CreateMainPresenter, ViewFactory.Run) on a UI thread of its own, with its settings in a temp
+// folder; the test works its windows and dialogs from the test thread through Invoke.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using com.selraren.CallIndicator.UI.Presenter;
+using com.selraren.CallIndicator.UI.View.WinForms;
+using Xunit;
+
+namespace selraren.Tests.CallIndicator
+{
+    /// <summary>
+    /// The program's windows run alone: Mono's WinForms posts every synchronization-context
+    /// callback (background-worker results, the hosts' events) to one control, which each run
+    /// points at its own UI thread meanwhile.
+    /// </summary>
+    [CollectionDefinition("CallIndicator", DisableParallelization = true)]
+    public class CallIndicatorCollection
+    {
+    }
+
+    sealed class CallIndicatorApp : IDisposable
+    {
+        /// <summary>
+        /// The program keeps config.xml under the user's application data folder (XDG_CONFIG_HOME
+        /// under Mono), read once per process: one temp folder for every run of the tests.
+        /// </summary>
+        public static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "callindicator-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string ConfigFile = Path.Combine(ConfigHome, "selraren", "callIndicator", "config.xml");
+
+        static readonly FieldInfo invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+
+        readonly Thread thread;
+        readonly string oldConfigHome;
+        object oldInvokeControl;
+        Exception failure;
+        readonly List<Exception> uiErrors = new List<Exception>();
+
+        public ViewFactory ViewFactory { get; private set; }
+        public IMainPresenter Presenter { get; private set; }
+        public Form MainForm { get; private set; }
+
+        public CallIndicatorApp()
+        {
+            oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            // Mono's trusted certificates (the stand-in's among them) stay where they are.
+            var monoFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+            if (!Directory.Exists(Path.Combine(ConfigHome, ".mono")))
+            {
+                Directory.CreateDirectory(ConfigHome);
+                System.Diagnostics.Process.Start("ln", "-s \"" + monoFolder + "\" \"" + Path.Combine(ConfigHome, ".mono") + "\"").WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+            var shown = new ManualResetEvent(false);
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    Application.ThreadException += UiError;
+                    var invokeControl = new Control();
+                    invokeControl.CreateControl();
+                    if (invokeControlField != null)
+                    {
+                        oldInvokeControl = invokeControlField.GetValue(null);
+                        invokeControlField.SetValue(null, invokeControl);
+                    }
+                    ViewFactory = new ViewFactory();
+                    using (Presenter = new PresenterFactory(ViewFactory).CreateMainPresenter())
+                    {
+                        MainForm = ViewFactory.MainView.FindForm();
+                        MainForm.Shown += (sender, e) => shown.Set();
+                        ViewFactory.Run();
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    shown.Set();
+                }
+                finally
+                {
+                    Application.ThreadException -= UiError;
+                }
+            }) { Name = "Main Thread", IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(shown.WaitOne(30000), "the main window did not show");
+            if (failure != null)
+            {
+                throw new Exception("the program failed to start", failure);
+            }
+        }
+
+        void UiError(object sender, ThreadExceptionEventArgs e)
+        {
+            lock (uiErrors)
+                uiErrors.Add(e.Exception);
+        }
+
+        /// <summary>Runs on the UI thread and waits for the result.</summary>
+        public T Invoke<T>(Func<T> f)
+        {
+            return (T)MainForm.Invoke(f);
+        }
+
+        public void Invoke(Action a)
+        {
+            MainForm.Invoke(a);
+        }
+
+        /// <summary>Runs on the UI thread without waiting, for a step that opens a modal dialog.</summary>
+        public void Post(Action a)
+        {
+            MainForm.BeginInvoke(a);
+        }
+
+        /// <summary>Polls a condition on the UI thread until it holds.</summary>
+        public T WaitFor<T>(Func<T> f, string what, int timeoutMs = 60000) where T : class
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (true)
+            {
+                var result = Invoke(() =>
+                {
+                    try
+                    {
+                        return f();
+                    }
+                    catch
+                    {
+                        return null;
+                    }
+                });
+                if (result != null)
+                {
+                    return result;
+                }
+                if (DateTime.UtcNow > end)
+                {
+                    lock (uiErrors)
+                        throw new TimeoutException("waited in vain for " + what + string.Concat(uiErrors.Select(e => "\n" + e)));
+                }
+                Thread.Sleep(50);
+            }
+        }
+
+        public void WaitUntil(Func<bool> f, string what, int timeoutMs = 60000)
+        {
+            WaitFor(() => f() ? "" : null, what, timeoutMs);
+        }
+
+        /// <summary>The open dialog of this type (a window or a sheet inside one).</summary>
+        public T Dialog<T>() where T : Form
+        {
+            return WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(All(f))).OfType<T>().FirstOrDefault(d => d.Visible), typeof(T).Name);
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Clicks a dialog's button and waits until the dialog is gone (one dialog at a time, as a user closes them).</summary>
+        public void Close(Form dialog, Button button)
+        {
+            Click(button);
+            WaitUntil(() => !dialog.Visible, dialog.GetType().Name + " closed");
+        }
+
+        /// <summary>Clicks a button or menu item on the UI thread; posted, as the click may open a modal dialog.</summary>
+        public void Click(object buttonOrItem)
+        {
+            Post(() =>
+            {
+                try
+                {
+                    if (buttonOrItem is ToolStripItem item)
+                        item.PerformClick();
+                    else
+                        ((Button)buttonOrItem).PerformClick();
+                }
+                catch (Exception e)
+                {
+                    lock (uiErrors)
+                        uiErrors.Add(e);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Ends the run as the user does: dialogs still open are cancelled, innermost first, then
+        /// the main window is closed.
+        /// </summary>
+        public void Dispose()
+        {
+            try
+            {
+                while (thread.IsAlive && Invoke(() =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(All(f))).OfType<Form>().LastOrDefault(f => f != MainForm && f.Visible);
+                    if (dialog != null)
+                        dialog.DialogResult = DialogResult.Cancel;
+                    return dialog != null;
+                }))
+                {
+                    Thread.Sleep(100);
+                }
+                // A close that arrives while a dialog is still unwinding is dropped: repeated.
+                for (int i = 0; i < 100 && thread.IsAlive; i++)
+                {
+                    try
+                    {
+                        Post(() => MainForm.Close());
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // the window is gone meanwhile
+                    }
+                    thread.Join(200);
+                }
+            }
+            finally
+            {
+                if (invokeControlField != null && oldInvokeControl != null)
+                {
+                    invokeControlField.SetValue(null, oldInvokeControl);
+                }
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
+            }
+        }
+    }
+}
