@@ -8,7 +8,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using com.selraren.CallIndicator;
 using com.selraren.CallIndicator.UI.Presenter;
+using com.selraren.Data;
 using com.selraren.CallIndicator.UI.View.WinForms;
 using Xunit;
 
@@ -246,6 +248,11 @@ namespace selraren.Tests.CallIndicator
             }
             finally
             {
+                // The program leaves its hosts' reconnect threads to the end of the process; the
+                // test run ends them with the run.
+                var stateService = Field<StateService>(Presenter, "stateService");
+                foreach (var host in Field<HostService>(stateService, "hostService").Hosts)
+                    host.Dispose();
                 if (invokeControlField != null && oldInvokeControl != null)
                 {
                     invokeControlField.SetValue(null, oldInvokeControl);

@@ -32,11 +32,12 @@ namespace selraren.Tests.CallIndicator
                 new XmlSerializer(typeof(ConfigModel), new XmlRootAttribute("Configuration")).Serialize(stream, config);
         }
 
+        /// <summary>A group of ports of a host that is not reached (its name never resolves).</summary>
         static GroupConfigModel Group(string label, params string[] ports)
         {
             var group = new GroupConfigModel { Label = label };
             foreach (var port in ports)
-                group.Ports.Add(new PortConfigModel { HostName = "localhost", ProbeName = Serial, PortName = port, MaxChannels = 2 });
+                group.Ports.Add(new PortConfigModel { HostName = "unreachable.invalid", ProbeName = Serial, PortName = port, MaxChannels = 2 });
             return group;
         }
 
@@ -104,7 +105,7 @@ namespace selraren.Tests.CallIndicator
         public void MainWindowShowsOneLedBarPerGroupInBothDisplayModes()
         {
             var config = new ConfigModel { DisplayMode = GroupViewModeEnum.UsageBar, NumberOfLeds = 6, ShowLabels = true, ShowTitleBar = true, Width = 300 };
-            config.Hosts.Add(new HostConfigModel { Host = "localhost", User = "admin" });
+            config.Hosts.Add(new HostConfigModel { Host = "unreachable.invalid", User = "admin" });
             config.Groups.Add(Group("Sales", "A"));
             config.Groups.Add(Group("Support", "B", "C"));
             WriteConfig(config);
