@@ -195,8 +195,8 @@ namespace com.selraren.CallIndicator.UI.Model
         }
 
         /// <summary>
-        /// For a local call the called number is the local party; otherwise the calling number is.
-        /// A null number is treated as "". An Unknown origination never matches, so that channel
+        /// For a call from the network (NT) the called number is the local party; otherwise the calling number is.
+        /// A null number is treated as "". An invalid origination never matches, so that channel
         /// shows as FilterredOut.
         /// </summary>
         private bool MatchesFilter(ChannelStateService channelState)

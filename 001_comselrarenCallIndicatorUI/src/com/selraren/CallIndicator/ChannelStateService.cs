@@ -138,8 +138,8 @@ namespace com.selraren.CallIndicator
                 CallOrigination = call.Origination;
                 callUid = call.Uid;
 
-                // Connected takes precedence over the call state. Otherwise only Connecting or
-                // Active mean Connecting, and every other state returns the channel to Idle.
+                // Connected takes precedence over the call state. Otherwise only Initiated or
+                // Alerting mean Connecting, and every other state returns the channel to Idle.
                 if (call.Connected)
                     State = ChannelStateEnum.Connected;
                 else
