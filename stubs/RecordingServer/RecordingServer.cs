@@ -145,11 +145,12 @@ namespace com.selraren.RecordingServerStandIn
         {
             if (DeviceType(serial) == null)
                 throw new ArgumentException("unknown device type: " + serial);
-            // The data source belongs to the first port; every port starts with a name and with
-            // no storage location or CDR source of its own (-1).
+            // The data source belongs to the first port; every port starts with a name, with
+            // no storage location or CDR source of its own (-1) and a control mode (read by
+            // clients at log-in; 0: clients do not control recording).
             State.SetValue(serial + "/port0/dataSource", dataSource ?? "");
             for (int port = 0; port < DeviceType(serial)[0]; port++)
-                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0" })
+                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0", "controlMode=0" })
                     if (State.GetValue(serial + "/port" + port + "/" + value.Split('=')[0]) == null)
                         State.SetValue(serial + "/port" + port + "/" + value.Split('=')[0], value.Split('=')[1]);
         }

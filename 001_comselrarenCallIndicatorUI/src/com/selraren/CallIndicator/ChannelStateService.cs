@@ -138,16 +138,16 @@ namespace com.selraren.CallIndicator
                 CallOrigination = call.Origination;
                 callUid = call.Uid;
 
-                // Connected takes precedence over the call state. Otherwise only Connecting or
-                // Active mean Connecting, and every other state returns the channel to Idle.
+                // Connected takes precedence over the call state. Otherwise only Initiated or
+                // Alerting mean Connecting, and every other state returns the channel to Idle.
                 if (call.Connected)
                     State = ChannelStateEnum.Connected;
                 else
                 {
                     switch (callState)
                     {
-                        case CallState.Connecting:
-                        case CallState.Active:
+                        case CallState.Initiated:
+                        case CallState.Alerting:
                             State = ChannelStateEnum.Connecting;
                             break;
                         default:
@@ -164,7 +164,7 @@ namespace com.selraren.CallIndicator
                 CallingPartyName = string.Empty;
                 CalledPartNumber = string.Empty;
                 CalledPartyName = string.Empty;
-                CallOrigination = Origination.Unknown;
+                CallOrigination = Origination.invalid;
                 State = ChannelStateEnum.Idle;
                 callUid = 0;
             }
