@@ -75,7 +75,7 @@ namespace com.selraren
 
         public event EventHandler<EditableListViewAddingItemArgs> AddingItem;
         public event EventHandler<EditableListViewItemsAddedOrRemovedArgs> ItemRemoved;
-        public event ListViewItemSelectionChangedEventHandler ItemSelectionChanged;
+        public event EventHandler<ListViewItemSelectionChangedEventArgs> ItemSelectionChanged;
         public event SubItemEventHandler SubItemClicked;
         public event SubItemEndEditingEventHandler SubItemEndEditing;
 
@@ -90,6 +90,7 @@ namespace com.selraren
             listView.FullRowSelect = true;
             listView.HideSelection = false;
             listView.HeaderStyle = ColumnHeaderStyle.None;
+            listView.Columns.Add(new ColumnHeader());
             listView.Dock = DockStyle.Fill;
             listView.ItemSelectionChanged += (sender, e) =>
             {
@@ -176,7 +177,7 @@ namespace com.selraren
         public ImageList StateImageList { get => listView.StateImageList; set => listView.StateImageList = value; }
 
         [Browsable(false)]
-        public Size ListViewClientSize => listView.ClientSize;
+        public Size ListViewClientSize { get => listView.ClientSize; set => listView.ClientSize = value; }
 
         public void BeginUpdate() => listView.BeginUpdate();
         public void EndUpdate() => listView.EndUpdate();

@@ -510,7 +510,6 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.listViewAvailablePorts.ButtonRemove.UseVisualStyleBackColor = true;
             this.listViewAvailablePorts.ButtonRemove.EnabledChanged += new System.EventHandler(this.ButtonRemove_EnabledChanged);
             this.listViewAvailablePorts.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.listViewAvailablePorts.Columns.Add(new System.Windows.Forms.ColumnHeader());
             this.listViewAvailablePorts.Font = new System.Drawing.Font("Segoe UI", 8.25F);
             this.listViewAvailablePorts.LabelItem.AutoSize = true;
             this.listViewAvailablePorts.LabelItem.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -530,6 +529,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.listViewAvailablePorts.LabelTitle.TabIndex = 2;
             this.listViewAvailablePorts.LabelTitle.Text = "Available ports";
             this.listViewAvailablePorts.LabelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.listViewAvailablePorts.ListViewClientSize = new System.Drawing.Size(193, 273);
             this.listViewAvailablePorts.Location = new System.Drawing.Point(0, 0);
             this.listViewAvailablePorts.Name = "listViewAvailablePorts";
             this.listViewAvailablePorts.ReselectAfterRemove = false;
@@ -539,7 +539,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.listViewAvailablePorts.TabIndex = 2;
             this.listViewAvailablePorts.AddingItem += new System.EventHandler<EditableListViewAddingItemArgs>(this.listViewAvailablePorts_AddingItem);
             this.listViewAvailablePorts.ItemRemoved += new System.EventHandler<EditableListViewItemsAddedOrRemovedArgs>(this.listViewAvailablePorts_ItemRemoved);
-            this.listViewAvailablePorts.ItemSelectionChanged += this.listViewAvailablePorts_ItemSelectionChanged;
+            this.listViewAvailablePorts.ItemSelectionChanged += new System.EventHandler<System.Windows.Forms.ListViewItemSelectionChangedEventArgs>(this.listViewAvailablePorts_ItemSelectionChanged);
             // 
             // imageListTreeIcons
             // 
