@@ -645,8 +645,8 @@ using System.IO;
 									while (!Aborting)
 									{
 										// lastFullScan starts at MinValue, so the first timeout is
-										// negative and the first full scan runs immediately.
-										int timeout = (int)TimeToNextFullScan.TotalMilliseconds;
+										// 0 and the first full scan runs immediately.
+										int timeout = (int)Math.Max(TimeToNextFullScan.TotalMilliseconds, 0);
 										if (timeout > 0)
 										{
 											// Wakes on abort, on a change notification, or when

@@ -3,6 +3,8 @@
 // calls table EyeSDN (the columns the clients read and write), its settings and one recording file
 // per call (<uid>.wav); a global database (the phone book) is <data>/global/<name>.sqlite.
 // Inserts, updates and deletes of EyeSDN rows are noted by temporary triggers of the connection.
+// A recordings database may also be named by its folder (a storage location); recordings put into its
+// "in" folder (<uid>.<ext>, as a collector delivers them) are taken into it when it is next used.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -54,7 +56,7 @@ namespace com.selraren.RecordingServerStandIn
         /// <summary>Opens an existing database, or with create a new one; null when there is none of that name.</summary>
         public static CallDatabase Open(string dataDir, string name, bool global, bool create = false)
         {
-            if (string.IsNullOrEmpty(name) || name.IndexOfAny(new[] { '/', '\\' }) >= 0 || name.StartsWith("."))
+            if (string.IsNullOrEmpty(name) || (name.IndexOfAny(new[] { '/', '\\' }) >= 0 && !Path.IsPathRooted(name)) || name.StartsWith("."))
                 return null;
             if (global)
                 return name == PhoneBook ? new CallDatabase(dataDir, name, true) : null;
@@ -76,7 +78,7 @@ namespace com.selraren.RecordingServerStandIn
             else
             {
                 Folder = Path.Combine(RecordingsRoot(dataDir), name);
-                Directory.CreateDirectory(Folder);
+                Directory.CreateDirectory(Path.Combine(Folder, "in"));
                 file = Path.Combine(Folder, "calls.sqlite");
             }
             connection = new SqliteConnection("Data Source=" + file + ";Version=3;Default Timeout=10");
@@ -111,6 +113,8 @@ namespace com.selraren.RecordingServerStandIn
         {
             var result = new SqlResult();
             lock (connection)
+            {
+                ImportIncoming();
                 using (var cmd = new SqliteCommand(sql, connection))
                 {
                     if (parameters != null)
@@ -138,7 +142,28 @@ namespace com.selraren.RecordingServerStandIn
                         } while (reader.NextResult());
                     }
                 }
+            }
             return result;
+        }
+
+        static readonly object importLock = new object();
+
+        void ImportIncoming()
+        {
+            if (Folder == null)
+                return;
+            lock (importLock)
+                foreach (var file in Directory.GetFiles(Path.Combine(Folder, "in")))
+                    if (ulong.TryParse(Path.GetFileNameWithoutExtension(file), out var uid))
+                    {
+                        using (var cmd = new SqliteCommand("INSERT OR IGNORE INTO EyeSDN (uid) VALUES (@uid);", connection))
+                        {
+                            cmd.Parameters.AddWithValue("@uid", (long)uid);
+                            cmd.ExecuteNonQuery();
+                        }
+                        File.Delete(Path.Combine(Folder, uid + ".wav"));
+                        File.Move(file, Path.Combine(Folder, uid + ".wav"));
+                    }
         }
 
         /// <summary>The calls inserted, updated and deleted on this connection since the last call.</summary>

@@ -93,6 +93,12 @@ namespace com.selraren.RecordingServerStandIn
             webSocketServer.Stop();
         }
 
+        /// <summary>The storage locations of the configuration (folderList\N = "folder|..."): recordings databases named by their folder.</summary>
+        public IEnumerable<string> StorageLocations
+        {
+            get { lock (State) return State.FindKey("folderList")?.Values.Values.Select(v => v.Split('|')[0]).ToList() ?? new List<string>(); }
+        }
+
         internal void AddSession(Rel5Session session) { lock (sessions) sessions.Add(session); }
         internal void RemoveSession(Rel5Session session) { lock (sessions) sessions.Remove(session); }
         Rel5Session[] Sessions { get { lock (sessions) return sessions.ToArray(); } }

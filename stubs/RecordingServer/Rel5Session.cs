@@ -420,8 +420,8 @@ namespace com.selraren.RecordingServerStandIn
                 case "getSchemaVersion":
                     return new JObject { ["version"] = CallDatabase.SchemaVersion };
                 case "listDatabases":
-                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory)
-                        .Select(n => new JObject { ["name"] = n, ["state"] = "ok", ["readOnly"] = false })) };
+                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory).Concat(server.StorageLocations)
+                        .Select(n => new JObject { ["name"] = n, ["state"] = "hot", ["readOnly"] = false })) };
                 case "openDatabase":
                     bool global = (string)data["type"] == "global";
                     var dbName = (string)data["database"];
