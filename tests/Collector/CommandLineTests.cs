@@ -52,6 +52,8 @@ namespace selraren.Tests.Collector
                     // parsed by Main, then by the service's OnStart with the service's arguments
                     Assert.Equal(2, Regex.Matches(host.Output, "Started with arguments '--report-port=" + gatekeeper.Port + "'").Count);
 
+                    // SIGTERM while mono-service is still starting the service ends the process instead of stopping the service
+                    System.Threading.Thread.Sleep(1000);
                     System.Diagnostics.Process.Start("kill", host.Process.Id.ToString()).WaitForExit();
                     Assert.True(host.Process.WaitForExit(40000), host.Output);
                     Assert.Equal(0, host.Process.ExitCode);

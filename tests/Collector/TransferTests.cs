@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using com.selraren;
 using com.selraren.ServiceAPI;
@@ -52,9 +53,6 @@ namespace selraren.Tests.Collector
                     AllowCollector(destination);
                     source.AddCall(Row(1001), Recording(3));
                     source.AddCall(Row(2001), Recording(5), "archive");
-                    // the destination's storage locations, in its configuration (the local one on a real machine)
-                    destination.SetConfig(@"folderList\0", moved + "|0|0|0");
-                    destination.SetConfig(@"folderList\1", copied + "|0|0|0");
                     using (var local = new LocalRegistry())
                     {
                         local.SetInt("Port", destination.Port);
@@ -68,6 +66,16 @@ namespace selraren.Tests.Collector
 
                     using (var collector = CollectorProcess.Child(""))
                     {
+                        // the workers have opened the destination databases (the stand-in then makes their "in" folders)
+                        // and wait until they are "hot": here until they are storage locations of the destination's
+                        // configuration (the local one on a real machine)
+                        Assert.True(CollectorProcess.WaitFor(() => Directory.Exists(Path.Combine(moved, "in")) && Directory.Exists(Path.Combine(copied, "in")), 30000), collector.Output);
+                        Thread.Sleep(1500);
+                        Assert.Equal(new[] { "1001" }, Uids(source, RecordingServerFixture.DefaultDatabase));
+                        Assert.Empty(Directory.GetFiles(moved, "1001.wav", SearchOption.AllDirectories));
+                        destination.SetConfig(@"folderList\0", moved + "|0|0|0");
+                        destination.SetConfig(@"folderList\1", copied + "|0|0|0");
+
                         // the first full scan; querying the destination takes in what its "in" folders hold
                         Assert.True(CollectorProcess.WaitFor(() => Uids(destination, moved).Contains("1001") && Uids(destination, copied).Contains("2001"), 60000), collector.Output);
                         // calls stored later come with the source's change events, long before the next full scan
