@@ -50,6 +50,12 @@ namespace selraren.Tests.ConfTool
         }
 
         private static Control uiThreadControl;
+
+        /// <summary>
+        /// Mono keeps the control that receives every WinForms synchronization-context post in a
+        /// static field, made on the first thread that used it: an earlier test's thread may be gone.
+        /// </summary>
+        private static readonly System.Reflection.FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
         private static Exception dialogFailure;
         private static readonly System.Collections.Generic.HashSet<Form> handledDialogs = new System.Collections.Generic.HashSet<Form>();
 
@@ -79,6 +85,7 @@ namespace selraren.Tests.ConfTool
                     ready.WaitOne();
                 }
             }
+            monoInvokeControl?.SetValue(null, uiThreadControl);
             Exception failure = null;
             var result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
             {
