@@ -1,4 +1,4 @@
-using L = com.selraren.Localizer;
+using L = com.selraren.L;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -172,7 +172,7 @@ namespace com.selraren
 
         bool IsS0Device(string serial)
         {
-            return Interface.TypeFromSerial(serial) == Interface.Type.S0;
+            return Interface.TypeFromSerial(serial) == Interface.Type.DeviceS0;
         }
 
         bool IsSipDevice(string serial)

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using com.selraren.registry;
 using com.selraren.ServiceAPI;
-using Il8n = L;
+using Il8n = com.selraren.L;
 
 namespace com.selraren {
     public class EmailResourceUsageChecker {
@@ -48,7 +48,7 @@ namespace com.selraren {
             var serials = persistence.Registry.SubKeyNames("");
             foreach (var serial in serials) {
                 var type = Interface.TypeFromSerial(serial);
-                if (type != Interface.Type.Unknown) {
+                if (type != Interface.Type.None) {
                     var ports = persistence.Registry.SubKeyNames($"{serial}");
                     foreach (var port in ports) {
                         var portPath = $"{serial}{persistence.Registry.Delimiter}{port}{persistence.Registry.Delimiter}";

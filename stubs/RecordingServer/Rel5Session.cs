@@ -328,6 +328,10 @@ namespace com.selraren.RecordingServerStandIn
                 case "addPublicRsaUserKey":
                     lock (state)
                     {
+                        // A hidden system user (e.g. "###collector", which another server's collector logs in as) is there once it has a key.
+                        var hidden = (string)data["user"] ?? "";
+                        if (hidden.StartsWith(Constants.HiddenUserGroupPrefix) && !state.Users.ContainsKey(hidden))
+                            state.Users[hidden] = new UserRecord { Group = "admin", DisplayName = hidden };
                         var u = FindUser(data);
                         var pem = (string)data["publicRsaKey"];
                         try
@@ -420,8 +424,8 @@ namespace com.selraren.RecordingServerStandIn
                 case "getSchemaVersion":
                     return new JObject { ["version"] = CallDatabase.SchemaVersion };
                 case "listDatabases":
-                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory)
-                        .Select(n => new JObject { ["name"] = n, ["state"] = "ok", ["readOnly"] = false })) };
+                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory).Concat(server.StorageLocations)
+                        .Select(n => new JObject { ["name"] = n, ["state"] = "hot", ["readOnly"] = false })) };
                 case "openDatabase":
                     bool global = (string)data["type"] == "global";
                     var dbName = (string)data["database"];
