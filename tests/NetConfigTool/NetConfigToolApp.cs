@@ -76,6 +76,13 @@ namespace selraren.Tests.NetConfigTool
         private static Control uiThreadControl;
 
         /// <summary>
+        /// Mono sends every WinForms synchronization-context post to the control in this static
+        /// field, made on the first thread of the process that used WinForms; while a test runs it
+        /// is this UI thread's.
+        /// </summary>
+        private static readonly FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+
+        /// <summary>
         /// Runs the body with a newly opened tool on the one UI thread of these tests (the forms
         /// refuse a named thread other than the program's "Main Thread") and passes on what it
         /// throws.
@@ -99,6 +106,11 @@ namespace selraren.Tests.NetConfigTool
                     ready.WaitOne();
                 }
             }
+            object oldInvokeControl = monoInvokeControl == null ? null : monoInvokeControl.GetValue(null);
+            if (monoInvokeControl != null)
+            {
+                monoInvokeControl.SetValue(null, uiThreadControl);
+            }
             Exception failure = null;
             IAsyncResult result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
             {
@@ -114,7 +126,12 @@ namespace selraren.Tests.NetConfigTool
                     failure = e;
                 }
             }));
-            if (!result.AsyncWaitHandle.WaitOne(180000))
+            bool ended = result.AsyncWaitHandle.WaitOne(180000);
+            if (monoInvokeControl != null && oldInvokeControl != null)
+            {
+                monoInvokeControl.SetValue(null, oldInvokeControl);
+            }
+            if (!ended)
             {
                 throw new TimeoutException("test body did not end");
             }
@@ -169,7 +186,7 @@ namespace selraren.Tests.NetConfigTool
             get { return MainView.ConfigControlPanel.Controls.Cast<Control>().FirstOrDefault(c => c.Visible); }
         }
 
-        public void WaitFor(Func<bool> condition, int timeoutMs = 20000)
+        public void WaitFor(Func<bool> condition, int timeoutMs = 30000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition())

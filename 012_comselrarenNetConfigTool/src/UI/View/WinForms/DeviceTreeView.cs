@@ -506,9 +506,7 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             this.listView.ButtonRemove.TabIndex = 1;
             this.listView.ButtonRemove.Text = "-";
             this.listView.ButtonRemove.UseVisualStyleBackColor = true;
-            this.listView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            new System.Windows.Forms.ColumnHeader(),
-            new System.Windows.Forms.ColumnHeader()});
+            this.listView.Columns.Add(new System.Windows.Forms.ColumnHeader());
             this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView.LabelItem.AutoSize = true;
             this.listView.LabelItem.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -526,13 +524,14 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             this.listView.LabelTitle.TabIndex = 2;
             this.listView.LabelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.listView.LabelTitle.Visible = false;
+            this.listView.ListViewClientSize = new System.Drawing.Size(140, 107);
             this.listView.Location = new System.Drawing.Point(0, 0);
             this.listView.Name = "listView";
             this.listView.ReselectAfterRemove = false;
             this.listView.Size = new System.Drawing.Size(150, 150);
             this.listView.TabIndex = 0;
             this.listView.SubItemEndEditing += new SubItemEndEditingEventHandler(this.listView_SubItemEndEditing);
-            this.listView.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.listView_ItemSelectionChanged);
+            this.listView.ItemSelectionChanged += new System.EventHandler<System.Windows.Forms.ListViewItemSelectionChangedEventArgs>(this.listView_ItemSelectionChanged);
             // 
             // DeviceTreeView
             // 

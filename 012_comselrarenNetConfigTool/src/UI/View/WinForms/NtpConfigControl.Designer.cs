@@ -40,8 +40,6 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             // 
             // listViewServers
             // 
-            this.listViewServers.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            new System.Windows.Forms.ColumnHeader()});
             this.listViewServers.AutoSize = true;
             this.listViewServers.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.listViewServers.ButtonAdd.AutoSize = true;
