@@ -37,7 +37,7 @@ namespace com.selraren
             {
                 var request = new UserAuthenticationRequestArgs(e.Hostname);
                 userAuthenticationRequestHandler(request);
-                e.Credential = request.WaitForCredential();
+                e.Credential = WithExtension(request.WaitForCredential());
             }
         }
 
@@ -51,7 +51,19 @@ namespace com.selraren
             {
                 return null;
             }
-            return cache.Get(hostname, user, type) ?? store.Get(hostname, user, type);
+            return WithExtension(cache.Get(hostname, user, type) ?? store.Get(hostname, user, type));
+        }
+
+        /// <summary>
+        /// A user/password log-in carries the workplace extension of this manager.
+        /// </summary>
+        private ICredential WithExtension(ICredential credential)
+        {
+            if (credential is UserPassCredential userPass && Extension != null)
+            {
+                userPass.Extension = Extension;
+            }
+            return credential;
         }
 
         public void UpdateStoredCredential(string hostname, ICredential credential, bool persistent)

@@ -4,7 +4,7 @@ namespace com.selraren.ServiceAPI
 {
     /// <summary>
     /// Log-in with user name and password ("userpass"): the parameters are the user, the password,
-    /// the extension (none) and whether this is the primary log-in.
+    /// the workplace extension (none unless set) and whether this is the primary log-in.
     /// </summary>
     public class UserPassCredential : ICredential
     {
@@ -23,11 +23,13 @@ namespace com.selraren.ServiceAPI
 
         public SecureString SecurePassword { get; }
 
+        public string Extension { get; set; }
+
         public void Authenticate(SendCredentialDataDelegate sendAuthenticateParameterDelegate,
                                  ReceiveCredentialDataDelegate receivePubKeyChallengeDelegate,
                                  SendCredentialDataDelegate sendPubKeyResponseDelegate)
         {
-            sendAuthenticateParameterDelegate(new string[] { "userpass", User, SecureStringHelper.CreateString(SecurePassword) ?? "", "", bool.TrueString });
+            sendAuthenticateParameterDelegate(new string[] { "userpass", User, SecureStringHelper.CreateString(SecurePassword) ?? "", Extension ?? "", bool.TrueString });
         }
 
         /// <summary>
