@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using NAudio.Wave;
 
-namespace com.selraren
+namespace com.selraren.CallBrowser
 {
     /// <summary>
     /// Plays .wav and .mp3 through NAudio with seeking, volume, pan and a level meter. The file is
@@ -17,7 +17,7 @@ namespace com.selraren
         private float volume = 1.0f;
         private float pan = 0.0f;
 
-        public override void start(string filename)
+        public override void Start(string filename)
         {
             // Calling start while playing pauses. Calling it while paused resumes without
             // reopening the file.
@@ -25,7 +25,7 @@ namespace com.selraren
             {
                 if (waveOut.PlaybackState == PlaybackState.Playing)
                 {
-                    pauseResume();
+                    PauseResume();
                     return;
                 }
                 else if (waveOut.PlaybackState == PlaybackState.Paused)
@@ -72,7 +72,7 @@ namespace com.selraren
                 throw new AudioPlayerException(ex.Message);
             }
 
-            // Runs stop() when the device ends playback, so reaching the end or a device error
+            // Runs Stop() when the device ends playback, so reaching the end or a device error
             // also closes and deletes the file.
             waveOut.PlaybackStopped += waveOut_PlaybackStopped;
             // Volume and pan are kept in fields, so values set before start take effect here.
@@ -93,14 +93,14 @@ namespace com.selraren
 
         void waveOut_PlaybackStopped(object sender, StoppedEventArgs e)
         {
-            stop();
+            Stop();
         }
 
 
         /// <summary>
         /// Does nothing when nothing is open or playback is stopped.
         /// </summary>
-        public override void pauseResume()
+        public override void PauseResume()
         {
             if (waveOut != null)
             {
@@ -135,7 +135,7 @@ namespace com.selraren
             }
         }
 
-        public override void stop()
+        public override void Stop()
         {
             if (waveOut != null)
             {
@@ -161,12 +161,12 @@ namespace com.selraren
             }
         }
 
-        public override void updateState()
+        public override void UpdateState()
         {
             // Stops once the reported position has run past the end.
             if (mainOutputStream != null && mainOutputStream.CurrentTime > mainOutputStream.TotalTime)
             {
-                stop();
+                Stop();
             }
         }
 
@@ -191,7 +191,7 @@ namespace com.selraren
                     // Reading the position can stop playback, and then zero is returned.
                     if (mainOutputStream.CurrentTime > mainOutputStream.TotalTime)
                     {
-                        stop();
+                        Stop();
                     }
                     else
                     {

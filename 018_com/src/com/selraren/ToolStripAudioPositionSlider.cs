@@ -13,7 +13,7 @@ namespace com.selraren
     /// </summary>
     [DesignerCategory("code")]
     [ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.StatusStrip)]
-    public class ToolStripAudioPositionSlider : ToolStripControlHost
+    public class ToolStripAudioPositionSliderControl : ToolStripControlHost
     {
         #region Public Properties
     
@@ -41,7 +41,7 @@ namespace com.selraren
         /// Creates a new ToolStripAudioPositionSlider, which hosts an
         /// AudioPositionSlider control.
         /// </summary>
-        public ToolStripAudioPositionSlider() : base(CreateControlInstance())
+        public ToolStripAudioPositionSliderControl() : base(CreateControlInstance())
         {
             
             

@@ -12,7 +12,7 @@ namespace com.selraren
     /// </summary>
     [ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.StatusStrip)]
     [DesignerCategory("code")]
-    public class ToolStripPanSlider : ToolStripControlHost
+    public class ToolStripPanSliderControl : ToolStripControlHost
     {
         #region Public Events
 
@@ -28,9 +28,9 @@ namespace com.selraren
         /// <summary>
         /// Gets the PanSlider displayed on the ToolStrip.
         /// </summary>
-        public PanSlider PanSlider
+        public PanSliderControl PanSlider
         {
-            get { return Control as PanSlider; }
+            get { return Control as PanSliderControl; }
         }
 
         #endregion
@@ -41,7 +41,7 @@ namespace com.selraren
         /// Creates a new ToolStripPanSlider, which hosts a
         /// PanSlider control.
         /// </summary>
-        public ToolStripPanSlider()
+        public ToolStripPanSliderControl()
             : base(CreateControlInstance())
         {
             
@@ -53,7 +53,7 @@ namespace com.selraren
 
         private static Control CreateControlInstance()
         {
-            PanSlider t = new PanSlider();
+            PanSliderControl t = new PanSliderControl();
 
             return t;
         }
@@ -96,7 +96,7 @@ namespace com.selraren
 
             // The cast relies on the hosted control being the PanSlider created in the
             // constructor.
-            PanSlider panSlider = control as PanSlider;
+            PanSliderControl panSlider = control as PanSliderControl;
             panSlider.PanChanged += new System.EventHandler(panSlider_PanChanged);
 
         }
@@ -106,7 +106,7 @@ namespace com.selraren
  
             base.OnUnsubscribeControlEvents(control);
 
-            PanSlider volumeSlider = control as PanSlider;
+            PanSliderControl volumeSlider = control as PanSliderControl;
             // A new delegate for the same method and target compares equal, so this removes the
             // subscribed handler.
             volumeSlider.PanChanged -= new System.EventHandler(panSlider_PanChanged);

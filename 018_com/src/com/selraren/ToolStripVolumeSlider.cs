@@ -11,7 +11,7 @@ namespace com.selraren
     /// </summary>
     [ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.StatusStrip)]
     [DesignerCategory("code")]
-    public class ToolStripVolumeSlider : ToolStripControlHost
+    public class ToolStripVolumeSliderControl : ToolStripControlHost
     {
         #region Public Events
         
@@ -40,7 +40,7 @@ namespace com.selraren
         /// Creates a new ToolStripVolumeSlider, which hosts a
         /// VolumeSlider control.
         /// </summary>
-        public ToolStripVolumeSlider() : base(CreateControlInstance())
+        public ToolStripVolumeSliderControl() : base(CreateControlInstance())
         {
             
         }

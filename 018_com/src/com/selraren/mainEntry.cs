@@ -37,7 +37,7 @@ namespace com.selraren
             // InvalidOperationException.
             Application.SetCompatibleTextRenderingDefault(false);
             L.ReInit("Defaults4");
-            Application.Run(new CallBrowser(args));
+            Application.Run(new CallBrowser.CallBrowserForm(args));
         }
     }
 
@@ -92,7 +92,7 @@ namespace com.selraren
             {
                 // Every failure to open the defaults key leaves the built-in names, version,
                 // vendor and an unlimited expiry.
-                key = RegistryExtensions.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, RegistryExtensions.RegistryHiveType.Registry32);
+                key = RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, RegistryView.Registry32);
                 registryKey = key.OpenSubKey(registryDefaults);
             }
             catch
@@ -230,9 +230,9 @@ namespace com.selraren
                 // get the correct paths from the registry
                 try
                 {
-                    key = RegistryExtensions.OpenBaseKey(
+                    key = RegistryKey.OpenBaseKey(
                         Microsoft.Win32.RegistryHive.LocalMachine,
-                        RegistryExtensions.RegistryHiveType.Registry32);
+                        RegistryView.Registry32);
                     registryKey = key.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\UnInstall\\Wireshark");
                     // A missing key makes OpenSubKey return null, and a missing value leaves null
                     // for Trim. Either way a NullReferenceException falls through to the Ethereal
@@ -260,9 +260,9 @@ namespace com.selraren
                 {
                     try
                     {
-                        key = RegistryExtensions.OpenBaseKey(
+                        key = RegistryKey.OpenBaseKey(
                         Microsoft.Win32.RegistryHive.LocalMachine,
-                        RegistryExtensions.RegistryHiveType.Registry32);
+                        RegistryView.Registry32);
                         registryKey = key.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\UnInstall\\Ethereal");
                         value = registryKey.GetValue("UninstallString");
                         registryKey.Close();
@@ -440,8 +440,8 @@ namespace com.selraren
             // should look like this: "[tStamp] ASC"
             get
             {
-                columnDefinition colDefin = new columnDefinition();
-                return "[" + colDefin.colName(settings.colSort) + "] " + (settings.Ascending ? "ASC" : "DESC");
+                ColumnDefinition colDefin = new ColumnDefinition();
+                return "[" + colDefin.ColName(settings.colSort) + "] " + (settings.Ascending ? "ASC" : "DESC");
             }
 
             // The expected form is "[colName] ASC". Splitting on ']' gives "[colName" and " ASC",
@@ -458,8 +458,8 @@ namespace com.selraren
 
                 string dir = col[1].Trim();
 
-                columnDefinition colDefin = new columnDefinition();
-                settings.colSort = colDefin.colEnum(colName);
+                ColumnDefinition colDefin = new ColumnDefinition();
+                settings.colSort = colDefin.ColEnum(colName);
                 // Any direction other than exactly "ASC" sorts descending.
                 if (dir.CompareTo("ASC") == 0)
                     settings.Ascending = true;
@@ -481,8 +481,8 @@ namespace com.selraren
         {
             get
             {
-                columnDefinition colDefin = new columnDefinition();
-                return colDefin.colName(settings.colSort);
+                ColumnDefinition colDefin = new ColumnDefinition();
+                return colDefin.ColName(settings.colSort);
             }
         }
 
@@ -500,7 +500,7 @@ namespace com.selraren
                 return settings.filterHistory;
             }
         }
-        public columnDefinition colDef
+        public ColumnDefinition colDef
         {
             get
             {
@@ -605,7 +605,7 @@ namespace com.selraren
         private void migrateToPasswordHash(ref string password, ref string passwordHash)
         {
             if (passwordHash == null)
-                passwordHash = com.selraren.PasswordHash.hash(password);
+                passwordHash = com.selraren.PasswordHash.Hash(password);
 
             if (string.IsNullOrEmpty(passwordHash))
             {
@@ -751,10 +751,10 @@ namespace com.selraren
             public bool exportCSV;
         }
         public Permissions permissions;
-        public columnDefinition colDef;
+        public ColumnDefinition colDef;
 
         public Filter filter;
-        public columnDefinition.columnNames colSort;
+        public ColumnDefinition.ColumnNames colSort;
         public bool Ascending = false;
         public string audioPlayer;
         public bool internalPlayer;
@@ -797,10 +797,10 @@ namespace com.selraren
             restrictedPassword = "";
             restrictedPasswordX = null;
 
-            colDef = new columnDefinition();
+            colDef = new ColumnDefinition();
             filter = new Filter();
             // New settings sort by setup time, descending.
-            colSort = columnDefinition.columnNames.setupTime;
+            colSort = ColumnDefinition.ColumnNames.setupTime;
             Ascending = false;
             autoLogin = false;
             hostlist = new ArrayList();

@@ -1,12 +1,8 @@
-using selrarenShared;
 using NAudio.Wave;
-using NeoTabControl;
 using Newtonsoft.Json.Bson;
-using Resources;
 using System;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using System.Management.Instrumentation;
 using System.Reflection.Emit;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.Serialization.Json;

@@ -1,5 +1,4 @@
 using System;
-using iSpyApplication;
 
 namespace com.selraren.CallBrowser
 {

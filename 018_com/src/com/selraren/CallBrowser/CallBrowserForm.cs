@@ -7,8 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
-using selrarenShared;
-using com.selraren.Resources;
 using Newtonsoft.Json;
 
 namespace com.selraren.CallBrowser {
@@ -50,11 +48,11 @@ namespace com.selraren.CallBrowser {
         /// </summary>
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CallBrowserForm));
-            this.tabControl = new selrarenShared.ThemedTabControl();
-            this.tabRecordings = new selrarenShared.ThemedTabPage();
+            this.tabControl = new ThemedTabControl();
+            this.tabRecordings = new ThemedTabPage();
             this.recordingsControl = new RecordingsControl();
-            this.menuStripDummy = new selrarenShared.ThemedMenuStrip();
-            this.statusStripDummy = new selrarenShared.ThemedStatusStrip();
+            this.menuStripDummy = new ThemedMenuStrip();
+            this.statusStripDummy = new ThemedStatusStrip();
             this.panelTabControl = new System.Windows.Forms.Panel();
             ((System.ComponentModel.ISupportInitialize)(this.tabControl)).BeginInit();
             this.tabControl.SuspendLayout();

@@ -1,6 +1,4 @@
-using selrarenShared;
 using System;
-using System.Management.Instrumentation;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;

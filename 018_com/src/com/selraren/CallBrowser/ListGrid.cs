@@ -812,7 +812,7 @@ namespace com.selraren.CallBrowser
 
             vfd.SetData(columns.ToArray());
 
-            VirtualFileDataObject.DoDragDrop(null, vfd, System.Windows.DragDropEffects.Copy);
+            VirtualFileDataObject.DoDragDrop(null, vfd, DragDropEffects.Copy);
         }
 
         public class WhereClaseChangedEventArgs

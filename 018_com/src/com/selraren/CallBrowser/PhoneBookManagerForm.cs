@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using com.selraren.CallBrowser.Properties;
 
 using System.IO;
 using System.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using com.selraren.CallBrowser;
-using Resources;
 
 namespace com.selraren.CallBrowser
 {

@@ -31,7 +31,7 @@ namespace com.selraren.CallBrowser
 			this.labelTranscript = new System.Windows.Forms.Label();
 			this.richTextBoxTranscript = new System.Windows.Forms.RichTextBox();
 			this.textBoxSummary = new System.Windows.Forms.TextBox();
-			this.pictureBox = new com.selraren.CallBrowser.ThemedPictureBox();
+			this.pictureBox = new ThemedPictureBox();
 			this.labelCall = new System.Windows.Forms.Label();
 			this.labelCallTime = new System.Windows.Forms.Label();
 			this.labelCallParties = new System.Windows.Forms.Label();
@@ -134,7 +134,7 @@ namespace com.selraren.CallBrowser
 			// pictureBox
 			// 
 			this.pictureBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureBox.Image = global::com.selraren.CallBrowser.DefaultResources.speech_to_text;
+			this.pictureBox.Image = global::com.selraren.DefaultResources.speech_to_text;
 			this.pictureBox.Location = new System.Drawing.Point(163, 9);
 			this.pictureBox.Name = "pictureBox";
 			this.tableLayoutPanelDialog.SetRowSpan(this.pictureBox, 2);

@@ -1,6 +1,5 @@
 using com.selraren.CallBrowser;
-using L = com.selraren.CallBrowser.Localization;
-using static com.selraren.CallBrowser.Utilities;
+using L = com.selraren.L;
 using System;
 using System.Windows.Forms;
 using System.Media;

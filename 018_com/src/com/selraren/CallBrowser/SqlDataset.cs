@@ -5,7 +5,6 @@ using System.Data;
 using System.Text;
 using System.IO;
 using System.Threading;
-using selraren.CallBrowser.Properties;
 using com.selraren.ServiceAPI;
 
 

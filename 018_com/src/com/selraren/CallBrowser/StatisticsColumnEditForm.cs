@@ -1,11 +1,9 @@
-using com.selraren.CallBrowser.Resources;
-using com.selraren.selrarenShared;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static com.selraren.CallBrowser.ColumnDefinition;
+using static com.selraren.ColumnDefinition;
 
 namespace com.selraren.CallBrowser
 {

@@ -1,4 +1,3 @@
-using selrarenShared;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,8 +1,6 @@
 using com.selraren.CallBrowser;
-using com.selraren.CallBrowser.Dialogs;
-using L = com.selraren.CallBrowser.Localization;
+using L = com.selraren.L;
 using static com.selraren.CallBrowser.CallBrowserForm;
-using static com.selraren.CallBrowser.Utilities;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
