@@ -30,7 +30,7 @@ namespace com.selraren
                 iso = null;
             }
 
-            crashDump.AddHandler(iso, mainParams.fileName);
+            CrashDump.AddHandler(iso, mainParams.fileName);
 
             Application.EnableVisualStyles();
             // This must run before any window is created, or Windows Forms throws

@@ -955,7 +955,7 @@ namespace com.selraren.CallBrowser {
                     if (success) {
                         // remove any previously remembered clear-text password
                         if (!string.IsNullOrEmpty(user)) {
-                            new AuthenticationManager(null, null).RemoveStoredCredential(CurrentSession.Db.Host, user, CredentialType.SECURE_USER_PASS, false);
+                            new AuthenticationManager(null, null).RemoveStoredCredential(CurrentSession.Db.Host, user, CredentialType.UserPass, false);
                         }
 
                         MessageSheet.Show(this, Localization.SOf("You will be logged-out in order to make the new password effective."));
@@ -1220,7 +1220,7 @@ namespace com.selraren.CallBrowser {
                                 var exts = parameter.Value.Split(',');
                                 foreach (var e in exts) {
                                     ColumnDefinition.ColumnNames col = ColumnDefinitions.ColEnum(e.Trim());
-                                    if (col != ColumnDefinition.ColumnNames.NA) {
+                                    if (col != ColumnDefinition.ColumnNames._max) {
                                         ExtensionFields.Add(col);
                                     }
                                 }
@@ -1246,7 +1246,7 @@ namespace com.selraren.CallBrowser {
                 }
 
                 ColumnDefinitions = new ColumnDefinition() {
-                    maxVisibility = VersionInfo.IsRestricted ? ColumnDefinition.Visibility.VISIBLE_IF_COLBROW_RESTRICTED : ColumnDefinition.Visibility.VISIBLE_IF_COLBROW_UNRESTRICTED
+                    maxVisibility = VersionInfo.IsRestricted ? ColumnDefinition.Visibility.User : ColumnDefinition.Visibility.Admin
                 };
                 List<ColumnDefinition.ColumnNames> colsShow = new List<ColumnDefinition.ColumnNames>();
                 foreach (var item in visibleColumns.Items) {
@@ -1286,7 +1286,7 @@ namespace com.selraren.CallBrowser {
                         CanConfigureColumns = databaseSpecificPermissions.CanConfigureColumns,
                         CanEditFilter = databaseSpecificPermissions.CanEditFilter,
                         CanConfigureDevices = UserAndGroupInfo.GroupPermissions.CanModifyConfig,
-                        CanConfigurePassword = UserAndGroupInfo.GroupPermissions.CanChangePassword && UserAndGroupInfo.AuthMode == UserInfo.AuthenticationModeEnum.XlogAdminDatabase,
+                        CanConfigurePassword = UserAndGroupInfo.GroupPermissions.CanChangePassword && UserAndGroupInfo.AuthMode == UserInfo.AuthenticationModeEnum.File,
                         CanDeleteRecordings = databaseSpecificPermissions.CanDeleteRecordings,
                         CanEmailRecordings = databaseSpecificPermissions.CanEmailRecordings,
                         CanExportRecordingsList = databaseSpecificPermissions.CanExportRecordingsList,
@@ -1379,7 +1379,7 @@ namespace com.selraren.CallBrowser {
 
                 // add any newly-found initial shows which are not in the list yet, except COLBROW_TriBooleanIcons
                 foreach (var init in colDef.initialShow[schemaVersion]) {
-                    if (init == ColumnDefinition.ColumnNames.COLBROW_TriBooleanIcons) {
+                    if (init == ColumnDefinition.ColumnNames._separator) {
                         break;
                     }
                     if (!currentShowList.Contains(init) && !alreadyKnownColumns.Contains(init)) {
@@ -1388,8 +1388,8 @@ namespace com.selraren.CallBrowser {
                 }
 
                 // always add COLBROW_TriBooleanIcons, but at the end of the list
-                if (!currentShowList.Contains(ColumnDefinition.ColumnNames.COLBROW_TriBooleanIcons)) {
-                    currentShowList.Add(ColumnDefinition.ColumnNames.COLBROW_TriBooleanIcons);
+                if (!currentShowList.Contains(ColumnDefinition.ColumnNames._separator)) {
+                    currentShowList.Add(ColumnDefinition.ColumnNames._separator);
                 }
 
                 // add any remaining initial show at the end of the list

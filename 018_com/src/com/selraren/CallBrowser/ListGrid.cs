@@ -304,7 +304,7 @@ namespace com.selraren.CallBrowser
             allowWidthAdjustment = true; // default with symetric change
             foreach (var id in colDefs.ShowColumns)
             {
-                if (id == ColumnDefinition.ColumnNames.Extension)
+                if (id == ColumnDefinition.ColumnNames._separator)
                 {
                     //  dont't show the extension field here, because the workbench allows to change the configuration field. Then it need to be compatible
                     width = 0;
@@ -443,13 +443,13 @@ namespace com.selraren.CallBrowser
 
         private static bool IsEncryptedCall(ColumnDefinition.Obift ext)
         {
-            if (ext == ColumnDefinition.Obift.Tgis ||
-                ext == ColumnDefinition.Obift.Rgis ||
-                ext == ColumnDefinition.Obift.Trts ||
-                ext == ColumnDefinition.Obift.Trtsk ||
-                ext == ColumnDefinition.Obift.Trtsf ||
-                ext == ColumnDefinition.Obift.Trtskf ||
-                ext == ColumnDefinition.Obift.Enr)
+            if (ext == ColumnDefinition.Obift.RC4 ||
+                ext == ColumnDefinition.Obift.VAW_G711 ||
+                ext == ColumnDefinition.Obift.VAW_PCM ||
+                ext == ColumnDefinition.Obift.VAW_GSM ||
+                ext == ColumnDefinition.Obift.VAW_MP3 ||
+                ext == ColumnDefinition.Obift.VAW_MP3HQ ||
+                ext == ColumnDefinition.Obift.VAW_RTP)
                 return true;
             return false;
         }
@@ -468,7 +468,7 @@ namespace com.selraren.CallBrowser
             {
                 this.datasetLock.AcquireReaderLock(Timeout.Infinite);
                 // No row colouring while the TableMark column is shown.
-                if (this.dataset != null && !this.colDefs.IsShown(ColumnDefinition.ColumnNames.TableMark))
+                if (this.dataset != null && !this.colDefs.IsShown(ColumnDefinition.ColumnNames._callType))
                 {
                     try
                     {
@@ -479,7 +479,7 @@ namespace com.selraren.CallBrowser
                         CallOrigination.Direction inBound = ((CallOrigination)row["origination"]).Value;
                         string callType = (string)row["callType"];
                         long samples = (long)row["sampleCount"];
-                        if (inBound == CallOrigination.Direction.Inbound)
+                        if (inBound == CallOrigination.Direction.In)
                         {
                             effectiveBackColor = inboundBackColor;
                             effectiveForeColor = inboundForeColor;
@@ -494,11 +494,11 @@ namespace com.selraren.CallBrowser
                         // encrypted or fax colours.
                         if (callType.CompareTo("x") == 0)
                         {
-                            effectiveBackColor = (inBound == CallOrigination.Direction.Inbound) ? inboundLicenseLimitBackColor : outboundLicenseLimitBackColor;
+                            effectiveBackColor = (inBound == CallOrigination.Direction.In) ? inboundLicenseLimitBackColor : outboundLicenseLimitBackColor;
                         }
                         else if (samples == 0)
                         {
-                            e.CellStyle.ForeColor = (inBound == CallOrigination.Direction.Inbound) ? inboundNotConnectedForeColor : outboundNotConnectedForeColor;
+                            e.CellStyle.ForeColor = (inBound == CallOrigination.Direction.In) ? inboundNotConnectedForeColor : outboundNotConnectedForeColor;
                         }
                         else
                         {
@@ -507,11 +507,11 @@ namespace com.selraren.CallBrowser
                                 var currentRow = this.grid.CurrentRow;
                                 // The current row of an encrypted call gets its own back colour.
                                 // Other encrypted rows are coloured by direction.
-                                effectiveBackColor = (currentRow != null && e.RowIndex == currentRow.Index) ? cryptSelectedBackColor : ((inBound == CallOrigination.Direction.Inbound) ? inboundCryptBackColor : outboundCryptBackColor);
+                                effectiveBackColor = (currentRow != null && e.RowIndex == currentRow.Index) ? cryptSelectedBackColor : ((inBound == CallOrigination.Direction.In) ? inboundCryptBackColor : outboundCryptBackColor);
                             }
                             if (callType.CompareTo("f") == 0)
                             {
-                                effectiveForeColor = (inBound == CallOrigination.Direction.Inbound) ? inboundFaxForeColor : outboundFaxForeColor;
+                                effectiveForeColor = (inBound == CallOrigination.Direction.In) ? inboundFaxForeColor : outboundFaxForeColor;
                             }
                         }
                         // A theme colour left as Color.Empty leaves the grid's default style in
@@ -1260,7 +1260,7 @@ namespace com.selraren.CallBrowser
                 // No EncRecord flag gives NotAvailable. EncRecord with LinearMedia gives
                 // BrokenChain. EncRecord alone gives Available. With no current row or dataset the
                 // state stays None.
-                fingerPrintState = ((obiftExt.Flags & ColumnDefinition.ObiftFlags.EncRecord) != ColumnDefinition.ObiftFlags.None) ? ((obiftExt.Flags & ColumnDefinition.ObiftFlags.LinearMedia) != ColumnDefinition.ObiftFlags.None) ? FingerPrintState.BrokenChain : FingerPrintState.Available : FingerPrintState.NotAvailable;
+                fingerPrintState = ((obiftExt.Flags & ColumnDefinition.ObiftFlags.MD5) != 0) ? ((obiftExt.Flags & ColumnDefinition.ObiftFlags.MD5_CHAIN_BROKEN) != 0) ? FingerPrintState.BrokenChain : FingerPrintState.Available : FingerPrintState.NotAvailable;
             }
             this.owner.ShowFingerPrintState(fingerPrintState);
         }

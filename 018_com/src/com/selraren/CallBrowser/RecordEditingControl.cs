@@ -374,17 +374,17 @@ namespace com.selraren.CallBrowser
         {
             if (colDefs != null)
             {
-                labelNumberCallingParty.Text = GetColumnName(ColumnDefinition.ColumnNames.CisCallingPartyDn);
-                labelNumberCalledParty.Text = GetColumnName(ColumnDefinition.ColumnNames.CisCalledPartyDn);
-                labelNumberRedirectParty.Text = GetColumnName(ColumnDefinition.ColumnNames.CisRedirectPartyDn);
-                labelNumberConnectedParty.Text = GetColumnName(ColumnDefinition.ColumnNames.CisConnectedPartyDn);
+                labelNumberCallingParty.Text = GetColumnName(ColumnDefinition.ColumnNames.callingParty);
+                labelNumberCalledParty.Text = GetColumnName(ColumnDefinition.ColumnNames.calledParty);
+                labelNumberRedirectParty.Text = GetColumnName(ColumnDefinition.ColumnNames.redirectParty);
+                labelNumberConnectedParty.Text = GetColumnName(ColumnDefinition.ColumnNames.connectedParty);
 
-                labelNameCallingParty.Text = GetColumnName(ColumnDefinition.ColumnNames.TxtCallingPartyName);
-                labelNameCalledParty.Text = GetColumnName(ColumnDefinition.ColumnNames.TxtCalledPartyName);
-                labelNameRedirectParty.Text = GetColumnName(ColumnDefinition.ColumnNames.TxtRedirectPartyName);
-                labelNameConnectedParty.Text = GetColumnName(ColumnDefinition.ColumnNames.TxtConnectedPartyName);
+                labelNameCallingParty.Text = GetColumnName(ColumnDefinition.ColumnNames.callingPartyName);
+                labelNameCalledParty.Text = GetColumnName(ColumnDefinition.ColumnNames.calledPartyName);
+                labelNameRedirectParty.Text = GetColumnName(ColumnDefinition.ColumnNames.redirectPartyName);
+                labelNameConnectedParty.Text = GetColumnName(ColumnDefinition.ColumnNames.connectedPartyName);
 
-                labelComment.Text = GetColumnName(ColumnDefinition.ColumnNames.TxtComment);
+                labelComment.Text = GetColumnName(ColumnDefinition.ColumnNames.comment);
             }
         }
 

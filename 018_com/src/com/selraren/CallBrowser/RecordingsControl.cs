@@ -1254,10 +1254,10 @@ namespace com.selraren.CallBrowser
       var success = true;
 
       var obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", true);
-      if ((obift.Flags & ColumnDefinition.ObiftFlags.IpmmInfoAvailable) != 0)
+      if ((obift.Flags & ColumnDefinition.ObiftFlags.MD5) != 0)
       {
         // check the MD5 fingerprint of the audio data with the stored MD5 fingerprint value
-        if ((obift.Flags & ColumnDefinition.ObiftFlags.FingerPrintChainBroken) != 0)
+        if ((obift.Flags & ColumnDefinition.ObiftFlags.MD5_CHAIN_BROKEN) != 0)
         {
           // check failed due to broken fingerprint chain
           ShowFingerPrintState(ListGrid.FingerPrintState.BrokenChain);
@@ -1380,7 +1380,7 @@ namespace com.selraren.CallBrowser
         var obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", true);
         // For these two formats PDF decoding is tried first unless audio is forced. If no PDF came
         // out, the file is decoded to WAV in place, and a failed decode stops playback.
-        if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_ArchHx || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+        if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.VAW_RTP || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
         {
           var orgFile = archiveFile;
           if (!forceAudio)
@@ -1534,12 +1534,13 @@ namespace com.selraren.CallBrowser
     {
       bool ret;
 
-      if ((obift == ColumnDefinition.Obift.Enc_RC4) ||
-          (obift == ColumnDefinition.Obift.Enc_MP3) ||
-          (obift == ColumnDefinition.Obift.Enc_A4L) ||
-          (obift == ColumnDefinition.Obift.Enc_VAW) ||
-          (obift == ColumnDefinition.Obift.Enc_WAV) ||
-          (obift == ColumnDefinition.Obift.Pres_ArchHx)) //Innovaphone RTP-File
+      if ((obift == ColumnDefinition.Obift.RC4) ||
+          (obift == ColumnDefinition.Obift.VAW_MP3) ||
+          (obift == ColumnDefinition.Obift.VAW_MP3HQ) ||
+          (obift == ColumnDefinition.Obift.VAW_G711) ||
+          (obift == ColumnDefinition.Obift.VAW_GSM) ||
+          (obift == ColumnDefinition.Obift.VAW_PCM) ||
+          (obift == ColumnDefinition.Obift.VAW_RTP)) //Innovaphone RTP-File
       {
         ret = true;
       }
@@ -1788,7 +1789,7 @@ namespace com.selraren.CallBrowser
 
       var callType = listGrid.GetRowValue(uid, "callType", true);
       var obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", false);
-      if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_ArchHx || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+      if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.VAW_RTP || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
       {
         const string questionText = "Do you want to send the undecoded audio file instead?";
         // With no GUI interaction allowed, a decode failure is not asked about and fails outright.
@@ -1854,7 +1855,7 @@ namespace com.selraren.CallBrowser
       }
 
       string file = null;
-      var obift = new EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>(ColumnDefinition.Obift.NotKnown, ColumnDefinition.ObiftFlags.None);
+      var obift = new EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>(ColumnDefinition.Obift.NONE, 0);
       var archiveFileName = "";
       dlgResult = DialogResult.None;
 
@@ -1931,7 +1932,7 @@ namespace com.selraren.CallBrowser
 
           // Innovaphone RTP formats are decoded straight into the destination. If the tool fails,
           // the user may copy the undecoded file instead.
-          if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_ArchHx || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+          if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.VAW_RTP || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
           {
             var options = "-i \"" + file + "\" -F \"" + archiveFile + "\"";
             if (G729License.HaveValidG729License())
@@ -2894,18 +2895,18 @@ namespace com.selraren.CallBrowser
       if (origination == "<--")
       {
         callTableFirst.Name = Localization.SOf("Inbound calls");
-        callTableFirst.CallDir = CallOrigination.Direction.Inbound;
+        callTableFirst.CallDir = CallOrigination.Direction.In;
 
         callTableSecond.Name = Localization.SOf("Outbound calls");
-        callTableSecond.CallDir = CallOrigination.Direction.Outbound;
+        callTableSecond.CallDir = CallOrigination.Direction.Out;
       }
       else
       {
         callTableFirst.Name = Localization.SOf("Outbound calls");
-        callTableFirst.CallDir = CallOrigination.Direction.Outbound;
+        callTableFirst.CallDir = CallOrigination.Direction.Out;
 
         callTableSecond.Name = Localization.SOf("Inbound calls");
-        callTableSecond.CallDir = CallOrigination.Direction.Inbound;
+        callTableSecond.CallDir = CallOrigination.Direction.In;
       }
 
       callTableFirst.CallsFromIncl = callingParty;

@@ -89,7 +89,7 @@ namespace com.selraren.CallBrowser {
             db = callBrowser.CurrentSession.Db;
             colDefs = callBrowser.CurrentSession.ColumnDefinitions;
             dict = callBrowser.CurrentSession.Dict;
-            PhoneBookSettingsModel phoneBook = callBrowser.P.PhoneBookSettings;
+            PhoneBookSettingsModel phoneBook = callBrowser.Store.PhoneBookSettings;
             dictPrecedesDatabase = phoneBook.PhoneBookPrecedesDatabase;
 
             this.invalidateDataGrid = invalidateDataGrid;
@@ -159,8 +159,8 @@ namespace com.selraren.CallBrowser {
             if (period > TimeSpan.MinValue) {
                 DateTime date = DateTime.Now;
                 date = date.Subtract(period);
-                return forIcisDb ? "([" + ColumnDefinition.ColumnNames.fieldStart.ToString() + "] > '" + DateString(date, true) + "' )"
-                    : "([" + ColumnDefinition.ColumnNames.fieldStart.ToString() + "] <= '" + DateString(date, false) + "' )";
+                return forIcisDb ? "([" + ColumnDefinition.ColumnNames.setupTime.ToString() + "] > '" + DateString(date, true) + "' )"
+                    : "([" + ColumnDefinition.ColumnNames.setupTime.ToString() + "] <= '" + DateString(date, false) + "' )";
             }
             else {
                 return "";
@@ -273,7 +273,7 @@ namespace com.selraren.CallBrowser {
             bool removed = false;
             int outOfScopeRows = tableCalls.Rows.Count - tableLimit;
             if (outOfScopeRows > 0) {
-                removed = RemoveRowsMatchingSqlExpression("[" + ColumnDefinition.ColumnNames.fieldCallDuplicateDetectionId.ToString() + "] <> 0", "[" + ColumnDefinition.ColumnNames.fieldStart.ToString() + "] ASC", outOfScopeRows);
+                removed = RemoveRowsMatchingSqlExpression("[" + ColumnDefinition.ColumnNames.uid.ToString() + "] <> 0", "[" + ColumnDefinition.ColumnNames.setupTime.ToString() + "] ASC", outOfScopeRows);
             }
             return removed;
         }
@@ -339,7 +339,7 @@ namespace com.selraren.CallBrowser {
             StringBuilder sb = new StringBuilder();
 
             foreach (ColumnDefinition.ColumnNames columnId in columns) {
-                if (columnId == ColumnDefinition.ColumnNames.numOfColumns)
+                if (columnId == ColumnDefinition.ColumnNames._max)
                     break;
                 if (colDefs.IsVisibleForUser(columnId)) {
                     if (sb.Length != 0) {
@@ -356,7 +356,7 @@ namespace com.selraren.CallBrowser {
                 int rowElementCount = rowElements.Length;
                 bool firstElementInRow = true;
                 foreach (ColumnDefinition.ColumnNames columnId in columns) {
-                    if (columnId == ColumnDefinition.ColumnNames.numOfColumns)
+                    if (columnId == ColumnDefinition.ColumnNames._max)
                         break;
                     if (colDefs.IsVisibleForUser(columnId)) {
                         object columnElement = rowElements[PosOf(columnId)];
@@ -933,12 +933,13 @@ namespace com.selraren.CallBrowser {
 
         static bool IsEncryptedCall(ColumnDefinition.Obift ext) {
             switch (ext) {
-                case ColumnDefinition.Obift.encrypt:
-                case ColumnDefinition.Obift.voice:
-                case ColumnDefinition.Obift.text:
-                case ColumnDefinition.Obift.fax:
-                case ColumnDefinition.Obift.resource:
-                case ColumnDefinition.Obift.dect:
+                case ColumnDefinition.Obift.RC4:
+                case ColumnDefinition.Obift.VAW_G711:
+                case ColumnDefinition.Obift.VAW_PCM:
+                case ColumnDefinition.Obift.VAW_GSM:
+                case ColumnDefinition.Obift.VAW_MP3:
+                case ColumnDefinition.Obift.VAW_MP3HQ:
+                case ColumnDefinition.Obift.VAW_RTP:
                     return true;
 
             }
@@ -946,45 +947,46 @@ namespace com.selraren.CallBrowser {
         }
 
         string ResolveCallType(object[] colList) {
-            CallOrigination dir = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldDirection));
-            string cmi = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCmi));
-            ColumnDefinition.Obift ext = (ColumnDefinition.Obift)(EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldObiftValue));
+            CallOrigination dir = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.origination));
+            string cmi = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callType));
+            ColumnDefinition.Obift ext = (ColumnDefinition.Obift)(EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.obift));
             ColumnDefinition.CallType callType;
-            long detailedCause = (long)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldDetailedCause));
+            // Call type "f" marks a fax; a call that recorded no samples was never connected.
+            long detailedCause = (long)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.sampleCount));
 
-            if (dir.Value == CallOrigination.Direction.Inward) {
+            if (dir.Value == CallOrigination.Direction.In) {
                 if (cmi == "f") {
                     if (detailedCause == 0) {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eInwardEncryptedOk : ColumnDefinition.CallType.eInwardOk;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_INBOUND_ENCRYPTED_FAX : ColumnDefinition.CallType.UNCONNECTED_INBOUND_FAX;
                     }
                     else {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eInwardEncryptedFail : ColumnDefinition.CallType.eInwardFail;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.INBOUND_ENCRYPTED_FAX : ColumnDefinition.CallType.INBOUND_FAX;
                     }
                 }
                 else {
                     if (detailedCause == 0) {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eMissedEncryptedCall : ColumnDefinition.CallType.eMissedCall;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_INBOUND_ENCRYPTED_CALL : ColumnDefinition.CallType.UNCONNECTED_INBOUND_CALL;
                     }
                     else {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eInwardEncryptedPartial : ColumnDefinition.CallType.eInwardPartial;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.INBOUND_ENCRYPTED_CALL : ColumnDefinition.CallType.INBOUND_CALL;
                     }
                 }
             }
             else {
                 if (cmi == "f") {
                     if (detailedCause == 0) {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eOutwardEncryptedOk : ColumnDefinition.CallType.eOutwardOk;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_ENCRYPTED_FAX : ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_FAX;
                     }
                     else {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eOutwardEncryptedFail : ColumnDefinition.CallType.eOutwardFail;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.OUTBOUND_ENCRYPTED_FAX : ColumnDefinition.CallType.OUTBOUND_FAX;
                     }
                 }
                 else {
                     if (detailedCause == 0) {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eOutwardEncryptedCall : ColumnDefinition.CallType.eOutwardCall;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_ENCRYPTED_CALL : ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_CALL;
                     }
                     else {
-                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.eOutwardEncryptedPartial : ColumnDefinition.CallType.eOutwardPartial;
+                        callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.OUTBOUND_ENCRYPTED_CALL : ColumnDefinition.CallType.OUTBOUND_CALL;
                     }
                 }
             }
@@ -994,28 +996,28 @@ namespace com.selraren.CallBrowser {
         string ResolveLocalRemote(object[] colList, bool local) {
             /* special handling of other to allow local/remote before or after direction of the call */
             string result = null;
-            CallOrigination direction = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldDirection));
+            CallOrigination direction = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.origination));
             switch (direction.Value) {
-                case CallOrigination.Direction.Outward:
+                case CallOrigination.Direction.Out:
                     if (local) {
-                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.fieldCalling, ColumnDefinition.ColumnNames.fieldCallingName);
+                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.callingParty, ColumnDefinition.ColumnNames.callingPartyName);
                     }
                     else {
-                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.fieldCalled, ColumnDefinition.ColumnNames.fieldCalledName);
+                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.calledParty, ColumnDefinition.ColumnNames.calledPartyName);
                     }
                     break;
 
-                case CallOrigination.Direction.Inward:
+                case CallOrigination.Direction.In:
                     if (local) {
-                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.fieldCalled, ColumnDefinition.ColumnNames.fieldCalledName);
+                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.calledParty, ColumnDefinition.ColumnNames.calledPartyName);
                     }
                     else {
-                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.fieldCalling, ColumnDefinition.ColumnNames.fieldCallingName);
+                        result = ResolveParty(colList, ColumnDefinition.ColumnNames.callingParty, ColumnDefinition.ColumnNames.callingPartyName);
                     }
                     break;
 
                 default:
-                    result = ResolveParty(colList, ColumnDefinition.ColumnNames.fieldCalling, ColumnDefinition.ColumnNames.fieldCallingName);
+                    result = ResolveParty(colList, ColumnDefinition.ColumnNames.callingParty, ColumnDefinition.ColumnNames.callingPartyName);
                     break;
             }
             return result;
@@ -1024,28 +1026,28 @@ namespace com.selraren.CallBrowser {
         string ResolveLocalRemoteParty(object[] colList, bool local) {
             /* special handling of other to allow local/remote before or after direction of the call */
             string result = null;
-            CallOrigination direction = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldDirection));
+            CallOrigination direction = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.origination));
             switch (direction.Value) {
-                case CallOrigination.Direction.Outward:
+                case CallOrigination.Direction.Out:
                     if (local) {
-                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalling));
+                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callingParty));
                     }
                     else {
-                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalled));
+                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.calledParty));
                     }
                     break;
 
-                case CallOrigination.Direction.Inward:
+                case CallOrigination.Direction.In:
                     if (local) {
-                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalled));
+                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.calledParty));
                     }
                     else {
-                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalling));
+                        result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callingParty));
                     }
                     break;
 
                 default:
-                    result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalling));
+                    result = (string)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callingParty));
                     break;
             }
             return result;
@@ -1054,28 +1056,28 @@ namespace com.selraren.CallBrowser {
         string ResolveLocalRemotePartyName(object[] colList, bool local) {
             /* special handling of other to allow local/remote before or after direction of the call */
             string result = null;
-            CallOrigination direction = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldDirection));
+            CallOrigination direction = (CallOrigination)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.origination));
             switch (direction.Value) {
-                case CallOrigination.Direction.Outward:
+                case CallOrigination.Direction.Out:
                     if (local) {
-                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCallingName))).ToString();
+                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callingPartyName))).ToString();
                     }
                     else {
-                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalledName))).ToString();
+                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.calledPartyName))).ToString();
                     }
                     break;
 
-                case CallOrigination.Direction.Inward:
+                case CallOrigination.Direction.In:
                     if (local) {
-                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCalledName))).ToString();
+                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.calledPartyName))).ToString();
                     }
                     else {
-                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCallingName))).ToString();
+                        result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callingPartyName))).ToString();
                     }
                     break;
 
                 default:
-                    result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCallingName))).ToString();
+                    result = ((PartyName)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.callingPartyName))).ToString();
                     break;
             }
             return result;
@@ -1131,20 +1133,20 @@ namespace com.selraren.CallBrowser {
                 for (; i < numColumns; i++) {
                     ColumnDefinition.ColumnNames columnId = colDefs.ColEnum(i);
                     switch (columnId) {
-                        case ColumnDefinition.ColumnNames.fieldCallingName:
-                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.fieldCalling, columnId);
+                        case ColumnDefinition.ColumnNames.callingPartyName:
+                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.callingParty, columnId);
                             break;
 
-                        case ColumnDefinition.ColumnNames.fieldCalledName:
-                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.fieldCalled, columnId);
+                        case ColumnDefinition.ColumnNames.calledPartyName:
+                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.calledParty, columnId);
                             break;
 
-                        case ColumnDefinition.ColumnNames.fieldLocalName:
-                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.fieldLocalNumber, columnId);
+                        case ColumnDefinition.ColumnNames.redirectPartyName:
+                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.redirectParty, columnId);
                             break;
 
-                        case ColumnDefinition.ColumnNames.fieldConnectedName:
-                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.fieldConnectedE164, columnId);
+                        case ColumnDefinition.ColumnNames.connectedPartyName:
+                            UpdatePhonebookEntryInPartyName(rowElements, ColumnDefinition.ColumnNames.connectedParty, columnId);
                             break;
                     }
                 }
@@ -1155,30 +1157,30 @@ namespace com.selraren.CallBrowser {
                     object cev;
                     ColumnDefinition.ColumnNames columnId = colDefs.ColEnum(i);
                     switch (columnId) {
-                        case ColumnDefinition.ColumnNames.separatorCol: {
+                        case ColumnDefinition.ColumnNames._separator: {
                             str = "|";
                             break;
                         }
 
-                        case ColumnDefinition.ColumnNames.fieldCallingE164:
-                            str = ResolveParty(rowElements, ColumnDefinition.ColumnNames.fieldCalling, ColumnDefinition.ColumnNames.fieldCallingName);
+                        case ColumnDefinition.ColumnNames._from:
+                            str = ResolveParty(rowElements, ColumnDefinition.ColumnNames.callingParty, ColumnDefinition.ColumnNames.callingPartyName);
                             break;
 
-                        case ColumnDefinition.ColumnNames.fieldTo:
-                            string called = ResolveParty(rowElements, ColumnDefinition.ColumnNames.fieldCalled, ColumnDefinition.ColumnNames.fieldCalledName);
-                            string connected = ResolveParty(rowElements, ColumnDefinition.ColumnNames.fieldConnectedE164, ColumnDefinition.ColumnNames.fieldConnectedName);
-                            string receiver = ResolveParty(rowElements, ColumnDefinition.ColumnNames.fieldLocalNumber, ColumnDefinition.ColumnNames.fieldLocalName);
+                        case ColumnDefinition.ColumnNames._to:
+                            string called = ResolveParty(rowElements, ColumnDefinition.ColumnNames.calledParty, ColumnDefinition.ColumnNames.calledPartyName);
+                            string connected = ResolveParty(rowElements, ColumnDefinition.ColumnNames.connectedParty, ColumnDefinition.ColumnNames.connectedPartyName);
+                            string receiver = ResolveParty(rowElements, ColumnDefinition.ColumnNames.redirectParty, ColumnDefinition.ColumnNames.redirectPartyName);
                             str = BuildToField(called, connected, receiver);
                             break;
 
-                        case ColumnDefinition.ColumnNames.fieldRate:
-                            string chargingScheme = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCurrType));
+                        case ColumnDefinition.ColumnNames._channel:
+                            string chargingScheme = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.channelType));
                             if (chargingScheme == null) {
                                 chargingScheme = "B";
                             }
                             if (chargingScheme.CompareTo("B") == 0) {
-                                string timeZoneString = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldTimeReference));
-                                int interval = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCurrUnit));
+                                string timeZoneString = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.serial));
+                                int interval = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.timeslot));
                                 if (interval > 16
                                         && Interface.IsPri(timeZoneString)) {
                                     // The value No user specified and Time zone is not set
@@ -1193,9 +1195,9 @@ namespace com.selraren.CallBrowser {
                             }
                             break;
 
-                        case ColumnDefinition.ColumnNames.fieldChTime: {
-                            int start = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCallStateStarted));
-                            int stop = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCallConnected));
+                        case ColumnDefinition.ColumnNames._duration: {
+                            int start = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.connectTimeMs));
+                            int stop = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.disconnectTimeMs));
                             if (stop < start) {
                                 stop = start;       /* a connected state we removed by suppressed redirects */
                             }
@@ -1204,43 +1206,43 @@ namespace com.selraren.CallBrowser {
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldIcType: {
+                        case ColumnDefinition.ColumnNames._callType: {
                             str = ResolveCallType(rowElements);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldLocalCallingPartyNoAsPresented: {
+                        case ColumnDefinition.ColumnNames._localParty: {
                             str = ResolveLocalRemote(rowElements, true);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldLocalCallingPartyNumber: {
+                        case ColumnDefinition.ColumnNames._localPartyNumber: {
                             str = ResolveLocalRemoteParty(rowElements, true);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldLocalCallingPartyName: {
+                        case ColumnDefinition.ColumnNames._localPartyName: {
                             str = ResolveLocalRemotePartyName(rowElements, true);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldRemoteCallingPartyNoAsPresented: {
+                        case ColumnDefinition.ColumnNames._remoteParty: {
                             str = ResolveLocalRemote(rowElements, false);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldRemoteCallingPartyNumber: {
+                        case ColumnDefinition.ColumnNames._remotePartyNumber: {
                             str = ResolveLocalRemoteParty(rowElements, false);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldRemoteCallingPartyName: {
+                        case ColumnDefinition.ColumnNames._remotePartyName: {
                             str = ResolveLocalRemotePartyName(rowElements, false);
                         }
                         break;
 
-                        case ColumnDefinition.ColumnNames.fieldCallID: {
-                            ulong callID = (ulong)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.fieldCallDuplicateDetectionId));
+                        case ColumnDefinition.ColumnNames._uidHex: {
+                            ulong callID = (ulong)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.uid));
                             str = string.Format("{0:d}", callID);
                         }
                         break;
@@ -1263,16 +1265,16 @@ namespace com.selraren.CallBrowser {
 
         public void ApplyPhoneBookChanges(bool phoneBookPrecedesDatabase) {
             dictPrecedesDatabase = phoneBookPrecedesDatabase;
-            int remoteNumberCol = PosOf(ColumnDefinition.ColumnNames.fieldCallingE164);
-            int toCol = PosOf(ColumnDefinition.ColumnNames.fieldTo);
-            int callingNumberCol = PosOf(ColumnDefinition.ColumnNames.fieldCalling);
-            int callingNameCol = PosOf(ColumnDefinition.ColumnNames.fieldCallingName);
-            int calledNumberCol = PosOf(ColumnDefinition.ColumnNames.fieldCalled);
-            int calledNameCol = PosOf(ColumnDefinition.ColumnNames.fieldCalledName);
-            int connectedNumberCol = PosOf(ColumnDefinition.ColumnNames.fieldConnectedE164);
-            int connectedNameCol = PosOf(ColumnDefinition.ColumnNames.fieldConnectedName);
-            int receiverNumberCol = PosOf(ColumnDefinition.ColumnNames.fieldLocalNumber);
-            int receiverNameCol = PosOf(ColumnDefinition.ColumnNames.fieldLocalName);
+            int remoteNumberCol = PosOf(ColumnDefinition.ColumnNames._from);
+            int toCol = PosOf(ColumnDefinition.ColumnNames._to);
+            int callingNumberCol = PosOf(ColumnDefinition.ColumnNames.callingParty);
+            int callingNameCol = PosOf(ColumnDefinition.ColumnNames.callingPartyName);
+            int calledNumberCol = PosOf(ColumnDefinition.ColumnNames.calledParty);
+            int calledNameCol = PosOf(ColumnDefinition.ColumnNames.calledPartyName);
+            int connectedNumberCol = PosOf(ColumnDefinition.ColumnNames.connectedParty);
+            int connectedNameCol = PosOf(ColumnDefinition.ColumnNames.connectedPartyName);
+            int receiverNumberCol = PosOf(ColumnDefinition.ColumnNames.redirectParty);
+            int receiverNameCol = PosOf(ColumnDefinition.ColumnNames.redirectPartyName);
             foreach (DataRow row in tableCalls.Rows) {
                 object[] rowElements = row.ItemArray;
                 UpdatePhonebookEntryInPartyName(rowElements, callingNumberCol, callingNameCol);

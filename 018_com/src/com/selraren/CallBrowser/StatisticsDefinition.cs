@@ -188,9 +188,9 @@ namespace com.selraren.CallBrowser
                     default:
                         switch (Field)
                         {
-                            case Field.RingTime: column = ColumnDefinition.ColumnNames.Duration.ToString(); break;
+                            case Field.RingTime: column = ColumnDefinition.ColumnNames.connectTimeMs.ToString(); break;
                             case Field.ConnectTime:
-                                column = ColumnDefinition.ColumnNames.ReleaseTime.ToString() + " - " + ColumnDefinition.ColumnNames.Duration.ToString();
+                                column = ColumnDefinition.ColumnNames.disconnectTimeMs.ToString() + " - " + ColumnDefinition.ColumnNames.connectTimeMs.ToString();
                                 break;
                         }
                         break;

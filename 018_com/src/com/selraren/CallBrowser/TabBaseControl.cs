@@ -201,7 +201,7 @@ namespace com.selraren.CallBrowser
 
           var destination = saveDialog.FileName;
           var format = (ColumnDefinition.Obift)obift;
-          if (format == ColumnDefinition.Obift.Pres_ArchHx || format == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+          if (format == ColumnDefinition.Obift.VAW_RTP || format == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
           {
             var options = "-i \"" + file + "\" -F \"" + destination + "\"";
             if (G729License.HaveValidG729License())
