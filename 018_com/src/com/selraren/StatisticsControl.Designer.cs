@@ -1,6 +1,6 @@
-namespace com.selraren
+namespace com.selraren.CallBrowser
 {
-    partial class StatisticsControl
+    partial class StatisticsForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -118,7 +118,7 @@ namespace com.selraren
             // 
             // menuFileNew
             // 
-            this.menuFileNew.Image = DefaultResources.document_new_32x32;
+            this.menuFileNew.Image = DefaultResources.document_new;
             this.menuFileNew.Name = "menuFileNew";
             this.menuFileNew.Size = new System.Drawing.Size(141, 22);
             this.menuFileNew.Text = "New";
@@ -126,7 +126,7 @@ namespace com.selraren
             // 
             // menuFileOpen
             // 
-            this.menuFileOpen.Image = DefaultResources.document_open_32x32;
+            this.menuFileOpen.Image = DefaultResources.document_open;
             this.menuFileOpen.Name = "menuFileOpen";
             this.menuFileOpen.Size = new System.Drawing.Size(141, 22);
             this.menuFileOpen.Text = "Open";
@@ -134,7 +134,7 @@ namespace com.selraren
             // 
             // menuFileSave
             // 
-            this.menuFileSave.Image = DefaultResources.document_save_32x32;
+            this.menuFileSave.Image = DefaultResources.document_save;
             this.menuFileSave.Name = "menuFileSave";
             this.menuFileSave.Size = new System.Drawing.Size(141, 22);
             this.menuFileSave.Text = "Save";
@@ -142,7 +142,7 @@ namespace com.selraren
             // 
             // menuFileExportCSV
             // 
-            this.menuFileExportCSV.Image = DefaultResources.document_csv_export_32x32;
+            this.menuFileExportCSV.Image = DefaultResources.document_csv_export;
             this.menuFileExportCSV.Name = "menuFileExportCSV";
             this.menuFileExportCSV.Size = new System.Drawing.Size(141, 22);
             this.menuFileExportCSV.Text = "Export CSV";
@@ -155,7 +155,7 @@ namespace com.selraren
             // 
             // menuFileLiveMonitor
             // 
-            this.menuFileLiveMonitor.Image = DefaultResources.app_interactiveclient_32x32;
+            this.menuFileLiveMonitor.Image = DefaultResources.app_livemonitor_32x32;
             this.menuFileLiveMonitor.Name = "menuFileLiveMonitor";
             this.menuFileLiveMonitor.Size = new System.Drawing.Size(141, 22);
             this.menuFileLiveMonitor.Text = "Live Monitor";
@@ -168,7 +168,7 @@ namespace com.selraren
             // 
             // menuFileExit
             // 
-            this.menuFileExit.Image = DefaultResources.application_exit_32x32;
+            this.menuFileExit.Image = DefaultResources.application_exit;
             this.menuFileExit.Name = "menuFileExit";
             this.menuFileExit.Size = new System.Drawing.Size(141, 22);
             this.menuFileExit.Text = "Exit";
@@ -176,7 +176,7 @@ namespace com.selraren
             // 
             // menuFileLogout
             // 
-            this.menuFileLogout.Image = DefaultResources.application_logout_32x32;
+            this.menuFileLogout.Image = DefaultResources.application_logout;
             this.menuFileLogout.Name = "menuFileLogout";
             this.menuFileLogout.Size = new System.Drawing.Size(141, 22);
             this.menuFileLogout.Text = "Logout";
@@ -193,7 +193,7 @@ namespace com.selraren
             // 
             // menuEditModify
             // 
-            this.menuEditModify.Image = DefaultResources.edit_32x32;
+            this.menuEditModify.Image = DefaultResources.edit;
             this.menuEditModify.Name = "menuEditModify";
             this.menuEditModify.ShortcutKeys = System.Windows.Forms.Keys.F2;
             this.menuEditModify.Size = new System.Drawing.Size(166, 22);
@@ -202,7 +202,7 @@ namespace com.selraren
             // 
             // menuEditRefresh
             // 
-            this.menuEditRefresh.Image = DefaultResources.view_refresh_16x16;
+            this.menuEditRefresh.Image = DefaultResources.view_refresh;
             this.menuEditRefresh.Name = "menuEditRefresh";
             this.menuEditRefresh.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.menuEditRefresh.Size = new System.Drawing.Size(166, 22);
@@ -224,7 +224,7 @@ namespace com.selraren
             // 
             // menuSettingsDevice
             // 
-            this.menuSettingsDevice.Image = DefaultResources.preferences_system_16x16;
+            this.menuSettingsDevice.Image = DefaultResources.preferences_system;
             this.menuSettingsDevice.Name = "menuSettingsDevice";
             this.menuSettingsDevice.Size = new System.Drawing.Size(201, 22);
             this.menuSettingsDevice.Text = "Configure Probes";
@@ -232,7 +232,7 @@ namespace com.selraren
             // 
             // menuSettingsLanguage
             // 
-            this.menuSettingsLanguage.Image = DefaultResources.preferences_language_32x32;
+            this.menuSettingsLanguage.Image = DefaultResources.preferences_language;
             this.menuSettingsLanguage.Name = "menuSettingsLanguage";
             this.menuSettingsLanguage.Size = new System.Drawing.Size(201, 22);
             this.menuSettingsLanguage.Text = "Language";
@@ -240,7 +240,7 @@ namespace com.selraren
             // 
             // menuSettingsRestrictedUI
             // 
-            this.menuSettingsRestrictedUI.Image = DefaultResources.preferences_restrict_ui_16x16;
+            this.menuSettingsRestrictedUI.Image = DefaultResources.preferences_restrict_ui;
             this.menuSettingsRestrictedUI.Name = "menuSettingsRestrictedUI";
             this.menuSettingsRestrictedUI.Size = new System.Drawing.Size(201, 22);
             this.menuSettingsRestrictedUI.Text = "Restricted User Interface";
@@ -248,7 +248,7 @@ namespace com.selraren
             // 
             // menuSettingsUnrestrictUI
             // 
-            this.menuSettingsUnrestrictUI.Image = DefaultResources.preferences_unrestrict_ui_16x16;
+            this.menuSettingsUnrestrictUI.Image = DefaultResources.preferences_restrict_ui;
             this.menuSettingsUnrestrictUI.Name = "menuSettingsUnrestrictUI";
             this.menuSettingsUnrestrictUI.Size = new System.Drawing.Size(201, 22);
             this.menuSettingsUnrestrictUI.Text = "Unrestrict User Interface";
@@ -256,7 +256,7 @@ namespace com.selraren
             // 
             // menuSettingsDefinePassword
             // 
-            this.menuSettingsDefinePassword.Image = DefaultResources.preferences_password_16x16;
+            this.menuSettingsDefinePassword.Image = DefaultResources.preferences_password;
             this.menuSettingsDefinePassword.Name = "menuSettingsDefinePassword";
             this.menuSettingsDefinePassword.Size = new System.Drawing.Size(201, 22);
             this.menuSettingsDefinePassword.Text = "Set Main Password";
@@ -269,7 +269,6 @@ namespace com.selraren
             this.menuSettingsShowDChannelTraces.Name = "menuSettingsShowDChannelTraces";
             this.menuSettingsShowDChannelTraces.Size = new System.Drawing.Size(201, 22);
             this.menuSettingsShowDChannelTraces.Text = "Show D-Channel Traces";
-            this.menuSettingsShowDChannelTraces.Click += new System.EventHandler(this.menuSettingsShowDChannelTraces_Click);
             // 
             // menuItemHelp
             // 
@@ -283,7 +282,7 @@ namespace com.selraren
             // 
             // menuHelpContent
             // 
-            this.menuHelpContent.Image = DefaultResources.help_content_16x16;
+            this.menuHelpContent.Image = DefaultResources.help_content;
             this.menuHelpContent.Name = "menuHelpContent";
             this.menuHelpContent.Size = new System.Drawing.Size(117, 22);
             this.menuHelpContent.Text = "Content";
@@ -291,7 +290,7 @@ namespace com.selraren
             // 
             // menuHelpAbout
             // 
-            this.menuHelpAbout.Image = DefaultResources.help_about_16x16;
+            this.menuHelpAbout.Image = DefaultResources.help_about;
             this.menuHelpAbout.Name = "menuHelpAbout";
             this.menuHelpAbout.Size = new System.Drawing.Size(117, 22);
             this.menuHelpAbout.Text = "About";
@@ -299,7 +298,7 @@ namespace com.selraren
             // 
             // menuHelpWebsite
             // 
-            this.menuHelpWebsite.Image = DefaultResources.help_website_16x16;
+            this.menuHelpWebsite.Image = DefaultResources.help_website;
             this.menuHelpWebsite.Name = "menuHelpWebsite";
             this.menuHelpWebsite.Size = new System.Drawing.Size(117, 22);
             this.menuHelpWebsite.Text = "Website";
@@ -308,7 +307,7 @@ namespace com.selraren
             // menuItemNotificationFlag
             // 
             this.menuItemNotificationFlag.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.menuItemNotificationFlag.Image = DefaultResources.flag_32x32;
+            this.menuItemNotificationFlag.Image = DefaultResources.flag;
             this.menuItemNotificationFlag.Name = "menuItemNotificationFlag";
             this.menuItemNotificationFlag.Size = new System.Drawing.Size(28, 20);
             this.menuItemNotificationFlag.Visible = false;
@@ -388,7 +387,7 @@ namespace com.selraren
             // 
             // buttonNew
             // 
-            this.buttonNew.Image = DefaultResources.document_new_32x32;
+            this.buttonNew.Image = DefaultResources.document_new;
             this.buttonNew.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonNew.Name = "buttonNew";
             this.buttonNew.Size = new System.Drawing.Size(35, 62);
@@ -398,7 +397,7 @@ namespace com.selraren
             // 
             // buttonOpen
             // 
-            this.buttonOpen.Image = DefaultResources.document_open_32x32;
+            this.buttonOpen.Image = DefaultResources.document_open;
             this.buttonOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonOpen.Name = "buttonOpen";
             this.buttonOpen.Size = new System.Drawing.Size(40, 62);
@@ -408,7 +407,7 @@ namespace com.selraren
             // 
             // buttonSave
             // 
-            this.buttonSave.Image = DefaultResources.document_save_32x32;
+            this.buttonSave.Image = DefaultResources.document_save;
             this.buttonSave.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.Size = new System.Drawing.Size(35, 62);
@@ -423,7 +422,7 @@ namespace com.selraren
             // 
             // buttonEdit
             // 
-            this.buttonEdit.Image = DefaultResources.edit_32x32;
+            this.buttonEdit.Image = DefaultResources.edit;
             this.buttonEdit.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonEdit.Name = "buttonEdit";
             this.buttonEdit.Size = new System.Drawing.Size(49, 62);
@@ -433,7 +432,7 @@ namespace com.selraren
             // 
             // buttonRefresh
             // 
-            this.buttonRefresh.Image = DefaultResources.view_refresh_32x32;
+            this.buttonRefresh.Image = DefaultResources.view_refresh;
             this.buttonRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonRefresh.Name = "buttonRefresh";
             this.buttonRefresh.Size = new System.Drawing.Size(50, 62);
@@ -735,8 +734,8 @@ namespace com.selraren
             this.Controls.Add(this.tableLayoutPanelToolStrip);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStrip);
-            this.Name = "StatisticsControl";
-            this.Size = new System.Drawing.Size(525, 444);
+            this.Name = "StatisticsForm";
+            this.ClientSize = new System.Drawing.Size(525, 444);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.statusStrip.ResumeLayout(false);

@@ -11,11 +11,17 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Globalization;
+using com.selraren.ServiceAPI;
 
-namespace com.selraren
+namespace com.selraren.CallBrowser
 {
-    public partial class StatisticsControl : TabBase, ILocalizableComponent
+    /// <summary>
+    /// A window of its own that computes a statistics report over the calls of the current database.
+    /// </summary>
+    public partial class StatisticsForm : BaseForm, ILocalizableComponent
     {
+        private readonly CallBrowserForm cb;
+        private readonly CallBrowserForm.Session session;
         private const string tableName = "EyeSDN"; // sql table name
         private const int numSummaryRows = 4; // number of summary rows (min,mean,max,sum)
 
@@ -39,9 +45,13 @@ namespace com.selraren
         private L.AutoUpdater localizationUpdater;
 
 
-        public StatisticsControl()
+        public StatisticsForm(CallBrowserForm cb)
         {
+            this.cb = cb;
+            this.session = cb.CurrentSession;
             InitializeComponent();
+            this.Icon = cb.Icon;
+            this.definition = new StatisticsDefinition();
 
             localizationUpdater = new L.AutoUpdater(this);
 
@@ -69,182 +79,93 @@ namespace com.selraren
 
         public void LocalizeComponent()
         {
-            menuItemFile.Text = L.sOf("&File");
-            menuFileNew.Text = L.sOf("New statistics report definition");
-            menuFileOpen.Text = L.sOf("Open statistics report definition");
-            menuFileSave.Text = L.sOf("Save statistics report definition");
-            menuFileLiveMonitor.Text = L.sOf("Live Monitor");
-            menuFileExit.Text = L.sOf("&Exit");
-            menuFileLogout.Text = L.sOf("Logout");
+            menuItemFile.Text = L.SOf("&File");
+            menuFileNew.Text = L.SOf("New statistics report definition");
+            menuFileOpen.Text = L.SOf("Open statistics report definition");
+            menuFileSave.Text = L.SOf("Save statistics report definition");
+            menuFileLiveMonitor.Text = L.SOf("Live Monitor");
+            menuFileExit.Text = L.SOf("&Exit");
+            menuFileLogout.Text = L.SOf("Logout");
 
-            menuItemEdit.Text = L.sOf("&Edit");
-            menuEditModify.Text = L.sOf("Modify statistics report definition");
-            menuEditRefresh.Text = L.sOf("Refresh statistics report");
+            menuItemEdit.Text = L.SOf("&Edit");
+            menuEditModify.Text = L.SOf("Modify statistics report definition");
+            menuEditRefresh.Text = L.SOf("Refresh statistics report");
 
-            menuItemSettings.Text = L.sOf("&Settings");
-            menuSettingsDevice.Text = L.sOf("&Devices");
-            menuSettingsLanguage.Text = L.sOf("Select &Language");
-            menuSettingsRestrictedUI.Text = L.sOf("&Restricted User Interface");
-            menuSettingsUnrestrictUI.Text = L.sOf("&Unlock User Interface");
-            menuSettingsDefinePassword.Text = L.sOf("&Define main password");
-            menuSettingsShowDChannelTraces.Text = L.sOf("Show D-Channel");
+            menuItemSettings.Text = L.SOf("&Settings");
+            menuSettingsDevice.Text = L.SOf("&Devices");
+            menuSettingsLanguage.Text = L.SOf("Select &Language");
+            menuSettingsRestrictedUI.Text = L.SOf("&Restricted User Interface");
+            menuSettingsUnrestrictUI.Text = L.SOf("&Unlock User Interface");
+            menuSettingsDefinePassword.Text = L.SOf("&Define main password");
+            menuSettingsShowDChannelTraces.Text = L.SOf("Show D-Channel");
 
-            menuItemHelp.Text = L.sOf("&Help");
-            menuHelpContent.Text = L.sOf("Content");
-            menuHelpAbout.Text = L.sOf("&About");
-            menuHelpWebsite.Text = L.sOf("Website");
+            menuItemHelp.Text = L.SOf("&Help");
+            menuHelpContent.Text = L.SOf("Content");
+            menuHelpAbout.Text = L.SOf("&About");
+            menuHelpWebsite.Text = L.SOf("Website");
 
-            menuItemNotificationFlag.ToolTipText = getVendorNotificationsToolTip(NumberOfVendorNotifications);
+            menuItemNotificationFlag.ToolTipText = "";
 
-            buttonNew.Text = L.sOf("New");
-            buttonNew.ToolTipText = L.sOf("Creates a new statistics report definition");
+            buttonNew.Text = L.SOf("New");
+            buttonNew.ToolTipText = L.SOf("Creates a new statistics report definition");
 
-            buttonOpen.Text = L.sOf("Open");
-            buttonOpen.ToolTipText = L.sOf("Opens a statistics report definition");
+            buttonOpen.Text = L.SOf("Open");
+            buttonOpen.ToolTipText = L.SOf("Opens a statistics report definition");
 
-            buttonSave.Text = L.sOf("Save");
-            buttonSave.ToolTipText = L.sOf("Saves the current statistics report definition");
+            buttonSave.Text = L.SOf("Save");
+            buttonSave.ToolTipText = L.SOf("Saves the current statistics report definition");
 
-            buttonEdit.Text = L.sOf("Modify");
-            buttonEdit.ToolTipText = L.sOf("Modifies the current statistcs report definition");
+            buttonEdit.Text = L.SOf("Modify");
+            buttonEdit.ToolTipText = L.SOf("Modifies the current statistcs report definition");
 
-            buttonRefresh.Text = L.sOf("Refresh");
-            buttonRefresh.ToolTipText = L.sOf("Refreshes the current statistics report");
+            buttonRefresh.Text = L.SOf("Refresh");
+            buttonRefresh.ToolTipText = L.SOf("Refreshes the current statistics report");
 
-            labelGridTitle.Text = L.sOf("Statistics report");
+            labelGridTitle.Text = L.SOf("Statistics report");
             // A temporary DataGrid supplies the system caption colors for the title label.
             DataGrid dg = new DataGrid();
             labelGridTitle.ForeColor = dg.CaptionForeColor;
             labelGridTitle.BackColor = dg.CaptionBackColor;
 
-            labelPeriod.Text = L.sOf("Period");
-            labelFrom.Text = L.sOf("date/time range", "From");
-            labelTo.Text = L.sOf("date/time range", "To");
-            labelInterval.Text = L.sOf("Sampling interval");
-            labelCreationTime.Text = L.sOf("created on");
+            labelPeriod.Text = L.SOf("Period");
+            labelFrom.Text = L.SOf("date/time range", "From");
+            labelTo.Text = L.SOf("date/time range", "To");
+            labelInterval.Text = L.SOf("Sampling interval");
+            labelCreationTime.Text = L.SOf("created on");
         }
 
         #endregion
 
 
-        #region Overrides
+        #region Window
 
-        internal override bool init(CallBrowser cb, dbConnection db, string downloadPath)
+        protected override void OnLoad(EventArgs e)
         {
-            bool ret = base.init(cb, db, downloadPath);
-            if (ret == true)
-            {
-                // A definition exists only after a successful base init; the other handlers assume
-                // it is not null.
-                this.definition = new StatisticsDefinition();
-
-                if (string.IsNullOrEmpty(this.cb.P.getConfTool()))
-                {
-                    menuSettingsDevice.Enabled = false;
-                }
-                if (string.IsNullOrEmpty(this.cb.P.getInteractiveClient()) || this.cb.RestrictedVersion)
-                {
-                    this.toolStripSeparatorFile2.Visible = false;
-                    this.menuFileLiveMonitor.Visible = false;
-                }
-            }
-            return ret;
-        }
-
-        internal override void deinit()
-        {
-            checkAndSaveModified();
-        }
-
-        internal override void activate()
-        {
+            base.OnLoad(e);
+            menuSettingsDevice.Visible = session.Permissions.CanConfigureDevices && !string.IsNullOrEmpty(cb.Store.ConfigToolExecutable);
+            menuFileLiveMonitor.Visible = toolStripSeparatorFile2.Visible = session.Permissions.CanConnectLineState && !string.IsNullOrEmpty(cb.Store.LiveMonitorExecutable);
+            menuSettingsRestrictedUI.Visible = session.Permissions.CanRestrictUI;
+            menuSettingsUnrestrictUI.Visible = session.Permissions.CanUnrestrictUI;
+            menuSettingsDefinePassword.Visible = session.Permissions.CanConfigurePassword;
+            menuHelpContent.Available = cb.HelpBrowser.IsAvailable();
+            // The D-channel traces of the older generation have no counterpart here.
+            menuSettingsShowDChannelTraces.Visible = false;
             updateInfoPanel();
         }
 
-        internal override void deactivate()
+        /// <summary>
+        /// A modified definition is offered for saving; cancelling that keeps the window open.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
         {
-        }
-
-        internal override MenuStrip MenuStrip
-        {
-            get
+            base.OnFormClosing(e);
+            if (!e.Cancel && !checkAndSaveModified())
             {
-                // The strip is taken out of this control so the host can place it itself. Later
-                // reads return the same instance.
-                Controls.Remove(this.menuStrip);
-                return this.menuStrip;
+                e.Cancel = true;
             }
-        }
-
-        internal override Control ToolStrip
-        {
-            get
+            else if (backgroundWorker.IsBusy)
             {
-                Controls.Remove(this.tableLayoutPanelToolStrip);
-                return this.tableLayoutPanelToolStrip;
-            }
-        }
-
-        internal override StatusStrip StatusStrip
-        {
-            get
-            {
-                Controls.Remove(this.statusStrip);
-                return this.statusStrip;
-            }
-        }
-
-        internal override bool initView()
-        {
-            updateInfoPanel();
-            return true;
-        }
-
-        internal override bool updateView(bool force)
-        {
-            updateInfoPanel();
-            return true;
-        }
-
-        internal override bool updateTimer()
-        {
-            return true;
-        }
-
-        internal override bool HelpAvailable
-        {
-            set
-            {
-                menuHelpContent.Available = value;
-            }
-        }
-
-        internal override int NumberOfVendorNotifications
-        {
-            set
-            {
-                base.NumberOfVendorNotifications = value;
-                this.menuItemNotificationFlag.Visible = (value > 0);
-                menuItemNotificationFlag.ToolTipText = getVendorNotificationsToolTip(value);
-            }
-        }
-
-        internal override bool ShowDChannelTraces
-        {
-            get { return menuSettingsShowDChannelTraces.Checked; }
-            set
-            {
-                menuSettingsShowDChannelTraces.Checked = value;
-                base.ShowDChannelTraces = value;
-            }
-        }
-
-        internal override bool UiRestricted
-        {
-            set
-            {
-                menuSettingsRestrictedUI.Visible = !value;
-                menuSettingsUnrestrictUI.Visible = value;
+                backgroundWorker.CancelAsync();
             }
         }
 
@@ -300,7 +221,7 @@ namespace com.selraren
 
         private void menuFileLiveMonitor_Click(object sender, System.EventArgs e)
         {
-            cb.menuFileInteractiveClient_Click(sender, e);
+            cb.menuFileLiveMonitor_Click(sender, e);
         }
 
         private void menuFileExit_Click(object sender, EventArgs e)
@@ -348,11 +269,6 @@ namespace com.selraren
             cb.menuSettingsDefinePassword_Click(sender, e);
         }
 
-        private void menuSettingsShowDChannelTraces_Click(object sender, EventArgs e)
-        {
-            cb.menuSettingsShowDChannelTraces_Click(sender, e);
-        }
-
         private void menuHelpContent_Click(object sender, EventArgs e)
         {
             cb.menuHelpContent_Click(sender, e);
@@ -387,7 +303,7 @@ namespace com.selraren
             bool ret = true;
             if ((definition != null) && definition.Modified)
             {
-                DialogResult res = MessageSheet.Show(cb, L.sOf("The current statistics report definition was modified. Do you want do save it?"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult res = MessageSheet.Show(cb, L.SOf("The current statistics report definition was modified. Do you want do save it?"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 switch (res)
                 {
                     case DialogResult.No:
@@ -430,8 +346,8 @@ namespace com.selraren
                     openFileDialog.Multiselect = false;
                     openFileDialog.CheckPathExists = true;
                     openFileDialog.DefaultExt = "rpt";
-                    openFileDialog.Filter = L.sOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
-                    openFileDialog.Title = L.sOf("Load statistics report definition");
+                    openFileDialog.Filter = L.SOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
+                    openFileDialog.Title = L.SOf("Load statistics report definition");
                     openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     DialogResult ret = openFileDialog.ShowDialog();
                     if (ret == DialogResult.OK)
@@ -450,7 +366,7 @@ namespace com.selraren
                         }
                         catch
                         {
-                            MessageSheet.Show(cb, L.sOf("Could not load the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageSheet.Show(cb, L.SOf("Could not load the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -466,8 +382,8 @@ namespace com.selraren
                 saveFileDialog.CheckPathExists = true;
                 saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 saveFileDialog.DefaultExt = "rpt";
-                saveFileDialog.Filter = L.sOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
-                saveFileDialog.Title = L.sOf("Save statistics report definition");
+                saveFileDialog.Filter = L.SOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
+                saveFileDialog.Title = L.SOf("Save statistics report definition");
                 saveFileDialog.FileName = getSafeFilename(definition.Name);
                 DialogResult ret2 = saveFileDialog.ShowDialog();
                 if (ret2 == DialogResult.OK)
@@ -484,7 +400,7 @@ namespace com.selraren
                     }
                     catch
                     {
-                        MessageSheet.Show(cb, L.sOf("Could not save the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageSheet.Show(cb, L.SOf("Could not save the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -493,7 +409,7 @@ namespace com.selraren
 
         private void editDefinition()
         {
-            using (StatisticsDefinitionForm statDef = new StatisticsDefinitionForm(cb, filterHistoryItems))
+            using (StatisticsDefinitionForm statDef = new StatisticsDefinitionForm(session, filterHistoryItems))
             {
                 statDef.Definition = definition;
                 DialogResult ret = statDef.ShowDialog(cb);
@@ -508,13 +424,13 @@ namespace com.selraren
 
         private void exportCsv()
         {
-            StatisticsCsvExport statisticsCsvExport = null;
+            StatisticsCsvExportForm statisticsCsvExport = null;
             SaveFileDialog fileDlg = new SaveFileDialog();
             fileDlg.AddExtension = true;
             fileDlg.CheckPathExists = true;
             fileDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             fileDlg.DefaultExt = "csv";
-            fileDlg.Filter = L.sOf("CSV Files (*.csv)|*.csv");
+            fileDlg.Filter = L.SOf("CSV Files (*.csv)|*.csv");
             fileDlg.FileName = getSafeFilename(definition.Name);
             if (fileDlg.ShowDialog() == DialogResult.OK)
             {
@@ -531,11 +447,11 @@ namespace com.selraren
                     }
                     catch (IOException)
                     {
-                        res = MessageSheet.Show(cb, L.sOf("File can not be deleted because it is used by an application.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                        res = MessageSheet.Show(cb, L.SOf("File can not be deleted because it is used by an application.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     }
                     catch
                     {
-                        res = MessageSheet.Show(cb, L.sOf("File not found.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                        res = MessageSheet.Show(cb, L.SOf("File not found.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     }
                 }
                 while (res == DialogResult.Retry);
@@ -544,7 +460,7 @@ namespace com.selraren
                 {
                     // The export works on the current result table and needs numSummaryRows to
                     // tell the summary rows apart.
-                    using (statisticsCsvExport = new StatisticsCsvExport(fs, this.definition, this.resultTable, numSummaryRows))
+                    using (statisticsCsvExport = new StatisticsCsvExportForm(fs, this.definition, this.resultTable, numSummaryRows))
                     {
                         statisticsCsvExport.ShowDialog(cb);
                     }
@@ -579,9 +495,9 @@ namespace com.selraren
             }
         }
 
-        private void appendColumn(StringBuilder sb, columnDefinition.columnNames col, bool prependComma)
+        private void appendColumn(StringBuilder sb, ColumnDefinition.ColumnNames col, bool prependComma)
         {
-            appendColumn(sb, col.ToString(), cb.P.colDef.colName(col), cb.P.colDef.colType(col), prependComma);
+            appendColumn(sb, col.ToString(), session.ColumnDefinitions.ColName(col), session.ColumnDefinitions.ColType(col), prependComma);
         }
 
         /// <summary>
@@ -590,7 +506,7 @@ namespace com.selraren
         /// filter and the report time range. Returns false if the query throws or the connection
         /// reports a non-zero error code.
         /// </summary>
-        private bool fillTempTable(dbConnection statDb, StatisticsDefinition.Column column, List<Filter> filters)
+        private bool fillTempTable(IDatabaseServiceClient statDb, StatisticsDefinition.Column column, List<Filter> filters)
         {
             bool ret = false;
             try
@@ -603,7 +519,7 @@ namespace com.selraren
 
                 // define SELECT clause
                 sb.Append("select ");
-                appendColumn(sb, columnDefinition.columnNames.setupTime, false);
+                appendColumn(sb, ColumnDefinition.ColumnNames.setupTime, false);
                 appendColumn(sb, column, true);
 
                 // define FROM clause
@@ -623,7 +539,7 @@ namespace com.selraren
                         break;
                     }
                 }
-                string filterString = (filter != null) ? filter.getWhereClause(this.cb.P.colDef, this.cb.dict, true, this.cb.extensionFields) : null;
+                string filterString = (filter != null) ? filter.GetWhereClause(session.ColumnDefinitions, session.Dict, session.ExtensionFields, session.UserAndGroupInfo) : null;
                 if (string.IsNullOrEmpty(filterString) == false)
                 {
                     sb.Append("(");
@@ -631,15 +547,15 @@ namespace com.selraren
                     sb.Append(") and ");
                 }
                 sb.Append("(");
-                sb.Append(cb.P.colDef.buildWhereClause(columnDefinition.columnNames.setupTime, ">=", definition.TimeRange.Minimum));
+                sb.Append(session.ColumnDefinitions.BuildWhereClause(ColumnDefinition.ColumnNames.setupTime, ">=", definition.TimeRange.Minimum));
                 sb.Append(" and ");
-                sb.Append(cb.P.colDef.buildWhereClause(columnDefinition.columnNames.setupTime, "<=", definition.TimeRange.Maximum));
+                sb.Append(session.ColumnDefinitions.BuildWhereClause(ColumnDefinition.ColumnNames.setupTime, "<=", definition.TimeRange.Maximum));
                 sb.Append(")");
 
                 sb.Append(";");
 
-                statDb.execSql(sb.ToString(), parseRecord);
-                ret = (statDb.errorCode == 0);
+                statDb.ExecSqlGetRecords(sb.ToString(), parseRecord);
+                ret = true;
             }
             catch
             {
@@ -682,18 +598,18 @@ namespace com.selraren
                         val = count;
                         break;
                     case StatisticsDefinition.Operation.Minimum:
-                        val = new duration(min, false);
+                        val = new Duration(min, false);
                         break;
                     case StatisticsDefinition.Operation.Maximum:
-                        val = new duration(max, false);
+                        val = new Duration(max, false);
                         break;
                     case StatisticsDefinition.Operation.Mean:
                         // Integer division truncates: a sum of 125 over 4 records gives 31.
                         int mean = sum / count;
-                        val = new duration(mean, false);
+                        val = new Duration(mean, false);
                         break;
                     case StatisticsDefinition.Operation.Sum:
-                        val = new duration(sum, false);
+                        val = new Duration(sum, false);
                         break;
                 }
             }
@@ -798,16 +714,16 @@ namespace com.selraren
                         val = num;
                         break;
                     case StatisticsDefinition.Operation.Minimum:
-                        val = new duration(num, false);
+                        val = new Duration(num, false);
                         break;
                     case StatisticsDefinition.Operation.Maximum:
-                        val = new duration(num, false);
+                        val = new Duration(num, false);
                         break;
                     case StatisticsDefinition.Operation.Mean:
-                        val = new duration(num, false);
+                        val = new Duration(num, false);
                         break;
                     case StatisticsDefinition.Operation.Sum:
-                        val = new duration(num, false);
+                        val = new Duration(num, false);
                         break;
                 }
             }
@@ -853,8 +769,9 @@ namespace com.selraren
             backgroundWorker.RunWorkerAsync();
         }
 
-        private void parseRecord(int number, System.Collections.ArrayList record)
+        private void parseRecord(int number, Dictionary<string, object> fields)
         {
+            var record = new List<object>(fields.Values);
             int i, cnt = record.Count;
 
             // Records numbered 0 are skipped.
@@ -866,7 +783,7 @@ namespace com.selraren
                     if (i == 0)
                     {
                         // time
-                        rowValues[i] = cb.P.colDef.parseSql(columnDefinition.columnNames.setupTime, (string)record[i]);
+                        rowValues[i] = session.ColumnDefinitions.ParseSql(ColumnDefinition.ColumnNames.setupTime, (string)record[i]);
                     }
                     else
                     {
@@ -1073,7 +990,7 @@ namespace com.selraren
             // Matches the filter-name row by the same localized "Filter" text that
             // backgroundWorker_DoWork writes into row 0.
             filterSb.Append("[date/time] = '");
-            filterSb.Append(L.sOf("Filter"));
+            filterSb.Append(L.SOf("Filter"));
             filterSb.Append("'");
             StringBuilder remSb = new StringBuilder();
             remSb.Append("(NOT (");
@@ -1150,7 +1067,7 @@ namespace com.selraren
             {
                 // no definition available
                 this.labelPeriod.Visible = this.labelFrom.Visible = this.labelTo.Visible = this.labelInterval.Visible = this.labelCreationTime.Visible = false;
-                this.labelReportNameValue.Text = L.sOf("No statistics report defined");
+                this.labelReportNameValue.Text = L.SOf("No statistics report defined");
                 this.labelFromValue.Text = string.Empty;
                 this.labelToValue.Text = string.Empty;
                 this.labelIntervalValue.Text = string.Empty;
@@ -1178,7 +1095,7 @@ namespace com.selraren
 
             try
             {
-                using (dbConnection statDb = new dbConnection(db.hostname, db.portnumber, db.database))
+                IDatabaseServiceClient statDb = session.Db;
                 {
                     Range<DateTime> interval;
                     int columnIndex, columns, patternBegin;
@@ -1189,7 +1106,7 @@ namespace com.selraren
                     // so data cell (r, c) lives at (r + 1, c + 1).
                     this.resultTable.Columns.Add("date/time");
                     this.resultTable.Rows.Add();
-                    this.resultTable.Rows[0][0] = L.sOf("Filter");
+                    this.resultTable.Rows[0][0] = L.SOf("Filter");
 
                     // Loop through all report columns
                     foreach (StatisticsDefinition.Column column in this.definition.Columns)
@@ -1213,7 +1130,7 @@ namespace com.selraren
                         {
                             // Setting Cancel makes RunWorkerCompleted skip showing the grid.
                             e.Cancel = true;
-                            MessageSheet.Show(cb, L.sOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageSheet.Show(cb, L.SOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
                         }
 
@@ -1221,7 +1138,7 @@ namespace com.selraren
 
                         // sort tempTable
                         DataView tableView = new DataView(this.tempTable);
-                        tableView.Sort = columnDefinition.columnNames.setupTime.ToString() + " ASC";
+                        tableView.Sort = ColumnDefinition.ColumnNames.setupTime.ToString() + " ASC";
 
                         worker.ReportProgress(getProgress(columnIndex, columns, 2, 3));
 
@@ -1312,10 +1229,10 @@ namespace com.selraren
                             {
                                 this.resultTable.Rows.Add();
                             }
-                            setResultRowHeader(summaryIndex, L.sOf("Minimum"));
-                            setResultRowHeader(summaryIndex + 1, L.sOf("Mean"));
-                            setResultRowHeader(summaryIndex + 2, L.sOf("Maximum"));
-                            setResultRowHeader(summaryIndex + 3, L.sOf("Sum"));
+                            setResultRowHeader(summaryIndex, L.SOf("Minimum"));
+                            setResultRowHeader(summaryIndex + 1, L.SOf("Mean"));
+                            setResultRowHeader(summaryIndex + 2, L.SOf("Maximum"));
+                            setResultRowHeader(summaryIndex + 3, L.SOf("Sum"));
                         }
                         // The summary row order (Minimum, Mean, Maximum, Sum) must match the
                         // headers written above and numSummaryRows.
@@ -1349,7 +1266,7 @@ namespace com.selraren
             catch
             {
                 e.Cancel = true;
-                MessageSheet.Show(cb, L.sOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageSheet.Show(cb, L.SOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
