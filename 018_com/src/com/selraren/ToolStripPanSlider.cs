@@ -5,7 +5,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-namespace com.selraren
+namespace com.selraren.CallBrowser
 {
     /// <summary>
     /// Hosts a PanSlider on a ToolStrip or StatusStrip and relays its PanChanged.
