@@ -3484,7 +3484,7 @@ namespace com.selraren.CallBrowser
       buttonOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonOpen.Name = "buttonOpen";
       buttonOpen.Size = new System.Drawing.Size(40, 45);
-      buttonOpen.SizeType = ToolStripItemSizeType.Large;
+      buttonOpen.SizeType = ToolStripItemSizeType.Equalized;
       buttonOpen.Text = "Open";
       buttonOpen.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonOpen.Click += new System.EventHandler(buttonOpen_Click);
@@ -3512,7 +3512,7 @@ namespace com.selraren.CallBrowser
       coloredHistoryButtonFilter.RemoveCurrentItemText = "Remove";
       coloredHistoryButtonFilter.ShowColors = false;
       coloredHistoryButtonFilter.Size = new System.Drawing.Size(78, 45);
-      coloredHistoryButtonFilter.SizeType = ToolStripItemSizeType.Large;
+      coloredHistoryButtonFilter.SizeType = ToolStripItemSizeType.Equalized;
       coloredHistoryButtonFilter.Text = "New item";
       coloredHistoryButtonFilter.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       coloredHistoryButtonFilter.DefaultObjectChanged += coloredHistoryButtonFilter_DefaultObjectChanged;
@@ -3527,7 +3527,7 @@ namespace com.selraren.CallBrowser
       buttonArchive.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonArchive.Name = "buttonArchive";
       buttonArchive.Size = new System.Drawing.Size(48, 45);
-      buttonArchive.SizeType = ToolStripItemSizeType.Large;
+      buttonArchive.SizeType = ToolStripItemSizeType.Equalized;
       buttonArchive.Text = "Archive";
       buttonArchive.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonArchive.Click += new System.EventHandler(buttonArchive_Click);
@@ -3538,7 +3538,7 @@ namespace com.selraren.CallBrowser
       buttonDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonDelete.Name = "buttonDelete";
       buttonDelete.Size = new System.Drawing.Size(44, 45);
-      buttonDelete.SizeType = ToolStripItemSizeType.Large;
+      buttonDelete.SizeType = ToolStripItemSizeType.Equalized;
       buttonDelete.Text = "Delete";
       buttonDelete.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonDelete.Click += new System.EventHandler(buttonDelete_Click);
@@ -3549,7 +3549,7 @@ namespace com.selraren.CallBrowser
       buttonAuto.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonAuto.Name = "buttonAuto";
       buttonAuto.Size = new System.Drawing.Size(82, 45);
-      buttonAuto.SizeType = ToolStripItemSizeType.Large;
+      buttonAuto.SizeType = ToolStripItemSizeType.Equalized;
       buttonAuto.Text = "Refresh mode";
       buttonAuto.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonAuto.Click += new System.EventHandler(buttonAuto_Click);
@@ -3560,7 +3560,7 @@ namespace com.selraren.CallBrowser
       buttonMail.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonMail.Name = "buttonMail";
       buttonMail.Size = new System.Drawing.Size(33, 45);
-      buttonMail.SizeType = ToolStripItemSizeType.Large;
+      buttonMail.SizeType = ToolStripItemSizeType.Equalized;
       buttonMail.Text = "Mail";
       buttonMail.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonMail.Click += new System.EventHandler(buttonMail_Click);
@@ -3614,7 +3614,7 @@ namespace com.selraren.CallBrowser
       buttonStatistics.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonStatistics.Name = "buttonStatistics";
       buttonStatistics.Size = new System.Drawing.Size(56, 45);
-      buttonStatistics.SizeType = ToolStripItemSizeType.Large;
+      buttonStatistics.SizeType = ToolStripItemSizeType.Equalized;
       buttonStatistics.Text = "Statistics";
       buttonStatistics.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonStatistics.Click += new System.EventHandler(buttonStatistics_Click);

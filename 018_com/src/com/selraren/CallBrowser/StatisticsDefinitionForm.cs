@@ -474,7 +474,7 @@ namespace com.selraren.CallBrowser
             this.columnHeaderField = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderFilter = new System.Windows.Forms.ColumnHeader();
             this.groupBoxPeriod = new ThemedGroupBox();
-            this.dateTimeRangeControl = new com.selraren.CallBrowser.DateTimeRangeControl();
+            this.dateTimeRangeControl = new DateTimeRangeControl();
             this.groupBoxInterval = new ThemedGroupBox();
             this.tableLayoutPanelInterval = new System.Windows.Forms.TableLayoutPanel();
             this.radioButtonHourly = new ThemedRadioButton();
