@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using L = com.selraren.LocalizationHelpers;
+using L = com.selraren.L;
 using com.selraren.ServiceAPI;
 
 namespace com.selraren {
@@ -145,7 +145,7 @@ namespace com.selraren {
 					if (expression.DateToActive) { return false; }
 					if (expression.TimeFromActive) { return false; }
 					if (expression.TimeToActive) { return false; }
-					if (expression.CallDir != ServiceAPI.CallOrigination.Direction.both) { return false; }
+					if (expression.CallDir != ServiceAPI.CallOrigination.Direction.All) { return false; }
 				}
 				return true;
 			}
