@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using com.selraren;
+using com.selraren.CallBrowser;
+using selraren.Tests.RecordingServer;
+
+namespace selraren.Tests.CallBrowser
+{
+    /// <summary>
+    /// One run of the Call Browser against the recording-server stand-in: a server with a device,
+    /// the user's settings and stored credentials in a temporary folder, and the main window on a
+    /// thread of its own.
+    /// </summary>
+    public sealed class CallBrowserRun : IDisposable
+    {
+        public RecordingServerFixture Server { get; }
+        public UiThread Ui { get; } = new UiThread();
+        public CallBrowserForm Form { get; private set; }
+        public string Home { get; }
+
+        /// <summary>
+        /// VersionInfo describes the entry assembly, which the test host does not set: it is
+        /// pointed at the program as a real start would.
+        /// </summary>
+        static CallBrowserRun()
+        {
+            typeof(VersionInfo).GetField("assembly", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, typeof(CallBrowserForm).Assembly);
+        }
+
+        public CallBrowserRun()
+        {
+            Home = Path.Combine(Path.GetTempPath(), "callbrowser-test-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            Server = new RecordingServerFixture("4SM00001");
+        }
+
+        /// <summary>
+        /// The port the user gives: the database port, one above the server's base port.
+        /// </summary>
+        public string UserPort => (Server.Port + 1).ToString();
+
+        /// <summary>
+        /// Remembers the admin's password as a user who ticked "save password" would have.
+        /// </summary>
+        public void StoreAdminCredential()
+        {
+            new AuthenticationManager(null, null).UpdateStoredCredential(Server.Host, Server.AdminCredential, true);
+        }
+
+        /// <summary>
+        /// A stored call: a connected inbound call with a one-second recording.
+        /// </summary>
+        public void AddCall(ulong uid, string calling, string called, Dictionary<string, object> more = null, byte[] recording = null)
+        {
+            var row = new Dictionary<string, object>
+            {
+                ["uid"] = uid, ["name"] = "Line 1", ["serial"] = "4SM00001", ["port"] = 1,
+                ["callingParty"] = calling, ["calledParty"] = called,
+                ["setupTime"] = DateTime.UtcNow.AddMinutes(-(int)uid).ToString("yyyy-MM-dd HH:mm:ss"),
+                ["connectTimeMs"] = 2000, ["disconnectTimeMs"] = 3000 + 1000 * (int)uid, ["origination"] = 1,
+                ["sampleCount"] = 8000, ["obift"] = 2, ["callType"] = "v",
+            };
+            if (more != null)
+            {
+                foreach (var pair in more)
+                {
+                    row[pair.Key] = pair.Value;
+                }
+            }
+            Server.AddCall(row, recording ?? Wav(1));
+        }
+
+        /// <summary>
+        /// A 16-bit mono PCM WAV file of a 440 Hz tone at 8000 Hz.
+        /// </summary>
+        public static byte[] Wav(double seconds)
+        {
+            int samples = (int)(8000 * seconds);
+            using (var stream = new MemoryStream())
+            using (var writer = new BinaryWriter(stream))
+            {
+                writer.Write(new[] { (byte)'R', (byte)'I', (byte)'F', (byte)'F' });
+                writer.Write(36 + 2 * samples);
+                writer.Write(new[] { (byte)'W', (byte)'A', (byte)'V', (byte)'E', (byte)'f', (byte)'m', (byte)'t', (byte)' ' });
+                writer.Write(16);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(8000);
+                writer.Write(16000);
+                writer.Write((short)2);
+                writer.Write((short)16);
+                writer.Write(new[] { (byte)'d', (byte)'a', (byte)'t', (byte)'a' });
+                writer.Write(2 * samples);
+                for (int i = 0; i < samples; i++)
+                {
+                    writer.Write((short)(8000 * Math.Sin(2 * Math.PI * 440 * i / 8000)));
+                }
+                writer.Flush();
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Opens the main window with the command line and waits until it is logged in.
+        /// </summary>
+        public CallBrowserForm Start(params string[] args)
+        {
+            // The log-in runs while the window loads and may show dialogs, so Show is not waited for.
+            Form = Ui.Invoke(() => new CallBrowserForm(args));
+            Ui.Post(() => Form.Show());
+            Ui.WaitFor(() => Form.CurrentSession != null && Form.CurrentSession.Timer.Enabled, "the log-in");
+            return Form;
+        }
+
+        public RecordingsControl Recordings => Get<RecordingsControl>(Form, "recordingsControl");
+
+        public DataGridView Grid => Get<DataGridView>(Recordings, "dataGridView");
+
+        /// <summary>
+        /// A private field of one of the program's objects, such as a control of a form.
+        /// </summary>
+        public static T Get<T>(object owner, string field)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (info != null)
+                {
+                    return (T)info.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        /// <summary>
+        /// Calls a private method of one of the program's objects, such as an event handler.
+        /// </summary>
+        public static object Call(object owner, string method, params object[] args)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var info = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (info != null)
+                {
+                    return info.Invoke(owner, args);
+                }
+            }
+            throw new MissingMethodException(owner.GetType().Name, method);
+        }
+
+        public void Dispose()
+        {
+            Ui.Dispose();
+            Server.Dispose();
+            try
+            {
+                Directory.Delete(Home, true);
+            }
+            catch
+            {
+            }
+        }
+    }
+}

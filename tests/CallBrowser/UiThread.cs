@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace selraren.Tests.CallBrowser
+{
+    /// <summary>
+    /// A thread with a Windows Forms message loop (DISPLAY must name an X server, e.g. Xvfb :99),
+    /// on which the tests create and drive the program's windows as a user would.
+    /// </summary>
+    public sealed class UiThread : IDisposable
+    {
+        private readonly Thread thread;
+        private Control marshal;
+
+        public UiThread()
+        {
+            using (var ready = new ManualResetEventSlim())
+            {
+                thread = new Thread(() =>
+                {
+                    marshal = new Control();
+                    marshal.CreateControl();
+                    var handle = marshal.Handle;
+                    ready.Set();
+                    Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.Wait();
+            }
+        }
+
+        public T Invoke<T>(Func<T> function)
+        {
+            return (T)marshal.Invoke(function);
+        }
+
+        public void Invoke(Action action)
+        {
+            marshal.Invoke(action);
+        }
+
+        /// <summary>
+        /// Runs the action on the message loop without waiting for it, as for a modal dialog.
+        /// </summary>
+        public void Post(Action action)
+        {
+            marshal.BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// Waits until the condition, checked on the message loop, holds; fails after the timeout.
+        /// </summary>
+        public void WaitFor(Func<bool> condition, string what, int timeoutMs = 20000)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (!Invoke(condition))
+            {
+                if (DateTime.UtcNow > end)
+                {
+                    var open = Invoke(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+                    throw new TimeoutException("waited in vain for " + what + "; open windows: " + open);
+                }
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// The open window of type T, once it is shown.
+        /// </summary>
+        public T WaitForForm<T>(int timeoutMs = 20000) where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name, timeoutMs);
+            return form;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Invoke(() =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        form.Dispose();
+                    }
+                    Application.ExitThread();
+                });
+            }
+            catch
+            {
+            }
+            thread.Join(5000);
+        }
+    }
+}
