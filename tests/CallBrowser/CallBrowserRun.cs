@@ -116,6 +116,46 @@ namespace selraren.Tests.CallBrowser
             return Form;
         }
 
+        /// <summary>
+        /// Makes the call with this uid the current row of the list, as a click on it would.
+        /// </summary>
+        public void Select(ulong uid)
+        {
+            Ui.WaitFor(() => RowOf(uid) >= 0, "call " + uid + " in the list");
+            Ui.Invoke(() =>
+            {
+                Grid.ClearSelection();
+                var row = Grid.Rows[RowOf(uid)];
+                Grid.CurrentCell = row.Cells[1];
+                row.Selected = true;
+            });
+        }
+
+        /// <summary>
+        /// The list row that shows the call with this uid, or -1.
+        /// </summary>
+        public int RowOf(ulong uid)
+        {
+            var listGrid = Get<ListGrid>(Recordings, "listGrid");
+            var rowObject = typeof(ListGrid).GetMethod("GetRowObject", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataGridViewRow), typeof(string), typeof(bool) }, null);
+            for (int i = 0; i < Grid.RowCount; i++)
+            {
+                if (Equals(rowObject.Invoke(listGrid, new object[] { Grid.Rows[i], "uid", false }), uid))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Clicks a button or menu item of the recordings tab; dialogs it opens stay open.
+        /// </summary>
+        public void Click(string item)
+        {
+            Ui.Post(() => Get<ToolStripItem>(Recordings, item).PerformClick());
+        }
+
         public RecordingsControl Recordings => Get<RecordingsControl>(Form, "recordingsControl");
 
         public DataGridView Grid => Get<DataGridView>(Recordings, "dataGridView");

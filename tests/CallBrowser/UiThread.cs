@@ -78,6 +78,21 @@ namespace selraren.Tests.CallBrowser
             return form;
         }
 
+        /// <summary>
+        /// Answers the modal dialog of type T that is open now: fill sets its controls, then it
+        /// closes with result, as a click on that button would.
+        /// </summary>
+        public void Answer<T>(DialogResult result, Action<T> fill = null) where T : Form
+        {
+            var form = WaitForForm<T>();
+            Invoke(() =>
+            {
+                fill?.Invoke(form);
+                form.DialogResult = result;
+            });
+            WaitFor(() => !form.Visible, typeof(T).Name + " to close");
+        }
+
         public void Dispose()
         {
             try
