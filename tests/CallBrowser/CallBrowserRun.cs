@@ -105,6 +105,51 @@ namespace selraren.Tests.CallBrowser
         }
 
         /// <summary>
+        /// The recording encrypted with the passphrase as the recording server stores it: the
+        /// audio data RC4-encrypted (020's Vaw, whose decryption is its own inverse).
+        /// </summary>
+        public static byte[] Encrypt(byte[] wav, string passphrase)
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                using (var reader = new BinaryReader(new MemoryStream(wav)))
+                {
+                    new com.selraren.ServiceAPI.Vaw(passphrase).VawDecryptLifeStream(reader, file, wav.Length, out _);
+                }
+                return File.ReadAllBytes(file);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// The fingerprint of a recording: the MD5 of its audio data, as hexadecimal text.
+        /// </summary>
+        public static string Fingerprint(byte[] wav)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(wav, 44, wav.Length - 44)).Replace("-", "").ToLower();
+            }
+        }
+
+        /// <summary>
+        /// Puts stubs/play first on the search path, for a machine without a sound device.
+        /// </summary>
+        public static void UsePlayWithoutSoundDevice()
+        {
+            var play = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "play"));
+            var path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.StartsWith(play))
+            {
+                Environment.SetEnvironmentVariable("PATH", play + Path.PathSeparator + path);
+            }
+        }
+
+        /// <summary>
         /// Opens the main window with the command line and waits until it is logged in.
         /// </summary>
         public CallBrowserForm Start(params string[] args)

@@ -65,5 +65,70 @@ namespace selraren.Tests.CallBrowser
                 Assert.Equal("1", run.Server.Query("select uid from EyeSDN").Rows.Single()[0].ToString());
             }
         }
+
+        [Fact]
+        public void PlaysTheSelectedCallAndPausesItWithTheSameButton()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                CallBrowserRun.UsePlayWithoutSoundDevice();
+                run.AddCall(1, "100", "200", recording: CallBrowserRun.Wav(20));
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+                var player = CallBrowserRun.Get<IAudioPlayer>(run.Recordings, "audioPlayer");
+                var button = CallBrowserRun.Get<ToolStripItem>(run.Recordings, "buttonOpen");
+
+                run.Select(1);
+                run.Click("buttonOpen");
+                run.Ui.WaitFor(() => player.Active && button.Text == "Pause", "the recording playing");
+
+                run.Click("buttonOpen");
+                run.Ui.WaitFor(() => !player.Active && button.Text == "Play", "playback paused");
+            }
+        }
+
+        [Fact]
+        public void EditsTheCallersNameAndTheCommentOfTheSelectedCall()
+        {
+            using (var run = Started(1))
+            {
+                run.Select(1);
+                run.Click("menuEditEdit");
+                var editor = CallBrowserRun.Get<RecordEditingControl>(run.Recordings, "recordEditingControl");
+                run.Ui.WaitFor(() => editor.Visible, "the editing panel");
+                run.Ui.Invoke(() =>
+                {
+                    CallBrowserRun.Get<TextBox>(editor, "textBoxNameCallingParty").Text = "Alice";
+                    CallBrowserRun.Get<TextBox>(editor, "textBoxComment").Text = "called back";
+                    CallBrowserRun.Call(editor, "buttonApply_Click", editor, EventArgs.Empty);
+                });
+
+                var row = run.Server.Query("select callingPartyName, comment from EyeSDN where uid = 1").Rows.Single();
+                Assert.Equal(new[] { "Alice", "called back" }, row);
+            }
+        }
+
+        [Fact]
+        public void DecryptsWithThePassphraseAskedForAgainAfterAWrongOneAndChecksTheFingerprint()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                CallBrowserRun.UsePlayWithoutSoundDevice();
+                var audio = CallBrowserRun.Wav(1);
+                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["obift"] = 10 | 1 << 8, ["fingerPrint"] = CallBrowserRun.Fingerprint(audio) },
+                    CallBrowserRun.Encrypt(audio, "secret"));
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+
+                run.Select(1);
+                run.Click("buttonOpen");
+                run.Ui.Click<PasswordForm>("buttonOK", f => CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "wrong");
+                run.Ui.Answer<MessageSheet>(DialogResult.Retry);
+                run.Ui.Click<PasswordForm>("buttonOK", f => CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "secret");
+
+                var state = CallBrowserRun.Get<ToolStripItem>(run.Recordings, "toolStripStatusLabelFingerprint");
+                run.Ui.WaitFor(() => state.ToolTipText == "The fingerprint check of the audio data was successful.", "the fingerprint check");
+            }
+        }
     }
 }

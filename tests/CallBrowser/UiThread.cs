@@ -93,6 +93,19 @@ namespace selraren.Tests.CallBrowser
             WaitFor(() => !form.Visible, typeof(T).Name + " to close");
         }
 
+        /// <summary>
+        /// Fills the open dialog of type T and clicks its button of that field name.
+        /// </summary>
+        public void Click<T>(string button, Action<T> fill = null) where T : Form
+        {
+            var form = WaitForForm<T>();
+            Invoke(() =>
+            {
+                fill?.Invoke(form);
+                CallBrowserRun.Get<Button>(form, button).PerformClick();
+            });
+        }
+
         public void Dispose()
         {
             try
