@@ -61,11 +61,15 @@ namespace com.selraren.CallBrowser
         }
         #endregion
 
+        /// <summary>
+        /// The list holds the languages in their order, so the chosen position names the language
+        /// even where two languages show the same name (no translation installed).
+        /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            if (comboBoxLanguage.SelectedItem != null)
+            if (comboBoxLanguage.SelectedIndex >= 0)
             {
-                Localization.SetLanguage(Localization.FindLanguage((string)comboBoxLanguage.SelectedItem, Localization.GetLanguage()));
+                Localization.SetLanguage(((Lang[])Enum.GetValues(typeof(Lang)))[comboBoxLanguage.SelectedIndex + 1]);
                 Localization.StoreLanguage();
             }
         }
