@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.selraren;
@@ -54,7 +55,7 @@ namespace selraren.Tests.CallBrowser
         /// <summary>
         /// A stored call: a connected inbound call with a one-second recording.
         /// </summary>
-        public void AddCall(ulong uid, string calling, string called, Dictionary<string, object> more = null, byte[] recording = null)
+        public void AddCall(ulong uid, string calling, string called, Dictionary<string, object> more = null, byte[] recording = null, string database = RecordingServerFixture.DefaultDatabase)
         {
             var row = new Dictionary<string, object>
             {
@@ -71,7 +72,7 @@ namespace selraren.Tests.CallBrowser
                     row[pair.Key] = pair.Value;
                 }
             }
-            Server.AddCall(row, recording ?? Wav(1));
+            Server.AddCall(row, recording ?? Wav(1), database);
         }
 
         /// <summary>
@@ -79,7 +80,15 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public static byte[] Wav(double seconds)
         {
-            int samples = (int)(8000 * seconds);
+            return Wav((440, seconds));
+        }
+
+        /// <summary>
+        /// A 16-bit mono PCM WAV file at 8000 Hz of tones one after the other.
+        /// </summary>
+        public static byte[] Wav(params (double Hz, double Seconds)[] tones)
+        {
+            int samples = (int)(8000 * tones.Sum(t => t.Seconds));
             using (var stream = new MemoryStream())
             using (var writer = new BinaryWriter(stream))
             {
@@ -95,9 +104,12 @@ namespace selraren.Tests.CallBrowser
                 writer.Write((short)16);
                 writer.Write(new[] { (byte)'d', (byte)'a', (byte)'t', (byte)'a' });
                 writer.Write(2 * samples);
-                for (int i = 0; i < samples; i++)
+                foreach (var tone in tones)
                 {
-                    writer.Write((short)(8000 * Math.Sin(2 * Math.PI * 440 * i / 8000)));
+                    for (int i = 0; i < (int)(8000 * tone.Seconds); i++)
+                    {
+                        writer.Write((short)(8000 * Math.Sin(2 * Math.PI * tone.Hz * i / 8000)));
+                    }
                 }
                 writer.Flush();
                 return stream.ToArray();
@@ -134,6 +146,16 @@ namespace selraren.Tests.CallBrowser
             {
                 return BitConverter.ToString(md5.ComputeHash(wav, 44, wav.Length - 44)).Replace("-", "").ToLower();
             }
+        }
+
+        /// <summary>
+        /// Names the programs the Call Browser starts, in its settings (executables.json).
+        /// </summary>
+        public void SetExecutables(string json)
+        {
+            var folder = Path.Combine(Home, "config", "selraren", "CallBrowser");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "executables.json"), json);
         }
 
         /// <summary>

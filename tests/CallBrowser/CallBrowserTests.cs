@@ -130,5 +130,90 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.WaitFor(() => state.ToolTipText == "The fingerprint check of the audio data was successful.", "the fingerprint check");
             }
         }
+
+        [Fact]
+        public void ShowsARecordedFaxAsPdf()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.SetExecutables("{\"fax2pdf\": \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fax2pdf.exe") + "\"}");
+                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["callType"] = "f" }, CallBrowserRun.Wav((1100, 0.5), (2100, 2)));
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+
+                run.Select(1);
+                run.Click("toolStripMenuItemConvertFaxToPdf");
+                run.Ui.WaitFor(() => Directory.GetFiles(run.Form.DownloadPath, "*.pdf").Length == 1, "the fax as PDF");
+                Assert.StartsWith("%PDF", File.ReadAllText(Directory.GetFiles(run.Form.DownloadPath, "*.pdf")[0]));
+            }
+        }
+
+        [Fact]
+        public void KeepsTheAudioPlayerChosenInItsSettings()
+        {
+            using (var run = Started(1))
+            {
+                run.Click("menuSettingsAudioPlayer");
+                run.Ui.Click<AudioPlayerConfigForm>("buttonOK", f =>
+                {
+                    CallBrowserRun.Get<RadioButton>(f, "radioButtonExternalPlayer").Checked = true;
+                    CallBrowserRun.Get<TextBox>(f, "textBoxPath").Text = "/usr/bin/aplay";
+                });
+
+                run.Ui.WaitFor(() => CallBrowserRun.Get<IAudioPlayer>(run.Recordings, "audioPlayer") is AudioPlayerExternal, "the external player");
+                var settings = run.Form.Store.AudioPlayerSettings;
+                Assert.Equal(AudioPlayerSettingsModel.AudioPlayerTypeEnum.External, settings.AudioPlayerType);
+                Assert.Equal("/usr/bin/aplay", settings.ExternalAudioPlayerExecutable);
+            }
+        }
+
+        [Fact]
+        public void ChoosesTheLanguageOfTheUserInterface()
+        {
+            using (var run = Started(1))
+            {
+                var before = L.GetLanguage();
+                try
+                {
+                    run.Click("menuSettingsLanguage");
+                    run.Ui.Click<SelectLanguageForm>("buttonOK", f => CallBrowserRun.Get<ComboBox>(f, "comboBoxLanguage").SelectedIndex = 1);
+                    run.Ui.WaitFor(() => L.GetLanguage() == Lang.German, "German");
+                }
+                finally
+                {
+                    L.SetLanguage(before);
+                }
+            }
+        }
+
+        [Fact]
+        public void ShowsTheCallsOfTheDatabaseChosenInTheToolbar()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                run.AddCall(7, "700", "800", database: "archive");
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+                run.Ui.WaitFor(() => run.RowOf(1) == 0, "the call of the first database");
+
+                var databases = CallBrowserRun.Get<ToolStripComboBox>(run.Recordings, "menuDatabases");
+                Assert.Equal(2, run.Ui.Invoke(() => databases.Items.Count));
+                run.Ui.Invoke(() => databases.SelectedItem = "archive");
+
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(7) == 0, "the call of the archive");
+                Assert.Equal("archive", run.Form.CurrentSession.Db.Database);
+            }
+        }
+
+        [Fact]
+        public void ShowsAboutTheProgram()
+        {
+            using (var run = Started(1))
+            {
+                run.Click("menuHelpAbout");
+                run.Ui.Answer<AboutForm>(DialogResult.OK);
+            }
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace selraren.Tests.CallBrowser
     {
         private readonly Thread thread;
         private Control marshal;
+        private readonly System.Collections.Concurrent.ConcurrentQueue<Exception> errors = new System.Collections.Concurrent.ConcurrentQueue<Exception>();
 
         public UiThread()
         {
@@ -20,6 +21,8 @@ namespace selraren.Tests.CallBrowser
             {
                 thread = new Thread(() =>
                 {
+                    Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                    Application.ThreadException += (s, e) => errors.Enqueue(e.Exception);
                     marshal = new Control();
                     marshal.CreateControl();
                     var handle = marshal.Handle;
@@ -62,7 +65,7 @@ namespace selraren.Tests.CallBrowser
                 if (DateTime.UtcNow > end)
                 {
                     var open = Invoke(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
-                    throw new TimeoutException("waited in vain for " + what + "; open windows: " + open);
+                    throw new TimeoutException("waited in vain for " + what + "; open windows: " + open + "; errors: " + string.Join("\n", errors));
                 }
                 Thread.Sleep(50);
             }
