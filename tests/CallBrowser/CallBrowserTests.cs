@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using com.selraren;
 using com.selraren.CallBrowser;
+using selraren.Tests.RecordingServer;
 using Xunit;
 
 namespace selraren.Tests.CallBrowser
@@ -195,14 +196,15 @@ namespace selraren.Tests.CallBrowser
                 run.AddCall(7, "700", "800", database: "archive");
                 run.StoreAdminCredential();
                 run.Start(run.Server.Host, run.UserPort, "_", "admin");
-                run.Ui.WaitFor(() => run.RowOf(1) == 0, "the call of the first database");
+                // The first database in the server's order is opened: "archive".
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(7) == 0, "the call of the archive");
 
                 var databases = CallBrowserRun.Get<ToolStripComboBox>(run.Recordings, "menuDatabases");
                 Assert.Equal(2, run.Ui.Invoke(() => databases.Items.Count));
-                run.Ui.Invoke(() => databases.SelectedItem = "archive");
+                run.Ui.Invoke(() => databases.SelectedItem = RecordingServerFixture.DefaultDatabase);
 
-                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(7) == 0, "the call of the archive");
-                Assert.Equal("archive", run.Form.CurrentSession.Db.Database);
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(1) == 0, "the call of the default database");
+                Assert.Equal(RecordingServerFixture.DefaultDatabase, run.Form.CurrentSession.Db.Database);
             }
         }
 

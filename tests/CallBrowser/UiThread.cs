@@ -51,7 +51,17 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public void Post(Action action)
         {
-            marshal.BeginInvoke(action);
+            marshal.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception x)
+                {
+                    errors.Enqueue(x);
+                }
+            }));
         }
 
         /// <summary>
