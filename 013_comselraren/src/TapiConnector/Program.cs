@@ -14,14 +14,14 @@ namespace com.selraren.TapiConnector
             // The crash handler and logging are set up before argument parsing so parse messages
             // and early faults are recorded.
             CrashDump.AddHandler();
-            Logging.Logging.Init(Selraren.Shared.VersionInfo.FileVersion, Facility.EyeSDN, "tcS", Level.Info);
+            Logging.Logging.Init(VersionInfo.FileVersion, Facility.EyeSDN, "tcS", Level.Info);
 
             var arguments = CmdLineArguments.Parse(args);
             if (arguments != null)
             {
                 // With no usable standard input the process is taken to be started by the service
-                // manager; otherwise it runs as a console program.
-                if (Console.OpenStandardInput(1) == System.IO.Stream.Null)
+                // manager (under Mono: by mono-service); otherwise it runs as a console program.
+                if (Console.OpenStandardInput(1) == System.IO.Stream.Null || Environment.GetCommandLineArgs()[0].EndsWith("mono-service.exe"))
                 {
                     using (TapiConnectorService tapiConnectorService = new TapiConnectorService())
                     {
