@@ -176,11 +176,42 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public CallBrowserForm Start(params string[] args)
         {
+            Open(args);
+            WaitForLogin();
+            return Form;
+        }
+
+        /// <summary>
+        /// Opens the main window with the command line; the log-in follows as the window loads.
+        /// </summary>
+        public void Open(params string[] args)
+        {
             // The log-in runs while the window loads and may show dialogs, so Show is not waited for.
             Form = Ui.Invoke(() => new CallBrowserForm(args));
             Ui.Post(() => Form.Show());
+        }
+
+        public void WaitForLogin()
+        {
             Ui.WaitFor(() => Form.CurrentSession != null && Form.CurrentSession.Timer.Enabled, "the log-in");
-            return Form;
+        }
+
+        /// <summary>
+        /// Logs in as the admin in the log-in dialog that is open now.
+        /// </summary>
+        public void LogInThroughTheDialog(bool host, bool autoLogin)
+        {
+            Ui.Click<LoginForm>("buttonOk", f =>
+            {
+                if (host)
+                {
+                    Get<ComboBox>(f, "comboBoxHost").Text = Server.Host;
+                    Get<NumericUpDown>(f, "numericUpDownPort").Value = Server.Port + 1;
+                    Get<TextBox>(f, "textBoxUser").Text = RecordingServerFixture.AdminUser;
+                }
+                Get<TextBox>(f, "textBoxPassword").Text = RecordingServerFixture.AdminPassword;
+                f.AutoLoginChecked = autoLogin;
+            });
         }
 
         /// <summary>

@@ -217,5 +217,27 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.Answer<AboutForm>(DialogResult.OK);
             }
         }
+
+        [Fact]
+        public void LogsInThroughTheDialogRemembersTheServerAndLogsInAgainAfterLoggingOut()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                run.Open();
+                run.LogInThroughTheDialog(host: true, autoLogin: true);
+                run.WaitForLogin();
+                var first = run.Form.CurrentSession;
+
+                var history = run.Form.Store.LoginHistory;
+                Assert.True(history.AutoLogin);
+                Assert.Equal(new[] { run.Server.Host + ":" + run.UserPort + ":admin" }, history.History.Select(h => h.Host + ":" + h.Port + ":" + h.User));
+
+                run.Click("menuFileLogout");
+                run.LogInThroughTheDialog(host: false, autoLogin: true);
+                run.Ui.WaitFor(() => run.Form.CurrentSession != null && run.Form.CurrentSession != first && run.Form.CurrentSession.Timer.Enabled, "the second log-in");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1, "the call listed again");
+            }
+        }
     }
 }
