@@ -40,6 +40,15 @@ namespace selraren.Tests.CallBrowser
         }
 
         /// <summary>
+        /// Leaves only the server's older TCP database (base port + 1) answering, which needs no
+        /// log-in: the Call Browser then falls back to it and uses its local permissions.
+        /// </summary>
+        public void WithoutAuthentication()
+        {
+            Get<WebSocketSharp.Server.WebSocketServer>(Server.Server, "webSocketServer").Stop();
+        }
+
+        /// <summary>
         /// The port the user gives: the database port, one above the server's base port.
         /// </summary>
         public string UserPort => (Server.Port + 1).ToString();

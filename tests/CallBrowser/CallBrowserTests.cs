@@ -239,5 +239,52 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.WaitFor(() => run.Grid.RowCount == 1, "the call listed again");
             }
         }
+
+        [Fact]
+        public void RestrictsTheUserInterfaceWithAPasswordAndUnlocksItWithThePassword()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                run.WithoutAuthentication();
+                run.Start(run.Server.Host, run.UserPort);
+                var delete = CallBrowserRun.Get<ToolStripItem>(run.Recordings, "buttonDelete");
+                run.Ui.WaitFor(() => delete.Visible, "the delete button");
+
+                run.Click("menuSettingsRestrictedUI");
+                run.Ui.Click<RestrictedUIForm>("buttonRestrict", f =>
+                {
+                    CallBrowserRun.Get<TextBox>(f, "textBoxEnterPassword").Text = "lock";
+                    CallBrowserRun.Get<TextBox>(f, "textBoxRepeatPassword").Text = "lock";
+                    CallBrowserRun.Get<CheckBox>(f, "checkBoxDeleteRecordings").Checked = false;
+                });
+                run.Ui.WaitFor(() => !delete.Visible, "the delete button hidden");
+                Assert.True(run.Form.Store.RestrictedUI.Active);
+
+                run.Click("menuSettingsUnrestrictUI");
+                run.Ui.Click<PasswordForm>("buttonOK", f => CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "lock");
+                run.Ui.Answer<MessageSheet>(DialogResult.OK);
+                run.Ui.WaitFor(() => delete.Visible, "the delete button back");
+                Assert.False(run.Form.Store.RestrictedUI.Active);
+            }
+        }
+
+        [Fact]
+        public void AsksForTheStartUpPasswordBeforeShowingTheCalls()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                run.WithoutAuthentication();
+                new Persistence().LocalPassword = new PasswordHashModel { PasswordHash = PasswordHash.Hash("start") };
+
+                run.Open(run.Server.Host, run.UserPort);
+                run.Ui.Click<PasswordForm>("buttonOK", f => CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "wrong");
+                var form = run.Ui.WaitForForm<PasswordForm>();
+                run.Ui.Click<PasswordForm>("buttonOK", f => CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "start");
+                run.Ui.WaitFor(() => !form.Visible, "the password accepted");
+                run.Ui.WaitFor(() => run.Form.Visible && run.Grid.RowCount == 1, "the call listed");
+            }
+        }
     }
 }
