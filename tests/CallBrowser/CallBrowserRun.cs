@@ -224,17 +224,23 @@ namespace selraren.Tests.CallBrowser
         }
 
         /// <summary>
-        /// Makes the call with this uid the current row of the list, as a click on it would.
+        /// Selects the calls with these uids, the first as the current row, as clicks on them
+        /// would.
         /// </summary>
-        public void Select(ulong uid)
+        public void Select(params ulong[] uids)
         {
-            Ui.WaitFor(() => RowOf(uid) >= 0, "call " + uid + " in the list");
+            foreach (var uid in uids)
+            {
+                Ui.WaitFor(() => RowOf(uid) >= 0, "call " + uid + " in the list");
+            }
             Ui.Invoke(() =>
             {
                 Grid.ClearSelection();
-                var row = Grid.Rows[RowOf(uid)];
-                Grid.CurrentCell = row.Cells[1];
-                row.Selected = true;
+                Grid.CurrentCell = Grid.Rows[RowOf(uids[0])].Cells[1];
+                foreach (var uid in uids)
+                {
+                    Grid.Rows[RowOf(uid)].Selected = true;
+                }
             });
         }
 

@@ -286,5 +286,27 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.WaitFor(() => run.Form.Visible && run.Grid.RowCount == 1, "the call listed");
             }
         }
+
+        [Fact]
+        public void SavesTheSelectedRecordingAndArchivesSeveralToAFolder()
+        {
+            using (var run = Started(1, 2))
+            {
+                var folder = Path.Combine(run.Home, "archive");
+                Directory.CreateDirectory(folder);
+
+                run.Select(1);
+                run.Click("buttonArchive");
+                run.Ui.AnswerFileDialog("Save", Path.Combine(folder, "one.wav"));
+                run.Ui.WaitFor(() => File.Exists(Path.Combine(folder, "one.wav")), "the saved recording");
+
+                run.Form.Store.SetLastUsedFolder("archiveRecording", folder);
+                run.Select(1, 2);
+                run.Click("buttonArchive");
+                run.Ui.AnswerFileDialog("OK");
+                run.Ui.WaitFor(() => Directory.GetFiles(folder, "*-2.wav").Length == 1 && Directory.GetFiles(folder, "*-1.wav").Length == 1, "both recordings archived");
+                Assert.Equal(CallBrowserRun.Wav(1), File.ReadAllBytes(Directory.GetFiles(folder, "*-2.wav")[0]));
+            }
+        }
     }
 }

@@ -119,6 +119,25 @@ namespace selraren.Tests.CallBrowser
             });
         }
 
+        /// <summary>
+        /// Answers the file or folder dialog that is open now: types the file name, if any, and
+        /// clicks the button with this text.
+        /// </summary>
+        public void AnswerFileDialog(string button, string fileName = null)
+        {
+            Form dialog = null;
+            WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")) != null, "a file dialog");
+            Invoke(() =>
+            {
+                if (fileName != null)
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                }
+                dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
+            WaitFor(() => !dialog.Visible, "the file dialog to close");
+        }
+
         public void Dispose()
         {
             try
