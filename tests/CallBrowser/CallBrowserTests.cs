@@ -308,5 +308,52 @@ namespace selraren.Tests.CallBrowser
                 Assert.Equal(CallBrowserRun.Wav(1), File.ReadAllBytes(Directory.GetFiles(folder, "*-2.wav")[0]));
             }
         }
+
+        [Fact]
+        public void ExportsTheListedCallsAsCsv()
+        {
+            using (var run = Started(1, 2))
+            {
+                var file = Path.Combine(run.Home, "calls.csv");
+                run.Click("menuFileExportCSV");
+                run.Ui.AnswerFileDialog("Save", file);
+                run.Ui.Click<CsvExportForm>("buttonOk");
+
+                run.Ui.WaitFor(() => !run.Ui.Invoke(() => Application.OpenForms.OfType<CsvExportForm>().Any()), "the export");
+                var lines = File.ReadAllLines(file);
+                Assert.Equal(3, lines.Length);
+                Assert.Contains(lines, l => l.Contains("299"));
+            }
+        }
+
+        [Fact]
+        public void NamesCallersFromThePhoneBookWhichItExportsAndImportsAsCsv()
+        {
+            using (var run = Started(1))
+            {
+                var file = Path.Combine(run.Home, "phonebook.csv");
+                run.Click("menuEditPhoneBook");
+                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
+                run.Ui.Invoke(() =>
+                {
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
+                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
+                });
+
+                run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonSave").PerformClick());
+                run.Ui.AnswerFileDialog("Save", file);
+                run.Ui.Click<PhoneBookCsvExportForm>("buttonOk");
+                run.Ui.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains("Alice"), "the exported phone book");
+
+                run.Ui.Invoke(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonNew").PerformClick());
+                run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonOpen").PerformClick());
+                run.Ui.AnswerFileDialog("Open", file);
+                run.Ui.Click<PhoneBookCsvImportForm>("buttonOk");
+                run.Ui.Click<PhoneBookManagerForm>("buttonOk");
+
+                run.Ui.WaitFor(() => run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice", "the caller named from the phone book");
+            }
+        }
     }
 }
