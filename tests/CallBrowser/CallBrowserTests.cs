@@ -355,5 +355,33 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.WaitFor(() => run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice", "the caller named from the phone book");
             }
         }
+
+        [Fact]
+        public void FiltersTheConversationOfACallAndDisablesSavesClearsAndLoadsTheFilter()
+        {
+            using (var run = Started(1, 2))
+            {
+                var file = Path.Combine(run.Home, "conversation.flt");
+                run.Select(1);
+                run.Click("toolStripMenuItemShowConversationHistory");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(1) == 0, "only the conversation listed");
+
+                run.Click("menuEditFilterDisable");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 2, "the filter disabled");
+                run.Click("menuEditFilterEnable");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1, "the filter enabled");
+
+                run.Click("menuEditFilterSave");
+                run.Ui.AnswerFileDialog("Save", file);
+                run.Ui.WaitFor(() => File.Exists(file), "the saved filter");
+
+                run.Click("menuEditFilterClear");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 2 && run.Form.CurrentSession.FilterHistoryItems.Count == 0, "no filter");
+
+                run.Click("menuEditFilterLoad");
+                run.Ui.AnswerFileDialog("Open", file);
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(1) == 0, "the loaded filter applied");
+            }
+        }
     }
 }
