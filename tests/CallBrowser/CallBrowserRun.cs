@@ -249,11 +249,10 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public int RowOf(ulong uid)
         {
-            var listGrid = Get<ListGrid>(Recordings, "listGrid");
-            var rowObject = typeof(ListGrid).GetMethod("GetRowObject", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataGridViewRow), typeof(string), typeof(bool) }, null);
-            for (int i = 0; i < Grid.RowCount; i++)
+            var view = Get<SqlDataset>(Get<ListGrid>(Recordings, "listGrid"), "dataset").DataView;
+            for (int i = 0; i < Grid.RowCount && i < view.Count; i++)
             {
-                if (Equals(rowObject.Invoke(listGrid, new object[] { Grid.Rows[i], "uid", false }), uid))
+                if (Equals(view[i]["uid"], uid))
                 {
                     return i;
                 }

@@ -383,5 +383,43 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(1) == 0, "the loaded filter applied");
             }
         }
+
+        [Fact]
+        public void HidesAColumnChosenInTheColumnSettingsAndThenColoursEncryptedAndLicenceLimitedCalls()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["origination"] = 1, ["obift"] = 10 });
+                run.AddCall(2, "101", "201", new Dictionary<string, object> { ["origination"] = 2, ["callType"] = "x" });
+                run.AddCall(3, "102", "202");
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 3, "three calls in the list");
+
+                run.Click("menuSettingsConfigureColumns");
+                run.Ui.Click<SelectColumnsForm>("buttonOK", f =>
+                {
+                    var shown = CallBrowserRun.Get<ListView>(f, "listViewShown");
+                    shown.SelectedIndices.Clear();
+                    shown.Items[0].Selected = true;
+                    CallBrowserRun.Call(f, "buttonRemove_Click", f, EventArgs.Empty);
+                });
+                run.Ui.WaitFor(() => !run.Grid.Columns["_callType"].Visible, "the icon column hidden");
+                Assert.DoesNotContain(run.Form.Store.VisibleColumns.Items, c => c.Id == ColumnDefinition.ColumnNames._callType);
+
+                // The current row (an encrypted one would get a colour of its own) is the third call.
+                run.Select(3);
+                // The theme's colours: inbound encrypted calls pale green, calls beyond the licence's
+                // channel limit light grey.
+                var backColors = run.Ui.Invoke(() => new[] { 1UL, 2UL }.Select(uid =>
+                {
+                    var style = new DataGridViewCellStyle();
+                    CallBrowserRun.Call(CallBrowserRun.Get<ListGrid>(run.Recordings, "listGrid"), "grid_CellFormatting", run.Grid,
+                        new DataGridViewCellFormattingEventArgs(0, run.RowOf(uid), null, typeof(string), style));
+                    return style.BackColor;
+                }).ToArray());
+                Assert.Equal(new[] { System.Drawing.Color.PaleGreen, System.Drawing.Color.LightGray }, backColors);
+            }
+        }
     }
 }
