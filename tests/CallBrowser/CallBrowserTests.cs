@@ -421,5 +421,27 @@ namespace selraren.Tests.CallBrowser
                 Assert.Equal(new[] { System.Drawing.Color.PaleGreen, System.Drawing.Color.LightGray }, backColors);
             }
         }
+
+        [Fact]
+        public void CountsTheCallsOfAPeriodInTheStatisticsWindow()
+        {
+            using (var run = Started(1, 2))
+            {
+                run.Click("buttonStatistics");
+                var statistics = run.Ui.WaitForForm<StatisticsForm>();
+                run.Ui.Invoke(() =>
+                {
+                    var definition = new StatisticsDefinition { Name = "calls", SampleInterval = StatisticsDefinition.IntervalType.Daily };
+                    definition.TimeRange.Minimum = DateTime.Now.AddDays(-1);
+                    definition.TimeRange.Maximum = DateTime.Now.AddDays(1);
+                    definition.Columns.Add(new StatisticsDefinition.Column { Name = "calls", Operation = StatisticsDefinition.Operation.Count });
+                    typeof(StatisticsForm).GetField("definition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(statistics, definition);
+                    CallBrowserRun.Call(statistics, "getStatistics");
+                });
+
+                run.Ui.WaitFor(() => CallBrowserRun.Get<System.Data.DataTable>(statistics, "resultTable").Rows.Cast<System.Data.DataRow>()
+                    .Any(r => Equals(r[0], "Sum") && Equals(r[1].ToString(), "2")), "two calls counted");
+            }
+        }
     }
 }
