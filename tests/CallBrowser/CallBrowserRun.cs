@@ -208,7 +208,7 @@ namespace selraren.Tests.CallBrowser
         /// <summary>
         /// Logs in as the admin in the log-in dialog that is open now.
         /// </summary>
-        public void LogInThroughTheDialog(bool host, bool autoLogin)
+        public void LogInThroughTheDialog(bool host, bool autoLogin, string password = RecordingServerFixture.AdminPassword)
         {
             Ui.Click<LoginForm>("buttonOk", f =>
             {
@@ -218,7 +218,7 @@ namespace selraren.Tests.CallBrowser
                     Get<NumericUpDown>(f, "numericUpDownPort").Value = Server.Port + 1;
                     Get<TextBox>(f, "textBoxUser").Text = RecordingServerFixture.AdminUser;
                 }
-                Get<TextBox>(f, "textBoxPassword").Text = RecordingServerFixture.AdminPassword;
+                Get<TextBox>(f, "textBoxPassword").Text = password;
                 f.AutoLoginChecked = autoLogin;
             });
         }

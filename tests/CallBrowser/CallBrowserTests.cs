@@ -443,5 +443,28 @@ namespace selraren.Tests.CallBrowser
                     .Any(r => Equals(r[0], "Sum") && Equals(r[1].ToString(), "2")), "two calls counted");
             }
         }
+
+        [Fact]
+        public void ChangesThePasswordOnTheServerAndLogsInWithTheNewOne()
+        {
+            using (var run = Started(1))
+            {
+                run.Click("menuSettingsDefinePassword");
+                run.Ui.Click<ChangePasswordForm>("buttonOk", f =>
+                {
+                    CallBrowserRun.Get<TextBox>(f, "textBoxOld").Text = RecordingServerFixture.AdminPassword;
+                    CallBrowserRun.Get<TextBox>(f, "textBoxNew1").Text = "new-secret";
+                    CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "new-secret";
+                });
+                run.Ui.Answer<MessageSheet>(DialogResult.OK);
+                var first = run.Form.CurrentSession;
+
+                // The remembered old password is forgotten; the log-in dialog asks for the new one.
+                run.LogInThroughTheDialog(host: true, autoLogin: false, password: "new-secret");
+                run.Ui.WaitFor(() => run.Form.CurrentSession != null && run.Form.CurrentSession != first && run.Form.CurrentSession.Timer.Enabled, "the log-in with the new password");
+                var stored = new AuthenticationManager(null, null).SuggestCredential(run.Server.Host, "admin", com.selraren.ServiceAPI.CredentialType.UserPass) as com.selraren.ServiceAPI.UserPassCredential;
+                Assert.NotEqual(RecordingServerFixture.AdminPassword, stored == null ? null : com.selraren.ServiceAPI.SecureStringHelper.CreateString(stored.SecurePassword));
+            }
+        }
     }
 }
