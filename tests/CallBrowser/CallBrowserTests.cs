@@ -466,5 +466,31 @@ namespace selraren.Tests.CallBrowser
                 Assert.NotEqual(RecordingServerFixture.AdminPassword, stored == null ? null : com.selraren.ServiceAPI.SecureStringHelper.CreateString(stored.SecurePassword));
             }
         }
+
+        [Fact]
+        public void ChangesThePasswordAtLogInWhenTheServerPolicyRequiresIt()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                run.Server.Server.State.Users[RecordingServerFixture.AdminUser].ChangePassword = true;
+                run.StoreAdminCredential();
+                run.Open(run.Server.Host, run.UserPort, "_", "admin");
+
+                run.Ui.Answer<MessageSheet>(DialogResult.Yes);
+                run.Ui.Click<ChangePasswordForm>("buttonOk", f =>
+                {
+                    CallBrowserRun.Get<TextBox>(f, "textBoxOld").Text = RecordingServerFixture.AdminPassword;
+                    CallBrowserRun.Get<TextBox>(f, "textBoxNew1").Text = "new-secret";
+                    CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "new-secret";
+                });
+                run.Ui.Answer<MessageSheet>(DialogResult.OK);
+                Assert.False(run.Server.Server.State.Users[RecordingServerFixture.AdminUser].ChangePassword);
+
+                run.LogInThroughTheDialog(host: true, autoLogin: false, password: "new-secret");
+                run.WaitForLogin();
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1, "the call listed");
+            }
+        }
     }
 }
