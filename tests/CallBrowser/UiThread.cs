@@ -11,29 +11,46 @@ namespace selraren.Tests.CallBrowser
     /// </summary>
     public sealed class UiThread : IDisposable
     {
-        private readonly Thread thread;
-        private Control marshal;
-        private readonly System.Collections.Concurrent.ConcurrentQueue<Exception> errors = new System.Collections.Concurrent.ConcurrentQueue<Exception>();
+        private static Control marshal;
+        private static readonly System.Collections.Concurrent.ConcurrentQueue<Exception> errors = new System.Collections.Concurrent.ConcurrentQueue<Exception>();
 
+        /// <summary>
+        /// Mono keeps the control that receives every WinForms synchronization-context post (timers,
+        /// background workers) in a static field, made on the first thread that used it.
+        /// </summary>
+        private static readonly System.Reflection.FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+
+        /// <summary>
+        /// All tests share one message loop: Mono's WinForms driver is not made for several at once.
+        /// </summary>
         public UiThread()
         {
-            using (var ready = new ManualResetEventSlim())
+            lock (errors)
             {
-                thread = new Thread(() =>
+                if (marshal == null)
                 {
-                    Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-                    Application.ThreadException += (s, e) => errors.Enqueue(e.Exception);
-                    marshal = new Control();
-                    marshal.CreateControl();
-                    var handle = marshal.Handle;
-                    ready.Set();
-                    Application.Run();
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.IsBackground = true;
-                thread.Start();
-                ready.Wait();
+                    using (var ready = new ManualResetEventSlim())
+                    {
+                        var thread = new Thread(() =>
+                        {
+                            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                            Application.ThreadException += (s, e) => errors.Enqueue(e.Exception);
+                            marshal = new Control();
+                            marshal.CreateControl();
+                            ready.Set();
+                            Application.Run();
+                        });
+                        thread.SetApartmentState(ApartmentState.STA);
+                        thread.IsBackground = true;
+                        thread.Start();
+                        ready.Wait();
+                    }
+                }
+                while (errors.TryDequeue(out _))
+                {
+                }
             }
+            monoInvokeControl?.SetValue(null, marshal);
         }
 
         public T Invoke<T>(Func<T> function)
@@ -138,6 +155,9 @@ namespace selraren.Tests.CallBrowser
             WaitFor(() => !dialog.Visible, "the file dialog to close");
         }
 
+        /// <summary>
+        /// Closes the windows the test left open; the message loop stays for the next test.
+        /// </summary>
         public void Dispose()
         {
             try
@@ -148,13 +168,11 @@ namespace selraren.Tests.CallBrowser
                     {
                         form.Dispose();
                     }
-                    Application.ExitThread();
                 });
             }
             catch
             {
             }
-            thread.Join(5000);
         }
     }
 }
