@@ -20,7 +20,25 @@ namespace selraren.Tests.CallBrowser
         public RecordingServerFixture Server { get; }
         public UiThread Ui { get; } = new UiThread();
         public CallBrowserForm Form { get; private set; }
+        /// <summary>
+        /// A folder of the test's own for the files it saves.
+        /// </summary>
         public string Home { get; }
+
+        /// <summary>
+        /// The user's Call Browser settings, which each test starts without and leaves behind
+        /// none of.
+        /// </summary>
+        public static string SettingsFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "selraren", "CallBrowser");
+
+        private static void Forget()
+        {
+            if (Directory.Exists(SettingsFolder))
+            {
+                Directory.Delete(SettingsFolder, true);
+            }
+            new AuthenticationManager(null, null).RemoveStoredCredential("localhost", RecordingServerFixture.AdminUser);
+        }
 
         /// <summary>
         /// VersionInfo describes the entry assembly, which the test host does not set: it is
@@ -34,8 +52,8 @@ namespace selraren.Tests.CallBrowser
         public CallBrowserRun()
         {
             Home = Path.Combine(Path.GetTempPath(), "callbrowser-test-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            Directory.CreateDirectory(Home);
+            Forget();
             Server = new RecordingServerFixture("4SM00001");
         }
 
@@ -162,9 +180,8 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public void SetExecutables(string json)
         {
-            var folder = Path.Combine(Home, "config", "selraren", "CallBrowser");
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "executables.json"), json);
+            Directory.CreateDirectory(SettingsFolder);
+            File.WriteAllText(Path.Combine(SettingsFolder, "executables.json"), json);
         }
 
         /// <summary>
@@ -308,6 +325,7 @@ namespace selraren.Tests.CallBrowser
         {
             Ui.Dispose();
             Server.Dispose();
+            Forget();
             try
             {
                 Directory.Delete(Home, true);

@@ -183,6 +183,7 @@ namespace selraren.Tests.CallBrowser
                 finally
                 {
                     L.SetLanguage(before);
+                    L.StoreLanguage();
                 }
             }
         }
