@@ -6,9 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using com.selraren.CallBrowser.Properties;
 using com.selraren.ServiceAPI;
-using selrarenShared;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -1256,10 +1254,10 @@ namespace com.selraren.CallBrowser
       var success = true;
 
       var obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", true);
-      if ((obift.Flags & ColumnDefinition.ObiftFlags.IpmmInfoAvailable) != 0)
+      if ((obift.Flags & ColumnDefinition.ObiftFlags.MD5) != 0)
       {
         // check the MD5 fingerprint of the audio data with the stored MD5 fingerprint value
-        if ((obift.Flags & ColumnDefinition.ObiftFlags.FingerPrintChainBroken) != 0)
+        if ((obift.Flags & ColumnDefinition.ObiftFlags.MD5_CHAIN_BROKEN) != 0)
         {
           // check failed due to broken fingerprint chain
           ShowFingerPrintState(ListGrid.FingerPrintState.BrokenChain);
@@ -1382,7 +1380,7 @@ namespace com.selraren.CallBrowser
         var obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", true);
         // For these two formats PDF decoding is tried first unless audio is forced. If no PDF came
         // out, the file is decoded to WAV in place, and a failed decode stops playback.
-        if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_ArchHx || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+        if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.VAW_RTP || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
         {
           var orgFile = archiveFile;
           if (!forceAudio)
@@ -1536,12 +1534,13 @@ namespace com.selraren.CallBrowser
     {
       bool ret;
 
-      if ((obift == ColumnDefinition.Obift.Enc_RC4) ||
-          (obift == ColumnDefinition.Obift.Enc_MP3) ||
-          (obift == ColumnDefinition.Obift.Enc_A4L) ||
-          (obift == ColumnDefinition.Obift.Enc_VAW) ||
-          (obift == ColumnDefinition.Obift.Enc_WAV) ||
-          (obift == ColumnDefinition.Obift.Pres_ArchHx)) //Innovaphone RTP-File
+      if ((obift == ColumnDefinition.Obift.RC4) ||
+          (obift == ColumnDefinition.Obift.VAW_MP3) ||
+          (obift == ColumnDefinition.Obift.VAW_MP3HQ) ||
+          (obift == ColumnDefinition.Obift.VAW_G711) ||
+          (obift == ColumnDefinition.Obift.VAW_GSM) ||
+          (obift == ColumnDefinition.Obift.VAW_PCM) ||
+          (obift == ColumnDefinition.Obift.VAW_RTP)) //Innovaphone RTP-File
       {
         ret = true;
       }
@@ -1790,7 +1789,7 @@ namespace com.selraren.CallBrowser
 
       var callType = listGrid.GetRowValue(uid, "callType", true);
       var obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", false);
-      if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_ArchHx || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+      if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.VAW_RTP || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
       {
         const string questionText = "Do you want to send the undecoded audio file instead?";
         // With no GUI interaction allowed, a decode failure is not asked about and fails outright.
@@ -1856,7 +1855,7 @@ namespace com.selraren.CallBrowser
       }
 
       string file = null;
-      var obift = new EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>(ColumnDefinition.Obift.NotKnown, ColumnDefinition.ObiftFlags.None);
+      var obift = new EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>(ColumnDefinition.Obift.NONE, 0);
       var archiveFileName = "";
       dlgResult = DialogResult.None;
 
@@ -1933,7 +1932,7 @@ namespace com.selraren.CallBrowser
 
           // Innovaphone RTP formats are decoded straight into the destination. If the tool fails,
           // the user may copy the undecoded file instead.
-          if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_ArchHx || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.Pres_W_Check) // Innovaphone RTP-File
+          if ((ColumnDefinition.Obift)obift == ColumnDefinition.Obift.VAW_RTP || (ColumnDefinition.Obift)obift == ColumnDefinition.Obift.RTP) // Innovaphone RTP-File
           {
             var options = "-i \"" + file + "\" -F \"" + archiveFile + "\"";
             if (G729License.HaveValidG729License())
@@ -2896,18 +2895,18 @@ namespace com.selraren.CallBrowser
       if (origination == "<--")
       {
         callTableFirst.Name = Localization.SOf("Inbound calls");
-        callTableFirst.CallDir = CallOrigination.Direction.Inbound;
+        callTableFirst.CallDir = CallOrigination.Direction.In;
 
         callTableSecond.Name = Localization.SOf("Outbound calls");
-        callTableSecond.CallDir = CallOrigination.Direction.Outbound;
+        callTableSecond.CallDir = CallOrigination.Direction.Out;
       }
       else
       {
         callTableFirst.Name = Localization.SOf("Outbound calls");
-        callTableFirst.CallDir = CallOrigination.Direction.Outbound;
+        callTableFirst.CallDir = CallOrigination.Direction.Out;
 
         callTableSecond.Name = Localization.SOf("Inbound calls");
-        callTableSecond.CallDir = CallOrigination.Direction.Inbound;
+        callTableSecond.CallDir = CallOrigination.Direction.In;
       }
 
       callTableFirst.CallsFromIncl = callingParty;
@@ -3485,7 +3484,7 @@ namespace com.selraren.CallBrowser
       buttonOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonOpen.Name = "buttonOpen";
       buttonOpen.Size = new System.Drawing.Size(40, 45);
-      buttonOpen.SizeType = ToolStripItemSizeType.Large;
+      buttonOpen.SizeType = ToolStripItemSizeType.Equalized;
       buttonOpen.Text = "Open";
       buttonOpen.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonOpen.Click += new System.EventHandler(buttonOpen_Click);
@@ -3513,7 +3512,7 @@ namespace com.selraren.CallBrowser
       coloredHistoryButtonFilter.RemoveCurrentItemText = "Remove";
       coloredHistoryButtonFilter.ShowColors = false;
       coloredHistoryButtonFilter.Size = new System.Drawing.Size(78, 45);
-      coloredHistoryButtonFilter.SizeType = ToolStripItemSizeType.Large;
+      coloredHistoryButtonFilter.SizeType = ToolStripItemSizeType.Equalized;
       coloredHistoryButtonFilter.Text = "New item";
       coloredHistoryButtonFilter.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       coloredHistoryButtonFilter.DefaultObjectChanged += coloredHistoryButtonFilter_DefaultObjectChanged;
@@ -3528,7 +3527,7 @@ namespace com.selraren.CallBrowser
       buttonArchive.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonArchive.Name = "buttonArchive";
       buttonArchive.Size = new System.Drawing.Size(48, 45);
-      buttonArchive.SizeType = ToolStripItemSizeType.Large;
+      buttonArchive.SizeType = ToolStripItemSizeType.Equalized;
       buttonArchive.Text = "Archive";
       buttonArchive.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonArchive.Click += new System.EventHandler(buttonArchive_Click);
@@ -3539,7 +3538,7 @@ namespace com.selraren.CallBrowser
       buttonDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonDelete.Name = "buttonDelete";
       buttonDelete.Size = new System.Drawing.Size(44, 45);
-      buttonDelete.SizeType = ToolStripItemSizeType.Large;
+      buttonDelete.SizeType = ToolStripItemSizeType.Equalized;
       buttonDelete.Text = "Delete";
       buttonDelete.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonDelete.Click += new System.EventHandler(buttonDelete_Click);
@@ -3550,7 +3549,7 @@ namespace com.selraren.CallBrowser
       buttonAuto.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonAuto.Name = "buttonAuto";
       buttonAuto.Size = new System.Drawing.Size(82, 45);
-      buttonAuto.SizeType = ToolStripItemSizeType.Large;
+      buttonAuto.SizeType = ToolStripItemSizeType.Equalized;
       buttonAuto.Text = "Refresh mode";
       buttonAuto.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonAuto.Click += new System.EventHandler(buttonAuto_Click);
@@ -3561,7 +3560,7 @@ namespace com.selraren.CallBrowser
       buttonMail.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonMail.Name = "buttonMail";
       buttonMail.Size = new System.Drawing.Size(33, 45);
-      buttonMail.SizeType = ToolStripItemSizeType.Large;
+      buttonMail.SizeType = ToolStripItemSizeType.Equalized;
       buttonMail.Text = "Mail";
       buttonMail.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonMail.Click += new System.EventHandler(buttonMail_Click);
@@ -3615,7 +3614,7 @@ namespace com.selraren.CallBrowser
       buttonStatistics.ImageTransparentColor = System.Drawing.Color.Magenta;
       buttonStatistics.Name = "buttonStatistics";
       buttonStatistics.Size = new System.Drawing.Size(56, 45);
-      buttonStatistics.SizeType = ToolStripItemSizeType.Large;
+      buttonStatistics.SizeType = ToolStripItemSizeType.Equalized;
       buttonStatistics.Text = "Statistics";
       buttonStatistics.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
       buttonStatistics.Click += new System.EventHandler(buttonStatistics_Click);
