@@ -1527,6 +1527,16 @@ namespace com.selraren {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap speech_to_text {
+            get {
+                object obj = ResourceManager.GetObject("speech_to_text", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap starting_modifier {
             get {
                 object obj = ResourceManager.GetObject("starting_modifier", resourceCulture);

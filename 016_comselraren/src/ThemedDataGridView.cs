@@ -16,7 +16,7 @@ namespace com.selraren
             Theming.SetProperty(v => EnableHeadersVisualStyles = v, DefaultResources.themeDataGridViewEnableHeadersVisualStyles);
             Theming.SetProperty<BorderStyle>(v => BorderStyle = v, DefaultResources.themeDataGridViewBorderStyle);
             Theming.SetProperty<DataGridViewCellBorderStyle>(v => CellBorderStyle = v, DefaultResources.themeDataGridViewCellBorderStyle);
-            Theming.SetProperty<DataGridViewHeaderBorderStyle>(v => ColumnHeadersBorderStyle = v, DefaultResources.themeDataGridViewColumnHeadersBorderStyle);
+            Theming.SetProperty<DataGridViewAdvancedCellBorderStyle>(v => AdvancedColumnHeadersBorderStyle.All = v, DefaultResources.themeDataGridViewColumnHeadersBorderStyle);
             Theming.SetProperty<DataGridViewHeaderBorderStyle>(v => RowHeadersBorderStyle = v, DefaultResources.themeDataGridViewRowHeadersBorderStyle);
 
             Theming.SetProperty(v => DefaultCellStyle.BackColor = v, DefaultResources.themeDataGridViewDefaultCellStyleBackColor);

@@ -10,6 +10,8 @@ namespace com.selraren
     {
         public ThemedForm()
         {
+            // A theme may make a form's background transparent.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Theming.SetProperty(v => BackColor = v, DefaultResources.themeFormBackColor);
             Theming.SetProperty(v => ForeColor = v, DefaultResources.themeFormForeColor);
         }

@@ -424,7 +424,7 @@ namespace com.selraren.RecordingServerStandIn
                 case "getSchemaVersion":
                     return new JObject { ["version"] = CallDatabase.SchemaVersion };
                 case "listDatabases":
-                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory).Concat(server.StorageLocations)
+                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory).Union(server.StorageLocations)
                         .Select(n => new JObject { ["name"] = n, ["state"] = "hot", ["readOnly"] = false })) };
                 case "openDatabase":
                     bool global = (string)data["type"] == "global";

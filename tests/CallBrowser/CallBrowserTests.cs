@@ -277,7 +277,7 @@ namespace selraren.Tests.CallBrowser
             {
                 run.AddCall(1, "100", "200");
                 run.WithoutAuthentication();
-                new Persistence().LocalPassword = new PasswordHashModel { PasswordHash = PasswordHash.Hash("start") };
+                new com.selraren.CallBrowser.Persistence().LocalPassword = new PasswordHashModel { PasswordHash = PasswordHash.Hash("start") };
 
                 run.Open(run.Server.Host, run.UserPort);
                 run.Ui.Click<PasswordForm>("buttonOK", f => CallBrowserRun.Get<TextBox>(f, "textBoxNew2").Text = "wrong");
