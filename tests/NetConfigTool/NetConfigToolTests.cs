@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using com.selraren.NetConfigTool;
@@ -105,6 +108,69 @@ namespace selraren.Tests.NetConfigTool
                     app.WaitFor(() => port.OperationState == ConfigItemOperationState.Operational);
                     server.SetL1State("4SM00001", 1, false);
                     app.WaitFor(() => port.OperationState == ConfigItemOperationState.Failure);
+                }, new[] { "localhost" }, false);
+            }
+        }
+
+        /// <summary>
+        /// Processes running the ConfTool beside these tests, with their command lines.
+        /// </summary>
+        private static Dictionary<int, string> ConfToolProcesses()
+        {
+            string confTool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConfTool.exe");
+            Dictionary<int, string> processes = new Dictionary<int, string>();
+            foreach (string dir in Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                string commandLine = null;
+                if (int.TryParse(Path.GetFileName(dir), out pid))
+                {
+                    try
+                    {
+                        commandLine = File.ReadAllText(Path.Combine(dir, "cmdline")).Replace('\0', ' ');
+                    }
+                    catch (IOException)
+                    {
+                    }
+                }
+                if (commandLine != null && commandLine.Contains(confTool))
+                {
+                    processes[pid] = commandLine;
+                }
+            }
+            return processes;
+        }
+
+        [Fact]
+        public void ConfToolIsLaunchedForTheRecordingServiceOnce()
+        {
+            using (var server = NetConfigToolApp.StartRecordingServer())
+            {
+                NetConfigToolApp.Run(app =>
+                {
+                    RecsConfigView page = app.Select<RecsConfigView>(i => i.ItemType == ConfigItemType.RecordingService);
+                    app.AnswerLogin(RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
+                    app.Click(page, "buttonUnlock");
+
+                    Dictionary<int, string> started = null;
+                    try
+                    {
+                        app.Click(page, "buttonLaunchConfigTool");
+                        app.WaitFor(() => (started = ConfToolProcesses()).Count > 0);
+                        // A second click finds the program running.
+                        app.Click(page, "buttonLaunchConfigTool");
+                        Thread.Sleep(1000);
+                        started = ConfToolProcesses();
+                        Assert.Single(started);
+                        Assert.EndsWith("ConfTool.exe localhost 20000 " + RecordingServerFixture.AdminUser + " ", started.Values.Single());
+                    }
+                    finally
+                    {
+                        foreach (int pid in ConfToolProcesses().Keys)
+                        {
+                            Process.GetProcessById(pid).Kill();
+                        }
+                    }
                 }, new[] { "localhost" }, false);
             }
         }

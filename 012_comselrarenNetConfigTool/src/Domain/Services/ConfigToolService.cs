@@ -80,6 +80,11 @@ namespace com.selraren.NetConfigTool.Domain.Services
                 // Thrown only so that StartOrActivate falls back to Start.
                 throw new Exception();
             }
+            // Mono has no user32: the running program is left as it is rather than started again.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return;
+            }
             IntPtr hWnd = child.MainWindowHandle;
             if (hWnd != IntPtr.Zero)
             {
