@@ -31,6 +31,29 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             this.Disposed += new EventHandler(ConfigView_Disposed);
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            // Mono sizes an AutoSize table or group box that fills its parent by its own current
+            // size, so the page only grows; under Mono those are laid out by their parent instead.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                FitToParent(this);
+            }
+            base.OnLoad(e);
+        }
+
+        private static void FitToParent(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if ((child is TableLayoutPanel || child is GroupBox) && child.Dock == DockStyle.Fill)
+                {
+                    child.AutoSize = false;
+                }
+                FitToParent(child);
+            }
+        }
+
         private void ConfigView_Disposed(object sender, EventArgs e)
         {
             if (Presenter != null)

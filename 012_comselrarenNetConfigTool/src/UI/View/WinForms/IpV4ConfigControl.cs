@@ -105,6 +105,10 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel.Name = "tableLayoutPanel";
             this.tableLayoutPanel.RowCount = 4;
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             // 
             // labelMode
             // 
@@ -144,6 +148,10 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             // 
             // iacAddress, iacNetmask, iacGateway
             // 
+            this.comboBoxMode.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.iacAddress.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.iacNetmask.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.iacGateway.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.iacAddress.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.iacAddress.Name = "iacAddress";
             this.iacNetmask.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
