@@ -22,8 +22,8 @@ namespace com.selraren.InteractiveClient
          this.textBoxAdditionalNote = new System.Windows.Forms.TextBox();
          this.textBoxNote = new System.Windows.Forms.TextBox();
          this.tableLayoutPanelOkCancel = new System.Windows.Forms.TableLayoutPanel();
-         this.buttonCancel = new com.selraren.InteractiveClient.ThemedButton();
-         this.buttonOk = new com.selraren.InteractiveClient.ThemedButton();
+         this.buttonCancel = new ThemedButton();
+         this.buttonOk = new ThemedButton();
          this.tableLayoutPanelInfo = new System.Windows.Forms.TableLayoutPanel();
          this.labelCallDirection = new System.Windows.Forms.Label();
          this.labelCallingParty = new System.Windows.Forms.Label();

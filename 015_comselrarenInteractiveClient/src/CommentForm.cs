@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
-using com.selraren.recsClient.SettingsUtils;
-using Q = com.selraren.recsClient.QueueLineState;
+using Q = com.selraren.ServiceAPI;
 using com.selraren.Data;
 
 namespace com.selraren.InteractiveClient
@@ -123,9 +122,9 @@ namespace com.selraren.InteractiveClient
       {
          switch (origination)
          {
-            case Q.Origination.INBOUND:
+            case Q.Origination.NT:
                return L.sOf("inbound call");
-            case Q.Origination.OUTBOUND:
+            case Q.Origination.TE:
                return L.sOf("outbound call");
          }
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using global::selraren.Shared;
 
 namespace com.selraren.InteractiveClient {
 

@@ -184,7 +184,7 @@ namespace com.selraren.InteractiveClient
             this.buttonAddHost.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonAddHost.AutoSize = true;
             this.buttonAddHost.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.buttonAddHost.Image = global::com.selraren.InteractiveClient.DefaultResources.list_add_32x32;
+            this.buttonAddHost.Image = global::com.selraren.DefaultResources.list_add;
             this.buttonAddHost.Location = new System.Drawing.Point(3, 249);
             this.buttonAddHost.MinimumSize = new System.Drawing.Size(90, 27);
             this.buttonAddHost.Name = "buttonAddHost";
@@ -200,7 +200,7 @@ namespace com.selraren.InteractiveClient
             this.buttonRemoveHost.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.buttonRemoveHost.AutoSize = true;
             this.buttonRemoveHost.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.buttonRemoveHost.Image = global::com.selraren.InteractiveClient.DefaultResources.list_remove_32x32;
+            this.buttonRemoveHost.Image = global::com.selraren.DefaultResources.list_remove;
             this.buttonRemoveHost.Location = new System.Drawing.Point(155, 249);
             this.buttonRemoveHost.MinimumSize = new System.Drawing.Size(90, 27);
             this.buttonRemoveHost.Name = "buttonRemoveHost";
@@ -390,7 +390,7 @@ namespace com.selraren.InteractiveClient
             this.buttonHostTest.AutoSize = true;
             this.buttonHostTest.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             tableLayoutPanel2.SetColumnSpan(this.buttonHostTest, 2);
-            this.buttonHostTest.Image = global::com.selraren.InteractiveClient.DefaultResources.connection_test_32x32;
+            this.buttonHostTest.Image = global::com.selraren.DefaultResources.connection_test;
             this.buttonHostTest.Location = new System.Drawing.Point(100, 71);
             this.buttonHostTest.Margin = new System.Windows.Forms.Padding(3, 15, 3, 3);
             this.buttonHostTest.MinimumSize = new System.Drawing.Size(90, 27);

@@ -21,7 +21,7 @@ namespace com.selraren.InteractiveClient
             InitializeComponent();
             this.Icon = parent.Icon;
 
-            imageList.Images.Add(DefaultResources.host_32x32);
+            imageList.Images.Add(DefaultResources.host);
 
             localizationUpdater = new L.AutoUpdater(this);
 
@@ -52,7 +52,7 @@ namespace com.selraren.InteractiveClient
             {
                 // Edits go to copies, so the running hosts are untouched until OK and Cancel has
                 // nothing to undo.
-                Host h = new Host(host.Name, host.Port);
+                Host h = new Host(host.Name, host.Port, host.User, null);
                 hosts.Add(h);
                 
                 ListViewItem lvi = new ListViewItem(h.Name, 0);
@@ -68,7 +68,7 @@ namespace com.selraren.InteractiveClient
 
         private void buttonAddHost_Click(object sender, EventArgs e)
         {
-            Host host = new Host(string.Empty, (int)numericUpDownHostPort.Value);
+            Host host = new Host(string.Empty, (int)numericUpDownHostPort.Value, null, null);
             hosts.Add(host);
 
             ListViewItem lvi = new ListViewItem(host.Name, 0);
@@ -87,7 +87,7 @@ namespace com.selraren.InteractiveClient
 
         private void buttonRemoveHost_Click(object sender, EventArgs e)
         {
-            selectedHost.stop();
+            selectedHost.Dispose();
             hosts.Remove(selectedHost);
             selectedHost = null;
 
@@ -117,7 +117,7 @@ namespace com.selraren.InteractiveClient
             List<ListViewItem> listViewItems = new List<ListViewItem>();
             try
             {
-                if (selectedHost.connect())
+                if (new HostAutoLogin(null, selectedHost, new LoginHistory.HistoryItem(selectedHost.Name, selectedHost.Port, selectedHost.User), true, null).Login() != null)
                 {
                     foreach (Probe probe in selectedHost.Probes)
                     {
@@ -130,7 +130,7 @@ namespace com.selraren.InteractiveClient
             }
             catch (Exception ex)
             {
-                Logging.exception(ex);
+                Logging.Exception(ex);
             }
 
             try
@@ -142,7 +142,7 @@ namespace com.selraren.InteractiveClient
             }
             catch (Exception ex) 
             {
-                Logging.exception(ex);
+                Logging.Exception(ex);
             }
         }
 
@@ -191,14 +191,14 @@ namespace com.selraren.InteractiveClient
                 if (h != null)
                 {
                     hosts.Remove(h);
-                    h.stop();
+                    h.Dispose();
                 }
                 else
                 {
                     // No working copy matches this live host, so it was removed, renamed or given
                     // another port. It leaves the service and is stopped.
-                    hostService.removeHost(host);
-                    host.stop();
+                    hostService.RemoveHost(host);
+                    host.Dispose();
                 }
             }
 
@@ -206,8 +206,8 @@ namespace com.selraren.InteractiveClient
             // "lab" above and starts "Lab2" here.
             foreach (Host host in hosts)
             {
-                hostService.addHost(host);
-                host.start();
+                hostService.AddHost(host, false);
+                host.Start();
             }
 
             // The hosts now belong to the service, so the working list is emptied.
@@ -219,7 +219,7 @@ namespace com.selraren.InteractiveClient
             // Only working copies are stopped here; the service's hosts are left running.
             foreach (Host host in hosts)
             {
-                host.stop();
+                host.Dispose();
             }
 
             hosts.Clear();

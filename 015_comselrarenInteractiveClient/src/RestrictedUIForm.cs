@@ -1,4 +1,4 @@
-using com.selraren.InteractiveClient.Localization;
+using com.selraren.LiveMonitor;
 using System;
 
 namespace com.selraren.InteractiveClient
@@ -7,10 +7,10 @@ namespace com.selraren.InteractiveClient
     {
         L.AutoUpdater localizationUpdater;
 
-        Permissions permissions;
+        PermissionsModel permissions;
 
         #region Constructors and dispose
-        public RestrictedUIForm(Permissions permissions) : base()
+        public RestrictedUIForm(PermissionsModel permissions) : base()
         {
             this.InitializeComponent();
 
@@ -59,7 +59,7 @@ namespace com.selraren.InteractiveClient
             }
         }
 
-        public Permissions Permissions
+        public PermissionsModel Permissions
         {
             get
             {
@@ -75,35 +75,35 @@ namespace com.selraren.InteractiveClient
             }
         }
 
-        private void setCheckBoxes(Permissions permissions)
+        private void setCheckBoxes(PermissionsModel permissions)
         {
-            this.checkBoxClientSide.Checked = permissions.clientSideRecording;
-            this.checkBoxServerSide.Checked = permissions.serverSideRecordingControl;
-            this.checkBoxMute.Checked = permissions.muteRecording;
+            this.checkBoxClientSide.Checked = permissions.CanClientSideRecording;
+            this.checkBoxServerSide.Checked = permissions.CanServerSideRecordingControl;
+            this.checkBoxMute.Checked = permissions.CanMuteRecording;
             // This must come after the mute box is set. Assigning the server-side box earlier may
             // already run this check, but the mute value from permissions would then overwrite it.
             // Running it here clears mute whenever server-side recording is off.
             this.adjustCheckBoxMuteState();
-            this.checkBoxPlayback.Checked = permissions.playback;
-            this.checkBoxHosts.Checked = permissions.configureHosts;
-            this.checkBoxFilter.Checked = permissions.configureFilter;
-            this.checkBoxPreferences.Checked = permissions.configurePreferences;
+            this.checkBoxPlayback.Checked = permissions.CanPlayback;
+            this.checkBoxHosts.Checked = permissions.CanConfigureHosts;
+            this.checkBoxFilter.Checked = permissions.CanConfigureFilter;
+            this.checkBoxPreferences.Checked = permissions.CanConfigurePreferences;
         }
 
         /// <summary>
         /// Builds a new Permissions on each call from the current check box states.
         /// </summary>
-        private Permissions readCheckBoxes()
+        private PermissionsModel readCheckBoxes()
         {
-            return new Permissions()
+            return new PermissionsModel()
             {
-                clientSideRecording = this.checkBoxClientSide.Checked,
-                serverSideRecordingControl = this.checkBoxServerSide.Checked,
-                muteRecording = this.checkBoxMute.Checked,
-                playback = this.checkBoxPlayback.Checked,
-                configureHosts = this.checkBoxHosts.Checked,
-                configureFilter = this.checkBoxFilter.Checked,
-                configurePreferences = this.checkBoxPreferences.Checked,
+                CanClientSideRecording = this.checkBoxClientSide.Checked,
+                CanServerSideRecordingControl = this.checkBoxServerSide.Checked,
+                CanMuteRecording = this.checkBoxMute.Checked,
+                CanPlayback = this.checkBoxPlayback.Checked,
+                CanConfigureHosts = this.checkBoxHosts.Checked,
+                CanConfigureFilter = this.checkBoxFilter.Checked,
+                CanConfigurePreferences = this.checkBoxPreferences.Checked,
             };
         }
 
@@ -132,7 +132,7 @@ namespace com.selraren.InteractiveClient
         {
             // Replaces the choices with a freshly constructed Permissions and redraws the check
             // boxes from it.
-            this.Permissions = new Permissions();
+            this.Permissions = new PermissionsModel();
         }
 
         /// <summary>

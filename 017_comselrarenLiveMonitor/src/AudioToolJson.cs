@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using com.selraren.ServiceAPI;
 
 namespace com.selraren.LiveMonitor;
 

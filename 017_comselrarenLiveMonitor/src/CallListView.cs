@@ -1,12 +1,12 @@
 using com.selraren.Data;
-using L;
+using static com.selraren.L;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ServiceAPI;
+using com.selraren.ServiceAPI;
 
 namespace com.selraren.LiveMonitor
 {
@@ -105,28 +105,28 @@ namespace com.selraren.LiveMonitor
 
 		public void LocalizeComponent()
 		{
-			columnHeaderCalledParty.Text    = L.L.SOf("party number", "Called Party");
-			columnHeaderCallingParty.Text   = L.L.SOf("party number", "Calling Party");
-			columnHeaderExtension.Text      = L.L.SOf("Extension");
-			columnHeaderLine.Text           = L.L.SOf("Line");
-			columnHeaderState.Text          = L.L.SOf("Call State");
-			columnHeaderTeleservice.Text    = L.L.SOf("Teleservice");
-			columnHeaderChannel.Text        = L.L.SOf("Channel");
-			columnHeaderDuration.Text       = L.L.SOf("Duration");
-			columnHeaderOrigination.Text    = L.L.SOf("Origination");
-			columnHeaderComment.Text        = L.L.SOf("Comment");
+			columnHeaderCalledParty.Text    = L.SOf("party number", "Called Party");
+			columnHeaderCallingParty.Text   = L.SOf("party number", "Calling Party");
+			columnHeaderExtension.Text      = L.SOf("Extension");
+			columnHeaderLine.Text           = L.SOf("Line");
+			columnHeaderState.Text          = L.SOf("Call State");
+			columnHeaderTeleservice.Text    = L.SOf("Teleservice");
+			columnHeaderChannel.Text        = L.SOf("Channel");
+			columnHeaderDuration.Text       = L.SOf("Duration");
+			columnHeaderOrigination.Text    = L.SOf("Origination");
+			columnHeaderComment.Text        = L.SOf("Comment");
 			// A non-empty Detail name is used as given and is not localized. Changing a Detail
 			// name only shows after this method runs again.
-			columnHeaderDetail0.Text        = string.IsNullOrEmpty(Detail0ColumnName) ? L.L.SOf("Detail 0") : Detail0ColumnName;
-			columnHeaderDetail1.Text        = string.IsNullOrEmpty(Detail1ColumnName) ? L.L.SOf("Detail 1") : Detail1ColumnName;
-			columnHeaderDetail2.Text        = string.IsNullOrEmpty(Detail2ColumnName) ? L.L.SOf("Detail 2") : Detail2ColumnName;
-			columnHeaderDetail3.Text        = string.IsNullOrEmpty(Detail3ColumnName) ? L.L.SOf("Detail 3") : Detail3ColumnName;
-			columnHeaderDetail4.Text        = string.IsNullOrEmpty(Detail4ColumnName) ? L.L.SOf("Detail 4") : Detail4ColumnName;
-			columnHeaderDetail5.Text        = string.IsNullOrEmpty(Detail5ColumnName) ? L.L.SOf("Detail 5") : Detail5ColumnName;
-			columnHeaderDetail6.Text        = string.IsNullOrEmpty(Detail6ColumnName) ? L.L.SOf("Detail 6") : Detail6ColumnName;
-			columnHeaderDetail7.Text        = string.IsNullOrEmpty(Detail7ColumnName) ? L.L.SOf("Detail 7") : Detail7ColumnName;
-			columnHeaderDetail8.Text        = string.IsNullOrEmpty(Detail8ColumnName) ? L.L.SOf("Detail 8") : Detail8ColumnName;
-			columnHeaderDetail9.Text        = string.IsNullOrEmpty(Detail9ColumnName) ? L.L.SOf("Detail 9") : Detail9ColumnName;
+			columnHeaderDetail0.Text        = string.IsNullOrEmpty(Detail0ColumnName) ? L.SOf("Detail 0") : Detail0ColumnName;
+			columnHeaderDetail1.Text        = string.IsNullOrEmpty(Detail1ColumnName) ? L.SOf("Detail 1") : Detail1ColumnName;
+			columnHeaderDetail2.Text        = string.IsNullOrEmpty(Detail2ColumnName) ? L.SOf("Detail 2") : Detail2ColumnName;
+			columnHeaderDetail3.Text        = string.IsNullOrEmpty(Detail3ColumnName) ? L.SOf("Detail 3") : Detail3ColumnName;
+			columnHeaderDetail4.Text        = string.IsNullOrEmpty(Detail4ColumnName) ? L.SOf("Detail 4") : Detail4ColumnName;
+			columnHeaderDetail5.Text        = string.IsNullOrEmpty(Detail5ColumnName) ? L.SOf("Detail 5") : Detail5ColumnName;
+			columnHeaderDetail6.Text        = string.IsNullOrEmpty(Detail6ColumnName) ? L.SOf("Detail 6") : Detail6ColumnName;
+			columnHeaderDetail7.Text        = string.IsNullOrEmpty(Detail7ColumnName) ? L.SOf("Detail 7") : Detail7ColumnName;
+			columnHeaderDetail8.Text        = string.IsNullOrEmpty(Detail8ColumnName) ? L.SOf("Detail 8") : Detail8ColumnName;
+			columnHeaderDetail9.Text        = string.IsNullOrEmpty(Detail9ColumnName) ? L.SOf("Detail 9") : Detail9ColumnName;
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using L = com.selraren.Resources.Localization;
+using L = com.selraren.L;
 
 namespace com.selraren.LiveMonitor {
 

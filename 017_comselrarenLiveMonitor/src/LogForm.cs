@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using L = com.selraren.Resources.Localization;
+using L = com.selraren.L;
 
 namespace com.selraren.LiveMonitor {
     /// <summary>
     /// Class for Log Form
     /// </summary>
-    public class LogForm : ThemedForm, ILocalizableComponent {
+    public partial class LogForm : ThemedForm, ILocalizableComponent {
         private List < string > logMessages;
         private string lastMessage = String.Empty;
         private int lastLength = 0;

@@ -100,11 +100,11 @@ namespace com.selraren.LiveMonitor
 						?
 						document.DocumentElement["useCallingOrCalledPartyAsLocalFilter"].InnerText == "true"
 						?
-						LiveMonitorPermissions.LocalPartyFilterSourceEnum.CallingOrCalledParty
+						LiveMonitorPermissions.LocalPartyFilterSourceEnum.CallingCalledParty
 						:
-						LiveMonitorPermissions.LocalPartyFilterSourceEnum.Any
+						LiveMonitorPermissions.LocalPartyFilterSourceEnum.None
 						:
-						LiveMonitorPermissions.LocalPartyFilterSourceEnum.Any;
+						LiveMonitorPermissions.LocalPartyFilterSourceEnum.None;
 			}
 			catch
 			{
@@ -159,13 +159,15 @@ namespace com.selraren.LiveMonitor
 		{
 			// The server file takes priority; the older settings file is used only when it yields
 			// nothing.
-			var result = ReadServerSideJsonUserConfig<DisplayFilterModel>(host?.CommonService, "displayfilter.json");
+			// Without a host the filter is kept in a local file, as the client-side recording is.
+			var result = host == null ? ReadLocalJsonUserConfig<DisplayFilterModel>("displayfilter.json") : ReadServerSideJsonUserConfig<DisplayFilterModel>(host.CommonService, "displayfilter.json");
 			if (result == null)
 			{
 				var rel4 = LoadRel4UserSettings();
 				if (rel4 != null)
 				{
 					result = rel4.DisplayFilter;
+					result.LocalPartyFilterSources = rel4.LocalPartyFilterSources;
 				}
 			}
 			// Every property change is written straight back, so the filter is saved on each edit
@@ -185,7 +187,14 @@ namespace com.selraren.LiveMonitor
 		{
 			if (model != null)
 			{
-				WriteServerSideJsonUserConfig(host?.CommonService, "displayfilter.json", model);
+				if (host == null)
+				{
+					WriteLocalJsonUserConfig("displayfilter.json", model);
+				}
+				else
+				{
+					WriteServerSideJsonUserConfig(host.CommonService, "displayfilter.json", model);
+				}
 			}
 		}
 
@@ -325,6 +334,26 @@ namespace com.selraren.LiveMonitor
 			}
 		}
 
+		/// <summary>
+		/// The restriction of the user interface, or null while it is not restricted.
+		/// </summary>
+		public RestrictedUserInterfaceModel RestrictedUserInterface
+		{
+			get
+			{
+				if (localSettings.RestrictedUserInterface == null)
+				{
+					localSettings.RestrictedUserInterface = ReadLocalJsonUserConfig<RestrictedUserInterfaceModel>("restricteduserinterface.json") ?? new RestrictedUserInterfaceModel();
+				}
+				return localSettings.RestrictedUserInterface.Permissions != null ? localSettings.RestrictedUserInterface : null;
+			}
+			set
+			{
+				localSettings.RestrictedUserInterface = value ?? new RestrictedUserInterfaceModel();
+				WriteLocalJsonUserConfig("restricteduserinterface.json", localSettings.RestrictedUserInterface);
+			}
+		}
+
 		#endregion
 
 		#region Filters and permissions
@@ -360,8 +389,8 @@ namespace com.selraren.LiveMonitor
 				};
 				// Macros in the group's party filters are resolved against the user's info before
 				// storing.
-				settings.Permissions.DisplayFilter.RemoteParty.String = MacroProcessor.ResolveMacros(host.UserInfo.GroupPermissions.LiveMonitor.RemotePartyFilter, host.UserInfo);
-				settings.Permissions.DisplayFilter.LocalParty.String = MacroProcessor.ResolveMacros(host.UserInfo.GroupPermissions.LiveMonitor.LocalPartyFilter, host.UserInfo);
+				settings.Permissions.DisplayFilter.RemoteParty.String = (string)MacroProcessor.ResolveMacros(host.UserInfo.GroupPermissions.LiveMonitor.RemotePartyFilter, host.UserInfo);
+				settings.Permissions.DisplayFilter.LocalParty.String = (string)MacroProcessor.ResolveMacros(host.UserInfo.GroupPermissions.LiveMonitor.LocalPartyFilter, host.UserInfo);
 				// Reads both models eagerly so they are ready before the settings become active.
 				settings.ClientSideRecording = ReadClientSideRecordingModel(host);
 				settings.DisplayFilter = ReadDisplayFilterModel(host);

@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Forms;
-using com.selraren.Logging;
 using System.Resources;
-using com.selraren.Resources;
-using com.selraren.Web;
 using com.selraren.Data;
 using System.Net.Sockets;
 using System.Security.AccessControl;
 using System.IO.Ports;
 using System.Xml.Serialization;
 using System.Linq;
-using com.selraren.Licensing;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;

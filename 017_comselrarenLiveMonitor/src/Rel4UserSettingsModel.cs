@@ -11,6 +11,6 @@ namespace com.selraren.LiveMonitor
 		public DisplayFilterModel DisplayFilter { get; set; }
 		public AutomaticPlaybackModel AutomaticPlayback { get; set; }
 		public ClientSideRecordingModel ClientSideRecording { get; set; }
-		public LiveMonitorPermissions.LocalPartyFilterSourceEnum LocalPartyFilterSources { get; set; } = LiveMonitorPermissions.LocalPartyFilterSourceEnum.CallingOrCalledParty;
+		public LiveMonitorPermissions.LocalPartyFilterSourceEnum LocalPartyFilterSources { get; set; } = LiveMonitorPermissions.LocalPartyFilterSourceEnum.CallingCalledParty;
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using com.selraren.Resources;
 using com.selraren.ServiceAPI;
 
 namespace com.selraren.LiveMonitor
@@ -63,13 +62,13 @@ namespace com.selraren.LiveMonitor
 			{
 				switch (this.origination)
 				{
-					case CallOrigination.Direction.Any:
+					case CallOrigination.Direction.All:
 						this.Image = DefaultResources.origination_any;
 						break;
-					case CallOrigination.Direction.NetworkToTerminal:
+					case CallOrigination.Direction.In:
 						this.Image = DefaultResources.origination_nt;
 						break;
-					case CallOrigination.Direction.TerminalToNetwork:
+					case CallOrigination.Direction.Out:
 						this.Image = DefaultResources.origination_te;
 						break;
 					// Values other than these three leave the current image in place.
@@ -84,14 +83,14 @@ namespace com.selraren.LiveMonitor
 			// Clicks cycle Any, then TerminalToNetwork, then NetworkToTerminal, then back to Any.
 			switch (this.origination)
 			{
-				case CallOrigination.Direction.Any:
-					this.Origination = CallOrigination.Direction.TerminalToNetwork;
+				case CallOrigination.Direction.All:
+					this.Origination = CallOrigination.Direction.Out;
 					break;
-				case CallOrigination.Direction.TerminalToNetwork:
-					this.Origination = CallOrigination.Direction.NetworkToTerminal;
+				case CallOrigination.Direction.Out:
+					this.Origination = CallOrigination.Direction.In;
 					break;
-				case CallOrigination.Direction.NetworkToTerminal:
-					this.Origination = CallOrigination.Direction.Any;
+				case CallOrigination.Direction.In:
+					this.Origination = CallOrigination.Direction.All;
 					break;
 				// An unlisted value stays unchanged, so clicks have no effect.
 				default:

@@ -1,0 +1,19 @@
+namespace com.selraren.LiveMonitor
+{
+	/// <summary>
+	/// The user editable call field Detail 8: its name, shown as column header and as label of the
+	/// additional note, and whether editing it is offered (by default while a name is set).
+	/// </summary>
+	public class Detail8FieldSettingsModel
+	{
+		bool? enabled;
+
+		public string Name { get; set; }
+
+		public bool Enabled
+		{
+			get { return enabled ?? !string.IsNullOrEmpty(Name); }
+			set { enabled = value; }
+		}
+	}
+}
