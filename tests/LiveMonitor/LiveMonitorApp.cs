@@ -1,0 +1,181 @@
+// Runs LiveMonitor's main window in this test process, on its own STA thread with a message loop,
+// with the user's settings in a temp folder, and lets a test drive its menus, buttons and dialogs.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using com.selraren.LiveMonitor;
+using Xunit;
+
+namespace selraren.Tests.LiveMonitor
+{
+	[CollectionDefinition("LiveMonitor", DisableParallelization = true)]
+	public class LiveMonitorCollection
+	{
+	}
+
+	public sealed class LiveMonitorApp : IDisposable
+	{
+		readonly Thread thread;
+		readonly string oldConfigHome;
+		MainForm form;
+		Exception startFailure;
+
+		public string ConfigHome { get; }
+
+		public string LiveMonitorFolder => Path.Combine(ConfigHome, "selraren", "LiveMonitor");
+
+		/// <summary>
+		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
+		/// </summary>
+		public LiveMonitorApp(string host = null, int port = 0, string user = null)
+		{
+			ConfigHome = Path.Combine(Path.GetTempPath(), "livemonitor-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(LiveMonitorFolder);
+			oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			// Mono keeps its trusted certificates in the same folder (.mono): the new one links to
+			// the user's, so the stand-in's certificate stays trusted.
+			var trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+			System.Diagnostics.Process.Start("ln", "-s \"" + trust + "\" \"" + Path.Combine(ConfigHome, ".mono") + "\"").WaitForExit();
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+			if (host != null)
+			{
+				File.WriteAllText(Path.Combine(LiveMonitorFolder, "hosts.xml"),
+					"<?xml version=\"1.0\" encoding=\"UTF-8\"?><hosts><host name=\"" + host + "\" port=\"" + port + "\" user=\"" + user + "\" /></hosts>");
+			}
+			thread = new Thread(Run) { IsBackground = true, Name = "Main Thread" };
+			thread.SetApartmentState(ApartmentState.STA);
+		}
+
+		public LiveMonitorApp Start()
+		{
+			var started = new ManualResetEvent(false);
+			thread.Start(started);
+			Assert.True(started.WaitOne(30000), "the main window did not start");
+			if (startFailure != null)
+			{
+				throw startFailure;
+			}
+			return this;
+		}
+
+		void Run(object started)
+		{
+			try
+			{
+				form = new MainForm();
+				form.Shown += (s, e) => ((ManualResetEvent)started).Set();
+				Application.Run(form);
+			}
+			catch (Exception e)
+			{
+				startFailure = e;
+				((ManualResetEvent)started).Set();
+			}
+		}
+
+		public MainForm Form => form;
+
+		/// <summary>Runs on the window's thread and returns the result.</summary>
+		public T Do<T>(Func<MainForm, T> action) => (T)form.Invoke(new Func<T>(() => action(form)));
+
+		public void Do(Action<MainForm> action) => form.Invoke(new MethodInvoker(() => action(form)));
+
+		/// <summary>Starts something on the window's thread that shows a dialog, without waiting for it.</summary>
+		public void Begin(Action<MainForm> action) => form.BeginInvoke(new MethodInvoker(() => action(form)));
+
+		/// <summary>A field of the main window (its controls and items), by name.</summary>
+		public T Field<T>(string name) => Field<T>(form, name);
+
+		public static T Field<T>(object owner, string name)
+		{
+			for (var type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+				{
+					return (T)field.GetValue(owner);
+				}
+			}
+			throw new ArgumentException("no field " + name + " in " + owner.GetType());
+		}
+
+		public void Click(string itemName) => Do(f => Field<ToolStripItem>(itemName).PerformClick());
+
+		/// <summary>Enter in a text box of the tool bar.</summary>
+		public void PressEnter(string textBoxName) => Do(f => typeof(ToolStripTextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+			.Invoke(Field<ToolStripTextBox>(textBoxName), new object[] { new KeyEventArgs(Keys.Enter) }));
+
+		/// <summary>The dialog (a sheet inside the window or a form of its own) of that type, once it shows.</summary>
+		public T WaitForDialog<T>(int timeout = 20000) where T : Form
+		{
+			T dialog = null;
+			Assert.True(WaitUntil(() => (dialog = Do(f => f.Controls.OfType<T>().FirstOrDefault(d => d.Visible) ?? Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible))) != null, timeout), typeof(T).Name + " did not show");
+			return dialog;
+		}
+
+		public static bool WaitUntil(Func<bool> condition, int timeout = 20000)
+		{
+			var end = DateTime.UtcNow.AddMilliseconds(timeout);
+			while (!condition())
+			{
+				if (DateTime.UtcNow > end)
+				{
+					return false;
+				}
+				Thread.Sleep(100);
+			}
+			return true;
+		}
+
+		/// <summary>The application messages so far, for failure reports.</summary>
+		public string Messages()
+		{
+			var messages = Field<List<string>>("logMessages");
+			lock (messages)
+			{
+				return string.Join(Environment.NewLine, messages);
+			}
+		}
+
+		/// <summary>The rows of the call list, each as its cell texts.</summary>
+		public List<string[]> Rows() => Do(f => Field<CallListView>("callListView").Items.Cast<ListViewItem>()
+			.Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList());
+
+		/// <summary>Selects the row of the call with this calling party.</summary>
+		public void Select(string callingParty) => Do(f =>
+		{
+			var list = Field<CallListView>("callListView");
+			foreach (CallListViewItem item in list.Items)
+			{
+				item.Selected = item.Call != null && item.Call.CallingPartyNumber == callingParty;
+			}
+		});
+
+		public void Dispose()
+		{
+			try
+			{
+				if (form != null && !form.IsDisposed)
+				{
+					form.Invoke(new MethodInvoker(form.Close));
+				}
+			}
+			catch
+			{
+			}
+			thread.Join(10000);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
+			try
+			{
+				Directory.Delete(ConfigHome, true);
+			}
+			catch
+			{
+			}
+		}
+	}
+}
