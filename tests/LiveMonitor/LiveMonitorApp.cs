@@ -1,4 +1,4 @@
-// Runs LiveMonitor's main window in this test process, on its own STA thread with a message loop,
+// Runs LiveMonitor's main window in this test process, on a thread with a message loop,
 // with the user's settings in a temp folder, and lets a test drive its menus, buttons and dialogs.
 using System;
 using System.Collections.Generic;
@@ -17,12 +17,45 @@ namespace selraren.Tests.LiveMonitor
 	{
 	}
 
+	/// <summary>
+	/// The one thread with a message loop that all windows of the tests run on (Mono's Windows
+	/// Forms keeps to the thread that opened the display).
+	/// </summary>
+	static class UiThread
+	{
+		static Control marshal;
+
+		public static readonly List<Exception> Exceptions = new List<Exception>();
+
+		public static void Invoke(Action action)
+		{
+			lock (typeof(UiThread))
+			{
+				if (marshal == null)
+				{
+					var ready = new ManualResetEvent(false);
+					var thread = new Thread(() =>
+					{
+						// an exception in an event handler of the window fails the test that runs
+						Application.ThreadException += (sender, e) => Exceptions.Add(e.Exception);
+						marshal = new Control();
+						marshal.CreateControl();
+						ready.Set();
+						Application.Run();
+					}) { IsBackground = true, Name = "Main Thread" };
+					thread.SetApartmentState(ApartmentState.STA);
+					thread.Start();
+					ready.WaitOne();
+				}
+			}
+			marshal.Invoke(action);
+		}
+	}
+
 	public sealed class LiveMonitorApp : IDisposable
 	{
-		readonly Thread thread;
 		readonly string oldConfigHome;
 		MainForm form;
-		Exception startFailure;
 
 		public string ConfigHome { get; }
 
@@ -31,50 +64,62 @@ namespace selraren.Tests.LiveMonitor
 		/// <summary>
 		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
 		/// </summary>
+		/// <summary>
+		/// The user's settings folder of the tests, one for the test process: Mono reads its trusted
+		/// certificates from the same folder (.mono) and keeps to the first one it used, so it holds
+		/// a copy of the user's and only the program's own folders are emptied between tests.
+		/// </summary>
+		static readonly Lazy<string> configHome = new Lazy<string>(() =>
+		{
+			var home = Path.Combine(Path.GetTempPath(), "livemonitor-tests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(home);
+			var trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+			if (Directory.Exists(trust))
+			{
+				System.Diagnostics.Process.Start("cp", "-a \"" + trust + "\" \"" + home + "\"").WaitForExit();
+			}
+			return home;
+		});
+
+		/// <summary>
+		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
+		/// </summary>
 		public LiveMonitorApp(string host = null, int port = 0, string user = null)
 		{
-			ConfigHome = Path.Combine(Path.GetTempPath(), "livemonitor-" + Guid.NewGuid().ToString("N"));
+			ConfigHome = configHome.Value;
+			DeleteSettings();
 			Directory.CreateDirectory(LiveMonitorFolder);
 			oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			// Mono keeps its trusted certificates in the same folder (.mono): the new one links to
-			// the user's, so the stand-in's certificate stays trusted.
-			var trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
-			System.Diagnostics.Process.Start("ln", "-s \"" + trust + "\" \"" + Path.Combine(ConfigHome, ".mono") + "\"").WaitForExit();
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
 			if (host != null)
 			{
 				File.WriteAllText(Path.Combine(LiveMonitorFolder, "hosts.xml"),
 					"<?xml version=\"1.0\" encoding=\"UTF-8\"?><hosts><host name=\"" + host + "\" port=\"" + port + "\" user=\"" + user + "\" /></hosts>");
 			}
-			thread = new Thread(Run) { IsBackground = true, Name = "Main Thread" };
-			thread.SetApartmentState(ApartmentState.STA);
+		}
+
+		void DeleteSettings()
+		{
+			try
+			{
+				Directory.Delete(Path.Combine(ConfigHome, "selraren"), true);
+			}
+			catch (DirectoryNotFoundException)
+			{
+			}
 		}
 
 		public LiveMonitorApp Start()
 		{
 			var started = new ManualResetEvent(false);
-			thread.Start(started);
-			Assert.True(started.WaitOne(30000), "the main window did not start");
-			if (startFailure != null)
-			{
-				throw startFailure;
-			}
-			return this;
-		}
-
-		void Run(object started)
-		{
-			try
+			UiThread.Invoke(() =>
 			{
 				form = new MainForm();
-				form.Shown += (s, e) => ((ManualResetEvent)started).Set();
-				Application.Run(form);
-			}
-			catch (Exception e)
-			{
-				startFailure = e;
-				((ManualResetEvent)started).Set();
-			}
+				form.Shown += (s, e) => started.Set();
+				form.Show();
+			});
+			Assert.True(started.WaitOne(30000), "the main window did not start");
+			return this;
 		}
 
 		public MainForm Form => form;
@@ -104,6 +149,15 @@ namespace selraren.Tests.LiveMonitor
 		}
 
 		public void Click(string itemName) => Do(f => Field<ToolStripItem>(itemName).PerformClick());
+
+		/// <summary>Opens a menu and chooses one of its items; a dialog it opens is left open.</summary>
+		public void ClickMenu(string menuName, string itemName) => Begin(f =>
+		{
+			var menu = Field<ToolStripMenuItem>(menuName);
+			menu.ShowDropDown();
+			Field<ToolStripItem>(itemName).PerformClick();
+			menu.HideDropDown();
+		});
 
 		/// <summary>Enter in a text box of the tool bar.</summary>
 		public void PressEnter(string textBoxName) => Do(f => typeof(ToolStripTextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -167,15 +221,12 @@ namespace selraren.Tests.LiveMonitor
 			catch
 			{
 			}
-			thread.Join(10000);
+			WaitUntil(() => form == null || form.IsDisposed);
+			var exceptions = UiThread.Exceptions.ToArray();
+			UiThread.Exceptions.Clear();
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
-			try
-			{
-				Directory.Delete(ConfigHome, true);
-			}
-			catch
-			{
-			}
+			DeleteSettings();
+			Assert.Empty(exceptions);
 		}
 	}
 }
