@@ -1,7 +1,5 @@
-using L = com.selraren.Resources.Localization.L;
+using L = com.selraren.L;
 using com.selraren.Licensing;
-using com.selraren.Resources.Configuration;
-using com.selraren.Resources.Theming;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -131,7 +129,7 @@ namespace com.selraren {
         /// </summary>
         private void AddBindings(BindingCollection bindings, StringBuilder sb) {
             if (bindings != null && bindings.Count > 0) {
-                foreach (Binding t in bindings) {
+                foreach (Licensing.Binding t in bindings) {
                     if (this.branding == Branding.PrirozaElectronic) {
                         String bindingType = null;
 
