@@ -187,6 +187,8 @@ namespace com.selraren.RecordingServerStandIn
             };
         }
 
+        internal bool HasCall(ulong uid) => FindCall(uid) != null;
+
         Call FindCall(ulong uid)
         {
             lock (calls)
@@ -235,6 +237,7 @@ namespace com.selraren.RecordingServerStandIn
             LineStateEvent(EventData(call, "disconnected"));
             lock (calls)
                 calls.Remove(uid);
+            RtpMedia.Stop(uid);
             LineStateEvent(EventData(call, "released"));
             if (call.Connect == default(DateTime) || call.State == "connectedTaggedForDeletion" || call.State == "connectedDeleted")
                 return 0;

@@ -275,6 +275,12 @@ namespace com.selraren.RecordingServerStandIn
                 case "addInfo":
                     Require(CanLiveMonitor("canProvideCallMatchingInfo"));
                     return server.AddToCall((ulong)data["uid"], data["ext"]?.ToObject<string[]>() ?? new string[0], null) ?? throw new RpcError(27);
+                case "enableRtpMedia":
+                    Require(CanLiveMonitor("canConnectAudio"));
+                    if (!server.HasCall((ulong)data["matchUid"]))
+                        throw new RpcError(27);
+                    RtpMedia.Enable((ulong)data["matchUid"], (int)data["enable"] != 0, (string)data["inboundSdp"], (string)data["outboundSdp"]);
+                    return new JObject();
                 case "addComment":
                     Require(CanLiveMonitor("canProvideCallMatchingInfo"));
                     return server.AddToCall((ulong)data["uid"], null, (string)data["comment"] ?? "") ?? throw new RpcError(27);

@@ -215,7 +215,7 @@ namespace selraren.Tests.LiveMonitor
 			{
 				if (form != null && !form.IsDisposed)
 				{
-					form.Invoke(new MethodInvoker(form.Close));
+					form.BeginInvoke(new MethodInvoker(form.Close));
 				}
 			}
 			catch
