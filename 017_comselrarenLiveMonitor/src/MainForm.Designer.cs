@@ -60,9 +60,9 @@ namespace com.selraren.LiveMonitor
 			this.toolStripButtonComment = new ThemedToolStripButton();
 			this.toolStripSeparatorFilter = new ToolStripSeparator();
 			this.toolStripButtonOrigination = new ToolStripButtonOrigination();
-			this.toolStripLabelLocalParty = new ToolStripLabel();
+			this.toolStripLabelLocalParty = new ThemedToolStripLabel();
 			this.toolStripTextBoxLocalParty = new ToolStripTextBox();
-			this.toolStripLabelRemoteParty = new ToolStripLabel();
+			this.toolStripLabelRemoteParty = new ThemedToolStripLabel();
 			this.toolStripTextBoxRemoteParty = new ToolStripTextBox();
 			this.callListView = new CallListView();
 			this.statusStrip = new ThemedStatusStrip();
@@ -289,11 +289,13 @@ namespace com.selraren.LiveMonitor
 			//
 			// toolStripLabelLocalParty
 			//
+			this.toolStripLabelLocalParty.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.toolStripLabelLocalParty.Name = "toolStripLabelLocalParty";
 			this.toolStripLabelLocalParty.Text = "Local Party";
 			//
 			// toolStripTextBoxLocalParty
 			//
+			this.toolStripTextBoxLocalParty.TextBox.MinimumSize = new System.Drawing.Size(80, 0);
 			this.toolStripTextBoxLocalParty.Name = "toolStripTextBoxLocalParty";
 			this.toolStripTextBoxLocalParty.Size = new System.Drawing.Size(80, 25);
 			this.toolStripTextBoxLocalParty.KeyDown += new KeyEventHandler(this.toolStripTextBoxPartyFilter_KeyDown);
@@ -301,11 +303,13 @@ namespace com.selraren.LiveMonitor
 			//
 			// toolStripLabelRemoteParty
 			//
+			this.toolStripLabelRemoteParty.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.toolStripLabelRemoteParty.Name = "toolStripLabelRemoteParty";
 			this.toolStripLabelRemoteParty.Text = "Remote Party";
 			//
 			// toolStripTextBoxRemoteParty
 			//
+			this.toolStripTextBoxRemoteParty.TextBox.MinimumSize = new System.Drawing.Size(80, 0);
 			this.toolStripTextBoxRemoteParty.Name = "toolStripTextBoxRemoteParty";
 			this.toolStripTextBoxRemoteParty.Size = new System.Drawing.Size(80, 25);
 			this.toolStripTextBoxRemoteParty.KeyDown += new KeyEventHandler(this.toolStripTextBoxPartyFilter_KeyDown);
@@ -409,9 +413,9 @@ namespace com.selraren.LiveMonitor
 		private ThemedToolStripButton toolStripButtonComment;
 		private ToolStripSeparator toolStripSeparatorFilter;
 		private ToolStripButtonOrigination toolStripButtonOrigination;
-		private ToolStripLabel toolStripLabelLocalParty;
+		private ThemedToolStripLabel toolStripLabelLocalParty;
 		private ToolStripTextBox toolStripTextBoxLocalParty;
-		private ToolStripLabel toolStripLabelRemoteParty;
+		private ThemedToolStripLabel toolStripLabelRemoteParty;
 		private ToolStripTextBox toolStripTextBoxRemoteParty;
 		private CallListView callListView;
 		private ThemedStatusStrip statusStrip;

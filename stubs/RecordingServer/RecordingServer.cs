@@ -145,11 +145,12 @@ namespace com.selraren.RecordingServerStandIn
         {
             if (DeviceType(serial) == null)
                 throw new ArgumentException("unknown device type: " + serial);
-            // The data source belongs to the first port; every port starts with a name and with
+            // The data source belongs to the first port; every port starts with a name, with recording
+            // controlled by the client (controlMode 2, as LiveMonitor reads it) and with
             // no storage location or CDR source of its own (-1).
             State.SetValue(serial + "/port0/dataSource", dataSource ?? "");
             for (int port = 0; port < DeviceType(serial)[0]; port++)
-                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0" })
+                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0", "controlMode=2" })
                     if (State.GetValue(serial + "/port" + port + "/" + value.Split('=')[0]) == null)
                         State.SetValue(serial + "/port" + port + "/" + value.Split('=')[0], value.Split('=')[1]);
         }
