@@ -98,6 +98,12 @@ namespace com.selraren.RecordingServerStandIn
             webSocketServer.Stop();
         }
 
+        /// <summary>The storage locations of the configuration (folderList\N = "folder|..."): recordings databases named by their folder.</summary>
+        public IEnumerable<string> StorageLocations
+        {
+            get { lock (State) return State.FindKey("folderList")?.Values.Values.Select(v => v.Split('|')[0]).ToList() ?? new List<string>(); }
+        }
+
         internal void AddSession(Rel5Session session) { lock (sessions) sessions.Add(session); }
         internal void RemoveSession(Rel5Session session) { lock (sessions) sessions.Remove(session); }
         Rel5Session[] Sessions { get { lock (sessions) return sessions.ToArray(); } }
@@ -145,12 +151,12 @@ namespace com.selraren.RecordingServerStandIn
         {
             if (DeviceType(serial) == null)
                 throw new ArgumentException("unknown device type: " + serial);
-            // The data source belongs to the first port; every port starts with a name, with recording
-            // controlled by the client (controlMode 2, as LiveMonitor reads it) and with
-            // no storage location or CDR source of its own (-1).
+            // The data source belongs to the first port; every port starts with a name, with
+            // no storage location or CDR source of its own (-1) and a control mode (read by
+            // clients at log-in; 0: clients do not control recording).
             State.SetValue(serial + "/port0/dataSource", dataSource ?? "");
             for (int port = 0; port < DeviceType(serial)[0]; port++)
-                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0", "controlMode=2" })
+                foreach (var value in new[] { "Name=", "DirIdx=-1", "CdrIdx=-1", "disablePort=0", "controlMode=0" })
                     if (State.GetValue(serial + "/port" + port + "/" + value.Split('=')[0]) == null)
                         State.SetValue(serial + "/port" + port + "/" + value.Split('=')[0], value.Split('=')[1]);
         }
