@@ -27,6 +27,32 @@ namespace selraren.Tests.LiveMonitor
 
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 
+		/// <summary>
+		/// Mono's WindowsFormsSynchronizationContext posts through one control of its own, made on
+		/// the first thread with windows in the process; while a test runs, its posts (the hosts'
+		/// events) go to this thread instead, and back afterwards.
+		/// </summary>
+		static readonly FieldInfo invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+		static object oldInvokeControl;
+
+		public static void Acquire()
+		{
+			Invoke(() => { });
+			if (invokeControlField != null)
+			{
+				oldInvokeControl = invokeControlField.GetValue(null);
+				invokeControlField.SetValue(null, marshal);
+			}
+		}
+
+		public static void Release()
+		{
+			if (invokeControlField != null && oldInvokeControl != null)
+			{
+				invokeControlField.SetValue(null, oldInvokeControl);
+			}
+		}
+
 		public static void Invoke(Action action)
 		{
 			lock (typeof(UiThread))
@@ -112,6 +138,7 @@ namespace selraren.Tests.LiveMonitor
 		public LiveMonitorApp Start()
 		{
 			var started = new ManualResetEvent(false);
+			UiThread.Acquire();
 			UiThread.Invoke(() =>
 			{
 				form = new MainForm();
@@ -224,6 +251,7 @@ namespace selraren.Tests.LiveMonitor
 			WaitUntil(() => form == null || form.IsDisposed);
 			var exceptions = UiThread.Exceptions.ToArray();
 			UiThread.Exceptions.Clear();
+			UiThread.Release();
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
 			DeleteSettings();
 			Assert.Empty(exceptions);
