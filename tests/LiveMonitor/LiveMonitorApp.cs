@@ -37,20 +37,18 @@ namespace selraren.Tests.LiveMonitor
 
 		public static void Acquire()
 		{
+			oldInvokeControl = invokeControlField?.GetValue(null);
 			Invoke(() => { });
-			if (invokeControlField != null)
-			{
-				oldInvokeControl = invokeControlField.GetValue(null);
-				invokeControlField.SetValue(null, marshal);
-			}
+			invokeControlField?.SetValue(null, marshal);
 		}
 
+		/// <summary>
+		/// Puts back the control that was there before (none: the next thread with windows makes
+		/// its own).
+		/// </summary>
 		public static void Release()
 		{
-			if (invokeControlField != null && oldInvokeControl != null)
-			{
-				invokeControlField.SetValue(null, oldInvokeControl);
-			}
+			invokeControlField?.SetValue(null, oldInvokeControl);
 		}
 
 		public static void Invoke(Action action)
