@@ -283,7 +283,14 @@ namespace com.selraren {
         bool ICollection<KeyValuePair<TKey, TValue>>.IsReadOnly => ((ICollection<KeyValuePair<TKey, TValue>>)dictionary).IsReadOnly;
 
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator() => dictionary.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        /// <summary>
+        /// As a list, it yields the values in row order, the items the IList indexer returns: Mono
+        /// takes the bound item type from the first item enumerated.
+        /// </summary>
+        IEnumerator IEnumerable.GetEnumerator() {
+            foreach (TKey key in sortedKeyList)
+                yield return dictionary[key];
+        }
 
         /// <summary>
         /// Setting a new key appends it to the key list. Setting an existing key only replaces the

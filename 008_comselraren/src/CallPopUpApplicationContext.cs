@@ -174,7 +174,7 @@ namespace com.selraren {
         }
 
         private void showAboutForm() {
-            using (About f = new About(callWatcher, "TODO: About title")) {
+            using (AboutForm f = new AboutForm(callWatcher, "TODO: About title")) {
                 f.ShowDialog(null);
             }
         }

@@ -36,6 +36,9 @@ namespace com.selraren
             // target for Invoke.
             this.Width = 0;
             this.Height = 0;
+            // Set before the window exists: changed later, it recreates the window, which Mono's
+            // ApplicationContext takes for the main form closing.
+            ShowInTaskbar = false;
             // Settings are loaded before hostService exists, so a failed load's saveConfiguration
             // skips saving hosts.
             loadConfiguration();
@@ -152,7 +155,6 @@ namespace com.selraren
         protected override void OnLoad(EventArgs e) {
             base.OnLoad(e);
             this.Hide();
-            ShowInTaskbar = false;
             if (appContext.ShowPhoneBookOnly) {
                 appContext.showPhoneBookForm();
             }

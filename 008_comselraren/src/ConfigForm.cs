@@ -163,7 +163,7 @@ namespace com.selraren
             {
                 host.Stop();
                 callWatcher.removeHost(host);
-                host = new Host(textBoxHostName.Text, (int)numericUpDownPort.Value, null, null);
+                host = new Host(textBoxHostName.Text, (int)numericUpDownPort.Value, host.User, null);
                 host.Start();
                 callWatcher.addHost(host);
             }
@@ -229,7 +229,7 @@ namespace com.selraren
 
             // Only the first field is hashed, on every change. The repeat field is only compared
             // against it.
-            passwordHash = PasswordHash.hash(textBoxPassword.Text);
+            passwordHash = PasswordHash.Hash(textBoxPassword.Text);
         }
 
         private void textBoxPasswordRepeat_TextChanged(object sender, EventArgs e)

@@ -430,6 +430,8 @@ namespace com.selraren
 
                 if (phoneBookEntry.Id == entryId)
                 {
+                    // Mono keeps the previous row selected too, though MultiSelect is off.
+                    dataGridViewPhoneBook.ClearSelection();
                     r.Selected = true;
                     break;
                 }
