@@ -175,6 +175,7 @@ namespace com.selraren.RecordingServerStandIn
             switch (name)
             {
                 case "authUserPassword":
+                    challenge = null;
                     if (!server.State.CheckPassword((string)data["user"], (string)data["password"]))
                     {
                         user = null;
@@ -274,6 +275,12 @@ namespace com.selraren.RecordingServerStandIn
                 case "addInfo":
                     Require(CanLiveMonitor("canProvideCallMatchingInfo"));
                     return server.AddToCall((ulong)data["uid"], data["ext"]?.ToObject<string[]>() ?? new string[0], null) ?? throw new RpcError(27);
+                case "enableRtpMedia":
+                    Require(CanLiveMonitor("canConnectAudio"));
+                    if (!server.HasCall((ulong)data["matchUid"]))
+                        throw new RpcError(27);
+                    RtpMedia.Enable((ulong)data["matchUid"], (int)data["enable"] != 0, (string)data["inboundSdp"], (string)data["outboundSdp"]);
+                    return new JObject();
                 case "addComment":
                     Require(CanLiveMonitor("canProvideCallMatchingInfo"));
                     return server.AddToCall((ulong)data["uid"], null, (string)data["comment"] ?? "") ?? throw new RpcError(27);
@@ -327,6 +334,10 @@ namespace com.selraren.RecordingServerStandIn
                 case "addPublicRsaUserKey":
                     lock (state)
                     {
+                        // A hidden system user (e.g. "###collector", which another server's collector logs in as) is there once it has a key.
+                        var hidden = (string)data["user"] ?? "";
+                        if (hidden.StartsWith(Constants.HiddenUserGroupPrefix) && !state.Users.ContainsKey(hidden))
+                            state.Users[hidden] = new UserRecord { Group = "admin", DisplayName = hidden };
                         var u = FindUser(data);
                         var pem = (string)data["publicRsaKey"];
                         try
@@ -419,12 +430,12 @@ namespace com.selraren.RecordingServerStandIn
                 case "getSchemaVersion":
                     return new JObject { ["version"] = CallDatabase.SchemaVersion };
                 case "listDatabases":
-                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory)
-                        .Select(n => new JObject { ["name"] = n, ["state"] = "ok", ["readOnly"] = false })) };
+                    return new JObject { ["items"] = new JArray(CallDatabase.RecordingsDatabases(server.DataDirectory).Union(server.StorageLocations)
+                        .Select(n => new JObject { ["name"] = n, ["state"] = "hot", ["readOnly"] = false })) };
                 case "openDatabase":
                     bool global = (string)data["type"] == "global";
                     var dbName = (string)data["database"];
-                    Require(global ? Can("canEditPhoneBook") || dbName != CallDatabase.PhoneBook : CanDatabase(dbName, "canAccessRecordings"));
+                    Require(global || CanDatabase(dbName, "canAccessRecordings"));
                     var opened = CallDatabase.Open(server.DataDirectory, dbName, global) ?? throw new RpcError(5);
                     database?.Dispose();
                     database = opened;

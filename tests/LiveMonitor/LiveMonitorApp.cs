@@ -1,0 +1,258 @@
+// Runs LiveMonitor's main window in this test process, on a thread with a message loop,
+// with the user's settings in a temp folder, and lets a test drive its menus, buttons and dialogs.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using com.selraren.LiveMonitor;
+using Xunit;
+
+namespace selraren.Tests.LiveMonitor
+{
+	[CollectionDefinition("LiveMonitor", DisableParallelization = true)]
+	public class LiveMonitorCollection
+	{
+	}
+
+	/// <summary>
+	/// The one thread with a message loop that all windows of the tests run on (Mono's Windows
+	/// Forms keeps to the thread that opened the display).
+	/// </summary>
+	static class UiThread
+	{
+		static Control marshal;
+
+		public static readonly List<Exception> Exceptions = new List<Exception>();
+
+		/// <summary>
+		/// Mono's WindowsFormsSynchronizationContext posts through one control of its own, made on
+		/// the first thread with windows in the process; while a test runs, its posts (the hosts'
+		/// events) go to this thread instead, and back afterwards.
+		/// </summary>
+		static readonly FieldInfo invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+		static object oldInvokeControl;
+
+		public static void Acquire()
+		{
+			oldInvokeControl = invokeControlField?.GetValue(null);
+			Invoke(() => { });
+			invokeControlField?.SetValue(null, marshal);
+		}
+
+		/// <summary>
+		/// Puts back the control that was there before (none: the next thread with windows makes
+		/// its own).
+		/// </summary>
+		public static void Release()
+		{
+			invokeControlField?.SetValue(null, oldInvokeControl);
+		}
+
+		public static void Invoke(Action action)
+		{
+			lock (typeof(UiThread))
+			{
+				if (marshal == null)
+				{
+					var ready = new ManualResetEvent(false);
+					var thread = new Thread(() =>
+					{
+						// an exception in an event handler of the window fails the test that runs
+						Application.ThreadException += (sender, e) => Exceptions.Add(e.Exception);
+						marshal = new Control();
+						marshal.CreateControl();
+						ready.Set();
+						Application.Run();
+					}) { IsBackground = true, Name = "Main Thread" };
+					thread.SetApartmentState(ApartmentState.STA);
+					thread.Start();
+					ready.WaitOne();
+				}
+			}
+			marshal.Invoke(action);
+		}
+	}
+
+	public sealed class LiveMonitorApp : IDisposable
+	{
+		readonly string oldConfigHome;
+		MainForm form;
+
+		public string ConfigHome { get; }
+
+		public string LiveMonitorFolder => Path.Combine(ConfigHome, "selraren", "LiveMonitor");
+
+		/// <summary>
+		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
+		/// </summary>
+		/// <summary>
+		/// The user's settings folder of the tests, one for the test process: Mono reads its trusted
+		/// certificates from the same folder (.mono) and keeps to the first one it used, so it holds
+		/// a copy of the user's and only the program's own folders are emptied between tests.
+		/// </summary>
+		static readonly Lazy<string> configHome = new Lazy<string>(() =>
+		{
+			var home = Path.Combine(Path.GetTempPath(), "livemonitor-tests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(home);
+			var trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
+			if (Directory.Exists(trust))
+			{
+				System.Diagnostics.Process.Start("cp", "-a \"" + trust + "\" \"" + home + "\"").WaitForExit();
+			}
+			return home;
+		});
+
+		/// <summary>
+		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
+		/// </summary>
+		public LiveMonitorApp(string host = null, int port = 0, string user = null)
+		{
+			ConfigHome = configHome.Value;
+			DeleteSettings();
+			Directory.CreateDirectory(LiveMonitorFolder);
+			oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+			if (host != null)
+			{
+				File.WriteAllText(Path.Combine(LiveMonitorFolder, "hosts.xml"),
+					"<?xml version=\"1.0\" encoding=\"UTF-8\"?><hosts><host name=\"" + host + "\" port=\"" + port + "\" user=\"" + user + "\" /></hosts>");
+			}
+		}
+
+		void DeleteSettings()
+		{
+			try
+			{
+				Directory.Delete(Path.Combine(ConfigHome, "selraren"), true);
+			}
+			catch (DirectoryNotFoundException)
+			{
+			}
+		}
+
+		public LiveMonitorApp Start()
+		{
+			var started = new ManualResetEvent(false);
+			UiThread.Acquire();
+			UiThread.Invoke(() =>
+			{
+				form = new MainForm();
+				form.Shown += (s, e) => started.Set();
+				form.Show();
+			});
+			Assert.True(started.WaitOne(30000), "the main window did not start");
+			return this;
+		}
+
+		public MainForm Form => form;
+
+		/// <summary>Runs on the window's thread and returns the result.</summary>
+		public T Do<T>(Func<MainForm, T> action) => (T)form.Invoke(new Func<T>(() => action(form)));
+
+		public void Do(Action<MainForm> action) => form.Invoke(new MethodInvoker(() => action(form)));
+
+		/// <summary>Starts something on the window's thread that shows a dialog, without waiting for it.</summary>
+		public void Begin(Action<MainForm> action) => form.BeginInvoke(new MethodInvoker(() => action(form)));
+
+		/// <summary>A field of the main window (its controls and items), by name.</summary>
+		public T Field<T>(string name) => Field<T>(form, name);
+
+		public static T Field<T>(object owner, string name)
+		{
+			for (var type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+				{
+					return (T)field.GetValue(owner);
+				}
+			}
+			throw new ArgumentException("no field " + name + " in " + owner.GetType());
+		}
+
+		public void Click(string itemName) => Do(f => Field<ToolStripItem>(itemName).PerformClick());
+
+		/// <summary>Opens a menu and chooses one of its items; a dialog it opens is left open.</summary>
+		public void ClickMenu(string menuName, string itemName) => Begin(f =>
+		{
+			var menu = Field<ToolStripMenuItem>(menuName);
+			menu.ShowDropDown();
+			Field<ToolStripItem>(itemName).PerformClick();
+			menu.HideDropDown();
+		});
+
+		/// <summary>Enter in a text box of the tool bar.</summary>
+		public void PressEnter(string textBoxName) => Do(f => typeof(ToolStripTextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+			.Invoke(Field<ToolStripTextBox>(textBoxName), new object[] { new KeyEventArgs(Keys.Enter) }));
+
+		/// <summary>The dialog (a sheet inside the window or a form of its own) of that type, once it shows.</summary>
+		public T WaitForDialog<T>(int timeout = 20000) where T : Form
+		{
+			T dialog = null;
+			Assert.True(WaitUntil(() => (dialog = Do(f => f.Controls.OfType<T>().FirstOrDefault(d => d.Visible) ?? Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible))) != null, timeout), typeof(T).Name + " did not show");
+			return dialog;
+		}
+
+		public static bool WaitUntil(Func<bool> condition, int timeout = 20000)
+		{
+			var end = DateTime.UtcNow.AddMilliseconds(timeout);
+			while (!condition())
+			{
+				if (DateTime.UtcNow > end)
+				{
+					return false;
+				}
+				Thread.Sleep(100);
+			}
+			return true;
+		}
+
+		/// <summary>The application messages so far, for failure reports.</summary>
+		public string Messages()
+		{
+			var messages = Field<List<string>>("logMessages");
+			lock (messages)
+			{
+				return string.Join(Environment.NewLine, messages);
+			}
+		}
+
+		/// <summary>The rows of the call list, each as its cell texts.</summary>
+		public List<string[]> Rows() => Do(f => Field<CallListView>("callListView").Items.Cast<ListViewItem>()
+			.Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList());
+
+		/// <summary>Selects the row of the call with this calling party.</summary>
+		public void Select(string callingParty) => Do(f =>
+		{
+			var list = Field<CallListView>("callListView");
+			foreach (CallListViewItem item in list.Items)
+			{
+				item.Selected = item.Call != null && item.Call.CallingPartyNumber == callingParty;
+			}
+		});
+
+		public void Dispose()
+		{
+			try
+			{
+				if (form != null && !form.IsDisposed)
+				{
+					form.BeginInvoke(new MethodInvoker(form.Close));
+				}
+			}
+			catch
+			{
+			}
+			WaitUntil(() => form == null || form.IsDisposed);
+			var exceptions = UiThread.Exceptions.ToArray();
+			UiThread.Exceptions.Clear();
+			UiThread.Release();
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
+			DeleteSettings();
+			Assert.Empty(exceptions);
+		}
+	}
+}
