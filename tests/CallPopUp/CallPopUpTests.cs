@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using com.selraren.ServiceAPI;
 using System.Windows.Forms;
 using com.selraren;
@@ -55,8 +54,9 @@ namespace selraren.Tests.CallPopUp
                     File.WriteAllText(Path.Combine(dir, "hosts.xml"), "<hosts><host name=\"" + rs.Host + "\" port=\"" + rs.Port + "\" user=\"admin\" /></hosts>");
                     File.WriteAllText(Path.Combine(dir, "settings.xml"), settings);
 
-                    WindowsFormsSynchronizationContext.AutoInstall = false;
-                    SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
+                    var invokeControl = new Control();
+                    invokeControl.CreateControl();
+                    monoInvokeControl?.SetValue(null, invokeControl);
                     var context = new CallPopUpApplicationContext(args);
                     context.init();
                     var watcher = (CallWatcher)context.MainForm;
@@ -73,7 +73,6 @@ namespace selraren.Tests.CallPopUp
                 }
                 finally
                 {
-                    WindowsFormsSynchronizationContext.AutoInstall = true;
                     Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
                     Directory.Delete(config, true);
                 }
@@ -81,19 +80,10 @@ namespace selraren.Tests.CallPopUp
         }, 120000);
 
         /// <summary>
-        /// Posts to the test's own UI thread: Mono's WindowsFormsSynchronizationContext posts to the
-        /// thread that first used it, which is an ended UI thread of another test in this process.
+        /// Mono's WinForms posts every WindowsFormsSynchronizationContext call (the hosts' events) to
+        /// one static control, made on the first thread that used WinForms in the process.
         /// </summary>
-        sealed class ThisThreadContext : SynchronizationContext
-        {
-            readonly Control control = new Control();
-
-            public ThisThreadContext() => control.CreateControl();
-
-            public override void Post(SendOrPostCallback d, object state) => control.BeginInvoke(d, state);
-
-            public override void Send(SendOrPostCallback d, object state) => control.Invoke(d, state);
-        }
+        static readonly FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
 
         static string Settings(string origination, int closeTimeout, string passwordHash = "") =>
             "<settings><origination>" + origination + "</origination><closeWindowTimeout>" + closeTimeout +
