@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace com.selraren
@@ -8,10 +10,30 @@ namespace com.selraren
     /// </summary>
     public class ThemedGroupBox : GroupBox
     {
+        private static readonly bool inMono = Type.GetType("Mono.Runtime") != null;
+
         public ThemedGroupBox()
         {
             Theming.SetProperty(v => BackColor = v, DefaultResources.themeGroupBoxBackColor);
             Theming.SetProperty(v => ForeColor = v, DefaultResources.themeGroupBoxForeColor);
+        }
+
+        /// <summary>
+        /// Mono's GroupBox takes a Dock=Fill child's current bottom, which lies below the caption,
+        /// and adds the caption again, so an AutoSize box grows by a caption height on each layout
+        /// pass; here, as on Windows, the child's preferred size (an AutoSize child's) plus caption
+        /// and padding.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Control fill = Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
+            if (!inMono || fill == null)
+            {
+                return base.GetPreferredSize(proposedSize);
+            }
+            Size frame = Size - DisplayRectangle.Size;
+            Size size = (fill.AutoSize ? fill.GetPreferredSize(proposedSize - frame) : fill.Size) + frame;
+            return new Size(Math.Max(size.Width, MinimumSize.Width), Math.Max(size.Height, MinimumSize.Height));
         }
     }
 }
