@@ -164,9 +164,8 @@ namespace com.selraren
                 // The field column is sized to the widest visible field name plus the scroll bar
                 // width, for example 120 + 17 = 137 pixels.
                 fieldColumn.Width = (int)fieldWidth + SystemInformation.VerticalScrollBarWidth;
-                opColumn.Width = -2;
-
-                valueColumn.Width = -1;
+                // The operation and value columns size themselves (AutoSizeMode AllCells and Fill);
+                // a width below their minimum, such as a list view's -2 and -1, throws.
             }
         }
 

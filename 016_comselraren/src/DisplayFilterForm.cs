@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace com.selraren
@@ -30,7 +31,7 @@ namespace com.selraren
 		/// These instances are never shown. They exist only to measure the preferred size of each
 		/// page kind.
 		/// </summary>
-		private static SimpleDisplayFilterTabPageControl dummySimpleSelectTabPageControl = new SimpleDisplayFilterTabPageControl();
+		private static SimpleDisplayFilterTabPageControl dummySimpleSelectTabPageControl = FitGroupBoxes(new SimpleDisplayFilterTabPageControl());
 		private static AdvancedDisplayFilterTabPageControl dummyAdvancedSelectTabPageControl = new AdvancedDisplayFilterTabPageControl();
 
 		public DisplayFilterForm(ColumnDefinition colDef, ICollection<ColumnDefinition.ColumnNames> extensionFields, bool hideDateFields, bool showAsSheet)
@@ -39,6 +40,7 @@ namespace com.selraren
 			this.colDef = colDef;
 			this.extensionFields = extensionFields;
 			InitializeComponent();
+			FitGroupBoxes(this);
 			this.HideDateFields = hideDateFields;
 			tabPageOffset = tabPageDummy.Size - selectTabPageControlDummy.Size;
 			tabControlOffset = tabControlExpressions.Size - tabPageDummy.Size;
@@ -139,7 +141,7 @@ namespace com.selraren
 			else if (expressionBase is Filter.SimpleExpression)
 			{
 				Filter.SimpleExpression se = expressionBase as Filter.SimpleExpression;
-				stpc = new SimpleDisplayFilterTabPageControl(this, colDef, extensionFields, se, hideDateFields);
+				stpc = FitGroupBoxes(new SimpleDisplayFilterTabPageControl(this, colDef, extensionFields, se, hideDateFields));
 			}
 			if (stpc != null)
 			{
@@ -579,6 +581,28 @@ namespace com.selraren
 					this.tabControlExpressions.ResumeLayout();
 				}
 			}
+		}
+
+		/// <summary>
+		/// Mono's GroupBox counts its caption twice in its preferred size (see ThemedGroupBox), so the dialog's
+		/// and the simple page's AutoSize group boxes grew with each layout: under Mono they take the height their content needs.
+		/// </summary>
+		private static T FitGroupBoxes<T>(T control) where T : Control
+		{
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				foreach (Control child in control.Controls)
+				{
+					FitGroupBoxes(child);
+					Control fill = (child as GroupBox)?.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
+					if (child.AutoSize && fill != null)
+					{
+						child.AutoSize = false;
+						child.Height = fill.GetPreferredSize(Size.Empty).Height + child.Height - child.DisplayRectangle.Height;
+					}
+				}
+			}
+			return control;
 		}
 
 		private void comboBoxPeriod_SelectedIndexChanged(object sender, EventArgs e)

@@ -13,6 +13,7 @@ namespace selraren.Tests.Shared
         {
             var colDef = new ColumnDefinition();
             Filter result = null;
+            int height = 0;
             Ui.Run(() =>
             {
                 using (var parent = Ui.Parent())
@@ -24,6 +25,7 @@ namespace selraren.Tests.Shared
                         var page = Ui.Find<SimpleDisplayFilterTabPageControl>(form);
                         if (page == null || !form.Visible)
                             return false;
+                        height = form.Height;
                         Ui.Find<TextBox>(page, t => t.Name == "textBoxNumber").Text = "0123*";
                         Ui.Button(form, "OK").PerformClick();
                         return true;
@@ -32,11 +34,45 @@ namespace selraren.Tests.Shared
                         result = form.Filter;
                 }
             });
+            // its group boxes grow no further than their content (Mono counted their captions twice)
+            Assert.InRange(height, 100, Screen.PrimaryScreen.WorkingArea.Height);
             Assert.NotNull(result);
             Assert.Equal("Calls with Bob", result.Name);
             var expression = Assert.IsType<Filter.SimpleExpression>(result.expressions.Single());
             Assert.Equal("0123*", expression.NumbersOrNames);
             Assert.StartsWith("(((lower([callingParty]) GLOB '0123*') OR", result.GetWhereClause(colDef, new UserDictionary(), null, null));
+        }
+
+        /// <summary>
+        /// A stored advanced filter opens on the advanced page and comes back from OK with its criteria.
+        /// </summary>
+        [Fact]
+        public void AdvancedFilterOpensOnItsPageAndKeepsItsCriteria()
+        {
+            var colDef = new ColumnDefinition();
+            var filter = new Filter { Name = "From Bob" };
+            filter.expressions.Add(new Filter.Expression { Name = "Bob", CallsFromIncl = "0123" });
+            Filter result = null;
+            Ui.Run(() =>
+            {
+                using (var parent = Ui.Parent())
+                using (var form = new DisplayFilterForm(colDef, null, false, true))
+                {
+                    form.Filter = filter;
+                    Ui.Drive(() =>
+                    {
+                        if (Ui.Find<AdvancedDisplayFilterTabPageControl>(form) == null || !form.Visible)
+                            return false;
+                        Ui.Button(form, "OK").PerformClick();
+                        return true;
+                    });
+                    if (form.ShowDialog(parent) == DialogResult.OK)
+                        result = form.Filter;
+                }
+            });
+            Assert.NotNull(result);
+            var expression = Assert.IsType<Filter.Expression>(result.expressions.Single());
+            Assert.Equal("0123", expression.CallsFromIncl);
         }
     }
 }
