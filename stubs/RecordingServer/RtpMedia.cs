@@ -56,8 +56,12 @@ namespace com.selraren.RecordingServerStandIn
                 Array.Copy(ssrc, 0, packet, 8, 4);
                 for (int i = 12; i < packet.Length; i++)
                     packet[i] = 0xd5;
+                var clock = System.Diagnostics.Stopwatch.StartNew();
                 for (uint sequence = 0; !stopped; sequence++)
                 {
+                    // paced by the clock, as a device sends, also when a sleep takes longer
+                    if (sequence * 20 > clock.ElapsedMilliseconds)
+                        Thread.Sleep(20);
                     uint timestamp = sequence * 160;
                     packet[2] = (byte)(sequence >> 8);
                     packet[3] = (byte)sequence;
@@ -72,7 +76,6 @@ namespace com.selraren.RecordingServerStandIn
                     catch (SocketException)
                     {
                     }
-                    Thread.Sleep(20);
                 }
             }
         }

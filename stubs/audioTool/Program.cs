@@ -7,6 +7,10 @@
 // Innovaphone calls here: each packet preceded by its length as two bytes, high byte first.
 // Payload types 0 (PCMU) and 8 (PCMA) are decoded at 8000 Hz; G.729 (18) needs a codec this
 // stand-in does not have. KEY is the G.729 licence hash, which is only passed on, never checked.
+//
+//   audioTool -j                       the media helper of a live call: JSON commands one a line on
+//                                      standard input, each answered with one line (see JsonMode.cs).
+//
 // Other callers (live play/save from a recording queue, -h/-p/-q) are not served yet.
 //
 // Exit codes: 0 done, -1 wrong command line, -2 IN not readable or not a known format,
@@ -22,6 +26,10 @@ namespace com.selraren.Stubs.AudioTool
   {
     public static int Main(string[] args)
     {
+      if (args.Length == 1 && args[0] == "-j")
+      {
+        return JsonMode.Run();
+      }
       string input = null, output = null;
       for (int i = 0; i < args.Length; i++)
       {
@@ -143,19 +151,8 @@ namespace com.selraren.Stubs.AudioTool
         {
           return NotKnown();
         }
-        int csrcs = data[pos] & 0x0f;
-        int payloadType = data[pos + 1] & 0x7f;
-        int payload = pos + 12 + 4 * csrcs;
-        int end = pos + length;
-        if ((data[pos] & 0x20) != 0)
-        {
-          end -= data[end - 1];
-        }
-        if (payloadType == 0 || payloadType == 8)
-        {
-          for (int i = payload; i < end; i++) decoded.Add(payloadType == 8 ? ALaw(data[i]) : ULaw(data[i]));
-        }
-        else
+        int payloadType = DecodeRtpPacket(data, pos, length, decoded);
+        if (payloadType != 0 && payloadType != 8)
         {
           Console.Error.WriteLine("audioTool: RTP payload type " + payloadType + " can't be decoded");
           return -8;
@@ -166,20 +163,41 @@ namespace com.selraren.Stubs.AudioTool
       return 0;
     }
 
+    /// <summary>
+    /// Appends the samples of the RTP packet at pos to decoded when it is coded as PCMU or PCMA,
+    /// and answers its payload type.
+    /// </summary>
+    internal static int DecodeRtpPacket(byte[] data, int pos, int length, List<short> decoded)
+    {
+      int csrcs = data[pos] & 0x0f;
+      int payloadType = data[pos + 1] & 0x7f;
+      int payload = pos + 12 + 4 * csrcs;
+      int end = pos + length;
+      if ((data[pos] & 0x20) != 0)
+      {
+        end -= data[end - 1];
+      }
+      if (payloadType == 0 || payloadType == 8)
+      {
+        for (int i = payload; i < end; i++) decoded.Add(payloadType == 8 ? ALaw(data[i]) : ULaw(data[i]));
+      }
+      return payloadType;
+    }
+
     static int NotKnown()
     {
       Console.Error.WriteLine("audioTool: the input is neither a WAV file nor a file of RTP packets");
       return -2;
     }
 
-    static short ULaw(byte b)
+    internal static short ULaw(byte b)
     {
       int u = ~b & 0xff;
       int t = (((u & 0x0f) << 3) + 0x84) << ((u & 0x70) >> 4);
       return (short)((u & 0x80) != 0 ? 0x84 - t : t - 0x84);
     }
 
-    static short ALaw(byte b)
+    internal static short ALaw(byte b)
     {
       int a = b ^ 0x55;
       int t = (a & 0x0f) << 4;
@@ -193,22 +211,30 @@ namespace com.selraren.Stubs.AudioTool
       using (var writer = new BinaryWriter(File.Create(file)))
       {
         int dataSize = samples.Length * 2;
-        writer.Write(Encoding.ASCII.GetBytes("RIFF"));
-        writer.Write(36 + dataSize);
-        writer.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-        writer.Write(16);
-        writer.Write((short)1);
-        writer.Write((short)channels);
-        writer.Write(rate);
-        writer.Write(rate * channels * 2);
-        writer.Write((short)(channels * 2));
-        writer.Write((short)16);
-        writer.Write(Encoding.ASCII.GetBytes("data"));
-        writer.Write(dataSize);
+        WriteWavHeader(writer, dataSize, rate, channels);
         var bytes = new byte[dataSize];
         Buffer.BlockCopy(samples, 0, bytes, 0, dataSize);
         writer.Write(bytes);
       }
+    }
+
+    /// <summary>
+    /// The 44 bytes of a 16-bit PCM WAV file before its audio data of dataSize bytes.
+    /// </summary>
+    internal static void WriteWavHeader(BinaryWriter writer, int dataSize, int rate, int channels)
+    {
+      writer.Write(Encoding.ASCII.GetBytes("RIFF"));
+      writer.Write(36 + dataSize);
+      writer.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+      writer.Write(16);
+      writer.Write((short)1);
+      writer.Write((short)channels);
+      writer.Write(rate);
+      writer.Write(rate * channels * 2);
+      writer.Write((short)(channels * 2));
+      writer.Write((short)16);
+      writer.Write(Encoding.ASCII.GetBytes("data"));
+      writer.Write(dataSize);
     }
   }
 }
