@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace com.selraren
@@ -589,17 +588,14 @@ namespace com.selraren
 		/// </summary>
 		private static T FitGroupBoxes<T>(T control) where T : Control
 		{
-			if (Type.GetType("Mono.Runtime") != null)
+			foreach (Control child in control.Controls)
 			{
-				foreach (Control child in control.Controls)
+				FitGroupBoxes(child);
+				Control fill = child is GroupBox box ? ThemedGroupBox.MonoFill(box) : null;
+				if (child.AutoSize && fill != null)
 				{
-					FitGroupBoxes(child);
-					Control fill = (child as GroupBox)?.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
-					if (child.AutoSize && fill != null)
-					{
-						child.AutoSize = false;
-						child.Height = fill.GetPreferredSize(Size.Empty).Height + child.Height - child.DisplayRectangle.Height;
-					}
+					child.AutoSize = false;
+					child.Height = fill.GetPreferredSize(Size.Empty).Height + child.Height - child.DisplayRectangle.Height;
 				}
 			}
 			return control;

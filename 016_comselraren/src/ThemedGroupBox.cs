@@ -26,14 +26,23 @@ namespace com.selraren
         /// </summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Control fill = Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
-            if (!inMono || fill == null)
+            Control fill = MonoFill(this);
+            if (fill == null)
             {
                 return base.GetPreferredSize(proposedSize);
             }
             Size frame = Size - DisplayRectangle.Size;
             Size size = (fill.AutoSize ? fill.GetPreferredSize(proposedSize - frame) : fill.Size) + frame;
             return new Size(Math.Max(size.Width, MinimumSize.Width), Math.Max(size.Height, MinimumSize.Height));
+        }
+
+        /// <summary>
+        /// Under Mono, the Dock=Fill child that a group box's size is to be taken from; null on
+        /// Windows and for a box without one.
+        /// </summary>
+        internal static Control MonoFill(GroupBox box)
+        {
+            return inMono ? box.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill) : null;
         }
     }
 }
