@@ -44,7 +44,7 @@ namespace com.selraren.RecordingServerStandIn
             foreach (var serial in devices)
                 server.AddDevice(serial);
             server.Start();
-            Console.WriteLine("recording server stand-in on 127.0.0.1:" + port + " (database " + (port + 1) + "), data " + server.DataDirectory);
+            Console.WriteLine("recording server stand-in on 127.0.0.1:" + port + " (syslog udp " + port + ", database " + (port + 1) + "), data " + server.DataDirectory);
             if (control == null)
             {
                 Thread.Sleep(Timeout.Infinite);

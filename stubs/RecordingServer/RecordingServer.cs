@@ -1,8 +1,9 @@
 // Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 only:
-// Rel5 secure websocket services recS and iciS at the base port (020 ServiceAPI's clients), and the
-// plain TCP database protocol of 016's dbConnection at the base port + 1. It is also the device:
-// calls on a port are injected through StartCall/SetCallState/EndCall (or its control file), reach
-// the clients as line-state events and end as rows of the calls table with a recording file.
+// Rel5 secure websocket services recS and iciS at the base port (020 ServiceAPI's clients), its
+// syslog on UDP at the base port, and the plain TCP database protocol of 016's dbConnection at the
+// base port + 1. It is also the device: calls on a port are injected through StartCall/SetCallState/
+// EndCall (or its control file), reach the clients as line-state events and end as rows of the calls
+// table with a recording file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,7 @@ namespace com.selraren.RecordingServerStandIn
 
         readonly WebSocketServer webSocketServer;
         readonly GdbServer gdbServer;
+        readonly SyslogServer syslogServer;
         readonly List<Rel5Session> sessions = new List<Rel5Session>();
         readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
         long lastUid;
@@ -84,16 +86,19 @@ namespace com.selraren.RecordingServerStandIn
             webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
             webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
             gdbServer = new GdbServer(this, port + 1);
+            syslogServer = new SyslogServer(port);
         }
 
         public void Start()
         {
             webSocketServer.Start();
             gdbServer.Start();
+            syslogServer.Start();
         }
 
         public void Dispose()
         {
+            syslogServer.Stop();
             gdbServer.Stop();
             webSocketServer.Stop();
         }

@@ -1,5 +1,5 @@
 // Test fixture around the stand-in for the recording server (stubs/RecordingServer): starts it in this
-// process on a free loopback port pair (base port for recS/iciS, base port + 1 for the TCP database)
+// process on a free loopback port pair (base port for recS/iciS and its syslog on UDP, base port + 1 for the TCP database)
 // with a temp data directory and an admin user, and lets a test act as the device and look at what
 // clients stored. Its TLS certificate is made once per machine by make-cert.sh and trusted for Mono,
 // so clients that accept only a certificate without errors connect to "localhost" or "127.0.0.1".
@@ -88,7 +88,7 @@ namespace selraren.Tests.RecordingServer
             while (true)
             {
                 int port = random.Next(20000, 60000);
-                if (IsFree(port) && IsFree(port + 1))
+                if (IsFree(port) && IsFree(port + 1) && IsFreeUdp(port))
                     return port;
             }
         }
@@ -100,6 +100,19 @@ namespace selraren.Tests.RecordingServer
                 var l = new TcpListener(IPAddress.Loopback, port);
                 l.Start();
                 l.Stop();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        static bool IsFreeUdp(int port)
+        {
+            try
+            {
+                new UdpClient(new IPEndPoint(IPAddress.Loopback, port)).Close();
                 return true;
             }
             catch (SocketException)
