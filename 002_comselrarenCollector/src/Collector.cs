@@ -43,7 +43,14 @@ namespace com.selraren.Collector
 			if (arguments.reportPort != 0)
 			{
 				gatekeeper = GatekeeperClientFactory.Create(arguments.reportPort);
-				gatekeeper.SetChildInfo(apiPort);
+				try
+				{
+					gatekeeper.SetChildInfo(apiPort);
+				}
+				catch (Exception e)
+				{
+					Logging.Warning("Could not report the API server's port to the gatekeeper: " + e.Message);
+				}
 				PullUserExtensionTable();
 			}
 

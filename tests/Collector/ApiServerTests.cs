@@ -62,5 +62,19 @@ namespace selraren.Tests.Collector
                 }
             }
         });
+
+        [Fact(Timeout = 60000)]
+        public Task WithNoGatekeeperListeningTheCollectorLogsItAndRunsOn() => Task.Run(() =>
+        {
+            var closed = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            using (var collector = CollectorProcess.Child("-r " + port))
+            {
+                Assert.True(CollectorProcess.WaitFor(() => collector.Output.Contains("Could not report the API server's port to the gatekeeper"), 20000), collector.Output);
+                Assert.False(collector.Process.WaitForExit(3000), collector.Output);
+            }
+        });
     }
 }
