@@ -641,7 +641,9 @@ using System.IO;
 								try
 								{
 									logContext.Info(string.Format("Collector {0} [{1}] ready for transfer", Thread.CurrentThread.ManagedThreadId, configString));
-									// always perform first full scan immediately
+									// always perform first full scan immediately (also when the
+									// worker is started again after a failure)
+									lastFullScan = DateTime.MinValue;
 									while (!Aborting)
 									{
 										// lastFullScan starts at MinValue, so the first timeout is

@@ -101,5 +101,52 @@ namespace selraren.Tests.Collector
                 Directory.Delete(copied, true);
             }
         });
+
+        [Fact(Timeout = 180000)]
+        public Task ACallStoredWhileTheSourceWasAwayIsTransferredAsSoonAsTheWorkerIsBack() => Task.Run(() =>
+        {
+            string moved = Path.Combine(Path.GetTempPath(), "collected-" + Guid.NewGuid());
+            Directory.CreateDirectory(moved);
+            try
+            {
+                using (var source = new RecordingServerFixture())
+                using (var destination = new RecordingServerFixture())
+                using (LocalRegistrySnapshot.Of("Port", "DirIdx", @"folderList\0", @"collector\000"))
+                {
+                    AllowCollector(source);
+                    AllowCollector(destination);
+                    destination.SetConfig(@"folderList\0", moved + "|0|0|0");
+                    source.AddCall(Row(1001), Recording(3));
+                    using (var local = new LocalRegistry())
+                    {
+                        local.SetInt("Port", destination.Port);
+                        local.SetInt("DirIdx", 0);
+                        local.SetString(@"folderList\0", moved + "|0|0|0");
+                        local.SetString(@"collector\000", "localhost:" + (source.Port + 1) + ":\"" + RecordingServerFixture.DefaultDatabase + "\"");
+                    }
+
+                    using (var collector = CollectorProcess.Child(""))
+                    {
+                        Assert.True(CollectorProcess.WaitFor(() => Uids(destination, moved).Contains("1001"), 60000), collector.Output);
+
+                        // the source goes away: the worker stops; it comes back with a call stored meanwhile
+                        source.Server.Dispose();
+                        Assert.True(CollectorProcess.WaitFor(() => collector.Output.Contains("due to error"), 30000), collector.Output);
+                        using (var back = new com.selraren.RecordingServerStandIn.RecordingServer(source.DataDirectory, source.Port, RecordingServerFixture.CertificateFile, RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword))
+                        {
+                            back.AddCall(RecordingServerFixture.DefaultDatabase, Row(1002), Recording(7));
+                            back.Start();
+                            // the worker is started again within 10 s and scans at once, not at its next full scan 10 minutes on
+                            Assert.True(CollectorProcess.WaitFor(() => Uids(destination, moved).Contains("1002"), 60000), collector.Output);
+                        }
+                    }
+                    Assert.Equal(Recording(7), File.ReadAllBytes(Path.Combine(moved, "1002.wav")));
+                }
+            }
+            finally
+            {
+                Directory.Delete(moved, true);
+            }
+        });
     }
 }
