@@ -19,9 +19,9 @@ namespace com.selraren.Logging
         public LogSinkFile(String path)
         {
             this.Path = path;
-            // This overwrites any existing file at the path. Output is buffered by the writer
-            // until it flushes or is disposed.
-            this.writer = new StreamWriter(path);
+            // This overwrites any existing file at the path. Each line is in the file once it is
+            // written, also when the program ends without closing the log.
+            this.writer = new StreamWriter(path) { AutoFlush = true };
         }
 
         #endregion

@@ -43,5 +43,34 @@ namespace selraren.Tests.TapiConnector
 
             Assert.Null(CmdLineArguments.Parse(new[] { "--host", "127.0.0.1" }));
         }
+
+        [Fact]
+        public void TheLogFileHoldsTheLinesLoggedAtInfoAndAbove()
+        {
+            string logFile = Path.Combine(Path.GetTempPath(), "tcS-" + System.Guid.NewGuid() + ".log");
+            try
+            {
+                using (LocalRegistrySnapshot.Of("TapiRecsHost", "TapiRecsPort"))
+                {
+                    using (var local = new com.selraren.LocalRegistry())
+                    {
+                        local.SetString("TapiRecsHost", "127.0.0.1");
+                        local.SetInt("TapiRecsPort", 9);  // nothing listens
+                    }
+                    using (Process process = Start("mono", "\"" + Exe + "\" --logfile \"" + logFile + "\" --time 2"))
+                    {
+                        string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                        Assert.True(process.WaitForExit(60000), output);
+                    }
+                }
+                string log = File.ReadAllText(logFile);
+                Assert.Contains("Starting TAPI connector", log);
+                Assert.Contains("Failed to connect to remote registry and license management @ 127.0.0.1:9", log);
+            }
+            finally
+            {
+                File.Delete(logFile);
+            }
+        }
     }
 }

@@ -26,7 +26,7 @@ namespace selraren.Tests.TapiConnector
                         local.SetString("TapiRecsHost", "127.0.0.1");
                         local.SetInt("TapiRecsPort", 9);  // nothing listens: the connector keeps trying
                     }
-                    using (Process host = CommandLineTests.Start("mono-service", "--no-daemon -d:" + dir + " -l:" + Path.Combine(dir, "tcS.lock") + " -m:tcS " + CommandLineTests.Exe + " --verbose"))
+                    using (Process host = CommandLineTests.Start("mono-service", "--no-daemon -d:" + dir + " -l:" + Path.Combine(dir, "tcS.lock") + " -m:tcS " + CommandLineTests.Exe + " --verbose --logfile " + Path.Combine(dir, "tcS.log")))
                     {
                         host.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
                         host.BeginOutputReadLine();
@@ -34,7 +34,7 @@ namespace selraren.Tests.TapiConnector
                         {
                             Assert.True(WaitFor(() => { lock (output) return output.ToString().Contains("Connecting to recording service @ 127.0.0.1:9"); }, 20000), output.ToString());
                             // parsed by Main, then by the service's OnStart with the service's arguments
-                            Assert.Equal(2, Regex.Matches(output.ToString(), "Started with arguments '--verbose'").Count);
+                            Assert.Equal(2, Regex.Matches(output.ToString(), "Started with arguments '--verbose --logfile " + Regex.Escape(Path.Combine(dir, "tcS.log")) + "'").Count);
                             Assert.Contains("Starting TAPI connector", output.ToString());
                         }
                         finally
@@ -44,6 +44,8 @@ namespace selraren.Tests.TapiConnector
                             Assert.Equal(0, host.ExitCode);
                         }
                     }
+                    // the service's log file holds what it logged until it was stopped
+                    Assert.Contains("Connecting to recording service @ 127.0.0.1:9", File.ReadAllText(Path.Combine(dir, "tcS.log")));
                 }
             }
             finally

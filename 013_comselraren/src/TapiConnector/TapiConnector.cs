@@ -38,6 +38,8 @@ namespace com.selraren.TapiConnector
         {
             if (!string.IsNullOrEmpty(args.logFile))
             {
+                // the log file takes what the console shows (Info), or with --verbose Debug
+                Logging.Logging.LogFileMinLogLevel = Logging.Level.Info;
                 Logging.Logging.SetLogFileName(args.logFile);
             }
 
