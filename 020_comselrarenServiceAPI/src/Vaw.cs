@@ -54,6 +54,9 @@ namespace com.selraren.ServiceAPI
             int len;
             int total;
 
+            if (key.Length == 0)
+                return VawErr.NoKey;
+
             try
             {
                 BinaryWriter writer = null;
@@ -122,6 +125,13 @@ namespace com.selraren.ServiceAPI
 
         public VawErr VawDecrypt(BinaryReader reader, string dstFilename, long size, out byte[] md5Hash)
         {
+            if (key.Length == 0)
+            {
+                md5Hash = new byte[0];
+
+                return VawErr.NoKey;
+            }
+
             VawErr err = VawDecryptLifeStream(reader, dstFilename, size, out md5Hash);
 
             reader.Close();

@@ -98,6 +98,30 @@ namespace selraren.Tests.Decrypt
         }
 
         [Fact]
+        public void AnEmptyPassphraseIsReportedAndNoWaveIsWritten()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "selraren-decrypt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // a VAW recording: a WAVE file whose "data" chunk is encrypted (RC4 per 4096-byte block)
+                var plain = Recording(out var cipher, "s3cret phrase");
+                var vaw = plain.Take(12).Concat("data".Select(c => (byte)c)).Concat(BitConverter.GetBytes(plain.Length - 20)).Concat(cipher.Take(plain.Length - 20)).ToArray();
+                BitConverter.GetBytes(vaw.Length - 8).CopyTo(vaw, 4);
+                string source = Path.Combine(dir, "call 19.vaw");
+                File.WriteAllBytes(source, vaw);
+                Assert.Equal(3, RunDecrypt(source, "", out string message));
+                Assert.StartsWith("Decryption Error", message);
+                Assert.Contains("You did not specify a passphrase.", message);
+                Assert.False(File.Exists(Path.Combine(dir, "call 19.wav")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void WrongPassphraseIsReportedAndNoWaveIsWritten()
         {
             string dir = Path.Combine(Path.GetTempPath(), "selraren-decrypt-" + Guid.NewGuid().ToString("N"));

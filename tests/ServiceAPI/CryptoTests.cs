@@ -26,7 +26,7 @@ namespace selraren.Tests.ServiceAPI
         }
 
         [Fact]
-        public void Rc4DecryptRestoresAWaveFileAndRejectsAWrongKey()
+        public void Rc4DecryptRestoresAWaveFileAndRejectsAWrongOrNoKey()
         {
             // 10000 bytes starting "RIFF", encrypted as the recorder does: RC4 per 4096-byte block,
             // keyed with the passphrase and the block number.
@@ -50,6 +50,8 @@ namespace selraren.Tests.ServiceAPI
                 File.Delete(dst);
 
                 Assert.Equal(Vaw.VawErr.WrongKey, new Vaw("other").Rc4Decrypt(new BinaryReader(new MemoryStream(cipher)), dst));
+                Assert.False(File.Exists(dst));
+                Assert.Equal(Vaw.VawErr.NoKey, new Vaw("").Rc4Decrypt(new BinaryReader(new MemoryStream(cipher)), dst));
                 Assert.False(File.Exists(dst));
             }
             finally
