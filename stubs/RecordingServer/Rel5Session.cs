@@ -236,7 +236,13 @@ namespace com.selraren.RecordingServerStandIn
                     }
                     return new JObject();
                 case "updateUserExtensionInfo":
+                    // the whole table of users and their extensions, as a collector pushes it; kept in the data directory
+                    lock (state)
+                        File.WriteAllText(UserExtensionInfoFile, (data["userExtensionInfos"] as JArray ?? new JArray()).ToString());
                     return new JObject();
+                case "getUserExtensionInfo":
+                    lock (state)
+                        return new JObject { ["userExtensionInfos"] = File.Exists(UserExtensionInfoFile) ? JArray.Parse(File.ReadAllText(UserExtensionInfoFile)) : new JArray() };
             }
             return null;
         }
@@ -388,6 +394,8 @@ namespace com.selraren.RecordingServerStandIn
             }
             throw new RpcError(31);
         }
+
+        string UserExtensionInfoFile => Path.Combine(server.DataDirectory, "userExtensionInfos.json");
 
         UserRecord FindUser(JObject data)
         {
