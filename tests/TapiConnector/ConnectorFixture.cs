@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
@@ -24,7 +22,6 @@ namespace selraren.Tests.TapiConnector
         public const string Device = "4SM00001";
 
         private readonly LocalRegistrySnapshot localRegistry;
-        private readonly UdpClient syslog;
         private readonly string logFile = Path.Combine(Path.GetTempPath(), "tcS-" + Guid.NewGuid() + ".log");
         private string log;
 
@@ -35,10 +32,9 @@ namespace selraren.Tests.TapiConnector
                 Server = new RecordingServerFixture(Device);
                 Server.SetConfig("TapiEnabled", "1");
                 Server.SetConfig("TapiOutboundDialPrefix", "0");
-                // the recording server's syslog, which the stand-in has not: a socket that takes the datagrams
-                syslog = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-                Server.SetConfig("logServer", "127.0.0.1");
-                Server.SetConfig("logPort", ((IPEndPoint)syslog.Client.LocalEndPoint).Port.ToString());
+                // the stand-in's syslog, at its base port (the connector's default is port 20000)
+                Server.SetConfig("logServer", Server.Host);
+                Server.SetConfig("logPort", Server.Port.ToString());
                 Server.SetConfig("logDebugMask", "0");
                 Server.AddUser("###tapiconnector", Guid.NewGuid().ToString());
                 var publicKey = new StringWriter();
@@ -126,7 +122,6 @@ namespace selraren.Tests.TapiConnector
             _ = Log;
             localRegistry?.Dispose();
             Server?.Dispose();
-            syslog?.Dispose();
         }
     }
 }
