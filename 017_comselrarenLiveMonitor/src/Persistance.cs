@@ -272,6 +272,27 @@ namespace com.selraren.LiveMonitor
 
 		#endregion
 
+		#region Detail8Field
+
+		Detail8FieldSettingsModel ReadDetail8FieldSettingsModel(Host host)
+		{
+			return ReadServerSideJsonUserConfig<Detail8FieldSettingsModel>(host.CommonService, "detail8field.json");
+		}
+
+		/// <summary>
+		/// Keeps the detail 8 field of the active host's permissions, as the preferences set it,
+		/// with the user on that host.
+		/// </summary>
+		public void SaveDetail8Field()
+		{
+			if (ValidHost)
+			{
+				WriteServerSideJsonUserConfig(ActiveHostSpecificSettings.Host.CommonService, "detail8field.json", Permissions.Detail8Field);
+			}
+		}
+
+		#endregion
+
 		#endregion
 
 		#region Host independent settings
@@ -380,7 +401,8 @@ namespace com.selraren.LiveMonitor
 						{
 							Origination = permissions.LiveMonitor.CallDirectionFilter,
 						},
-						Detail8Field = new Detail8FieldSettingsModel()
+						// The user's own name from the preferences, else the group's.
+						Detail8Field = ReadDetail8FieldSettingsModel(host) ?? new Detail8FieldSettingsModel()
 						{
 							Name = permissions.LiveMonitor.AdditionalInfoFieldName,
 						},
