@@ -45,6 +45,10 @@ namespace com.selraren.Data {
 				if (host != ExistingHost) {
 					host.Dispose();
 				}
+				// A refused log-in reaches LoginWorkItemResult as such, not as a failed link.
+				if (host.AuthenticationFailed) {
+					throw new ServiceAPI.AuthenticationFailedException("Authentication failed");
+				}
 				host = null;
 			}
 

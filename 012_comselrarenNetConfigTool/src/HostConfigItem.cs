@@ -328,6 +328,11 @@ namespace com.selraren.NetConfigTool
             if (!newHost.Connect(certificateErrorHandler, authenticationRequestHandler))
             {
                 newHost.Dispose();
+                // A refused log-in reaches the log-in worker as such, not as a failed link.
+                if (newHost.AuthenticationFailed)
+                {
+                    throw new com.selraren.ServiceAPI.AuthenticationFailedException("Authentication failed");
+                }
                 newHost = null;
             }
             else

@@ -249,12 +249,35 @@ namespace selraren.Tests.NetConfigTool
         /// </summary>
         public void AnswerLogin(string user, string password)
         {
+            answers.Enqueue(f => LogIn(f, user, password));
+        }
+
+        /// <summary>
+        /// The next dialog is the log-in dialog; first a wrong password is entered and confirmed,
+        /// and the message the dialog then shows is handed to refused; then the right one.
+        /// </summary>
+        public void AnswerLoginAfterWrongPassword(string user, string wrongPassword, string password, Action<string> refused)
+        {
             answers.Enqueue(f =>
             {
-                ((TextBox)typeof(LoginForm).GetField("textBoxUser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = user;
-                ((TextBox)typeof(LoginForm).GetField("textBoxPassword", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = password;
-                ((Button)typeof(LoginForm).GetField("buttonOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                LogIn(f, user, wrongPassword);
+                Label error = LoginField<Label>(f, "labelError");
+                WaitFor(() => error.Text.Length > 0 && LoginField<Button>(f, "buttonOk").Enabled);
+                refused(error.Text);
+                LogIn(f, user, password);
             });
+        }
+
+        private static T LoginField<T>(Form loginForm, string name)
+        {
+            return (T)typeof(LoginForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(loginForm);
+        }
+
+        private static void LogIn(Form loginForm, string user, string password)
+        {
+            LoginField<TextBox>(loginForm, "textBoxUser").Text = user;
+            LoginField<TextBox>(loginForm, "textBoxPassword").Text = password;
+            LoginField<Button>(loginForm, "buttonOk").PerformClick();
         }
 
         /// <summary>

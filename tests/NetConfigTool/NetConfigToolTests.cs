@@ -79,8 +79,11 @@ namespace selraren.Tests.NetConfigTool
                     Assert.Equal(ConfigItemOperationState.Locked, recs.OperationState);
                     Assert.True(page.UnlockVisible);
 
-                    app.AnswerLogin(RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
+                    // a wrong password is told as such, and the dialog stays for the right one
+                    string refusal = null;
+                    app.AnswerLoginAfterWrongPassword(RecordingServerFixture.AdminUser, "wrong", RecordingServerFixture.AdminPassword, error => refusal = error);
                     app.Click(page, "buttonUnlock");
+                    Assert.Equal("Invalid user name or password.", refusal);
                     Assert.Equal(new[] { "LoginForm" }, app.Dialogs);
                     Assert.Equal(ConfigItemOperationState.Operational, recs.OperationState);
                     Assert.False(page.UnlockVisible);
