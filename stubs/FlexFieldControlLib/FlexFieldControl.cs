@@ -212,8 +212,17 @@ namespace FlexFieldControlLib
         {
             if (cedeFocusKeys.Contains(e.KeyCode))
             {
-                MoveToField((TextBox)sender, 1);
+                // a field just entered by filling the one before stays (typing "192." moves once)
+                if (((TextBox)sender).Text.Length > 0)
+                {
+                    MoveToField((TextBox)sender, 1);
+                }
                 e.SuppressKeyPress = true;
+            }
+            else
+            {
+                // the other keys of a field (Return, Escape, ...) are the control's own KeyDown
+                OnKeyDown(e);
             }
         }
 

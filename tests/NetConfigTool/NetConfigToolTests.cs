@@ -216,7 +216,17 @@ namespace selraren.Tests.NetConfigTool
                 Assert.Equal(new[] { "pool.ntp.org" }, page.NtpServers);
 
                 page.DnsMode = DnsConfigMode.Static;
-                page.DnsServers.Add(IPAddress.Parse("10.1.2.3"));
+                // a DNS server is added as a user does: "+", the address typed in, Return
+                com.selraren.EditableListView dnsServers = page.Controls.Find("listViewServers", true).OfType<com.selraren.EditableListView>().Single(l => l.LabelTitle.Text == "DNS Servers");
+                dnsServers.ButtonAdd.PerformClick();
+                TextBox[] fields = page.Controls.Find("iacServer", true).Single().Controls.OfType<TextBox>().ToArray();
+                string[] bytes = "10.1.2.3".Split('.');
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    fields[i].Text = bytes[i];
+                }
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fields[3], new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(new[] { "10.1.2.3" }, dnsServers.Items.Cast<ListViewItem>().Select(i => i.Text));
                 page.NtpServers.Add("ntp.example.org");
                 app.Click(page, "buttonApply");
 
