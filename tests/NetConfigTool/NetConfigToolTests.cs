@@ -284,6 +284,10 @@ namespace selraren.Tests.NetConfigTool
                 Assert.Equal("---", page.Free);
                 Assert.Equal("left", page.Slot);
                 Assert.False(page.Mounted);
+                // every row of the volume shows in its box, down to the last (Mounted)
+                Control box = page.Controls.Find("groupBoxVolume", true).Single();
+                Control mounted = page.Controls.Find("checkBoxMounted", true).Single();
+                Assert.True(box.ClientRectangle.Contains(box.RectangleToClient(mounted.RectangleToScreen(mounted.ClientRectangle))), "the Mounted row is cut off");
 
                 app.Answer(DialogResult.Yes);
                 app.Click(page, "buttonInit");

@@ -22,6 +22,17 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
 
         L.AutoUpdater localizationUpdater;
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Under Mono the group box is no longer sized by its content (ConfigView) and kept its
+            // first height, which hid the rows below Free: it takes its table's height instead.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                groupBoxVolume.Height += tableLayoutPanelVolume.GetPreferredSize(System.Drawing.Size.Empty).Height - groupBoxVolume.DisplayRectangle.Height;
+            }
+        }
+
         public void LocalizeComponent()
         {
             this.groupBoxVolume.Text = L.SOf("Volume");
