@@ -79,8 +79,11 @@ namespace selraren.Tests.NetConfigTool
                     Assert.Equal(ConfigItemOperationState.Locked, recs.OperationState);
                     Assert.True(page.UnlockVisible);
 
-                    app.AnswerLogin(RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
+                    // a wrong password is told as such, and the dialog stays for the right one
+                    string refusal = null;
+                    app.AnswerLoginAfterWrongPassword(RecordingServerFixture.AdminUser, "wrong", RecordingServerFixture.AdminPassword, error => refusal = error);
                     app.Click(page, "buttonUnlock");
+                    Assert.Equal("Invalid user name or password.", refusal);
                     Assert.Equal(new[] { "LoginForm" }, app.Dialogs);
                     Assert.Equal(ConfigItemOperationState.Operational, recs.OperationState);
                     Assert.False(page.UnlockVisible);
@@ -213,7 +216,17 @@ namespace selraren.Tests.NetConfigTool
                 Assert.Equal(new[] { "pool.ntp.org" }, page.NtpServers);
 
                 page.DnsMode = DnsConfigMode.Static;
-                page.DnsServers.Add(IPAddress.Parse("10.1.2.3"));
+                // a DNS server is added as a user does: "+", the address typed in, Return
+                com.selraren.EditableListView dnsServers = page.Controls.Find("listViewServers", true).OfType<com.selraren.EditableListView>().Single(l => l.LabelTitle.Text == "DNS Servers");
+                dnsServers.ButtonAdd.PerformClick();
+                TextBox[] fields = page.Controls.Find("iacServer", true).Single().Controls.OfType<TextBox>().ToArray();
+                string[] bytes = "10.1.2.3".Split('.');
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    fields[i].Text = bytes[i];
+                }
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fields[3], new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(new[] { "10.1.2.3" }, dnsServers.Items.Cast<ListViewItem>().Select(i => i.Text));
                 page.NtpServers.Add("ntp.example.org");
                 app.Click(page, "buttonApply");
 
@@ -271,6 +284,10 @@ namespace selraren.Tests.NetConfigTool
                 Assert.Equal("---", page.Free);
                 Assert.Equal("left", page.Slot);
                 Assert.False(page.Mounted);
+                // every row of the volume shows in its box, down to the last (Mounted)
+                Control box = page.Controls.Find("groupBoxVolume", true).Single();
+                Control mounted = page.Controls.Find("checkBoxMounted", true).Single();
+                Assert.True(box.ClientRectangle.Contains(box.RectangleToClient(mounted.RectangleToScreen(mounted.ClientRectangle))), "the Mounted row is cut off");
 
                 app.Answer(DialogResult.Yes);
                 app.Click(page, "buttonInit");
