@@ -10,6 +10,7 @@ namespace com.selraren
     /// </summary>
     public class ThemedToolStripMenuItem : ToolStripMenuItem
     {
+        private static readonly bool inMono = Type.GetType("Mono.Runtime") != null;
         private bool changing;
         /// <summary>
         /// Themed fore colour captured once at construction and shown again whenever the dropdown
@@ -39,7 +40,8 @@ namespace com.selraren
             changing = true;
 
             Theming.SetProperty(v => BackColor = v, DefaultResources.themeToolStripMenuItemBackColor);
-            Theming.SetProperty(v => ForeColor = v, DefaultResources.themeToolStripMenuItemForeColor);
+            // Mono draws the text in a transparent fore colour as it is (unseen), so there the designer's colour stands in.
+            Theming.SetProperty(v => ForeColor = inMono && v.A == 0 ? SystemColors.ControlText : v, DefaultResources.themeToolStripMenuItemForeColor);
             Theming.SetProperty<ToolStripItemDisplayStyle>(v => DisplayStyle = v, DefaultResources.themeToolStripMenuItemDisplayStyle);
 
             changing = false;
@@ -77,7 +79,7 @@ namespace com.selraren
             {
                 changing = true;
 
-                Theming.SetProperty(v => ForeColor = v, DefaultResources.themeToolStripMenuItemForeColor);
+                Theming.SetProperty(v => ForeColor = inMono && v.A == 0 ? SystemColors.ControlText : v, DefaultResources.themeToolStripMenuItemForeColor);
 
                 changing = false;
             }

@@ -36,6 +36,22 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void ShowsTheTextsOfTheMenusAndOfTheListsContextMenuInAColourThatCanBeSeen()
+        {
+            using (var run = Started(1))
+            {
+                IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
+                    items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? All(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+                var menuItems = run.Ui.Invoke(() => All(CallBrowserRun.Get<MenuStrip>(run.Recordings, "menuStrip").Items)
+                    .Concat(All(run.Grid.ContextMenuStrip.Items)).OfType<ThemedToolStripMenuItem>().Select(i => (i.Text, i.ForeColor)).ToArray());
+
+                Assert.Contains(menuItems, i => i.Text == "&File");
+                Assert.Contains(menuItems, i => i.Text == "Show fax as PDF");
+                Assert.All(menuItems, i => Assert.True(i.ForeColor.A == 255, "'" + i.Text + "' drawn in " + i.ForeColor));
+            }
+        }
+
+        [Fact]
         public void ListsACallTheServerStoresLaterAndSortsByAClickedColumn()
         {
             using (var run = Started(1, 2))
