@@ -105,6 +105,25 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void ShowsPlayAgainWhenTheRecordingHasPlayedToItsEnd()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                CallBrowserRun.UsePlayWithoutSoundDevice();
+                run.AddCall(1, "100", "200", recording: CallBrowserRun.Wav(2));
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+                var button = CallBrowserRun.Get<ToolStripItem>(run.Recordings, "buttonOpen");
+
+                run.Select(1);
+                run.Click("buttonOpen");
+                run.Ui.WaitFor(() => button.Text == "Pause", "the recording playing");
+
+                run.Ui.WaitFor(() => button.Text == "Play", "Play at the end of the recording");
+            }
+        }
+
+        [Fact]
         public void EditsTheCallersNameAndTheCommentOfTheSelectedCall()
         {
             using (var run = Started(1))

@@ -2157,9 +2157,10 @@ namespace com.selraren.CallBrowser
     {
       try
       {
+        // Polled also when no longer active, so a player whose playback ended by itself raises Stopped.
+        audioPlayer.UpdateState();
         if (audioPlayer.Active)
         {
-          audioPlayer.UpdateState();
           audioPositionSlider.CurrentTime = audioPlayer.CurrentTime;
         }
       }
