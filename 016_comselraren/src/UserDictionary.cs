@@ -1,15 +1,40 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using com.selraren.ServiceAPI;
 
 namespace com.selraren
 {
     /// <summary>
-    /// The user's phone book: a name for each number.
+    /// The user's phone book: a name for each number, kept in phonebook.json in the user's company
+    /// data folder; each change is saved there at once.
     /// </summary>
     public class UserDictionary
     {
+        private static string FileName => Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "phonebook.json");
+
         private readonly Dictionary<string, string> names = new Dictionary<string, string>();
+
+        /// <summary>
+        /// The phone book as last saved; a missing or unreadable file gives an empty one.
+        /// </summary>
+        public UserDictionary()
+        {
+            try
+            {
+                names = JsonSerializerHelper.JsonDeserialize<Dictionary<string, string>>(File.ReadAllText(FileName)) ?? names;
+            }
+            catch
+            {
+            }
+        }
+
+        private void Save()
+        {
+            Directory.CreateDirectory(PathConstants.UserCompanyApplicationDataFolder);
+            File.WriteAllText(FileName, JsonSerializerHelper.JsonSerialize(names));
+        }
 
         /// <summary>
         /// The name of number; null when the phone book has none.
@@ -44,20 +69,26 @@ namespace com.selraren
         /// </summary>
         public void SetName(string number, string name, bool overwrite)
         {
+            lock (names)
+            {
+                Set(number, name, overwrite);
+                Save();
+            }
+        }
+
+        private void Set(string number, string name, bool overwrite)
+        {
             if (string.IsNullOrEmpty(number))
             {
                 return;
             }
-            lock (names)
+            if (string.IsNullOrEmpty(name))
             {
-                if (string.IsNullOrEmpty(name))
-                {
-                    names.Remove(number);
-                }
-                else if (overwrite || !names.ContainsKey(number))
-                {
-                    names[number] = name;
-                }
+                names.Remove(number);
+            }
+            else if (overwrite || !names.ContainsKey(number))
+            {
+                names[number] = name;
             }
         }
 
@@ -66,14 +97,19 @@ namespace com.selraren
             lock (names)
             {
                 names.Clear();
+                Save();
             }
         }
 
         public void ImportBindingList(DictionaryBindingList<string, string> list)
         {
-            foreach (var entry in list)
+            lock (names)
             {
-                SetName(entry.Key, entry.Value, true);
+                foreach (var entry in list)
+                {
+                    Set(entry.Key, entry.Value, true);
+                }
+                Save();
             }
         }
 

@@ -31,11 +31,20 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public static string SettingsFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "selraren", "CallBrowser");
 
+        /// <summary>
+        /// The user's phone book, which each test starts without and leaves behind none of too.
+        /// </summary>
+        public static string PhoneBookFile => Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "phonebook.json");
+
         private static void Forget()
         {
             if (Directory.Exists(SettingsFolder))
             {
                 Directory.Delete(SettingsFolder, true);
+            }
+            if (File.Exists(PhoneBookFile))
+            {
+                File.Delete(PhoneBookFile);
             }
             new AuthenticationManager(null, null).RemoveStoredCredential("localhost", RecordingServerFixture.AdminUser);
         }

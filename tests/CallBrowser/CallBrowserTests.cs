@@ -393,6 +393,37 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void KeepsThePhoneBookAfterLoggingOutAndAfterARestart()
+        {
+            using (var run = Started(1))
+            {
+                run.Click("menuEditPhoneBook");
+                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
+                run.Ui.Invoke(() =>
+                {
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
+                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
+                });
+                run.Ui.Click<PhoneBookManagerForm>("buttonOk");
+                Func<bool> named = () => run.Grid.RowCount == 1 && run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice";
+                run.Ui.WaitFor(named, "the caller named from the phone book");
+
+                var first = run.Form.CurrentSession;
+                run.Click("menuFileLogout");
+                run.LogInThroughTheDialog(host: true, autoLogin: false);
+                run.Ui.WaitFor(() => run.Form.CurrentSession != null && run.Form.CurrentSession != first && run.Form.CurrentSession.Timer.Enabled, "the second log-in");
+                run.Ui.WaitFor(named, "the caller named after logging in again");
+
+                run.Ui.Invoke(() => run.Form.Close());
+                run.Open();
+                run.LogInThroughTheDialog(host: true, autoLogin: false);
+                run.WaitForLogin();
+                run.Ui.WaitFor(named, "the caller named after a restart");
+            }
+        }
+
+        [Fact]
         public void FiltersTheConversationOfACallAndDisablesSavesClearsAndLoadsTheFilter()
         {
             using (var run = Started(1, 2))
