@@ -85,6 +85,7 @@ namespace com.selraren
             table.RowStyles.Add(new RowStyle());
             table.RowStyles.Add(new RowStyle());
             listBoxNotifications.Dock = DockStyle.Fill;
+            listBoxNotifications.FormattingEnabled = true;
             listBoxNotifications.Format += (sender, e) =>
             {
                 if (e.ListItem is VendorNotification n)

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using com.selraren;
 using Xunit;
 
@@ -100,6 +101,33 @@ namespace selraren.Tests.Shared
                         File.Delete(readList);
                 }
             }
+        }
+
+        [Fact]
+        public void TheNotificationsWindowListsEachNoticeByItsDateAndName()
+        {
+            var notices = new[]
+            {
+                new VendorNotification("BrareMex EyeSDN 4.1.0 software update", new DateTime(2024, 6, 1), -1, null, "fixes", "http://127.0.0.1/setup.exe"),
+                new VendorNotification("news 7", new DateTime(2024, 5, 1), 0, "<5.0", "http://127.0.0.1/news7.html", null),
+            };
+            string[] listed = null;
+            Ui.Run(() =>
+            {
+                using (var parent = Ui.Parent())
+                using (var form = new VendorNotificationForm2(notices))
+                {
+                    Ui.Drive(() =>
+                    {
+                        var list = Ui.Find<ListBox>(form);
+                        listed = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                        Ui.Button(form, "Close").PerformClick();
+                        return true;
+                    });
+                    form.ShowDialog(parent);
+                }
+            });
+            Assert.Equal(new[] { new DateTime(2024, 6, 1).ToShortDateString() + "  BrareMex EyeSDN 4.1.0 software update", new DateTime(2024, 5, 1).ToShortDateString() + "  news 7" }, listed);
         }
 
         static int FreePort()
