@@ -3,7 +3,7 @@
 //
 //   fax2pdf [-l KEY] [-f] [-d] FILE
 //
-// FILE is the recording of a call as a WAV file (16-bit PCM, A-law or u-law). The stand-in has no
+// FILE is the recording of a call as a WAV file (8- or 16-bit PCM, A-law or u-law). The stand-in has no
 // fax modem: it recognises a fax call by its tones (the calling tone CNG at 1100 Hz, the answer
 // tone CED at 2100 Hz, and the V.21 signalling at 1650/1850 Hz) and writes FILE's name with the
 // extension .pdf: one page naming the recording and listing when which fax signal was heard. The
@@ -136,13 +136,13 @@ namespace com.selraren.Stubs.Fax2Pdf
         else if (id == "data" && rate > 0)
         {
           int width = bits / 8;
-          if (!((format == 1 && bits == 16) || ((format == 6 || format == 7) && bits == 8))) return false;
+          if (!((format == 1 && (bits == 16 || bits == 8)) || ((format == 6 || format == 7) && bits == 8))) return false;
           int frames = size / (width * channels);
           samples = new float[frames];
           for (int i = 0; i < frames; i++)
           {
             int at = body + i * width * channels;
-            short value = bits == 16 ? BitConverter.ToInt16(data, at) : format == 6 ? ALaw(data[at]) : ULaw(data[at]);
+            short value = bits == 16 ? BitConverter.ToInt16(data, at) : format == 1 ? (short)((data[at] - 128) << 8) : format == 6 ? ALaw(data[at]) : ULaw(data[at]);
             samples[i] = value / 32768f;
           }
           return true;

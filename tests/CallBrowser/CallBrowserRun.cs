@@ -153,6 +153,40 @@ namespace selraren.Tests.CallBrowser
         }
 
         /// <summary>
+        /// An 8-bit mono PCM WAV file at 8000 Hz of tones one after the other: the format the
+        /// recording-server stand-in's device records in.
+        /// </summary>
+        public static byte[] DeviceWav(params (double Hz, double Seconds)[] tones)
+        {
+            int samples = (int)(8000 * tones.Sum(t => t.Seconds));
+            using (var stream = new MemoryStream())
+            using (var writer = new BinaryWriter(stream))
+            {
+                writer.Write("RIFF".ToCharArray());
+                writer.Write(36 + samples);
+                writer.Write("WAVEfmt ".ToCharArray());
+                writer.Write(16);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(8000);
+                writer.Write(8000);
+                writer.Write((short)1);
+                writer.Write((short)8);
+                writer.Write("data".ToCharArray());
+                writer.Write(samples);
+                foreach (var tone in tones)
+                {
+                    for (int i = 0; i < (int)(8000 * tone.Seconds); i++)
+                    {
+                        writer.Write((byte)(128 + 60 * Math.Sin(2 * Math.PI * tone.Hz * i / 8000)));
+                    }
+                }
+                writer.Flush();
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>
         /// The recording encrypted with the passphrase as the recording server stores it: the
         /// audio data RC4-encrypted (020's Vaw, whose decryption is its own inverse).
         /// </summary>

@@ -168,12 +168,12 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
-        public void ShowsARecordedFaxAsPdf()
+        public void ShowsAFaxTheDeviceRecordedAsPdf()
         {
             using (var run = new CallBrowserRun())
             {
                 run.SetExecutables("{\"fax2pdf\": \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fax2pdf.exe") + "\"}");
-                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["callType"] = "f" }, CallBrowserRun.Wav((1100, 0.5), (2100, 2)));
+                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["callType"] = "f" }, CallBrowserRun.DeviceWav((1100, 0.5), (2100, 2)));
                 run.StoreAdminCredential();
                 run.Start(run.Server.Host, run.UserPort, "_", "admin");
 
