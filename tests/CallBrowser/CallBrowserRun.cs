@@ -31,11 +31,20 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public static string SettingsFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "selraren", "CallBrowser");
 
+        /// <summary>
+        /// The user's phone book, which each test starts without and leaves behind none of too.
+        /// </summary>
+        public static string PhoneBookFile => Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "phonebook.json");
+
         private static void Forget()
         {
             if (Directory.Exists(SettingsFolder))
             {
                 Directory.Delete(SettingsFolder, true);
+            }
+            if (File.Exists(PhoneBookFile))
+            {
+                File.Delete(PhoneBookFile);
             }
             new AuthenticationManager(null, null).RemoveStoredCredential("localhost", RecordingServerFixture.AdminUser);
         }
@@ -136,6 +145,40 @@ namespace selraren.Tests.CallBrowser
                     for (int i = 0; i < (int)(8000 * tone.Seconds); i++)
                     {
                         writer.Write((short)(8000 * Math.Sin(2 * Math.PI * tone.Hz * i / 8000)));
+                    }
+                }
+                writer.Flush();
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// An 8-bit mono PCM WAV file at 8000 Hz of tones one after the other: the format the
+        /// recording-server stand-in's device records in.
+        /// </summary>
+        public static byte[] DeviceWav(params (double Hz, double Seconds)[] tones)
+        {
+            int samples = (int)(8000 * tones.Sum(t => t.Seconds));
+            using (var stream = new MemoryStream())
+            using (var writer = new BinaryWriter(stream))
+            {
+                writer.Write("RIFF".ToCharArray());
+                writer.Write(36 + samples);
+                writer.Write("WAVEfmt ".ToCharArray());
+                writer.Write(16);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(8000);
+                writer.Write(8000);
+                writer.Write((short)1);
+                writer.Write((short)8);
+                writer.Write("data".ToCharArray());
+                writer.Write(samples);
+                foreach (var tone in tones)
+                {
+                    for (int i = 0; i < (int)(8000 * tone.Seconds); i++)
+                    {
+                        writer.Write((byte)(128 + 60 * Math.Sin(2 * Math.PI * tone.Hz * i / 8000)));
                     }
                 }
                 writer.Flush();

@@ -36,6 +36,22 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void ShowsTheTextsOfTheMenusAndOfTheListsContextMenuInAColourThatCanBeSeen()
+        {
+            using (var run = Started(1))
+            {
+                IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
+                    items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem m ? All(m.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+                var menuItems = run.Ui.Invoke(() => All(CallBrowserRun.Get<MenuStrip>(run.Recordings, "menuStrip").Items)
+                    .Concat(All(run.Grid.ContextMenuStrip.Items)).OfType<ThemedToolStripMenuItem>().Select(i => (i.Text, i.ForeColor)).ToArray());
+
+                Assert.Contains(menuItems, i => i.Text == "&File");
+                Assert.Contains(menuItems, i => i.Text == "Show fax as PDF");
+                Assert.All(menuItems, i => Assert.True(i.ForeColor.A == 255, "'" + i.Text + "' drawn in " + i.ForeColor));
+            }
+        }
+
+        [Fact]
         public void ListsACallTheServerStoresLaterAndSortsByAClickedColumn()
         {
             using (var run = Started(1, 2))
@@ -89,6 +105,25 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void ShowsPlayAgainWhenTheRecordingHasPlayedToItsEnd()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                CallBrowserRun.UsePlayWithoutSoundDevice();
+                run.AddCall(1, "100", "200", recording: CallBrowserRun.Wav(2));
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+                var button = CallBrowserRun.Get<ToolStripItem>(run.Recordings, "buttonOpen");
+
+                run.Select(1);
+                run.Click("buttonOpen");
+                run.Ui.WaitFor(() => button.Text == "Pause", "the recording playing");
+
+                run.Ui.WaitFor(() => button.Text == "Play", "Play at the end of the recording");
+            }
+        }
+
+        [Fact]
         public void EditsTheCallersNameAndTheCommentOfTheSelectedCall()
         {
             using (var run = Started(1))
@@ -133,12 +168,12 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
-        public void ShowsARecordedFaxAsPdf()
+        public void ShowsAFaxTheDeviceRecordedAsPdf()
         {
             using (var run = new CallBrowserRun())
             {
                 run.SetExecutables("{\"fax2pdf\": \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fax2pdf.exe") + "\"}");
-                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["callType"] = "f" }, CallBrowserRun.Wav((1100, 0.5), (2100, 2)));
+                run.AddCall(1, "100", "200", new Dictionary<string, object> { ["callType"] = "f" }, CallBrowserRun.DeviceWav((1100, 0.5), (2100, 2)));
                 run.StoreAdminCredential();
                 run.Start(run.Server.Host, run.UserPort, "_", "admin");
 
@@ -354,6 +389,37 @@ namespace selraren.Tests.CallBrowser
                 run.Ui.Click<PhoneBookManagerForm>("buttonOk");
 
                 run.Ui.WaitFor(() => run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice", "the caller named from the phone book");
+            }
+        }
+
+        [Fact]
+        public void KeepsThePhoneBookAfterLoggingOutAndAfterARestart()
+        {
+            using (var run = Started(1))
+            {
+                run.Click("menuEditPhoneBook");
+                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
+                run.Ui.Invoke(() =>
+                {
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
+                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
+                });
+                run.Ui.Click<PhoneBookManagerForm>("buttonOk");
+                Func<bool> named = () => run.Grid.RowCount == 1 && run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice";
+                run.Ui.WaitFor(named, "the caller named from the phone book");
+
+                var first = run.Form.CurrentSession;
+                run.Click("menuFileLogout");
+                run.LogInThroughTheDialog(host: true, autoLogin: false);
+                run.Ui.WaitFor(() => run.Form.CurrentSession != null && run.Form.CurrentSession != first && run.Form.CurrentSession.Timer.Enabled, "the second log-in");
+                run.Ui.WaitFor(named, "the caller named after logging in again");
+
+                run.Ui.Invoke(() => run.Form.Close());
+                run.Open();
+                run.LogInThroughTheDialog(host: true, autoLogin: false);
+                run.WaitForLogin();
+                run.Ui.WaitFor(named, "the caller named after a restart");
             }
         }
 
