@@ -502,7 +502,7 @@ namespace com.selraren
             // Extensions are matched by their OID friendly name with an ordinal, case-sensitive
             // comparison. Each matching extension is wrapped in AsnEncodedData so it can be turned
             // into readable text.
-            var extensions = cert.Extensions.Cast<X509Extension>().Where (ext => ext.Oid.FriendlyName.Equals("Subject Alternative Name", StringComparison.Ordinal)).Select (ext=> new { ext, data = new AsnEncodedData (ext.Oid, ext.RawData) });
+            var extensions = cert.Extensions.Cast<X509Extension>().Where (ext => "Subject Alternative Name".Equals(ext.Oid.FriendlyName, StringComparison.Ordinal)).Select (ext=> new { ext, data = new AsnEncodedData (ext.Oid, ext.RawData) });
             // Format (true) asks for the multi-line form, with one alternative name per line. The
             // line-by-line regexes below depend on that.
             var formatted = extensions.Select (e => new { e, text = e.data.Format (true) });

@@ -353,6 +353,10 @@ namespace selraren.Tests.ConfTool
                 using (var s = new ConfToolSession())
                 {
                     var page = s.Page<SslCertificateManagementControl>();
+                    ConfToolSession.Field<RadioButton>(page, "radioButtonGenerateKey").Checked = true;
+                    ConfToolSession.Field<Button>(page, "buttonOperationNext").PerformClick();
+                    // The names of the server's certificate are offered for the new key.
+                    Assert.Contains("localhost", ConfToolSession.Field<TextBox>(page, "textBoxDNSNames").Lines);
                     ConfToolSession.Field<TextBox>(page, "textBoxCommonName").Text = "recorder.example";
                     using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.Yes))
                     {
