@@ -210,11 +210,11 @@ namespace com.selraren
 
         /// <summary>
         /// Returns the first entry in list order that has both an update URL and a version it can
-        /// extract, or null. A null list throws at the foreach.
+        /// extract, or null. A null list (the check could not reach the update service) has none.
         /// </summary>
         private VendorNotification GetUpdateNotification(System.Collections.Generic.IList<VendorNotification> result)
         {
-            foreach (var notification in result)
+            foreach (var notification in result ?? new VendorNotification[0])
             {
                 string updateVersion = ExtractVersionFromVersionFilter(notification.VersionFilter);
                 if (!string.IsNullOrEmpty(notification.UpdateUrl)

@@ -23,6 +23,15 @@ namespace selraren.Tests.ConfTool
         {
         }
 
+        /// <summary>
+        /// VersionInfo describes the entry assembly, which the test host does not set: it is
+        /// pointed at the program as a real start would.
+        /// </summary>
+        static ConfToolSession()
+        {
+            typeof(VersionInfo).GetField("assembly", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, typeof(NavigationForm).Assembly);
+        }
+
         /// <summary>Without logIn only the stand-in is started, for a test that logs in through the program.</summary>
         public ConfToolSession(bool logIn, params string[] devices)
         {

@@ -368,5 +368,35 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void InformationPageShowsTheServerAndNoUpdateWhenTheUpdateServiceCannotBeReached()
+        {
+            ConfToolSession.Run(() =>
+            {
+                // What ConfTool shows as a crash: an exception that no one handles.
+                Exception crash = null;
+                UnhandledExceptionEventHandler crashed = (sender, e) => crash = crash ?? (Exception)e.ExceptionObject;
+                AppDomain.CurrentDomain.UnhandledException += crashed;
+                try
+                {
+                    using (var s = new ConfToolSession())
+                    {
+                        var page = s.Page<InformationConfigControl>();
+                        Assert.Equal(com.selraren.RecordingServerStandIn.RecordingServer.Version, ConfToolSession.Field<Label>(page, "labelServerVersionValue").Text);
+                        // The update checks of the program and of the server find no update service
+                        // (none is set up for the tests) while the page is shown.
+                        ConfToolSession.Pump(() => crash != null, 3000);
+                        Assert.Null(crash);
+                        Assert.False(ConfToolSession.Field<LinkLabel>(page, "linkLabelNewClientVersion").Visible);
+                        Assert.False(ConfToolSession.Field<LinkLabel>(page, "linkLabelNewServerVersion").Visible);
+                    }
+                }
+                finally
+                {
+                    AppDomain.CurrentDomain.UnhandledException -= crashed;
+                }
+            });
+        }
     }
 }
