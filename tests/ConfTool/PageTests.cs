@@ -398,5 +398,33 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void LanguagePageNamesEachLanguageInItselfAndSwitchesToTheChosenOne()
+        {
+            ConfToolSession.Run(() =>
+            {
+                var before = L.GetLanguage();
+                try
+                {
+                    using (var s = new ConfToolSession())
+                    {
+                        var page = s.Page<LanguageConfigControl>();
+                        var languages = ConfToolSession.Field<ComboBox>(page, "comboBoxLanguage");
+                        var names = languages.Items.Cast<string>().ToList();
+                        Assert.Equal(9, names.Distinct().Count());
+                        Assert.Contains("English", names);
+
+                        languages.SelectedItem = "Deutsch";
+                        Assert.Equal(Lang.German, L.GetLanguage());
+                    }
+                }
+                finally
+                {
+                    L.SetLanguage(before);
+                    L.StoreLanguage();
+                }
+            });
+        }
     }
 }
