@@ -406,9 +406,9 @@ namespace com.selraren
         private void buttonCreateFolder_Click(object sender, EventArgs e)
         {
             TreeNode newNode = new TreeNode("NewFolder")
-                { Tag = new NodeTag(NodeTag.NodeType.Folder) };
+                { Tag = new NodeTag(NodeTag.NodeType.Folder) { Populated = true } };
             // The new folder exists only in the tree until the label edit succeeds; MakeDirectory
-            // is called from AfterLabelEdit.
+            // is called from AfterLabelEdit. It is empty, so it is not listed from the server.
             treeView.SelectedNode.Nodes.Add(newNode);
             treeView.SelectedNode = newNode;
             treeView.LabelEdit = true;

@@ -235,13 +235,12 @@ namespace selraren.Tests.ConfTool
         }
 
         [Fact]
-        public void StorageLocationIsAddedThroughTheRemoteFolderBrowserAndMadeTheDefault()
+        public void StorageLocationIsANewFolderMadeInTheRemoteFolderBrowserAndMadeTheDefault()
         {
             ConfToolSession.Run(() =>
             {
                 using (var s = new ConfToolSession())
                 {
-                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(s.Server.DataDirectory, "archive"));
                     var page = s.Page<StorageLocationConfigControl>();
                     Assert.Equal("recordings", ConfToolSession.Field<TextBox>(page, "textBoxDir").Text);
 
@@ -251,9 +250,13 @@ namespace selraren.Tests.ConfTool
                         {
                             ConfToolSession.OnDialog<RemoteBrowserForm>(browser =>
                             {
+                                // A new folder of the server, named in the tree's edit box.
                                 var tree = ConfToolSession.Field<TreeView>(browser, "treeView");
-                                tree.Nodes[0].Expand();
-                                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "archive");
+                                tree.SelectedNode = tree.Nodes[0];
+                                ConfToolSession.Field<Button>(browser, "buttonCreateFolder").PerformClick();
+                                tree.Controls.OfType<TextBox>().Single(t => t.Visible).Text = "archive";
+                                tree.SelectedNode.EndEdit(false);
+                                Assert.True(System.IO.Directory.Exists(System.IO.Path.Combine(s.Server.DataDirectory, "archive")));
                                 ConfToolSession.Field<Button>(browser, "buttonOK").PerformClick();
                             });
                             ConfToolSession.Call(quota, "splitButtonSetDirectory_SetLocalDirectory", null, EventArgs.Empty);
