@@ -72,11 +72,20 @@ namespace com.selraren.RecordingServerStandIn
             State.SetValue("Version", Version);
             if (State.GetValue("SchemaVersion") == null)
                 State.SetValue("SchemaVersion", ConfigurationSchemaVersion.ToString());
-            // and the settings it starts with: no mail server, the default storage location.
+            // and the settings it starts with: no mail server, the default storage location, TAPI call matching off
+            // (schema 28 adds the party-number modifiers, 32 the agent info; host and port went at 23), no COM ports,
+            // and the collector's key without transfer sets.
             foreach (var value in new[] { "smtpHost=", "smtpPort=25", "smtpUser=", "smtpPass=", "smtpTls=0", "smtpFromIdx=-1", "smtpAdminAddressIdx=-1",
-                "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600", "DirIdx=0", "folderList/0=" + DefaultDatabase + "|0|0|0" })
+                "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600", "DirIdx=0", "folderList/0=" + DefaultDatabase + "|0|0|0",
+                "TapiEnabled=0", "TapiOutboundDialPrefix=", "TapiLocalPartyNumberModifier=", "TapiRemotePartyNumberModifier=", "TapiOverwriteAgentInfo=0", "ComPorts=" })
                 if (State.GetValue(value.Substring(0, value.IndexOf('='))) == null)
                     State.SetValue(value.Substring(0, value.IndexOf('=')), value.Substring(value.IndexOf('=') + 1));
+            lock (State)
+                if (State.FindKey("collector") == null)
+                {
+                    State.FindKey("collector", true);
+                    State.Save();
+                }
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
 
             webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);

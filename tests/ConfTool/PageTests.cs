@@ -286,10 +286,6 @@ namespace selraren.Tests.ConfTool
             {
                 using (var s = new ConfToolSession())
                 {
-                    foreach (var name in new[] { "TapiEnabled=0", "TapiOutboundDialPrefix=0", "TapiLocalPartyNumberModifier=", "TapiRemotePartyNumberModifier=", "TapiOverwriteAgentInfo=0" })
-                    {
-                        s.Server.SetConfig(name.Split('=')[0], name.Split('=')[1]);
-                    }
                     var page = s.Page<TapiConfigControl>();
                     ConfToolSession.Field<CheckBox>(page, "checkBoxEnabled").Checked = true;
                     ConfToolSession.Field<TextBox>(page, "textBoxOutboundDialPrefix").Text = "9";
