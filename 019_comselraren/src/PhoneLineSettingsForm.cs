@@ -200,6 +200,13 @@ namespace com.selraren
 			{
 				components.Dispose();
 			}
+			// A sheet that closes through its DialogResult gets no FormClosing, so the voltage
+			// polling ends here at the latest.
+			if(disposing && (voltageTimer != null))
+			{
+				voltageTimer.Stop();
+				voltageTimer = null;
+			}
 			base.Dispose(disposing);
 		}
 

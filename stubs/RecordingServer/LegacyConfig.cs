@@ -56,7 +56,7 @@ namespace com.selraren.RecordingServerStandIn
                             : string.Join(",", key.Keys.Keys.Select(k => prefix.Length > 0 ? prefix + "/" + k : k));
                     }
                 case "?o":
-                    return string.Join(",", server.Devices());
+                    return string.Join(",", server.Devices().Where(server.IsOperating));
                 case "!g":
                     return "OK";
                 case "!n":
@@ -88,7 +88,11 @@ namespace com.selraren.RecordingServerStandIn
                     var type = RecordingServer.DeviceType(parts[0]) ?? throw new RpcError(15, "no such device: " + parts[0]);
                     return parts.Length > 1 ? state.GetValue(parts[0] + "/port" + parts[1] + "/channelLimit") ?? type[1].ToString() : throw new RpcError(15);
                 case "?y":
-                    throw new RpcError(31, "no line voltage on this device");
+                    var line = arg.Split('/');
+                    if (line.Length < 2 || !int.TryParse(line[1], out var linePort) || !server.Devices().Contains(line[0], StringComparer.OrdinalIgnoreCase)
+                        || linePort < 0 || linePort >= RecordingServer.DeviceType(line[0])[0])
+                        throw new RpcError(15, "no such port: " + arg);
+                    return server.LineVoltage(line[0], linePort).ToString();
                 case "?v":
                     return "";   // one file system without volumes
                 case "?p":

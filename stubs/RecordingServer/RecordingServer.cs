@@ -29,6 +29,7 @@ namespace com.selraren.RecordingServerStandIn
         readonly SyslogServer syslogServer;
         readonly List<Rel5Session> sessions = new List<Rel5Session>();
         readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
+        readonly HashSet<string> l1Down = new HashSet<string>(StringComparer.OrdinalIgnoreCase);   // "serial/port" whose layer 1 is down
         long lastUid;
 
         public string DataDirectory { get; }
@@ -293,9 +294,27 @@ namespace com.selraren.RecordingServerStandIn
         /// <summary>Layer 1 of a port goes up or down ("l1Activated"/"l1Deactivated").</summary>
         public void SetL1State(string serial, int port, bool active)
         {
+            lock (l1Down)
+                if (active)
+                    l1Down.Remove(serial + "/" + port);
+                else
+                    l1Down.Add(serial + "/" + port);
             var now = Stamp(DateTime.UtcNow);
             LineStateEvent(new JObject { ["eventName"] = active ? "l1Activated" : "l1Deactivated", ["uid"] = 0, ["messageTime"] = now, ["timestamp"] = now,
                 ["source"] = serial + "." + PortLetter(port).ToLowerInvariant() + "/D", ["origination"] = "TE", ["cause"] = 0 });
+        }
+
+        /// <summary>A device runs unless its block flag (bit 0 of its arguments, "DontStart") is set.</summary>
+        public bool IsOperating(string serial)
+        {
+            return int.TryParse(State.GetValue(serial + "/args") ?? "0", out var args) && (args & 1) == 0;
+        }
+
+        /// <summary>The voltage the device measures on a port's line: the line's 48 V while layer 1 is up, none while it is down or the device does not run.</summary>
+        public int LineVoltage(string serial, int port)
+        {
+            lock (l1Down)
+                return IsOperating(serial) && !l1Down.Contains(serial + "/" + port) ? 48 : 0;
         }
 
         // ---- recording control from the clients ----

@@ -41,8 +41,11 @@ namespace selraren.Tests.ConfTool
                     Assert.True(s.Persistence.IsPortEnabled("4SM00001", 1));
                     Assert.False(s.Persistence.IsDeviceBlocked("4SM00001"));
 
+                    var startStop = ConfToolSession.Field<Button>(page, "buttonStartStop");
+                    Assert.True(ConfToolSession.Pump(() => startStop.Text == "Stop"), "the running device offers no stop");
                     ConfToolSession.Call(page, "buttonStartStop_Click", null, EventArgs.Empty);
                     Assert.True(s.Persistence.IsDeviceBlocked("4SM00001"));
+                    Assert.True(ConfToolSession.Pump(() => startStop.Text == "Start"), "the stopped device offers no start");
 
                     ConfToolSession.Call(page, "toolStripMenuItemUsbDump_Click", null, EventArgs.Empty);
                     Assert.True(s.Persistence.IsCreatingDumpFile("4SM00001"));
@@ -171,6 +174,38 @@ namespace selraren.Tests.ConfTool
                     Assert.Equal("Sales", s.Server.GetConfig("4SM00001/port2/Name"));
                     Assert.StartsWith("Rule 0,", s.Server.GetConfig("4SM00001/port2/rule00"));
                     Assert.Equal("00", s.Server.GetConfig("4SM00001/port2/internationalPrefix"));
+                }
+            });
+        }
+
+        [Fact]
+        public void LineOptionsShowTheVoltageOfTheAnalogueLine()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("A2M00002"))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    list.Items.Cast<ListViewItem>().First(i => i.Text == "A2M00002-B").Selected = true;
+                    ConfToolSession.Call(page, "buttonEdit_Click", null, EventArgs.Empty);
+                    var editor = Application.OpenForms.OfType<ConfigDeviceForm>().Single();
+                    string connected = null, disconnected = null;
+                    ConfToolSession.OnDialog<PhoneLineSettingsForm>(form =>
+                    {
+                        var voltage = ConfToolSession.Field<TextBox>(form, "textBoxVoltage");
+                        ConfToolSession.Pump(() => voltage.Text.Length > 0);
+                        connected = voltage.Text;
+                        s.Server.SetL1State("A2M00002", 1, false);
+                        ConfToolSession.Pump(() => voltage.Text != connected);
+                        disconnected = voltage.Text;
+                        ConfToolSession.Field<Button>(form, "buttonCancel").PerformClick();
+                    });
+                    ConfToolSession.Call(editor, "buttonPhoneLine_Click", null, EventArgs.Empty);
+                    ConfToolSession.Field<Button>(editor, "buttonCancel").PerformClick();
+
+                    Assert.Equal("48V", connected);
+                    Assert.Equal("0V", disconnected);
                 }
             });
         }
