@@ -20,10 +20,10 @@ namespace com.selraren.RecordingServerStandIn
         readonly RecordingServer server;
         readonly TcpListener listener;
 
-        public GdbServer(RecordingServer server, int port)
+        public GdbServer(RecordingServer server, IPAddress address, int port)
         {
             this.server = server;
-            listener = new TcpListener(IPAddress.Loopback, port);
+            listener = new TcpListener(address, port);
         }
 
         public void Start()

@@ -1,9 +1,10 @@
-// Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 only:
-// Rel5 secure websocket services recS and iciS at the base port (020 ServiceAPI's clients), its
-// syslog on UDP at the base port, and the plain TCP database protocol of 016's dbConnection at the
-// base port + 1. It is also the device: calls on a port are injected through StartCall/SetCallState/
-// EndCall (or its control file), reach the clients as line-state events and end as rows of the calls
-// table with a recording file.
+// Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 (and, for
+// clients that name this machine, on the addresses of its own name): Rel5 secure websocket services
+// recS and iciS at the base port (020 ServiceAPI's clients), its syslog on UDP at the base port of
+// 127.0.0.1, and the plain TCP database protocol of 016's dbConnection at the base port + 1. It is
+// also the device: calls on a port are injected through StartCall/SetCallState/EndCall (or its
+// control file), reach the clients as line-state events and end as rows of the calls table with a
+// recording file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,8 +25,8 @@ namespace com.selraren.RecordingServerStandIn
         public const int ConfigurationSchemaVersion = 32;
         public const string DefaultDatabase = "recordings";
 
-        readonly WebSocketServer webSocketServer;
-        readonly GdbServer gdbServer;
+        readonly List<WebSocketServer> webSocketServers = new List<WebSocketServer>();
+        readonly List<GdbServer> gdbServers = new List<GdbServer>();
         readonly SyslogServer syslogServer;
         readonly List<Rel5Session> sessions = new List<Rel5Session>();
         readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
@@ -89,28 +90,55 @@ namespace com.selraren.RecordingServerStandIn
                 }
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
 
-            webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);
-            webSocketServer.SslConfiguration.ServerCertificate = new X509Certificate2(certificateFile, "");
-            webSocketServer.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
-            webSocketServer.Log.Output = (data, file) => { };
-            webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
-            webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
-            gdbServer = new GdbServer(this, port + 1);
+            var certificate = new X509Certificate2(certificateFile, "");
+            foreach (var address in ListenAddresses())
+            {
+                var webSocketServer = new WebSocketServer(address, port, true);
+                webSocketServer.SslConfiguration.ServerCertificate = certificate;
+                webSocketServer.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
+                webSocketServer.Log.Output = (data, file) => { };
+                webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
+                webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
+                webSocketServers.Add(webSocketServer);
+                gdbServers.Add(new GdbServer(this, address, port + 1));
+            }
             syslogServer = new SyslogServer(port);
         }
 
         public void Start()
         {
-            webSocketServer.Start();
-            gdbServer.Start();
+            foreach (var webSocketServer in webSocketServers)
+                webSocketServer.Start();
+            foreach (var gdbServer in gdbServers)
+                gdbServer.Start();
             syslogServer.Start();
         }
 
         public void Dispose()
         {
             syslogServer.Stop();
-            gdbServer.Stop();
-            webSocketServer.Stop();
+            foreach (var gdbServer in gdbServers)
+                gdbServer.Stop();
+            foreach (var webSocketServer in webSocketServers)
+                webSocketServer.Stop();
+        }
+
+        /// <summary>
+        /// 127.0.0.1, and the addresses of this machine's own name as Mono resolves it (its network
+        /// interfaces): ConfTool names a source database on the server's own machine by that name.
+        /// </summary>
+        static IEnumerable<IPAddress> ListenAddresses()
+        {
+            IEnumerable<IPAddress> own;
+            try
+            {
+                own = Dns.GetHostAddresses(Dns.GetHostName()).Where(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                own = new IPAddress[0];
+            }
+            return new[] { IPAddress.Loopback }.Concat(own).Distinct().ToList();
         }
 
         /// <summary>The storage locations of the configuration (folderList\N = "folder|..."): recordings databases named by their folder.</summary>

@@ -425,5 +425,42 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void ArchivingSetOfThisServerIsAddedUnderTheMachineNameAndItsKeyRegistered()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    var page = s.Page<ArchivingConfigControl>();
+                    ConfToolSession.OnDialog<CollectorSettingsForm>(form =>
+                    {
+                        // This server is named as the collector on another machine would reach it.
+                        Assert.Equal(Environment.MachineName, ConfToolSession.Field<TextBox>(form, "textBoxHostname").Text);
+                        ConfToolSession.Field<TextBox>(form, "textBoxDatabase").Text = "recordings";
+                        ConfToolSession.OnDialog<StorageManagerForm>(manager =>
+                        {
+                            ConfToolSession.Field<ListView>(manager, "listView").Items[0].Selected = true;
+                            ConfToolSession.Field<Button>(manager, "buttonSelect").PerformClick();
+                        });
+                        ConfToolSession.Field<Button>(form, "buttonDestination").PerformClick();
+                        var apply = ConfToolSession.Field<Button>(form, "buttonApply");
+                        apply.PerformClick();
+                    });
+                    using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.OK))
+                    {
+                        ConfToolSession.Call(page, "buttonAdd_Click", null, EventArgs.Empty);
+                        Assert.Empty(sheets.Texts);
+                    }
+                    ConfToolSession.Call(page, "buttonApply_Click", null, EventArgs.Empty);
+
+                    var stored = new CollectorTransferSetModel(s.Server.GetConfig("collector/000"), 0);
+                    Assert.Equal(Environment.MachineName, stored.SourceHostname);
+                    Assert.Equal("recordings", stored.SourceDatabase);
+                    Assert.Single(s.Server.Server.State.Users["###collector"].PublicKeys);
+                }
+            });
+        }
     }
 }
