@@ -306,6 +306,7 @@ namespace com.selraren
             // 
             // groupBoxSource
             // 
+            this.groupBoxSource.AutoSize = true;
             this.groupBoxSource.Controls.Add(this.tableLayoutPanelSource);
             this.groupBoxSource.Dock = DockStyle.Fill;
             this.groupBoxSource.Name = "groupBoxSource";
@@ -353,6 +354,8 @@ namespace com.selraren
             // 
             // tableLayoutPanelDialog
             // 
+            this.tableLayoutPanelDialog.AutoSize = true;
+            this.tableLayoutPanelDialog.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelDialog.ColumnCount = 1;
             this.tableLayoutPanelDialog.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanelDialog.Controls.Add(this.groupBoxSource, 0, 0);
@@ -362,15 +365,13 @@ namespace com.selraren
             this.tableLayoutPanelDialog.Name = "tableLayoutPanelDialog";
             this.tableLayoutPanelDialog.Padding = new Padding(9);
             this.tableLayoutPanelDialog.RowCount = 3;
-            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle(SizeType.Absolute, 170F));
-            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle());
-            this.tableLayoutPanelDialog.RowStyles.Add(new RowStyle());
             // 
             // CollectorSettingsForm
             // 
             this.AcceptButton = this.buttonApply;
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(420, 300);
+            this.AutoSize = true;
+            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.tableLayoutPanelDialog);
             this.Font = new Font("Segoe UI", 8.25F);
             this.Name = "CollectorSettingsForm";

@@ -87,7 +87,13 @@ namespace selraren.Tests.ConfTool
                     {
                         wizardShown = true;
                         var next = ConfToolSession.Field<Button>(wizard, "buttonNext");
+                        // Choosing another way changes the steps, not the wizard's size.
+                        var size = wizard.Size;
+                        ConfToolSession.Field<RadioButton>(wizard, "radioButtonLicenseFile").Checked = true;
+                        ConfToolSession.Pump(() => false, 300);
                         ConfToolSession.Field<RadioButton>(wizard, "radioButtonOnlineActivation").Checked = true;
+                        ConfToolSession.Pump(() => false, 300);
+                        Assert.Equal(size, wizard.Size);
                         next.PerformClick();
                         ConfToolSession.Field<MaskedTextBox>(wizard, "maskedTextBoxActivationKey").Text = "ABCDE12345ABCDE12345ABCDE";
                         next.PerformClick();

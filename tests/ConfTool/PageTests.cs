@@ -446,6 +446,9 @@ namespace selraren.Tests.ConfTool
                         });
                         ConfToolSession.Field<Button>(form, "buttonDestination").PerformClick();
                         var apply = ConfToolSession.Field<Button>(form, "buttonApply");
+                        // The dialog (a sheet on the page's window) shows its buttons: under Mono its
+                        // fixed size left them below its edge.
+                        Assert.True(form.Parent.RectangleToScreen(form.Bounds).Contains(apply.RectangleToScreen(apply.ClientRectangle)), "Apply is outside the dialog");
                         apply.PerformClick();
                     });
                     using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.OK))
