@@ -1,9 +1,10 @@
-// Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 only:
-// Rel5 secure websocket services recS and iciS at the base port (020 ServiceAPI's clients), its
-// syslog on UDP at the base port, and the plain TCP database protocol of 016's dbConnection at the
-// base port + 1. It is also the device: calls on a port are injected through StartCall/SetCallState/
-// EndCall (or its control file), reach the clients as line-state events and end as rows of the calls
-// table with a recording file.
+// Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 (and, for
+// clients that name this machine, on the addresses of its own name): Rel5 secure websocket services
+// recS and iciS at the base port (020 ServiceAPI's clients), its syslog on UDP at the base port of
+// 127.0.0.1, and the plain TCP database protocol of 016's dbConnection at the base port + 1. It is
+// also the device: calls on a port are injected through StartCall/SetCallState/EndCall (or its
+// control file), reach the clients as line-state events and end as rows of the calls table with a
+// recording file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,11 +25,12 @@ namespace com.selraren.RecordingServerStandIn
         public const int ConfigurationSchemaVersion = 32;
         public const string DefaultDatabase = "recordings";
 
-        readonly WebSocketServer webSocketServer;
-        readonly GdbServer gdbServer;
+        readonly List<WebSocketServer> webSocketServers = new List<WebSocketServer>();
+        readonly List<GdbServer> gdbServers = new List<GdbServer>();
         readonly SyslogServer syslogServer;
         readonly List<Rel5Session> sessions = new List<Rel5Session>();
         readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
+        readonly HashSet<string> l1Down = new HashSet<string>(StringComparer.OrdinalIgnoreCase);   // "serial/port" whose layer 1 is down
         long lastUid;
 
         public string DataDirectory { get; }
@@ -72,35 +74,71 @@ namespace com.selraren.RecordingServerStandIn
             State.SetValue("Version", Version);
             if (State.GetValue("SchemaVersion") == null)
                 State.SetValue("SchemaVersion", ConfigurationSchemaVersion.ToString());
-            // and the settings it starts with: no mail server, the default storage location.
+            // and the settings it starts with: no mail server, the default storage location, TAPI call matching off
+            // (schema 28 adds the party-number modifiers, 32 the agent info; host and port went at 23), no COM ports,
+            // and the collector's key without transfer sets.
             foreach (var value in new[] { "smtpHost=", "smtpPort=25", "smtpUser=", "smtpPass=", "smtpTls=0", "smtpFromIdx=-1", "smtpAdminAddressIdx=-1",
-                "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600", "DirIdx=0", "folderList/0=" + DefaultDatabase + "|0|0|0" })
+                "smtpSubject=", "smtpMsg=", "smtpMinInterval=3600", "DirIdx=0", "folderList/0=" + DefaultDatabase + "|0|0|0",
+                "TapiEnabled=0", "TapiOutboundDialPrefix=", "TapiLocalPartyNumberModifier=", "TapiRemotePartyNumberModifier=", "TapiOverwriteAgentInfo=0", "ComPorts=" })
                 if (State.GetValue(value.Substring(0, value.IndexOf('='))) == null)
                     State.SetValue(value.Substring(0, value.IndexOf('=')), value.Substring(value.IndexOf('=') + 1));
+            lock (State)
+                if (State.FindKey("collector") == null)
+                {
+                    State.FindKey("collector", true);
+                    State.Save();
+                }
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
 
-            webSocketServer = new WebSocketServer(IPAddress.Loopback, port, true);
-            webSocketServer.SslConfiguration.ServerCertificate = new X509Certificate2(certificateFile, "");
-            webSocketServer.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
-            webSocketServer.Log.Output = (data, file) => { };
-            webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
-            webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
-            gdbServer = new GdbServer(this, port + 1);
+            var certificate = new X509Certificate2(certificateFile, "");
+            foreach (var address in ListenAddresses())
+            {
+                var webSocketServer = new WebSocketServer(address, port, true);
+                webSocketServer.SslConfiguration.ServerCertificate = certificate;
+                webSocketServer.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
+                webSocketServer.Log.Output = (data, file) => { };
+                webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
+                webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
+                webSocketServers.Add(webSocketServer);
+                gdbServers.Add(new GdbServer(this, address, port + 1));
+            }
             syslogServer = new SyslogServer(port);
         }
 
         public void Start()
         {
-            webSocketServer.Start();
-            gdbServer.Start();
+            foreach (var webSocketServer in webSocketServers)
+                webSocketServer.Start();
+            foreach (var gdbServer in gdbServers)
+                gdbServer.Start();
             syslogServer.Start();
         }
 
         public void Dispose()
         {
             syslogServer.Stop();
-            gdbServer.Stop();
-            webSocketServer.Stop();
+            foreach (var gdbServer in gdbServers)
+                gdbServer.Stop();
+            foreach (var webSocketServer in webSocketServers)
+                webSocketServer.Stop();
+        }
+
+        /// <summary>
+        /// 127.0.0.1, and the addresses of this machine's own name as Mono resolves it (its network
+        /// interfaces): ConfTool names a source database on the server's own machine by that name.
+        /// </summary>
+        static IEnumerable<IPAddress> ListenAddresses()
+        {
+            IEnumerable<IPAddress> own;
+            try
+            {
+                own = Dns.GetHostAddresses(Dns.GetHostName()).Where(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                own = new IPAddress[0];
+            }
+            return new[] { IPAddress.Loopback }.Concat(own).Distinct().ToList();
         }
 
         /// <summary>The storage locations of the configuration (folderList\N = "folder|..."): recordings databases named by their folder.</summary>
@@ -284,9 +322,27 @@ namespace com.selraren.RecordingServerStandIn
         /// <summary>Layer 1 of a port goes up or down ("l1Activated"/"l1Deactivated").</summary>
         public void SetL1State(string serial, int port, bool active)
         {
+            lock (l1Down)
+                if (active)
+                    l1Down.Remove(serial + "/" + port);
+                else
+                    l1Down.Add(serial + "/" + port);
             var now = Stamp(DateTime.UtcNow);
             LineStateEvent(new JObject { ["eventName"] = active ? "l1Activated" : "l1Deactivated", ["uid"] = 0, ["messageTime"] = now, ["timestamp"] = now,
                 ["source"] = serial + "." + PortLetter(port).ToLowerInvariant() + "/D", ["origination"] = "TE", ["cause"] = 0 });
+        }
+
+        /// <summary>A device runs unless its block flag (bit 0 of its arguments, "DontStart") is set.</summary>
+        public bool IsOperating(string serial)
+        {
+            return int.TryParse(State.GetValue(serial + "/args") ?? "0", out var args) && (args & 1) == 0;
+        }
+
+        /// <summary>The voltage the device measures on a port's line: the line's 48 V while layer 1 is up, none while it is down or the device does not run.</summary>
+        public int LineVoltage(string serial, int port)
+        {
+            lock (l1Down)
+                return IsOperating(serial) && !l1Down.Contains(serial + "/" + port) ? 48 : 0;
         }
 
         // ---- recording control from the clients ----

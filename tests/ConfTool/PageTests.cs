@@ -235,13 +235,12 @@ namespace selraren.Tests.ConfTool
         }
 
         [Fact]
-        public void StorageLocationIsAddedThroughTheRemoteFolderBrowserAndMadeTheDefault()
+        public void StorageLocationIsANewFolderMadeInTheRemoteFolderBrowserAndMadeTheDefault()
         {
             ConfToolSession.Run(() =>
             {
                 using (var s = new ConfToolSession())
                 {
-                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(s.Server.DataDirectory, "archive"));
                     var page = s.Page<StorageLocationConfigControl>();
                     Assert.Equal("recordings", ConfToolSession.Field<TextBox>(page, "textBoxDir").Text);
 
@@ -251,9 +250,13 @@ namespace selraren.Tests.ConfTool
                         {
                             ConfToolSession.OnDialog<RemoteBrowserForm>(browser =>
                             {
+                                // A new folder of the server, named in the tree's edit box.
                                 var tree = ConfToolSession.Field<TreeView>(browser, "treeView");
-                                tree.Nodes[0].Expand();
-                                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "archive");
+                                tree.SelectedNode = tree.Nodes[0];
+                                ConfToolSession.Field<Button>(browser, "buttonCreateFolder").PerformClick();
+                                tree.Controls.OfType<TextBox>().Single(t => t.Visible).Text = "archive";
+                                tree.SelectedNode.EndEdit(false);
+                                Assert.True(System.IO.Directory.Exists(System.IO.Path.Combine(s.Server.DataDirectory, "archive")));
                                 ConfToolSession.Field<Button>(browser, "buttonOK").PerformClick();
                             });
                             ConfToolSession.Call(quota, "splitButtonSetDirectory_SetLocalDirectory", null, EventArgs.Empty);
@@ -283,10 +286,6 @@ namespace selraren.Tests.ConfTool
             {
                 using (var s = new ConfToolSession())
                 {
-                    foreach (var name in new[] { "TapiEnabled=0", "TapiOutboundDialPrefix=0", "TapiLocalPartyNumberModifier=", "TapiRemotePartyNumberModifier=", "TapiOverwriteAgentInfo=0" })
-                    {
-                        s.Server.SetConfig(name.Split('=')[0], name.Split('=')[1]);
-                    }
                     var page = s.Page<TapiConfigControl>();
                     ConfToolSession.Field<CheckBox>(page, "checkBoxEnabled").Checked = true;
                     ConfToolSession.Field<TextBox>(page, "textBoxOutboundDialPrefix").Text = "9";
@@ -353,6 +352,10 @@ namespace selraren.Tests.ConfTool
                 using (var s = new ConfToolSession())
                 {
                     var page = s.Page<SslCertificateManagementControl>();
+                    ConfToolSession.Field<RadioButton>(page, "radioButtonGenerateKey").Checked = true;
+                    ConfToolSession.Field<Button>(page, "buttonOperationNext").PerformClick();
+                    // The names of the server's certificate are offered for the new key.
+                    Assert.Contains("localhost", ConfToolSession.Field<TextBox>(page, "textBoxDNSNames").Lines);
                     ConfToolSession.Field<TextBox>(page, "textBoxCommonName").Text = "recorder.example";
                     using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.Yes))
                     {
@@ -361,6 +364,104 @@ namespace selraren.Tests.ConfTool
                     }
                     Assert.StartsWith("-----BEGIN CERTIFICATE REQUEST-----", s.Persistence.GetSslCertificateSigningRequest());
                     Assert.True(ConfToolSession.Field<TableLayoutPanel>(page, "tableLayoutPanelDownloadCsr").Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void InformationPageShowsTheServerAndNoUpdateWhenTheUpdateServiceCannotBeReached()
+        {
+            ConfToolSession.Run(() =>
+            {
+                // What ConfTool shows as a crash: an exception that no one handles.
+                Exception crash = null;
+                UnhandledExceptionEventHandler crashed = (sender, e) => crash = crash ?? (Exception)e.ExceptionObject;
+                AppDomain.CurrentDomain.UnhandledException += crashed;
+                try
+                {
+                    using (var s = new ConfToolSession())
+                    {
+                        var page = s.Page<InformationConfigControl>();
+                        Assert.Equal(com.selraren.RecordingServerStandIn.RecordingServer.Version, ConfToolSession.Field<Label>(page, "labelServerVersionValue").Text);
+                        // The update checks of the program and of the server find no update service
+                        // (none is set up for the tests) while the page is shown.
+                        ConfToolSession.Pump(() => crash != null, 3000);
+                        Assert.Null(crash);
+                        Assert.False(ConfToolSession.Field<LinkLabel>(page, "linkLabelNewClientVersion").Visible);
+                        Assert.False(ConfToolSession.Field<LinkLabel>(page, "linkLabelNewServerVersion").Visible);
+                    }
+                }
+                finally
+                {
+                    AppDomain.CurrentDomain.UnhandledException -= crashed;
+                }
+            });
+        }
+
+        [Fact]
+        public void LanguagePageNamesEachLanguageInItselfAndSwitchesToTheChosenOne()
+        {
+            ConfToolSession.Run(() =>
+            {
+                var before = L.GetLanguage();
+                try
+                {
+                    using (var s = new ConfToolSession())
+                    {
+                        var page = s.Page<LanguageConfigControl>();
+                        var languages = ConfToolSession.Field<ComboBox>(page, "comboBoxLanguage");
+                        var names = languages.Items.Cast<string>().ToList();
+                        Assert.Equal(9, names.Distinct().Count());
+                        Assert.Contains("English", names);
+
+                        languages.SelectedItem = "Deutsch";
+                        Assert.Equal(Lang.German, L.GetLanguage());
+                    }
+                }
+                finally
+                {
+                    L.SetLanguage(before);
+                    L.StoreLanguage();
+                }
+            });
+        }
+
+        [Fact]
+        public void ArchivingSetOfThisServerIsAddedUnderTheMachineNameAndItsKeyRegistered()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    var page = s.Page<ArchivingConfigControl>();
+                    ConfToolSession.OnDialog<CollectorSettingsForm>(form =>
+                    {
+                        // This server is named as the collector on another machine would reach it.
+                        Assert.Equal(Environment.MachineName, ConfToolSession.Field<TextBox>(form, "textBoxHostname").Text);
+                        ConfToolSession.Field<TextBox>(form, "textBoxDatabase").Text = "recordings";
+                        ConfToolSession.OnDialog<StorageManagerForm>(manager =>
+                        {
+                            ConfToolSession.Field<ListView>(manager, "listView").Items[0].Selected = true;
+                            ConfToolSession.Field<Button>(manager, "buttonSelect").PerformClick();
+                        });
+                        ConfToolSession.Field<Button>(form, "buttonDestination").PerformClick();
+                        var apply = ConfToolSession.Field<Button>(form, "buttonApply");
+                        // The dialog (a sheet on the page's window) shows its buttons: under Mono its
+                        // fixed size left them below its edge.
+                        Assert.True(form.Parent.RectangleToScreen(form.Bounds).Contains(apply.RectangleToScreen(apply.ClientRectangle)), "Apply is outside the dialog");
+                        apply.PerformClick();
+                    });
+                    using (var sheets = new ConfToolSession.SheetAnswerer(DialogResult.OK))
+                    {
+                        ConfToolSession.Call(page, "buttonAdd_Click", null, EventArgs.Empty);
+                        Assert.Empty(sheets.Texts);
+                    }
+                    ConfToolSession.Call(page, "buttonApply_Click", null, EventArgs.Empty);
+
+                    var stored = new CollectorTransferSetModel(s.Server.GetConfig("collector/000"), 0);
+                    Assert.Equal(Environment.MachineName, stored.SourceHostname);
+                    Assert.Equal("recordings", stored.SourceDatabase);
+                    Assert.Single(s.Server.Server.State.Users["###collector"].PublicKeys);
                 }
             });
         }
