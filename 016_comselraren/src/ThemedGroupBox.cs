@@ -40,7 +40,7 @@ namespace com.selraren
         /// Under Mono, the Dock=Fill child that a group box's size is to be taken from; null on
         /// Windows and for a box without one.
         /// </summary>
-        internal static Control MonoFill(GroupBox box)
+        public static Control MonoFill(GroupBox box)
         {
             return inMono ? box.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill) : null;
         }

@@ -55,11 +55,11 @@ namespace com.selraren
             // Mono's AutoSize GroupBox counts the caption above its Dock=Fill child twice and grows
             // on each layout, and the wizard's pages with it (ThemedGroupBox sizes its own boxes
             // from their child there): these plain boxes take their licence list's height.
-            if (Type.GetType("Mono.Runtime") != null)
+            foreach (var box in new[] { this.groupBoxLicenseInformation, this.groupBoxLicenseInformation1, this.groupBoxLicenseInformation2, this.groupBoxLicenseInformation4 })
             {
-                foreach (var box in new[] { this.groupBoxLicenseInformation, this.groupBoxLicenseInformation1, this.groupBoxLicenseInformation2, this.groupBoxLicenseInformation4 })
+                Control info = ThemedGroupBox.MonoFill(box);
+                if (info != null)
                 {
-                    Control info = box.Controls[0];
                     box.AutoSize = false;
                     EventHandler fit = (sender, e) => box.Height = info.PreferredSize.Height + box.Height - box.DisplayRectangle.Height;
                     info.SizeChanged += fit;

@@ -258,14 +258,14 @@ namespace com.selraren.RecordingServerStandIn
                     Require(Can("canConnectConfig"));
                     return new JObject { ["output"] = LegacyConfig.Run(server, (string)data["cmdLine"] ?? "", Can("canModifyConfig")) };
                 case "listDevices":
-                    var devices = new JArray();
+                    JArray active = new JArray(), inactive = new JArray();
                     foreach (var serial in server.Devices())
                     {
                         var type = RecordingServer.DeviceType(serial);
                         for (int port = 0; port < type[0]; port++)
-                            devices.Add(new JObject { ["serial"] = serial, ["name"] = server.PortName(serial, port), ["port"] = port, ["channels"] = type[1] });
+                            (server.IsOperating(serial) ? active : inactive).Add(new JObject { ["serial"] = serial, ["name"] = server.PortName(serial, port), ["port"] = port, ["channels"] = type[1] });
                     }
-                    return new JObject { ["activeDevices"] = devices, ["inactiveDevices"] = new JArray() };
+                    return new JObject { ["activeDevices"] = active, ["inactiveDevices"] = inactive };
                 case "enableLineStateEvents":
                     Require(!(bool)data["enable"] || CanLiveMonitor("canConnectLineState"));
                     LineStateEvents = (bool)data["enable"];

@@ -28,7 +28,7 @@ namespace selraren.Tests.RecordingServer
                     Assert.Equal("ops@example.org", client.GetString("emailList/000"));
                     Assert.Equal(1, client.GetInt("emailList/count"));
                     Assert.Equal(new[] { "000", "count" }, client.ValueNames("emailList").OrderBy(n => n));
-                    Assert.Equal(new[] { "emailList", "folderList" }, client.SubKeyNames("").OrderBy(n => n));
+                    Assert.Equal(new[] { "collector", "emailList", "folderList" }, client.SubKeyNames("").OrderBy(n => n));
                     client.DeleteValue("emailList/000");
                     Assert.Throws<IllegalConfigurationRequest>(() => client.GetString("emailList/000"));
                 }
