@@ -72,7 +72,7 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public void WithoutAuthentication()
         {
-            Get<WebSocketSharp.Server.WebSocketServer>(Server.Server, "webSocketServer").Stop();
+            Get<List<WebSocketSharp.Server.WebSocketServer>>(Server.Server, "webSocketServers").ForEach(s => s.Stop());
         }
 
         /// <summary>
