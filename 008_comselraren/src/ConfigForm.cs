@@ -58,6 +58,17 @@ namespace com.selraren
         {
             this.callWatcher = callWatcher;
             InitializeComponent();
+            // Mono's GroupBox counts its caption twice in its preferred size (see ThemedGroupBox), so
+            // these AutoSize boxes grew with each layout pass and OK ended up below the screen: under
+            // Mono they take the height their content needs.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (GroupBox box in new[] { groupBoxRecordingService, groupBoxCallDirection, groupBoxCloseTimeout, groupBoxPassword })
+                {
+                    box.AutoSize = false;
+                    box.Height = box.Controls[0].GetPreferredSize(Size.Empty).Height + box.Height - box.DisplayRectangle.Height;
+                }
+            }
             localizationUpdater = new L.AutoUpdater(this);
 
             Icon = DefaultResources.app_callpopup;
