@@ -258,15 +258,18 @@ namespace com.selraren
                 textBoxPasswordRepeat.Enabled = checkBoxPassword.Checked;
         }
 
-        private void ConfigForm_Load(object sender, EventArgs e)
+        /// <summary>
+        /// The password is asked in a sheet inside this form, so only once the form is on screen.
+        /// </summary>
+        private void ConfigForm_Shown(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(callWatcher.PasswordHash))
             {
                 using (PasswordForm passwordForm =
                     new PasswordForm(this, callWatcher.PasswordHash, L.sOf("Adminitrator Password"), null, true))
                 {
-                    // If the stored password is not confirmed, the form closes during Load and the
-                    // settings are never shown.
+                    // If the stored password is not confirmed, the form closes and no setting can
+                    // be changed.
                     if (passwordForm.ShowDialog(this) != DialogResult.OK)
                         Close();
                 }
@@ -755,7 +758,7 @@ namespace com.selraren
             this.ClientSize = new Size(489, 443);
             this.Controls.Add(this.tableLayoutPanelDialog);
             this.Name = "ConfigForm";
-            this.Load += new EventHandler(this.ConfigForm_Load);
+            this.Shown += new EventHandler(this.ConfigForm_Shown);
             this.tableLayoutPanelDialog.ResumeLayout(false);
             this.tableLayoutPanelDialog.PerformLayout();
             this.tableLayoutPanelButtonOkCancel.ResumeLayout(false);
