@@ -169,14 +169,28 @@ namespace com.selraren
         {
             Host host = callWatcher.Hosts[0];
             // The host is replaced only when the name or port changed. The old one is stopped and
-            // removed, and the new one is started and added.
-            if (host.Name != textBoxHostName.Text || host.Port != numericUpDownPort.Value)
+            // removed, and the new one is added (before it connects, so the watcher sees it
+            // connect) and started.
+            bool start = host.Name != textBoxHostName.Text || host.Port != numericUpDownPort.Value;
+            if (start)
             {
                 host.Stop();
                 callWatcher.removeHost(host);
                 host = new Host(textBoxHostName.Text, (int)numericUpDownPort.Value, host.User, null);
-                host.Start();
                 callWatcher.addHost(host);
+            }
+            // A host not connected asks the user to log in; the host then keeps the user, and
+            // "Remember password" keeps the password for its own log-ins at the next start.
+            if (!host.Connected)
+            {
+                using (HostLoginDialogWorker worker = new HostLoginDialogWorker(null, this, host, null))
+                {
+                    start |= LoginForm.Show(this, worker, null, new LoginHistory.HistoryItem(host.Name, host.Port, host.User)) != null;
+                }
+            }
+            if (start)
+            {
+                host.Start();
             }
 
             if (radioButtonOutgoingCalls.Checked)
