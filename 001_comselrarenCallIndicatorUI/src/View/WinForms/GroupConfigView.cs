@@ -421,6 +421,12 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
                         // The id is saved only when an item is selected. Deselecting leaves the
                         // last id in place, so a later rebuild selects that node again.
                         this.SaveSelectedAvailablePortItemId();
+                        // The presenter may log in to a selected host (a modal dialog) and this
+                        // list is rebuilt after the log-in: that is done once the list has
+                        // finished selecting the item (Mono's ListView goes on with the item it
+                        // raised this event for, then removed, and failed).
+                        this.BeginInvoke(new MethodInvoker(this.Presenter.SelectedPortTreeNodeChanged));
+                        return;
                     }
                     this.Presenter.SelectedPortTreeNodeChanged();
                 }
