@@ -376,12 +376,18 @@ namespace com.selraren.CallIndicator.UI.Presenter
 				{
 					history = new LoginHistory.HistoryItem
 						(existingHost.Name, existingHost.Port,
-						 existingHost.Credential?.User);
+						 existingHost.User);
 				}
 				Host host = view.ShowLoginDialog<Host>(worker, null, history);
 
 				if (host != null)
 				{
+					// A host that was not connected starts its probes and line states once logged
+					// in, as a new host does when the state service adds it.
+					if (host == existingHost)
+					{
+						host.Start();
+					}
 					// Each successful login adds the host to the state service; the host list in
 					// the config gets at most one entry per host name.
 					stateService.AddHost(host);
