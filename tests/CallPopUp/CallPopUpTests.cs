@@ -31,53 +31,84 @@ namespace selraren.Tests.CallPopUp
         static void Run(string settings, string[] args, Func<RecordingServerFixture, CallPopUpApplicationContext, Func<bool>> steps,
             Action<RecordingServerFixture, string> checks) => Ui.Run(() =>
         {
-            var config = Path.Combine(Path.GetTempPath(), "callpopup-" + Guid.NewGuid().ToString("N"));
-            var dir = Path.Combine(config, "selraren", "CallPopUp");
-            var oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            using (var rs = new RecordingServerFixture(Serial))
+            using (var rs = Server())
             {
-                // Mono finds its trusted certificates under the user's configuration folder the
-                // first time it checks one: that is done before the folder is moved for CallPopUp.
-                ConfigurationServiceClientFactory.Create(rs.Host, rs.Port, RecordingServerFixture.TrustedOnly, null, rs.AdminCredential).Dispose();
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-                try
+                new AuthenticationManager().UpdateStoredCredential(rs.Host, rs.AdminCredential, false);
+                InSettingsFolder(dir =>
                 {
-                    for (int p = 0; p < 4; p++)
-                        rs.SetConfig(Serial + "/port" + p + "/controlMode", "0");
-                    rs.Query("insert into persons (key, name, description) values (1, 'Alice', 'supplier');", PhoneBook, true);
-                    rs.Query("insert into persons (key, name, description) values (2, 'Bob', 'courier');", PhoneBook, true);
-                    rs.Query("insert into phonebook (number, person_id) values ('201', 1);", PhoneBook, true);
-                    rs.Query("insert into phonebook (number, person_id) values ('202', 2);", PhoneBook, true);
-                    rs.Query("insert into comments (person_id, time, comment, uid) values (1, '2024-05-06 07:08:09', 'called about invoice', 0);", PhoneBook, true);
-                    new AuthenticationManager().UpdateStoredCredential(rs.Host, rs.AdminCredential, false);
                     Directory.CreateDirectory(dir);
                     File.WriteAllText(Path.Combine(dir, "hosts.xml"), "<hosts><host name=\"" + rs.Host + "\" port=\"" + rs.Port + "\" user=\"admin\" /></hosts>");
                     File.WriteAllText(Path.Combine(dir, "settings.xml"), settings);
-
-                    var invokeControl = new Control();
-                    invokeControl.CreateControl();
-                    monoInvokeControl?.SetValue(null, invokeControl);
-                    var context = new CallPopUpApplicationContext(args);
-                    context.init();
-                    var watcher = (CallWatcher)context.MainForm;
-                    Ui.Drive(steps(rs, context), 60000);
-                    Application.Run(context);
-                    // The program's process would end here: its connections are closed, so the
-                    // stand-in can stop.
-                    foreach (var host in watcher.Hosts)
-                    {
-                        CallWatcher.PhoneBookConnectionOf(host)?.close();
-                        host.Dispose();
-                    }
+                    RunProgram(args, context => steps(rs, context));
                     checks(rs, dir);
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-                    Directory.Delete(config, true);
-                }
+                });
             }
         }, 120000);
+
+        /// <summary>The stand-in with the device (its ports under the program's recording control) and a phone book of two people.</summary>
+        static RecordingServerFixture Server()
+        {
+            var rs = new RecordingServerFixture(Serial);
+            // Mono finds its trusted certificates under the user's configuration folder the
+            // first time it checks one: that is done before the folder is moved for CallPopUp.
+            ConfigurationServiceClientFactory.Create(rs.Host, rs.Port, RecordingServerFixture.TrustedOnly, null, rs.AdminCredential).Dispose();
+            for (int p = 0; p < 4; p++)
+                rs.SetConfig(Serial + "/port" + p + "/controlMode", "0");
+            rs.Query("insert into persons (key, name, description) values (1, 'Alice', 'supplier');", PhoneBook, true);
+            rs.Query("insert into persons (key, name, description) values (2, 'Bob', 'courier');", PhoneBook, true);
+            rs.Query("insert into phonebook (number, person_id) values ('201', 1);", PhoneBook, true);
+            rs.Query("insert into phonebook (number, person_id) values ('202', 2);", PhoneBook, true);
+            rs.Query("insert into comments (person_id, time, comment, uid) values (1, '2024-05-06 07:08:09', 'called about invoice', 0);", PhoneBook, true);
+            return rs;
+        }
+
+        /// <summary>The body runs with the user's configuration folder in a new temp directory; it gets CallPopUp's settings folder there.</summary>
+        static void InSettingsFolder(Action<string> body)
+        {
+            var config = Path.Combine(Path.GetTempPath(), "callpopup-" + Guid.NewGuid().ToString("N"));
+            var oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            try
+            {
+                body(Path.Combine(config, "selraren", "CallPopUp"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+                if (Directory.Exists(config))
+                    Directory.Delete(config, true);
+            }
+        }
+
+        /// <summary>
+        /// Set when the program's message loop has nothing left to do (Application.Idle), reset by
+        /// each menu choice: a form being shown pumps its messages itself first (016's forms, once
+        /// shown), and a step that acts on the form inside that pump can leave it waiting there.
+        /// </summary>
+        static bool quiet;
+
+        /// <summary>One start of the program, until it exits.</summary>
+        static void RunProgram(string[] args, Func<CallPopUpApplicationContext, Func<bool>> steps)
+        {
+            EventHandler onIdle = (sender, e) => quiet = true;
+            Application.Idle += onIdle;
+            var invokeControl = new Control();
+            invokeControl.CreateControl();
+            monoInvokeControl?.SetValue(null, invokeControl);
+            var context = new CallPopUpApplicationContext(args);
+            context.init();
+            var watcher = (CallWatcher)context.MainForm;
+            Ui.Drive(steps(context), 60000);
+            Application.Run(context);
+            Application.Idle -= onIdle;
+            // The program's process would end here: its connections are closed, so the
+            // stand-in can stop.
+            foreach (var host in watcher.Hosts)
+            {
+                CallWatcher.PhoneBookConnectionOf(host)?.close();
+                host.Dispose();
+            }
+        }
 
         /// <summary>
         /// Mono's WinForms posts every WindowsFormsSynchronizationContext call (the hosts' events) to
@@ -119,8 +150,27 @@ namespace selraren.Tests.CallPopUp
         /// Clicks a tray menu item from the message loop. Exit is clicked only once every dialog has
         /// closed: the forms pump messages while they are shown, and a quit seen there is lost.
         /// </summary>
-        static void Choose(CallPopUpApplicationContext context, string text) =>
+        static void Choose(CallPopUpApplicationContext context, string text)
+        {
+            quiet = false;
             context.MainForm.BeginInvoke((Action)(() => MenuItem(context, text).PerformClick()));
+        }
+
+        /// <summary>
+        /// Clicks Exit from the program's own message loop, once it is idle: a quit seen in the
+        /// pump of a form being shown is lost. The message posted makes a loop that waits go round.
+        /// </summary>
+        static void Exit(CallPopUpApplicationContext context)
+        {
+            EventHandler exit = null;
+            exit = (sender, e) =>
+            {
+                Application.Idle -= exit;
+                MenuItem(context, "Exit").PerformClick();
+            };
+            Application.Idle += exit;
+            context.MainForm.BeginInvoke((Action)(() => { }));
+        }
 
         /// <summary>True once the host is logged in, its phone book open and its line states arrive (port B up).</summary>
         static bool Ready(RecordingServerFixture rs, CallPopUpApplicationContext context)
@@ -378,33 +428,36 @@ namespace selraren.Tests.CallPopUp
         }
 
         [Fact]
-        public void SettingsDialogSavesHostDirectionCloseModeAndPasswordAndThenAsksForThePassword()
+        public void SettingsDialogFitsTheScreenSavesDirectionCloseModeAndPasswordAndThenAsksForThePasswordOnScreen()
         {
             int step = 0;
-            bool outgoingShown = false;
+            bool fits = false, outgoingShown = false;
             decimal timeoutShown = 0;
-            int newPort = 0;
             Run(Settings("invalid", 0), new string[0], (rs, context) => () =>
             {
                 var configForm = Open<ConfigForm>();
-                var password = Open<PasswordForm>();
+                var password = configForm == null ? null : Ui.Find<PasswordForm>(configForm);
                 switch (step)
                 {
                     case 0:
+                        // Logged in, so OK asks for no log-in.
+                        if (!Ready(rs, context))
+                            return false;
                         Choose(context, "Configure");
                         break;
                     case 1:
-                        if (configForm == null)
+                        if (!Display.Shows(configForm) || !quiet)
                             return false;
-                        newPort = rs.Port + 2;
-                        Named<NumericUpDown>(configForm, "numericUpDownPort").Value = newPort;
+                        var ok = Named<Button>(configForm, "buttonOk");
+                        fits = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Contains(configForm.Bounds)
+                            && System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Contains(ok.RectangleToScreen(ok.ClientRectangle));
                         Named<RadioButton>(configForm, "radioButtonOutgoingCalls").Checked = true;
                         Named<RadioButton>(configForm, "radioButtonAutomatically").Checked = true;
                         Named<NumericUpDown>(configForm, "numericUpDownCloseTimeout").Value = 5;
                         Named<CheckBox>(configForm, "checkBoxPassword").Checked = true;
                         Named<TextBox>(configForm, "textBoxPassword").Text = "secret";
                         Named<TextBox>(configForm, "textBoxPasswordRepeat").Text = "secret";
-                        Click(Named<Button>(configForm, "buttonOk"));
+                        Click(ok);
                         break;
                     case 2:
                         if (configForm != null)
@@ -412,13 +465,14 @@ namespace selraren.Tests.CallPopUp
                         Choose(context, "Configure");
                         break;
                     case 3:
-                        if (password == null)
+                        // The password is asked in a sheet of the settings dialog, both on screen.
+                        if (!Display.Shows(password))
                             return false;
                         Named<TextBox>(password, "textBoxNew2").Text = "secret";
                         Click(Named<Button>(password, "buttonOK"));
                         break;
                     case 4:
-                        if (password != null || configForm == null)
+                        if (password != null || !Display.Shows(configForm) || !quiet)
                             return false;
                         outgoingShown = Named<RadioButton>(configForm, "radioButtonOutgoingCalls").Checked;
                         timeoutShown = Named<NumericUpDown>(configForm, "numericUpDownCloseTimeout").Value;
@@ -427,7 +481,7 @@ namespace selraren.Tests.CallPopUp
                     case 5:
                         if (configForm != null)
                             return false;
-                        MenuItem(context, "Exit").PerformClick();
+                        Exit(context);
                         return true;
                 }
                 step++;
@@ -440,15 +494,103 @@ namespace selraren.Tests.CallPopUp
                 Assert.Equal("TE", settings.DocumentElement["origination"].InnerText);
                 Assert.Equal("5", settings.DocumentElement["closeWindowTimeout"].InnerText);
                 Assert.Equal(PasswordHash.Hash("secret"), settings.DocumentElement["password"].InnerText);
-                var hosts = new System.Xml.XmlDocument();
-                hosts.Load(Path.Combine(dir, "hosts.xml"));
-                var host = (System.Xml.XmlElement)hosts.DocumentElement.SelectSingleNode("host");
-                Assert.Equal(rs.Host, host.GetAttribute("name"));
-                Assert.Equal(newPort.ToString(), host.GetAttribute("port"));
-                Assert.Equal("admin", host.GetAttribute("user"));
             });
+            Assert.True(fits);
             Assert.True(outgoingShown);
             Assert.Equal(5, timeoutShown);
+        }
+
+        /// <summary>The control right of a label in the user's view (a dialog's table of labelled fields).</summary>
+        static T Labelled<T>(Control root, string label) where T : Control
+        {
+            var labelControl = Ui.Find<Label>(root, l => l.Text == label && l.Visible);
+            var table = (TableLayoutPanel)labelControl.Parent;
+            var cell = table.GetPositionFromControl(labelControl);
+            return (T)table.GetControlFromPosition(cell.Column + 1, cell.Row);
+        }
+
+        [Fact]
+        public void NewUserSetsTheHostLogsInOnceAndIsConnectedAgainAtTheNextStart()
+        {
+            int step = 0;
+            bool connected = false, reconnected = false;
+            string hostShown = null;
+            System.Xml.XmlElement host = null;
+            Ui.Run(() =>
+            {
+                using (var rs = Server())
+                {
+                    var credentials = new AuthenticationManager();
+                    credentials.RemoveStoredCredential(rs.Host, RecordingServerFixture.AdminUser);
+                    try
+                    {
+                        InSettingsFolder(dir =>
+                        {
+                            RunProgram(new string[0], context => () =>
+                            {
+                                var configForm = Open<ConfigForm>();
+                                var login = configForm == null ? null : Ui.Find<LoginForm>(configForm);
+                                switch (step)
+                                {
+                                    case 0:
+                                        Choose(context, "Configure");
+                                        break;
+                                    case 1:
+                                        if (!Display.Shows(configForm) || !quiet)
+                                            return false;
+                                        Named<TextBox>(configForm, "textBoxHostName").Text = rs.Host;
+                                        Named<NumericUpDown>(configForm, "numericUpDownPort").Value = rs.Port;
+                                        Click(Named<Button>(configForm, "buttonOk"));
+                                        break;
+                                    case 2:
+                                        // OK asks the user to log in to the host, over the settings.
+                                        if (!Display.Shows(login))
+                                            return false;
+                                        hostShown = Labelled<ComboBox>(login, "Hostname").Text;
+                                        Labelled<TextBox>(login, "User").Text = RecordingServerFixture.AdminUser;
+                                        Labelled<TextBox>(login, "Password").Text = RecordingServerFixture.AdminPassword;
+                                        Ui.Find<CheckBox>(login, c => c.Text == "Remember password").Checked = true;
+                                        Click(Ui.Button(login, "OK"));
+                                        break;
+                                    case 3:
+                                        if (configForm != null || !Ready(rs, context))
+                                            return false;
+                                        connected = true;
+                                        Exit(context);
+                                        return true;
+                                }
+                                step++;
+                                return false;
+                            });
+                            // The next start is a new process: the session's credentials are gone,
+                            // the remembered one is kept.
+                            AuthenticationManager.ClearCache();
+                            RunProgram(new string[0], context => () =>
+                            {
+                                if (!Ready(rs, context))
+                                    return false;
+                                reconnected = true;
+                                Exit(context);
+                                return true;
+                            });
+                            var hosts = new System.Xml.XmlDocument();
+                            hosts.Load(Path.Combine(dir, "hosts.xml"));
+                            host = (System.Xml.XmlElement)hosts.DocumentElement.SelectSingleNode("host");
+                        });
+                    }
+                    finally
+                    {
+                        credentials.RemoveStoredCredential(rs.Host, RecordingServerFixture.AdminUser);
+                    }
+                    Assert.Equal(rs.Port.ToString(), host?.GetAttribute("port"));
+                }
+            }, 180000);
+            Assert.Equal(3, step);
+            Assert.Equal("localhost", hostShown);
+            Assert.True(connected);
+            Assert.True(reconnected);
+            Assert.Equal("localhost", host.GetAttribute("name"));
+            Assert.Equal("admin", host.GetAttribute("user"));
         }
     }
 }
