@@ -104,6 +104,16 @@ namespace selraren.Tests.CallIndicator
                 uiErrors.Add(e.Exception);
         }
 
+        /// <summary>What the program threw on its UI thread so far (its windows would be gone).</summary>
+        public Exception[] UiErrors
+        {
+            get
+            {
+                lock (uiErrors)
+                    return uiErrors.ToArray();
+            }
+        }
+
         /// <summary>Runs on the UI thread and waits for the result.</summary>
         public T Invoke<T>(Func<T> f)
         {

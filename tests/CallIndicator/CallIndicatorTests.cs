@@ -253,5 +253,53 @@ namespace selraren.Tests.CallIndicator
                 app.WaitUntil(() => leds() == "LightGreen,ControlDark 0 / 0 / 2", "port A's channel idle again");
             }
         }
+
+        [Fact]
+        public void SelectingAHostThatLostItsConnectionLogsInToItAgainAndItsDevicesAndCallsAreShown()
+        {
+            File.Delete(CallIndicatorApp.ConfigFile);
+            using (var rs = new RecordingServerFixture(Serial))
+            using (var app = new CallIndicatorApp())
+            {
+                ConfigureSalesGroup(app, rs);
+                // The server restarts with a second device and the admin's password changed: the
+                // host loses its connection, and its own log-ins with the password it was given
+                // are refused.
+                rs.AddUser(RecordingServerFixture.AdminUser, "changed");
+                rs.Server.Dispose();
+                using (var restarted = new com.selraren.RecordingServerStandIn.RecordingServer(rs.DataDirectory, rs.Port, RecordingServerFixture.CertificateFile, RecordingServerFixture.AdminUser, "changed"))
+                {
+                    restarted.AddDevice("4SM00002");
+                    restarted.Start();
+                    var configView = OpenConfiguration(app);
+                    app.Invoke(() => Field<ListView>(configView, "listViewGroups").Items[0].Selected = true);
+                    app.Click(Field<Button>(configView, "buttonEdit"));
+                    var groupView = app.Dialog<GroupConfigView>();
+                    var available = Field<EditableListView>(groupView, "listViewAvailablePorts");
+                    var host = app.WaitFor(() => available.Items.Cast<ListViewItem>().SingleOrDefault(i => (i.Tag as IHostTreeNode)?.State == NodeState.Locked), "the host shown locked");
+
+                    // The user clicks the host: the log-in dialog asks for the password, and the
+                    // tree shows what the host has now.
+                    Mouse.Click(app.Invoke(() =>
+                    {
+                        var label = host.GetBounds(ItemBoundsPortion.Label);
+                        return host.ListView.PointToScreen(new Point(label.X + label.Width / 2, label.Y + label.Height / 2));
+                    }));
+                    var login = app.Dialog<LoginForm>();
+                    Assert.Equal(RecordingServerFixture.AdminUser, app.Invoke(() => Field<TextBox>(login, "textBoxUser").Text));
+                    app.Invoke(() => Field<TextBox>(login, "textBoxPassword").Text = "changed");
+                    app.Click(Field<Button>(login, "buttonOk"));
+                    app.WaitUntil(() => !login.Visible && available.Items.Cast<ListViewItem>().Any(i => i.Text == "4SM00002"), "the log-in done and the second device");
+                    Assert.Empty(app.UiErrors);
+                    app.Close(groupView, Field<Button>(groupView, "buttonOk"));
+                    app.Close(configView, Field<Button>(configView, "buttonOk"));
+
+                    // A call on port A lights the group's LED.
+                    var bar = app.WaitFor(() => LedBars(app).SingleOrDefault(), "the group's LED bar");
+                    restarted.StartCall(Serial, 0, "1234", "5678");
+                    app.WaitUntil(() => bar.LedColors[0].Name == "Red", "a connected channel on port A");
+                }
+            }
+        }
     }
 }
