@@ -58,6 +58,17 @@ namespace com.selraren
         {
             this.callWatcher = callWatcher;
             InitializeComponent();
+            // Mono's GroupBox counts its caption twice in its preferred size (see ThemedGroupBox), so
+            // these AutoSize boxes grew with each layout pass and OK ended up below the screen: under
+            // Mono they take the height their content needs.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (GroupBox box in new[] { groupBoxRecordingService, groupBoxCallDirection, groupBoxCloseTimeout, groupBoxPassword })
+                {
+                    box.AutoSize = false;
+                    box.Height = box.Controls[0].GetPreferredSize(Size.Empty).Height + box.Height - box.DisplayRectangle.Height;
+                }
+            }
             localizationUpdater = new L.AutoUpdater(this);
 
             Icon = DefaultResources.app_callpopup;
@@ -158,14 +169,28 @@ namespace com.selraren
         {
             Host host = callWatcher.Hosts[0];
             // The host is replaced only when the name or port changed. The old one is stopped and
-            // removed, and the new one is started and added.
-            if (host.Name != textBoxHostName.Text || host.Port != numericUpDownPort.Value)
+            // removed, and the new one is added (before it connects, so the watcher sees it
+            // connect) and started.
+            bool start = host.Name != textBoxHostName.Text || host.Port != numericUpDownPort.Value;
+            if (start)
             {
                 host.Stop();
                 callWatcher.removeHost(host);
                 host = new Host(textBoxHostName.Text, (int)numericUpDownPort.Value, host.User, null);
-                host.Start();
                 callWatcher.addHost(host);
+            }
+            // A host not connected asks the user to log in; the host then keeps the user, and
+            // "Remember password" keeps the password for its own log-ins at the next start.
+            if (!host.Connected)
+            {
+                using (HostLoginDialogWorker worker = new HostLoginDialogWorker(null, this, host, null))
+                {
+                    start |= LoginForm.Show(this, worker, null, new LoginHistory.HistoryItem(host.Name, host.Port, host.User)) != null;
+                }
+            }
+            if (start)
+            {
+                host.Start();
             }
 
             if (radioButtonOutgoingCalls.Checked)
@@ -247,15 +272,18 @@ namespace com.selraren
                 textBoxPasswordRepeat.Enabled = checkBoxPassword.Checked;
         }
 
-        private void ConfigForm_Load(object sender, EventArgs e)
+        /// <summary>
+        /// The password is asked in a sheet inside this form, so only once the form is on screen.
+        /// </summary>
+        private void ConfigForm_Shown(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(callWatcher.PasswordHash))
             {
                 using (PasswordForm passwordForm =
                     new PasswordForm(this, callWatcher.PasswordHash, L.sOf("Adminitrator Password"), null, true))
                 {
-                    // If the stored password is not confirmed, the form closes during Load and the
-                    // settings are never shown.
+                    // If the stored password is not confirmed, the form closes and no setting can
+                    // be changed.
                     if (passwordForm.ShowDialog(this) != DialogResult.OK)
                         Close();
                 }
@@ -744,7 +772,7 @@ namespace com.selraren
             this.ClientSize = new Size(489, 443);
             this.Controls.Add(this.tableLayoutPanelDialog);
             this.Name = "ConfigForm";
-            this.Load += new EventHandler(this.ConfigForm_Load);
+            this.Shown += new EventHandler(this.ConfigForm_Shown);
             this.tableLayoutPanelDialog.ResumeLayout(false);
             this.tableLayoutPanelDialog.PerformLayout();
             this.tableLayoutPanelButtonOkCancel.ResumeLayout(false);
