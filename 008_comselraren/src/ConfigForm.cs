@@ -61,12 +61,13 @@ namespace com.selraren
             // Mono's GroupBox counts its caption twice in its preferred size (see ThemedGroupBox), so
             // these AutoSize boxes grew with each layout pass and OK ended up below the screen: under
             // Mono they take the height their content needs.
-            if (Type.GetType("Mono.Runtime") != null)
+            foreach (GroupBox box in new[] { groupBoxRecordingService, groupBoxCallDirection, groupBoxCloseTimeout, groupBoxPassword })
             {
-                foreach (GroupBox box in new[] { groupBoxRecordingService, groupBoxCallDirection, groupBoxCloseTimeout, groupBoxPassword })
+                Control fill = ThemedGroupBox.MonoFill(box);
+                if (fill != null)
                 {
                     box.AutoSize = false;
-                    box.Height = box.Controls[0].GetPreferredSize(Size.Empty).Height + box.Height - box.DisplayRectangle.Height;
+                    box.Height = fill.GetPreferredSize(Size.Empty).Height + box.Height - box.DisplayRectangle.Height;
                 }
             }
             localizationUpdater = new L.AutoUpdater(this);
