@@ -63,12 +63,7 @@ namespace com.selraren
             // Mono they take the height their content needs.
             foreach (GroupBox box in new[] { groupBoxRecordingService, groupBoxCallDirection, groupBoxCloseTimeout, groupBoxPassword })
             {
-                Control fill = ThemedGroupBox.MonoFill(box);
-                if (fill != null)
-                {
-                    box.AutoSize = false;
-                    box.Height = fill.GetPreferredSize(Size.Empty).Height + box.Height - box.DisplayRectangle.Height;
-                }
+                ThemedGroupBox.MonoFit(box);
             }
             localizationUpdater = new L.AutoUpdater(this);
 

@@ -591,11 +591,9 @@ namespace com.selraren
 			foreach (Control child in control.Controls)
 			{
 				FitGroupBoxes(child);
-				Control fill = child is GroupBox box ? ThemedGroupBox.MonoFill(box) : null;
-				if (child.AutoSize && fill != null)
+				if (child is GroupBox box && box.AutoSize)
 				{
-					child.AutoSize = false;
-					child.Height = fill.GetPreferredSize(Size.Empty).Height + child.Height - child.DisplayRectangle.Height;
+					ThemedGroupBox.MonoFit(box);
 				}
 			}
 			return control;

@@ -44,5 +44,19 @@ namespace com.selraren
         {
             return inMono ? box.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Fill) : null;
         }
+
+        /// <summary>
+        /// Under Mono, a plain group box around a Dock=Fill child no longer sizes itself (it would grow
+        /// by a caption on each layout) and takes the height its child needs; nothing on Windows.
+        /// </summary>
+        public static void MonoFit(GroupBox box)
+        {
+            Control fill = MonoFill(box);
+            if (fill != null)
+            {
+                box.AutoSize = false;
+                box.Height = fill.GetPreferredSize(Size.Empty).Height + box.Height - box.DisplayRectangle.Height;
+            }
+        }
     }
 }

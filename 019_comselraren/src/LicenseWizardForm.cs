@@ -60,10 +60,8 @@ namespace com.selraren
                 Control info = ThemedGroupBox.MonoFill(box);
                 if (info != null)
                 {
-                    box.AutoSize = false;
-                    EventHandler fit = (sender, e) => box.Height = info.PreferredSize.Height + box.Height - box.DisplayRectangle.Height;
-                    info.SizeChanged += fit;
-                    fit(null, EventArgs.Empty);
+                    ThemedGroupBox.MonoFit(box);
+                    info.SizeChanged += (sender, e) => ThemedGroupBox.MonoFit(box);
                 }
             }
 

@@ -27,10 +27,7 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
             base.OnLoad(e);
             // Under Mono the group box is no longer sized by its content (ConfigView) and kept its
             // first height, which hid the rows below Free: it takes its table's height instead.
-            if (Type.GetType("Mono.Runtime") != null)
-            {
-                groupBoxVolume.Height += tableLayoutPanelVolume.GetPreferredSize(System.Drawing.Size.Empty).Height - groupBoxVolume.DisplayRectangle.Height;
-            }
+            ThemedGroupBox.MonoFit(groupBoxVolume);
         }
 
         public void LocalizeComponent()
