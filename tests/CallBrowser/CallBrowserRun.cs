@@ -116,40 +116,7 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public static byte[] Wav(double seconds)
         {
-            return Wav((440, seconds));
-        }
-
-        /// <summary>
-        /// A 16-bit mono PCM WAV file at 8000 Hz of tones one after the other.
-        /// </summary>
-        public static byte[] Wav(params (double Hz, double Seconds)[] tones)
-        {
-            int samples = (int)(8000 * tones.Sum(t => t.Seconds));
-            using (var stream = new MemoryStream())
-            using (var writer = new BinaryWriter(stream))
-            {
-                writer.Write(new[] { (byte)'R', (byte)'I', (byte)'F', (byte)'F' });
-                writer.Write(36 + 2 * samples);
-                writer.Write(new[] { (byte)'W', (byte)'A', (byte)'V', (byte)'E', (byte)'f', (byte)'m', (byte)'t', (byte)' ' });
-                writer.Write(16);
-                writer.Write((short)1);
-                writer.Write((short)1);
-                writer.Write(8000);
-                writer.Write(16000);
-                writer.Write((short)2);
-                writer.Write((short)16);
-                writer.Write(new[] { (byte)'d', (byte)'a', (byte)'t', (byte)'a' });
-                writer.Write(2 * samples);
-                foreach (var tone in tones)
-                {
-                    for (int i = 0; i < (int)(8000 * tone.Seconds); i++)
-                    {
-                        writer.Write((short)(8000 * Math.Sin(2 * Math.PI * tone.Hz * i / 8000)));
-                    }
-                }
-                writer.Flush();
-                return stream.ToArray();
-            }
+            return ToneWav(2, (440, seconds));
         }
 
         /// <summary>
@@ -158,27 +125,39 @@ namespace selraren.Tests.CallBrowser
         /// </summary>
         public static byte[] DeviceWav(params (double Hz, double Seconds)[] tones)
         {
+            return ToneWav(1, tones);
+        }
+
+        /// <summary>
+        /// A mono PCM WAV file at 8000 Hz of tones one after the other, 8-bit (1 byte a sample) or 16-bit (2).
+        /// </summary>
+        static byte[] ToneWav(short bytesPerSample, params (double Hz, double Seconds)[] tones)
+        {
             int samples = (int)(8000 * tones.Sum(t => t.Seconds));
             using (var stream = new MemoryStream())
             using (var writer = new BinaryWriter(stream))
             {
                 writer.Write("RIFF".ToCharArray());
-                writer.Write(36 + samples);
+                writer.Write(36 + bytesPerSample * samples);
                 writer.Write("WAVEfmt ".ToCharArray());
                 writer.Write(16);
                 writer.Write((short)1);
                 writer.Write((short)1);
                 writer.Write(8000);
-                writer.Write(8000);
-                writer.Write((short)1);
-                writer.Write((short)8);
+                writer.Write(8000 * bytesPerSample);
+                writer.Write(bytesPerSample);
+                writer.Write((short)(8 * bytesPerSample));
                 writer.Write("data".ToCharArray());
-                writer.Write(samples);
+                writer.Write(bytesPerSample * samples);
                 foreach (var tone in tones)
                 {
                     for (int i = 0; i < (int)(8000 * tone.Seconds); i++)
                     {
-                        writer.Write((byte)(128 + 60 * Math.Sin(2 * Math.PI * tone.Hz * i / 8000)));
+                        double wave = Math.Sin(2 * Math.PI * tone.Hz * i / 8000);
+                        if (bytesPerSample == 1)
+                            writer.Write((byte)(128 + 60 * wave));
+                        else
+                            writer.Write((short)(8000 * wave));
                     }
                 }
                 writer.Flush();
