@@ -12,6 +12,13 @@ namespace com.selraren
     {
         private static readonly bool inMono = Type.GetType("Mono.Runtime") != null;
         private bool changing;
+
+        /// <summary>
+        /// The theme's fore colour; under Mono, which draws the text in a transparent fore colour
+        /// as it is (unseen), the designer's colour stands in for a transparent one.
+        /// </summary>
+        private static Color Readable(Color themed) => inMono && themed.A == 0 ? SystemColors.ControlText : themed;
+
         /// <summary>
         /// Themed fore colour captured once at construction and shown again whenever the dropdown
         /// opens.
@@ -40,8 +47,7 @@ namespace com.selraren
             changing = true;
 
             Theming.SetProperty(v => BackColor = v, DefaultResources.themeToolStripMenuItemBackColor);
-            // Mono draws the text in a transparent fore colour as it is (unseen), so there the designer's colour stands in.
-            Theming.SetProperty(v => ForeColor = inMono && v.A == 0 ? SystemColors.ControlText : v, DefaultResources.themeToolStripMenuItemForeColor);
+            Theming.SetProperty(v => ForeColor = Readable(v), DefaultResources.themeToolStripMenuItemForeColor);
             Theming.SetProperty<ToolStripItemDisplayStyle>(v => DisplayStyle = v, DefaultResources.themeToolStripMenuItemDisplayStyle);
 
             changing = false;
@@ -79,7 +85,7 @@ namespace com.selraren
             {
                 changing = true;
 
-                Theming.SetProperty(v => ForeColor = inMono && v.A == 0 ? SystemColors.ControlText : v, DefaultResources.themeToolStripMenuItemForeColor);
+                Theming.SetProperty(v => ForeColor = Readable(v), DefaultResources.themeToolStripMenuItemForeColor);
 
                 changing = false;
             }
