@@ -3,8 +3,8 @@ using System;
 namespace com.selraren
 {
     /// <summary>
-    /// The G.729 codec licence the audio tool is given with "-l": this machine holds none, so the
-    /// check fails and the key is empty (no key is made here).
+    /// Stand-in for the product's G.729 codec licence check, whose key the audio tool is given with "-l".
+    /// It holds no licence: it always answers unlicensed and gives no key (none is made here).
     /// </summary>
     public static class G729License
     {

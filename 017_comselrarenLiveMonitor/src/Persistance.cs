@@ -93,8 +93,8 @@ namespace com.selraren.LiveMonitor
 				{
 					result.ClientSideRecording.Enabled = document.DocumentElement["clientSideRecording"].InnerText == "true";
 				}
-				// This ORs into the CallingOrCalledParty default rather than assigning, so Any
-				// only changes the result if it sets extra flags.
+				// This ORs into the CallingOrCalledParty default rather than assigning, so None
+				// leaves the default as it is.
 				result.LocalPartyFilterSources |=
 					document.DocumentElement["useCallingOrCalledPartyAsLocalFilter"] != null
 						?
