@@ -7,31 +7,10 @@ using com.selraren.ServiceAPI;
 
 namespace com.selraren.LiveMonitor
 {
-    public interface IChannelStateProvider
+    public class CallListViewItem : System.Windows.Forms.ListViewItem
     {
-        bool IsRecordingChannel(Channel channel);
-        bool IsPlayingChannel(Channel channel);
-        /// <summary>
-        /// The out flags report which fields caused the match, so each one can be highlighted on
-        /// its own.
-        /// </summary>
-        bool IsFilterMatch(Call call, out bool callingMatched, out bool calledMatched, out bool extensionMatched, out bool lineMatched, out bool permissionFilterMatched, out bool userFilterMatched);
-        bool RecordingPossible(Call call);
-    }
-
-    internal enum ChannelState
-    {
-        Deactivated,
-        Idle,
-        Connected,
-        Playing,
-        Recording,
-    }
-
-    public class ChannelListViewItem : System.Windows.Forms.ListViewItem
-    {
-        readonly IChannelStateProvider channelStateProvider;
-        readonly ChannelListView listView;
+        readonly ICallStateProvider callStateProvider;
+        readonly CallListView listView;
 
         readonly Font normalFont;
         readonly Font boldFont;
@@ -41,33 +20,33 @@ namespace com.selraren.LiveMonitor
         bool extensionMatched;
         bool lineMatched;
 
-        public ChannelListViewItem(IChannelStateProvider channelStateProvider, ChannelListView listView)
+        Port port;
+        string channelName;
+
+        public CallListViewItem(ICallStateProvider callStateProvider, CallListView listView)
             : base("")
         {
             this.listView = listView;
-            this.channelStateProvider = channelStateProvider;
+            this.callStateProvider = callStateProvider;
 
-            normalFont = this.Font;
-            // The bold font is derived from the item's own font, so matched cells differ from
+            normalFont = listView.Font;
+            // The bold font is derived from the list's own font, so matched cells differ from
             // unmatched ones only in weight.
-            boldFont = new Font(this.Font, FontStyle.Bold);
+            boldFont = new Font(listView.Font, FontStyle.Bold);
 
             // Without this, every sub-item would take the item's font and colours, and the bold
             // filter matches and grey hidden text below would not show.
             UseItemStyleForSubItems = false;
         }
 
-        public Channel Channel
+        /// <summary>
+        /// The call of this row; null for an idle channel.
+        /// </summary>
+        public Call Call
         {
             get;
             private set;
         }
-
-        /// <summary>
-        /// This throws until Update has assigned a Channel, so nothing may read it before the first
-        /// Update.
-        /// </summary>
-        public Call ActiveCall => Channel.ActiveCall;
 
         public bool Hidden
         {
@@ -79,10 +58,12 @@ namespace com.selraren.LiveMonitor
         /// The match flags are stored before UpdateSubItems runs, because that method reads them to
         /// choose the bold font.
         /// </summary>
-        public void Update(Channel channel, bool hidden, bool callingMatched, bool calledMatched, bool extensionMatched, bool lineMatched)
+        public void Update(Call call, bool hidden, bool callingMatched, bool calledMatched, bool extensionMatched, bool lineMatched)
         {
-            Channel = channel;
+            Call = call;
             Hidden = hidden;
+            port = call.Port;
+            channelName = call.ChannelName;
 
             this.callingMatched = callingMatched;
             this.calledMatched = calledMatched;
@@ -92,35 +73,49 @@ namespace com.selraren.LiveMonitor
             UpdateSubItems();
         }
 
-        private string GetCallStateString(CallState cs)
+        /// <summary>
+        /// Shows a channel of the port that has no call.
+        /// </summary>
+        public void Update(Port port, string channelName)
+        {
+            Call = null;
+            Hidden = false;
+            this.port = port;
+            this.channelName = channelName;
+
+            callingMatched = calledMatched = extensionMatched = lineMatched = false;
+
+            UpdateSubItems();
+        }
+
+        private string GetCallStateString(com.selraren.ServiceAPI.CallState cs)
         {
             switch (cs)
             {
-                case CallState.CallConnected:
-                case CallState.CallOnHold:
-                case CallState.PartyOnHold:
-                case CallState.PartyConnected:
-                case CallState.PartyOnQueue:
-                case CallState.PartiesConnected:
-                case CallState.Conference:
-                case CallState.ConsultationCallPartyOnHold:
-                case CallState.ConsultationCallPartyOnQueue:
-                case CallState.ConsultationCallPartyConnected:
-                case CallState.OriginatedConsultationCallPartyOnHold:
-                case CallState.OriginatedConsultationCallPartyConnected:
+                case com.selraren.ServiceAPI.CallState.ConnectedRecordAutomatically:
+                case com.selraren.ServiceAPI.CallState.ConnectedTaggedForDeletion:
+                case com.selraren.ServiceAPI.CallState.ConnectedRecordManually:
+                case com.selraren.ServiceAPI.CallState.ConnectedPaused:
+                case com.selraren.ServiceAPI.CallState.ConnectedDeleted:
+                case com.selraren.ServiceAPI.CallState.ConnectedMuted:
+                case com.selraren.ServiceAPI.CallState.ConnectedLocked:
+                case com.selraren.ServiceAPI.CallState.ConnectedFilteredOut:
+                case com.selraren.ServiceAPI.CallState.ConnectedFax:
+                case com.selraren.ServiceAPI.CallState.RetrievedRecordAutomatically:
+                case com.selraren.ServiceAPI.CallState.RetrievedTaggedForDeletion:
+                case com.selraren.ServiceAPI.CallState.RetrievedLocked:
+                case com.selraren.ServiceAPI.CallState.RetrievedFilteredOut:
+                case com.selraren.ServiceAPI.CallState.Parked:
                     return L.SOf("Connected");
 
-                // Both DND-pending states count as disconnected for display. Any state not listed
-                // in this switch falls through to "Undefined".
-                case CallState.PartyDisconnected:
-                case CallState.PartyEntersDNDStorePending:
-                case CallState.PartyLeavesDNDStorePending:
+                // Any state not listed in this switch falls through to "Undefined".
+                case com.selraren.ServiceAPI.CallState.DisconnectedWaitingForCallMatch:
                     return L.SOf("Disconnected");
 
-                case CallState.CallInitiated:
+                case com.selraren.ServiceAPI.CallState.Initiated:
                     return L.SOf("Initiated");
 
-                case CallState.CallAlerting:
+                case com.selraren.ServiceAPI.CallState.Alerting:
                     return L.SOf("Alerting");
 
                 default:
@@ -144,8 +139,8 @@ namespace com.selraren.LiveMonitor
         }
 
         /// <summary>
-        /// Only Originated and Answered get an arrow; every other origination leaves the column
-        /// empty.
+        /// Only calls the terminal side originated (TE) and calls from the network (NT) get an
+        /// arrow; every other origination leaves the column empty.
         /// </summary>
         private string GetOriginationString(Origination origination)
         {
@@ -153,11 +148,11 @@ namespace com.selraren.LiveMonitor
 
             switch (origination)
             {
-                case Origination.Originated:
+                case Origination.TE:
                     result = "-->";
                     break;
 
-                case Origination.Answered:
+                case Origination.NT:
                     result = "<--";
                     break;
             }
@@ -167,18 +162,18 @@ namespace com.selraren.LiveMonitor
 
         private void UpdateSubItems()
         {
-            Call call = ActiveCall;
-            ChannelState channelState = ChannelState.Deactivated;
+            Call call = Call;
+            CallState channelState = CallState.Deactivated;
 
-            if (Channel.Port.Activated)
+            if (port.Activated)
             {
                 // Playing takes precedence over Recording, which takes precedence over Connected.
                 // When RecordingPossible is false the channel shows as Idle whatever it is playing
                 // or recording, and an inactive port always shows as Deactivated.
-                channelState = channelStateProvider.RecordingPossible(call) ? (channelStateProvider.IsPlayingChannel(Channel) ? ChannelState.Playing : (channelStateProvider.IsRecordingChannel(Channel) ? ChannelState.Recording : ChannelState.Connected)) : ChannelState.Idle;
+                channelState = callStateProvider.RecordingPossible(call) ? (callStateProvider.IsPlayingCall(call) ? CallState.Playing : (callStateProvider.IsRecordingCall(call) ? CallState.Recording : CallState.Connected)) : CallState.Idle;
             }
 
-            // The enum value is used directly as the image index, so the ChannelState members must
+            // The enum value is used directly as the image index, so the CallState members must
             // stay in the same order as the images in the list view's image list. The index is
             // only assigned when it changes, which avoids a redraw on every update.
             if (ImageIndex != (int)channelState) ImageIndex = (int)channelState;
@@ -229,6 +224,7 @@ namespace com.selraren.LiveMonitor
 
                 duration = GetDurationString(call.Duration);
                 origination = GetOriginationString(call.Origination);
+                comment = call.Comment;
 
                 detail0 = call.Ext0;
                 detail1 = call.Ext1;
@@ -248,6 +244,9 @@ namespace com.selraren.LiveMonitor
             SubItems.Clear();
 
             List<ListViewSubItem> subItemList = new List<ListViewSubItem>();
+
+            if (listView.ChannelColumnVisible)
+                subItemList.Add(new ListViewSubItem(this, channelName, SystemColors.ControlText, SystemColors.ControlLightLight, normalFont));
 
             if (listView.CallingPartyColumnVisible)
                 subItemList.Add(new ListViewSubItem(this, Hidden ? "" : callingParty, SystemColors.ControlText, SystemColors.ControlLightLight, callingMatched ? boldFont : normalFont));
@@ -310,9 +309,6 @@ namespace com.selraren.LiveMonitor
                 subItemList.Add(new ListViewSubItem(this, Hidden ? "" : detail9));
 
             SubItems.AddRange(subItemList.ToArray());
-            // The channel name is written after the sub-items are rebuilt, so the item's label
-            // reflects the current channel.
-            Text = Channel.Name;
         }
     }
 }
