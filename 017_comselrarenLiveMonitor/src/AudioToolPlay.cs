@@ -1,10 +1,10 @@
 using System;
 using com.selraren;
-using com.selraren.InteractiveClient.Audio;
+using com.selraren.Data;
 
-namespace com.selraren.Data.Audio.ExternalProcess
+namespace com.selraren.LiveMonitor
 {
-    public class PlayAudio : BaseAudio, IPlayAudio
+    public class AudioToolPlay : AudioToolBase
     {
         // Members
         // __________________________________________________________
@@ -16,7 +16,7 @@ namespace com.selraren.Data.Audio.ExternalProcess
 
         // Public methods
         // __________________________________________________________
-        public bool start(string host, int port, string queueName, AudioFormat format)
+        public bool Start(string host, int port, string queueName, AudioFormat format)
         {
             bool returnValue = false;
 
@@ -38,19 +38,19 @@ namespace com.selraren.Data.Audio.ExternalProcess
                         format_switch = "-r";
                         // The licence key is only added for RTP and only when a valid licence is
                         // present.
-                        if (G729License.haveValidG729License() == true)
+                        if (G729License.HaveValidG729License() == true)
                         {
-                            key_param = " -l " + G729License.getHash(G729License.hashTime.milliseconds);
+                            key_param = " -l " + G729License.GetHash(G729License.HashTime.Now);
                         }
                         break;
                 }
 
                 // Unused placeholders leave extra spaces, for example "-h h -p 5000 -q q -a " with
                 // no key.
-                startProcess(PlayAudio.playAudioCommand, String.Format("-h {0} -p {1} -q {2} {3} {4}", host, port, queueName, format_switch, key_param));
+                StartProcess(AudioToolPlay.playAudioCommand, String.Format("-h {0} -p {1} -q {2} {3} {4}", host, port, queueName, format_switch, key_param));
 
                 // State is kept only after the process started, so a failed start leaves the
-                // previous settings for updateAudioFormat.
+                // previous settings for UpdateAudioFormat.
                 this.host = host;
                 this.port = port;
                 this.queueName = queueName;
@@ -68,13 +68,13 @@ namespace com.selraren.Data.Audio.ExternalProcess
         /// Restarts the process only when the format changes; otherwise it reports true without
         /// touching it.
         /// </summary>
-        public bool updateAudioFormat(AudioFormat format)
+        public bool UpdateAudioFormat(AudioFormat format)
         {
             bool returnValue = true;
             if (audioFormat != format)
             {
-                this.stop();
-                returnValue = this.start(this.host, this.port, this.queueName, format);
+                this.Stop();
+                returnValue = this.Start(this.host, this.port, this.queueName, format);
             }
             return returnValue;
         }
@@ -82,11 +82,11 @@ namespace com.selraren.Data.Audio.ExternalProcess
         /// <summary>
         /// Errors while stopping are swallowed so callers can stop unconditionally.
         /// </summary>
-        public void stop()
+        public void Stop()
         {
             try
             {
-                stopProcess();
+                StopProcess();
             }
             catch
             {

@@ -1,10 +1,10 @@
 using System;
 using com.selraren;
-using com.selraren.InteractiveClient.Audio;
+using com.selraren.Data;
 
-namespace com.selraren.Data.Audio.ExternalProcess
+namespace com.selraren.LiveMonitor
 {
-    public class SaveAudio : BaseAudio, ISaveAudio
+    public class AudioToolSave : AudioToolBase
     {
         // Members
         // __________________________________________________________
@@ -17,7 +17,7 @@ namespace com.selraren.Data.Audio.ExternalProcess
 
         // Public methods
         // __________________________________________________________
-        public bool start(string host, int port, string queueName, AudioFormat format, string fileName)
+        public bool Start(string host, int port, string queueName, AudioFormat format, string fileName)
         {
             bool returnValue = false;
 
@@ -25,7 +25,7 @@ namespace com.selraren.Data.Audio.ExternalProcess
             {
                 string format_switch = "";
                 string key_param = "";
-                // Same format and licence handling as PlayAudio; Unknown passes no format flag.
+                // Same format and licence handling as AudioToolPlay; Unknown passes no format flag.
                 switch (format)
                 {
                     case AudioFormat.ALaw:
@@ -36,16 +36,16 @@ namespace com.selraren.Data.Audio.ExternalProcess
                         break;
                     case AudioFormat.RTP:
                         format_switch = "-r";
-                        if (G729License.haveValidG729License() == true)
+                        if (G729License.HaveValidG729License() == true)
                         {
-                            key_param = " -l " + G729License.getHash(G729License.hashTime.milliseconds);
+                            key_param = " -l " + G729License.GetHash(G729License.HashTime.Now);
                         }
                         break;
                 }
 
                 // Quotes are stripped from the file name so it cannot end the quoted -f argument;
                 // a null name becomes an empty quoted string.
-                startProcess(SaveAudio.saveAudioCommand, String.Format("-h {0} -p {1} -q {2} {3} -f \"{4}\" {5}", host, port, queueName, format_switch, (fileName ?? String.Empty).Replace("\"", String.Empty), key_param));
+                StartProcess(AudioToolSave.saveAudioCommand, String.Format("-h {0} -p {1} -q {2} {3} -f \"{4}\" {5}", host, port, queueName, format_switch, (fileName ?? String.Empty).Replace("\"", String.Empty), key_param));
 
 
                 // The file name is stored as given, quotes included, and reused on a format
@@ -68,13 +68,13 @@ namespace com.selraren.Data.Audio.ExternalProcess
         /// A format change restarts saving with the same host, queue and file, so the tool is
         /// relaunched on the same file.
         /// </summary>
-        public bool updateAudioFormat(AudioFormat format)
+        public bool UpdateAudioFormat(AudioFormat format)
         {
             bool returnValue = true;
             if (audioFormat != format)
             {
-                this.stop();
-                returnValue = this.start(this.host, this.port, this.queueName, format, this.fileName);
+                this.Stop();
+                returnValue = this.Start(this.host, this.port, this.queueName, format, this.fileName);
             }
             return returnValue;
         }
@@ -82,11 +82,11 @@ namespace com.selraren.Data.Audio.ExternalProcess
         /// <summary>
         /// Stopping never throws; errors from disposing the process are ignored.
         /// </summary>
-        public void stop()
+        public void Stop()
         {
             try
             {
-                stopProcess();
+                StopProcess();
             }
             catch
             {
