@@ -241,7 +241,10 @@ namespace com.selraren.LiveMonitor
             // The sub-items are rebuilt from scratch on every update. Their order must follow the
             // order in which the list view creates its visible columns, or values will land under
             // the wrong headers.
-            SubItems.Clear();
+            // The collection is held while it is empty: read again then, SubItems would put an
+            // empty cell back in front of the new ones.
+            ListViewSubItemCollection subItems = SubItems;
+            subItems.Clear();
 
             List<ListViewSubItem> subItemList = new List<ListViewSubItem>();
 
@@ -308,7 +311,7 @@ namespace com.selraren.LiveMonitor
             if (listView.Detail9ColumnVisible)
                 subItemList.Add(new ListViewSubItem(this, Hidden ? "" : detail9));
 
-            SubItems.AddRange(subItemList.ToArray());
+            subItems.AddRange(subItemList.ToArray());
         }
     }
 }
