@@ -108,7 +108,8 @@ namespace com.selraren.LiveMonitor
                 case com.selraren.ServiceAPI.CallState.Parked:
                     return L.SOf("Connected");
 
-                // Any state not listed in this switch falls through to "Undefined".
+                // A call waiting for its call match counts as disconnected for display. Any state not listed
+                // in this switch falls through to "Undefined".
                 case com.selraren.ServiceAPI.CallState.DisconnectedWaitingForCallMatch:
                     return L.SOf("Disconnected");
 
@@ -139,8 +140,8 @@ namespace com.selraren.LiveMonitor
         }
 
         /// <summary>
-        /// Only calls the terminal side originated (TE) and calls from the network (NT) get an
-        /// arrow; every other origination leaves the column empty.
+        /// Only TE (originated) and NT (answered) get an arrow; every other origination leaves the column
+        /// empty.
         /// </summary>
         private string GetOriginationString(Origination origination)
         {
