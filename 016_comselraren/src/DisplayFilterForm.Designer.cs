@@ -1,6 +1,6 @@
 namespace com.selraren
 {
-	partial class Select
+	partial class DisplayFilterForm
 	{
 		private System.ComponentModel.IContainer components = null;
 
@@ -20,7 +20,7 @@ namespace com.selraren
 			this.contextMenuStrip = new ThemedContextMenuStrip(this.components);
 			this.toolStripMenuItemRename = new ThemedToolStripMenuItem();
 			this.tabPageDummy = new ThemedTabPage();
-			this.selectTabPageControlDummy = new SimpleSelectTabPageControl();
+			this.selectTabPageControlDummy = new SimpleDisplayFilterTabPageControl();
 			this.tableLayoutPanelDialog = new System.Windows.Forms.TableLayoutPanel();
 			this.tableLayoutPanelName = new System.Windows.Forms.TableLayoutPanel();
 			this.labelName = new System.Windows.Forms.Label();
@@ -72,7 +72,7 @@ namespace com.selraren
 			this.contextMenuStrip.Name = "contextMenuStrip";
 			this.contextMenuStrip.Size = new System.Drawing.Size(115, 26);
 			// toolStripMenuItemRename
-			this.toolStripMenuItemRename.Image = DefaultResources.edit_rename_32x32;
+			this.toolStripMenuItemRename.Image = DefaultResources.edit_rename;
 			this.toolStripMenuItemRename.Name = "toolStripMenuItemRename";
 			this.toolStripMenuItemRename.Size = new System.Drawing.Size(114, 22);
 			this.toolStripMenuItemRename.Text = "rename";
@@ -276,7 +276,7 @@ namespace com.selraren
 			this.labelPeriod.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// pictureBoxPeriod
 			this.pictureBoxPeriod.Anchor = System.Windows.Forms.AnchorStyles.None;
-			this.pictureBoxPeriod.Image = DefaultResources.clock_reset_48x48;
+			this.pictureBoxPeriod.Image = DefaultResources.clock_reset;
 			this.pictureBoxPeriod.Location = new System.Drawing.Point(15, 3);
 			this.pictureBoxPeriod.Name = "pictureBoxPeriod";
 			this.pictureBoxPeriod.Size = new System.Drawing.Size(48, 48);
@@ -327,7 +327,7 @@ namespace com.selraren
 		private ThemedButton buttonOk;
 		private ThemedButton buttonCancel;
 		private ThemedButton buttonColor;
-		private SimpleSelectTabPageControl selectTabPageControlDummy;
+		private SimpleDisplayFilterTabPageControl selectTabPageControlDummy;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPeriod;
 		private System.Windows.Forms.ComboBox comboBoxPeriod;
 		private System.Windows.Forms.Label labelPeriod;

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using L = com.zalvovex.Localization.Localization;
+using L = com.selraren.L;
 
 namespace com.selraren
 {
-	public partial class Select : SheetForm, ILocalizableComponent
+	public partial class DisplayFilterForm : SheetForm, ILocalizableComponent
 	{
-		private columnDefinition colDef;
-		private ICollection<columnDefinition.columnNames> extensionFields;
+		private ColumnDefinition colDef;
+		private ICollection<ColumnDefinition.ColumnNames> extensionFields;
 		private Filter filter = new Filter();
 		private bool hideDateFields;
 		/// <summary>
@@ -27,14 +27,17 @@ namespace com.selraren
 		/// These instances are never shown. They exist only to measure the preferred size of each
 		/// page kind.
 		/// </summary>
-		private static SimpleSelectTabPageControl dummySimpleSelectTabPageControl = new SimpleSelectTabPageControl();
-		private static AdvancedSelectTabPageControl dummyAdvancedSelectTabPageControl = new AdvancedSelectTabPageControl();
+		private static SimpleDisplayFilterTabPageControl dummySimpleSelectTabPageControl = FitGroupBoxes(new SimpleDisplayFilterTabPageControl());
+		private static AdvancedDisplayFilterTabPageControl dummyAdvancedSelectTabPageControl = new AdvancedDisplayFilterTabPageControl();
 
-		public Select(columnDefinition colDef, ICollection<columnDefinition.columnNames> extensionFields)
+		public DisplayFilterForm(ColumnDefinition colDef, ICollection<ColumnDefinition.ColumnNames> extensionFields, bool hideDateFields, bool showAsSheet)
+			: base(showAsSheet)
 		{
 			this.colDef = colDef;
 			this.extensionFields = extensionFields;
 			InitializeComponent();
+			FitGroupBoxes(this);
+			this.HideDateFields = hideDateFields;
 			tabPageOffset = tabPageDummy.Size - selectTabPageControlDummy.Size;
 			tabControlOffset = tabControlExpressions.Size - tabPageDummy.Size;
 			// Each page is sized to the larger of the simple and advanced layouts, so switching a
@@ -68,9 +71,9 @@ namespace com.selraren
 				groupBoxPeriod.Visible = labelPeriod.Visible = comboBoxPeriod.Visible = !value;
 				foreach (ThemedTabPage tabPage in tabControlExpressions.TabPages)
 				{
-					// Every tab page is assumed to hold its SelectTabPageControl as its first
+					// Every tab page is assumed to hold its FilterTabPageControl as its first
 					// child.
-					SelectTabPageControl stpc = (SelectTabPageControl)tabPage.Controls[0];
+					FilterTabPageControl stpc = (FilterTabPageControl)tabPage.Controls[0];
 					stpc.HideDateFields = value;
 				}
 			}
@@ -111,7 +114,7 @@ namespace com.selraren
 				se.Name = L.sOf("Search Filter") + " " + i;
 				foreach (ThemedTabPage tabPage in tabControlExpressions.TabPages)
 				{
-					SelectTabPageControl stpc = (SelectTabPageControl)tabPage.Controls[0];
+					FilterTabPageControl stpc = (FilterTabPageControl)tabPage.Controls[0];
 					if (stpc.ExpressionBase.Name == se.Name)
 					{
 						nameExits = true;
@@ -125,16 +128,16 @@ namespace com.selraren
 		public void addExpressionPage(Filter.ExpressionBase expressionBase)
 		{
 			ThemedTabPage tabPage = new ThemedTabPage();
-			SelectTabPageControl stpc = null;
+			FilterTabPageControl stpc = null;
 			if (expressionBase is Filter.Expression)
 			{
 				Filter.Expression e = expressionBase as Filter.Expression;
-				stpc = new AdvancedSelectTabPageControl(this, colDef, e, hideDateFields);
+				stpc = new AdvancedDisplayFilterTabPageControl(this, colDef, e, hideDateFields);
 			}
 			else if (expressionBase is Filter.SimpleExpression)
 			{
 				Filter.SimpleExpression se = expressionBase as Filter.SimpleExpression;
-				stpc = new SimpleSelectTabPageControl(this, colDef, extensionFields, se, hideDateFields);
+				stpc = FitGroupBoxes(new SimpleDisplayFilterTabPageControl(this, colDef, extensionFields, se, hideDateFields));
 			}
 			if (stpc != null)
 			{
@@ -164,14 +167,15 @@ namespace com.selraren
 				this.tabControlExpressions.ResumeLayout();
 			}
 		}
-		public void updateButtons()
+		public void UpdateButtons()
 		{
 			Filter tmpFilter = new Filter();
 			readFromControls(tmpFilter);
-			ThemedTabPage tabPage = tabControlExpressions.TabPages[0];
+			// While the pages are replaced the tab control can be empty for a moment.
+			ThemedTabPage tabPage = tabControlExpressions.TabCount > 0 ? (ThemedTabPage)tabControlExpressions.TabPages[0] : null;
 			// The dialog counts as untouched when no page holds an expression, only one tab exists
 			// and it still has the default name. Renaming that tab is enough to count as a change.
-			bool isEmpty = tmpFilter.Equals(Filter.Empty) && tabControlExpressions.TabCount == 1 && tabPage.Text == L.sOf("Search Filter") + " 1";
+			bool isEmpty = tmpFilter.Equals(Filter.Empty) && tabControlExpressions.TabCount == 1 && tabPage?.Text == L.sOf("Search Filter") + " 1";
 			// OK also needs a non-empty filter name.
 			this.buttonOk.Enabled = (!String.IsNullOrEmpty(textBoxName.Text)) && !isEmpty;
 		}
@@ -185,17 +189,17 @@ namespace com.selraren
 			f.expressions.Clear();
 			foreach (ThemedTabPage tabPage in tabControlExpressions.TabPages)
 			{
-				SelectTabPageControl stpc = (SelectTabPageControl)tabPage.Controls[0];
+				FilterTabPageControl stpc = (FilterTabPageControl)tabPage.Controls[0];
 				if (!stpc.IsEmpty)
 				{
-					if (stpc is AdvancedSelectTabPageControl)
+					if (stpc is AdvancedDisplayFilterTabPageControl)
 					{
-						AdvancedSelectTabPageControl astpc = stpc as AdvancedSelectTabPageControl;
+						AdvancedDisplayFilterTabPageControl astpc = stpc as AdvancedDisplayFilterTabPageControl;
 						f.expressions.Add(new Filter.Expression(astpc.AdvancedExpression));
 					}
-					else if (stpc is SimpleSelectTabPageControl)
+					else if (stpc is SimpleDisplayFilterTabPageControl)
 					{
-						SimpleSelectTabPageControl sstpc = stpc as SimpleSelectTabPageControl;
+						SimpleDisplayFilterTabPageControl sstpc = stpc as SimpleDisplayFilterTabPageControl;
 						f.expressions.Add(new Filter.SimpleExpression(sstpc.SimpleExpression));
 					}
 				}
@@ -453,11 +457,11 @@ namespace com.selraren
 			f.Color = color;
 
 			this.writeToControls(f);
-			this.updateButtons();
+			this.UpdateButtons();
 		}
 		private void Select_Load(object sender, EventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
@@ -467,35 +471,35 @@ namespace com.selraren
 		private void renameToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 
-			ThemedTabPage tabPage = tabControlExpressions.GetControl(tabControlExpressions.SelectedIndex);
+			ThemedTabPage tabPage = (ThemedTabPage)tabControlExpressions.SelectedTab;
 			Point screenPoint = PointToScreen(new Point(this.ClientRectangle.X, this.ClientRectangle.Y));
 			// Places the rename dialog at the tab control's top-left corner, in screen
 			// coordinates.
-			Rename rename = new Rename(screenPoint.X + this.tabControlExpressions.Location.X, screenPoint.Y + this.tabControlExpressions.Location.Y);
+			RenameForm rename = new RenameForm(screenPoint.X + this.tabControlExpressions.Location.X, screenPoint.Y + this.tabControlExpressions.Location.Y);
 			rename.Value = tabPage.Text;
 			DialogResult dr = rename.ShowDialog();
 			if (dr == DialogResult.OK)
 			{
 				tabPage.Text = rename.Value;
-				SelectTabPageControl stpc = tabPage.Controls[0] as SelectTabPageControl;
+				FilterTabPageControl stpc = tabPage.Controls[0] as FilterTabPageControl;
 				if (stpc != null)
 				{
 					stpc.AnyValueChanged();
 				}
-				updateButtons();
+				UpdateButtons();
 			}
 		}
 		private void numericUpDownDays_ValueChanged(object sender, EventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 		private void checkBoxPeriod_CheckedChanged(object sender, EventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 		private void dateTimePickerPeriod_ValueChanged(object sender, EventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 		private void buttonColor_Click(object sender, EventArgs e)
 		{
@@ -527,12 +531,12 @@ namespace com.selraren
 
 		private void tabControlExpressions_ControlRemoved(object sender, ControlEventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 
 		private void tabControlExpressions_ControlAdded(object sender, ControlEventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 
 		private void tabControlExpressions_TabPageAdding(object sender, TabPageAddingEventArgs e)
@@ -542,7 +546,7 @@ namespace com.selraren
 			tabControlExpressions.SelectedIndex = tabControlExpressions.TabCount - 1;
 		}
 
-		public void switchToAdvancedSelectTabPage(SimpleSelectTabPageControl simpleSelectTabPageControl)
+		public void SwitchToAdvancedSelectTabPage(SimpleDisplayFilterTabPageControl simpleSelectTabPageControl)
 		{
 			// Only an empty simple page is replaced. One holding criteria is left as it is.
 			if (simpleSelectTabPageControl.IsEmpty)
@@ -553,7 +557,7 @@ namespace com.selraren
 					Filter.Expression exp = new Filter.Expression();
 					// The advanced page keeps the tab's name and date-field setting.
 					exp.Name = simpleSelectTabPageControl.ExpressionBase.Name;
-					AdvancedSelectTabPageControl stpc = new AdvancedSelectTabPageControl(this, colDef, exp, simpleSelectTabPageControl.HideDateFields);
+					AdvancedDisplayFilterTabPageControl stpc = new AdvancedDisplayFilterTabPageControl(this, colDef, exp, simpleSelectTabPageControl.HideDateFields);
 
 
 					// tabPage
@@ -577,9 +581,26 @@ namespace com.selraren
 			}
 		}
 
+		/// <summary>
+		/// Mono's GroupBox counts its caption twice in its preferred size (see ThemedGroupBox), so the dialog's
+		/// and the simple page's AutoSize group boxes grew with each layout: under Mono they take the height their content needs.
+		/// </summary>
+		private static T FitGroupBoxes<T>(T control) where T : Control
+		{
+			foreach (Control child in control.Controls)
+			{
+				FitGroupBoxes(child);
+				if (child is GroupBox box && box.AutoSize)
+				{
+					ThemedGroupBox.MonoFit(box);
+				}
+			}
+			return control;
+		}
+
 		private void comboBoxPeriod_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			updateButtons();
+			UpdateButtons();
 		}
 	}
 }
