@@ -79,65 +79,65 @@ namespace com.selraren.CallBrowser
 
         public void LocalizeComponent()
         {
-            menuItemFile.Text = L.SOf("&File");
-            menuFileNew.Text = L.SOf("New statistics report definition");
-            menuFileOpen.Text = L.SOf("Open statistics report definition");
-            menuFileSave.Text = L.SOf("Save statistics report definition");
-            menuFileLiveMonitor.Text = L.SOf("Live Monitor");
-            menuFileExit.Text = L.SOf("&Exit");
-            menuFileLogout.Text = L.SOf("Logout");
+            menuItemFile.Text = L.sOf("&File");
+            menuFileNew.Text = L.sOf("New statistics report definition");
+            menuFileOpen.Text = L.sOf("Open statistics report definition");
+            menuFileSave.Text = L.sOf("Save statistics report definition");
+            menuFileLiveMonitor.Text = L.sOf("Live Monitor");
+            menuFileExit.Text = L.sOf("&Exit");
+            menuFileLogout.Text = L.sOf("Logout");
 
-            menuItemEdit.Text = L.SOf("&Edit");
-            menuEditModify.Text = L.SOf("Modify statistics report definition");
-            menuEditRefresh.Text = L.SOf("Refresh statistics report");
+            menuItemEdit.Text = L.sOf("&Edit");
+            menuEditModify.Text = L.sOf("Modify statistics report definition");
+            menuEditRefresh.Text = L.sOf("Refresh statistics report");
 
-            menuItemSettings.Text = L.SOf("&Settings");
-            menuSettingsDevice.Text = L.SOf("&Devices");
-            menuSettingsLanguage.Text = L.SOf("Select &Language");
-            menuSettingsRestrictedUI.Text = L.SOf("&Restricted User Interface");
-            menuSettingsUnrestrictUI.Text = L.SOf("&Unlock User Interface");
-            menuSettingsDefinePassword.Text = L.SOf("&Define main password");
-            menuSettingsShowDChannelTraces.Text = L.SOf("Show D-Channel");
+            menuItemSettings.Text = L.sOf("&Settings");
+            menuSettingsDevice.Text = L.sOf("&Devices");
+            menuSettingsLanguage.Text = L.sOf("Select &Language");
+            menuSettingsRestrictedUI.Text = L.sOf("&Restricted User Interface");
+            menuSettingsUnrestrictUI.Text = L.sOf("&Unlock User Interface");
+            menuSettingsDefinePassword.Text = L.sOf("&Define main password");
+            menuSettingsShowDChannelTraces.Text = L.sOf("Show D-Channel");
 
-            menuItemHelp.Text = L.SOf("&Help");
-            menuHelpContent.Text = L.SOf("Content");
-            menuHelpAbout.Text = L.SOf("&About");
-            menuHelpWebsite.Text = L.SOf("Website");
+            menuItemHelp.Text = L.sOf("&Help");
+            menuHelpContent.Text = L.sOf("Content");
+            menuHelpAbout.Text = L.sOf("&About");
+            menuHelpWebsite.Text = L.sOf("Website");
 
             menuItemNotificationFlag.ToolTipText = "";
 
-            buttonNew.Text = L.SOf("New");
-            buttonNew.ToolTipText = L.SOf("Creates a new statistics report definition");
+            buttonNew.Text = L.sOf("New");
+            buttonNew.ToolTipText = L.sOf("Creates a new statistics report definition");
 
-            buttonOpen.Text = L.SOf("Open");
-            buttonOpen.ToolTipText = L.SOf("Opens a statistics report definition");
+            buttonOpen.Text = L.sOf("Open");
+            buttonOpen.ToolTipText = L.sOf("Opens a statistics report definition");
 
-            buttonSave.Text = L.SOf("Save");
-            buttonSave.ToolTipText = L.SOf("Saves the current statistics report definition");
+            buttonSave.Text = L.sOf("Save");
+            buttonSave.ToolTipText = L.sOf("Saves the current statistics report definition");
 
-            buttonEdit.Text = L.SOf("Modify");
-            buttonEdit.ToolTipText = L.SOf("Modifies the current statistcs report definition");
+            buttonEdit.Text = L.sOf("Modify");
+            buttonEdit.ToolTipText = L.sOf("Modifies the current statistcs report definition");
 
-            buttonRefresh.Text = L.SOf("Refresh");
-            buttonRefresh.ToolTipText = L.SOf("Refreshes the current statistics report");
+            buttonRefresh.Text = L.sOf("Refresh");
+            buttonRefresh.ToolTipText = L.sOf("Refreshes the current statistics report");
 
-            labelGridTitle.Text = L.SOf("Statistics report");
+            labelGridTitle.Text = L.sOf("Statistics report");
             // A temporary DataGrid supplies the system caption colors for the title label.
             DataGrid dg = new DataGrid();
             labelGridTitle.ForeColor = dg.CaptionForeColor;
             labelGridTitle.BackColor = dg.CaptionBackColor;
 
-            labelPeriod.Text = L.SOf("Period");
-            labelFrom.Text = L.SOf("date/time range", "From");
-            labelTo.Text = L.SOf("date/time range", "To");
-            labelInterval.Text = L.SOf("Sampling interval");
-            labelCreationTime.Text = L.SOf("created on");
+            labelPeriod.Text = L.sOf("Period");
+            labelFrom.Text = L.sOf("date/time range", "From");
+            labelTo.Text = L.sOf("date/time range", "To");
+            labelInterval.Text = L.sOf("Sampling interval");
+            labelCreationTime.Text = L.sOf("created on");
         }
 
         #endregion
 
 
-        #region Window
+        #region Overrides
 
         protected override void OnLoad(EventArgs e)
         {
@@ -303,7 +303,7 @@ namespace com.selraren.CallBrowser
             bool ret = true;
             if ((definition != null) && definition.Modified)
             {
-                DialogResult res = MessageSheet.Show(cb, L.SOf("The current statistics report definition was modified. Do you want do save it?"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult res = MessageSheet.Show(cb, L.sOf("The current statistics report definition was modified. Do you want do save it?"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 switch (res)
                 {
                     case DialogResult.No:
@@ -346,8 +346,8 @@ namespace com.selraren.CallBrowser
                     openFileDialog.Multiselect = false;
                     openFileDialog.CheckPathExists = true;
                     openFileDialog.DefaultExt = "rpt";
-                    openFileDialog.Filter = L.SOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
-                    openFileDialog.Title = L.SOf("Load statistics report definition");
+                    openFileDialog.Filter = L.sOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
+                    openFileDialog.Title = L.sOf("Load statistics report definition");
                     openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     DialogResult ret = openFileDialog.ShowDialog();
                     if (ret == DialogResult.OK)
@@ -366,7 +366,7 @@ namespace com.selraren.CallBrowser
                         }
                         catch
                         {
-                            MessageSheet.Show(cb, L.SOf("Could not load the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageSheet.Show(cb, L.sOf("Could not load the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -382,8 +382,8 @@ namespace com.selraren.CallBrowser
                 saveFileDialog.CheckPathExists = true;
                 saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 saveFileDialog.DefaultExt = "rpt";
-                saveFileDialog.Filter = L.SOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
-                saveFileDialog.Title = L.SOf("Save statistics report definition");
+                saveFileDialog.Filter = L.sOf("Report Files (*.rpt)|*.rpt|All Files (*.*)|*.*");
+                saveFileDialog.Title = L.sOf("Save statistics report definition");
                 saveFileDialog.FileName = getSafeFilename(definition.Name);
                 DialogResult ret2 = saveFileDialog.ShowDialog();
                 if (ret2 == DialogResult.OK)
@@ -400,7 +400,7 @@ namespace com.selraren.CallBrowser
                     }
                     catch
                     {
-                        MessageSheet.Show(cb, L.SOf("Could not save the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageSheet.Show(cb, L.sOf("Could not save the statistics report definition."), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -430,7 +430,7 @@ namespace com.selraren.CallBrowser
             fileDlg.CheckPathExists = true;
             fileDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             fileDlg.DefaultExt = "csv";
-            fileDlg.Filter = L.SOf("CSV Files (*.csv)|*.csv");
+            fileDlg.Filter = L.sOf("CSV Files (*.csv)|*.csv");
             fileDlg.FileName = getSafeFilename(definition.Name);
             if (fileDlg.ShowDialog() == DialogResult.OK)
             {
@@ -447,11 +447,11 @@ namespace com.selraren.CallBrowser
                     }
                     catch (IOException)
                     {
-                        res = MessageSheet.Show(cb, L.SOf("File can not be deleted because it is used by an application.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                        res = MessageSheet.Show(cb, L.sOf("File can not be deleted because it is used by an application.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     }
                     catch
                     {
-                        res = MessageSheet.Show(cb, L.SOf("File not found.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                        res = MessageSheet.Show(cb, L.sOf("File not found.\n"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                     }
                 }
                 while (res == DialogResult.Retry);
@@ -990,7 +990,7 @@ namespace com.selraren.CallBrowser
             // Matches the filter-name row by the same localized "Filter" text that
             // backgroundWorker_DoWork writes into row 0.
             filterSb.Append("[date/time] = '");
-            filterSb.Append(L.SOf("Filter"));
+            filterSb.Append(L.sOf("Filter"));
             filterSb.Append("'");
             StringBuilder remSb = new StringBuilder();
             remSb.Append("(NOT (");
@@ -1067,7 +1067,7 @@ namespace com.selraren.CallBrowser
             {
                 // no definition available
                 this.labelPeriod.Visible = this.labelFrom.Visible = this.labelTo.Visible = this.labelInterval.Visible = this.labelCreationTime.Visible = false;
-                this.labelReportNameValue.Text = L.SOf("No statistics report defined");
+                this.labelReportNameValue.Text = L.sOf("No statistics report defined");
                 this.labelFromValue.Text = string.Empty;
                 this.labelToValue.Text = string.Empty;
                 this.labelIntervalValue.Text = string.Empty;
@@ -1106,7 +1106,7 @@ namespace com.selraren.CallBrowser
                     // so data cell (r, c) lives at (r + 1, c + 1).
                     this.resultTable.Columns.Add("date/time");
                     this.resultTable.Rows.Add();
-                    this.resultTable.Rows[0][0] = L.SOf("Filter");
+                    this.resultTable.Rows[0][0] = L.sOf("Filter");
 
                     // Loop through all report columns
                     foreach (StatisticsDefinition.Column column in this.definition.Columns)
@@ -1130,7 +1130,7 @@ namespace com.selraren.CallBrowser
                         {
                             // Setting Cancel makes RunWorkerCompleted skip showing the grid.
                             e.Cancel = true;
-                            MessageSheet.Show(cb, L.SOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageSheet.Show(cb, L.sOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
                         }
 
@@ -1229,10 +1229,10 @@ namespace com.selraren.CallBrowser
                             {
                                 this.resultTable.Rows.Add();
                             }
-                            setResultRowHeader(summaryIndex, L.SOf("Minimum"));
-                            setResultRowHeader(summaryIndex + 1, L.SOf("Mean"));
-                            setResultRowHeader(summaryIndex + 2, L.SOf("Maximum"));
-                            setResultRowHeader(summaryIndex + 3, L.SOf("Sum"));
+                            setResultRowHeader(summaryIndex, L.sOf("Minimum"));
+                            setResultRowHeader(summaryIndex + 1, L.sOf("Mean"));
+                            setResultRowHeader(summaryIndex + 2, L.sOf("Maximum"));
+                            setResultRowHeader(summaryIndex + 3, L.sOf("Sum"));
                         }
                         // The summary row order (Minimum, Mean, Maximum, Sum) must match the
                         // headers written above and numSummaryRows.
@@ -1266,7 +1266,7 @@ namespace com.selraren.CallBrowser
             catch
             {
                 e.Cancel = true;
-                MessageSheet.Show(cb, L.SOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageSheet.Show(cb, L.sOf("Could not calculate the statistics report."), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
