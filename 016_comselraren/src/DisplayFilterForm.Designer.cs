@@ -34,6 +34,7 @@ namespace com.selraren
 			this.comboBoxPeriod = new System.Windows.Forms.ComboBox();
 			this.labelPeriod = new System.Windows.Forms.Label();
 			this.pictureBoxPeriod = new System.Windows.Forms.PictureBox();
+			((System.ComponentModel.ISupportInitialize)(this.tabControlExpressions)).BeginInit();
 			this.tabControlExpressions.SuspendLayout();
 			this.contextMenuStrip.SuspendLayout();
 			this.tabPageDummy.SuspendLayout();
@@ -56,9 +57,9 @@ namespace com.selraren
 			this.tabControlExpressions.ShowTabAdder = true;
 			this.tabControlExpressions.ShowTabCloser = true;
 			this.tabControlExpressions.Size = new System.Drawing.Size(651, 403);
-			this.tabControlExpressions.TabAdderTooltipText = null;
+			this.tabControlExpressions.TabAdderTooltipText = DefaultResources.themeDataGridViewRowHeadersDefaultCellStyleSelectionForeColor;
 			this.tabControlExpressions.TabAdderTooltipTitle = null;
-			this.tabControlExpressions.TabCloserTooltipText = null;
+			this.tabControlExpressions.TabCloserTooltipText = DefaultResources.themeDataGridViewRowHeadersDefaultCellStyleSelectionForeColor;
 			this.tabControlExpressions.TabCloserTooltipTitle = null;
 			this.tabControlExpressions.TabIndex = 27;
 			this.tabControlExpressions.TabPageRemoving += new System.EventHandler<TabPageRemovingEventArgs>(this.tabControlExpressions_TabPageRemoving);
@@ -83,6 +84,7 @@ namespace com.selraren
 			this.tabPageDummy.Name = "tabPageDummy";
 			this.tabPageDummy.Padding = new System.Windows.Forms.Padding(3);
 			this.tabPageDummy.Text = "Expression";
+			this.tabPageDummy.ToolTipText = "Expression";
 			// selectTabPageControlDummy
 			this.selectTabPageControlDummy.AutoSize = true;
 			this.selectTabPageControlDummy.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -281,7 +283,7 @@ namespace com.selraren
 			this.pictureBoxPeriod.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
 			this.pictureBoxPeriod.TabIndex = 2;
 			this.pictureBoxPeriod.TabStop = false;
-			// DisplayFilterForm
+			// Select
 			this.AcceptButton = this.buttonOk;
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.AutoSize = true;
@@ -289,10 +291,11 @@ namespace com.selraren
 			this.CancelButton = this.buttonCancel;
 			this.ClientSize = new System.Drawing.Size(675, 555);
 			this.Controls.Add(this.tableLayoutPanelDialog);
-			this.Name = "DisplayFilterForm";
+			this.Name = "Select";
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.Text = "Select";
-			this.Load += new System.EventHandler(this.DisplayFilterForm_Load);
+			this.Load += new System.EventHandler(this.Select_Load);
+			((System.ComponentModel.ISupportInitialize)(this.tabControlExpressions)).EndInit();
 			this.tabControlExpressions.ResumeLayout(false);
 			this.contextMenuStrip.ResumeLayout(false);
 			this.tabPageDummy.ResumeLayout(false);

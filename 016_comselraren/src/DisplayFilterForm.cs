@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using L = com.selraren.L;
 
 namespace com.selraren
 {
-	/// <summary>
-	/// The display filter dialog (ported from 018's Select): a name and colour, a universal time filter and
-	/// one tab page per search expression (simple or advanced); OK hands back the edited copy in Filter.
-	/// </summary>
 	public partial class DisplayFilterForm : SheetForm, ILocalizableComponent
 	{
 		private ColumnDefinition colDef;
@@ -313,6 +310,7 @@ namespace com.selraren
 				return;
 
 			// write expressions
+			tabControlExpressions.BeginInit();
 			tabControlExpressions.TabPages.Clear();
 			foreach (Filter.ExpressionBase stpc in f.expressions)
 			{
@@ -323,6 +321,7 @@ namespace com.selraren
 			{
 				this.addNewExpressionPage();
 			}
+			tabControlExpressions.EndInit();
 
 			// write name
 			textBoxName.Text = f.Name;
@@ -460,7 +459,7 @@ namespace com.selraren
 			this.writeToControls(f);
 			this.UpdateButtons();
 		}
-		private void DisplayFilterForm_Load(object sender, EventArgs e)
+		private void Select_Load(object sender, EventArgs e)
 		{
 			UpdateButtons();
 		}
