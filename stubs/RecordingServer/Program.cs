@@ -1,6 +1,7 @@
 // Stand-in for the recording server (not part of this code base): the command line.
 //   RecordingServer.exe --data DIR --admin USER:PASSWORD [--port 20000] [--cert PFX]
-//                       [--device SERIAL]... [--control FILE]
+//                       [--device SERIAL]... [--control FILE] [--rel4]
+// --rel4: the base port serves the older protocol (RecS queues, Rel4Server) instead of Rel5.
 // The certificate defaults to the one make-cert.sh makes (~/.config/selraren-recording-server/server.pfx).
 // The control file is the device's input: each line appended to it is one command,
 //   call SERIAL PORT CALLING CALLED [TE|NT]   (prints "uid UID")
@@ -11,6 +12,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace com.selraren.RecordingServerStandIn
@@ -22,6 +24,8 @@ namespace com.selraren.RecordingServerStandIn
             string data = null, admin = null, cert = null, control = null;
             int port = 20000;
             var devices = new List<string>();
+            bool rel4 = args.Contains("--rel4");
+            args = args.Where(a => a != "--rel4").ToArray();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -36,15 +40,15 @@ namespace com.selraren.RecordingServerStandIn
             }
             if (data == null || admin == null || !admin.Contains(":"))
             {
-                Console.Error.WriteLine("usage: RecordingServer --data DIR --admin USER:PASSWORD [--port 20000] [--cert PFX] [--device SERIAL]... [--control FILE]");
+                Console.Error.WriteLine("usage: RecordingServer --data DIR --admin USER:PASSWORD [--port 20000] [--cert PFX] [--device SERIAL]... [--control FILE] [--rel4]");
                 return 2;
             }
             var server = new RecordingServer(data, port, cert ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "selraren-recording-server", "server.pfx"),
-                admin.Substring(0, admin.IndexOf(':')), admin.Substring(admin.IndexOf(':') + 1));
+                admin.Substring(0, admin.IndexOf(':')), admin.Substring(admin.IndexOf(':') + 1), rel4);
             foreach (var serial in devices)
                 server.AddDevice(serial);
             server.Start();
-            Console.WriteLine("recording server stand-in on 127.0.0.1:" + port + " (syslog udp " + port + ", database " + (port + 1) + "), data " + server.DataDirectory);
+            Console.WriteLine("recording server stand-in on 127.0.0.1:" + port + (rel4 ? " (rel4 RecS queues, " : " (") + "syslog udp " + port + ", database " + (port + 1) + "), data " + server.DataDirectory);
             if (control == null)
             {
                 Thread.Sleep(Timeout.Infinite);

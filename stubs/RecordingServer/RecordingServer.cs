@@ -1,6 +1,7 @@
 // Stand-in for the recording server (not part of this code base). It listens on 127.0.0.1 (and, for
 // clients that name this machine, on the addresses of its own name): Rel5 secure websocket services
-// recS and iciS at the base port (020 ServiceAPI's clients), its syslog on UDP at the base port of
+// recS and iciS at the base port (020 ServiceAPI's clients), or with rel4 the older protocol's RecS
+// queues there instead (Rel4Server), its syslog on UDP at the base port of
 // 127.0.0.1, and the plain TCP database protocol of 016's dbConnection at the base port + 1. It is
 // also the device: calls on a port are injected through StartCall/SetCallState/EndCall (or its
 // control file), reach the clients as line-state events and end as rows of the calls table with a
@@ -27,6 +28,7 @@ namespace com.selraren.RecordingServerStandIn
 
         readonly List<WebSocketServer> webSocketServers = new List<WebSocketServer>();
         readonly List<GdbServer> gdbServers = new List<GdbServer>();
+        readonly List<Rel4Server> rel4Servers = new List<Rel4Server>();
         readonly SyslogServer syslogServer;
         readonly List<Rel5Session> sessions = new List<Rel5Session>();
         readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
@@ -63,7 +65,8 @@ namespace com.selraren.RecordingServerStandIn
             ["IA"] = new[] { 2, 1 }, ["IB"] = new[] { 1, 1 }, ["IC"] = new[] { 2, 1 }, ["IF"] = new[] { 4, 1 },
         };
 
-        public RecordingServer(string dataDirectory, int port, string certificateFile, string adminUser, string adminPassword)
+        /// <summary>With rel4 the base port serves the older protocol (Rel4Server) instead of Rel5, and no certificate is read.</summary>
+        public RecordingServer(string dataDirectory, int port, string certificateFile, string adminUser, string adminPassword, bool rel4 = false)
         {
             DataDirectory = Path.GetFullPath(dataDirectory);
             Port = port;
@@ -90,9 +93,15 @@ namespace com.selraren.RecordingServerStandIn
                 }
             CallDatabase.Open(DataDirectory, DefaultDatabase, false, true).Dispose();
 
-            var certificate = new X509Certificate2(certificateFile, "");
+            var certificate = rel4 ? null : new X509Certificate2(certificateFile, "");
             foreach (var address in ListenAddresses())
             {
+                gdbServers.Add(new GdbServer(this, address, port + 1));
+                if (rel4)
+                {
+                    rel4Servers.Add(new Rel4Server(this, address, port));
+                    continue;
+                }
                 var webSocketServer = new WebSocketServer(address, port, true);
                 webSocketServer.SslConfiguration.ServerCertificate = certificate;
                 webSocketServer.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
@@ -100,7 +109,6 @@ namespace com.selraren.RecordingServerStandIn
                 webSocketServer.AddWebSocketService("/recS", () => new Rel5Session(this, "recS"));
                 webSocketServer.AddWebSocketService("/iciS", () => new Rel5Session(this, "iciS"));
                 webSocketServers.Add(webSocketServer);
-                gdbServers.Add(new GdbServer(this, address, port + 1));
             }
             syslogServer = new SyslogServer(port);
         }
@@ -109,6 +117,8 @@ namespace com.selraren.RecordingServerStandIn
         {
             foreach (var webSocketServer in webSocketServers)
                 webSocketServer.Start();
+            foreach (var rel4Server in rel4Servers)
+                rel4Server.Start();
             foreach (var gdbServer in gdbServers)
                 gdbServer.Start();
             syslogServer.Start();
@@ -121,6 +131,8 @@ namespace com.selraren.RecordingServerStandIn
                 gdbServer.Stop();
             foreach (var webSocketServer in webSocketServers)
                 webSocketServer.Stop();
+            foreach (var rel4Server in rel4Servers)
+                rel4Server.Stop();
         }
 
         /// <summary>
@@ -175,6 +187,8 @@ namespace com.selraren.RecordingServerStandIn
             foreach (var s in Sessions)
                 if (s.LineStateEvents)
                     s.SendEvent("eventLineState", data);
+            foreach (var rel4Server in rel4Servers)
+                rel4Server.LineStateEvent(data);
         }
 
         // ---- devices: top-level keys of the configuration whose serial names a known device type ----

@@ -1,0 +1,183 @@
+// Stand-in for the recording server (not part of this code base): the older protocol (Rel4) of its
+// RecS queues at the base port, as 020's Rel4 Queue, QueueCONFIG and QueueLineState and 009's
+// recsClient queues speak it; served instead of Rel5 when the stand-in starts with --rel4. Plain TCP,
+// one UTF-8 text line per message, no log-in. On connect, and again on each empty line, the service
+// information: "[Devices]" ("SERIAL = ID" for each running device), "[Queues]" (CONFIG, LineState and
+// the B-channel queue "ID.a/B1" of each channel of each port), "[Version]", "[End]". A line naming the
+// CONFIG or LineState queue selects it. CONFIG answers each command line (those of recS's legacyConfig)
+// with one line; a refusal starts with "illegal". LineState sends the line-state events,
+// "EVENT;messageTime;eventTime;SERIALPORT;QUEUE;calling;callingName;called;calledName;redirect;
+// redirectName;connected;connectedName;teleservice;origination;cause;uid" (EVENT a call-state letter,
+// or 1/0 for layer 1 up/down), and takes the recording commands "K|D|S|P|M;time;SERIALPORT;uid"
+// (keep, drop, start, stop, mute); other client messages are answered "?;time;text".
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+
+namespace com.selraren.RecordingServerStandIn
+{
+    class Rel4Server
+    {
+        /// <summary>The letter of each line-state event in the older protocol (020 LineStateString).</summary>
+        static readonly Dictionary<string, string> letters = new Dictionary<string, string>
+        {
+            ["initiated"] = "I", ["alerting"] = "A", ["connectedAutomaticallyRecording"] = "C", ["connectedTaggedForDeletion"] = "K",
+            ["connectedManuallyRecording"] = "S", ["connectedPaused"] = "P", ["connectedDeleted"] = "D", ["connectedMuted"] = "M",
+            ["connectedLocked"] = "L", ["connectedFilteredOut"] = "X", ["connectedFax"] = "f", ["disconnected"] = "d", ["released"] = "R",
+            ["retrievedAutomaticallyRecording"] = "r", ["retrievedTaggedForDeletion"] = "s", ["retrievedLocked"] = "t",
+            ["retrievedFilteredOut"] = "u", ["parked"] = "p", ["l1Activated"] = "1", ["l1Deactivated"] = "0",
+        };
+
+        /// <summary>The recording command of each letter a LineState client sends (RecordingServer.ControlRecording).</summary>
+        static readonly Dictionary<string, string> controls = new Dictionary<string, string>
+        {
+            ["K"] = "keep", ["D"] = "drop", ["S"] = "record", ["P"] = "stop", ["M"] = "mute",
+        };
+
+        readonly RecordingServer server;
+        readonly TcpListener listener;
+        readonly List<TextWriter> lineStateClients = new List<TextWriter>();
+
+        public Rel4Server(RecordingServer server, IPAddress address, int port)
+        {
+            this.server = server;
+            listener = new TcpListener(address, port);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var client = listener.AcceptTcpClient();
+                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                    }
+                }
+                catch
+                {
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Stop() => listener.Stop();
+
+        void Serve(TcpClient client)
+        {
+            TextWriter writer = null;
+            try
+            {
+                using (client)
+                {
+                    var reader = new StreamReader(client.GetStream(), new UTF8Encoding(false));
+                    writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { NewLine = "\n", AutoFlush = true };
+                    string line;
+                    do
+                        writer.Write(ServiceInformation());
+                    while ((line = reader.ReadLine()) != null && line.Length == 0);
+                    if (line == "CONFIG")
+                        while ((line = reader.ReadLine()) != null)
+                            writer.WriteLine(Config(line));
+                    else if (line == "LineState")
+                    {
+                        lock (lineStateClients)
+                            lineStateClients.Add(writer);
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            var answer = LineStateCommand(line.Split(';'));
+                            if (answer != null)
+                                lock (writer)
+                                    writer.WriteLine("?;" + Stamp() + ";" + answer);
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+            finally
+            {
+                lock (lineStateClients)
+                    lineStateClients.Remove(writer);
+            }
+        }
+
+        static string Stamp() => DateTime.UtcNow.ToString("dd.MM.yyyy-HH:mm:ss.ffffff", System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>The device ids: each device's place among the configured ones.</summary>
+        List<string> DeviceIds() => server.Devices().ToList();
+
+        string ServiceInformation()
+        {
+            var text = new StringBuilder("[Devices]\n");
+            var queues = new StringBuilder("[Queues]\nCONFIG\nLineState\n");
+            var devices = DeviceIds();
+            for (int id = 0; id < devices.Count; id++)
+            {
+                if (!server.IsOperating(devices[id]))
+                    continue;
+                text.Append(devices[id] + " = " + id + "\n");
+                var type = RecordingServer.DeviceType(devices[id]);
+                for (int port = 0; port < type[0]; port++)
+                    for (int channel = 1; channel <= type[1]; channel++)
+                        queues.Append(id + "." + (char)('a' + port) + "/B" + channel + "\n");
+            }
+            return text.Append(queues).Append("[Version]\n" + RecordingServer.Version + "\n[End]\n").ToString();
+        }
+
+        string Config(string command)
+        {
+            try
+            {
+                // The older protocol has no log-in: whoever reaches the CONFIG queue may change the configuration.
+                return LegacyConfig.Run(server, command, true);
+            }
+            catch (Exception ex)
+            {
+                return "illegal command " + command + ": " + ex.Message;
+            }
+        }
+
+        /// <summary>Runs a command of a LineState client; the text of its error, or null.</summary>
+        string LineStateCommand(string[] m)
+        {
+            if (!controls.TryGetValue(m[0], out var control) || m.Length != 4 || !ulong.TryParse(m[3], out var uid))
+                return "operation not supported: " + string.Join(";", m);
+            return server.ControlRecording(uid, control) == null ? "call not found: " + uid : null;
+        }
+
+        /// <summary>Sends a line-state event (as RecordingServer makes it for Rel5) to the LineState clients.</summary>
+        public void LineStateEvent(JObject data)
+        {
+            if (!letters.TryGetValue((string)data["eventName"] ?? "", out var letter))
+                return;
+            // source: SERIAL.p/B1 (a call's channel) or SERIAL.p/D (the port's layer 1)
+            var source = ((string)data["source"]).Split('.', '/');
+            var message = string.Join(";", new[] { letter, (string)data["messageTime"], (string)data["timestamp"], source[0] + source[1].ToUpperInvariant(),
+                DeviceIds().IndexOf(source[0]) + "." + source[1] + "/" + source[2] }
+                .Concat(new[] { "callingParty", "callingPartyName", "calledParty", "calledPartyName", "redirectParty", "redirectPartyName",
+                    "connectedParty", "connectedPartyName", "teleservice", "origination", "cause", "uid" }.Select(f => ((string)data[f] ?? "").Replace(';', ' '))));
+            TextWriter[] clients;
+            lock (lineStateClients)
+                clients = lineStateClients.ToArray();
+            foreach (var writer in clients)
+                try
+                {
+                    lock (writer)
+                        writer.WriteLine(message);
+                }
+                catch
+                {
+                }
+        }
+    }
+}
