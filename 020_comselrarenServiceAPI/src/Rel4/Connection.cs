@@ -392,8 +392,8 @@ namespace com.selraren.ServiceAPI.Rel4 {
 
             /// <summary>
             /// Reads one character. When the connection is closed this does nothing, so the caller
-            /// gets whatever character is already in the current slot. The end of the stream (-1)
-            /// is cast to the char U+FFFF.
+            /// gets whatever character is already in the current slot. The end of the stream is a
+            /// broken connection.
             /// </summary>
             private void FillBuffer()
             {
@@ -401,7 +401,8 @@ namespace com.selraren.ServiceAPI.Rel4 {
                 {
                     try
                     {
-                        buffer[inPtr] = (char)binaryReader.Read();
+                        int c = binaryReader.Read();
+                        buffer[inPtr] = c >= 0 ? (char)c : throw new BrokenConnectionException("Connection to the server was closed unexpectedly");
                         inPtr = (inPtr + 1) % buffer.Length;
                     }
                     catch (IOException ex)
