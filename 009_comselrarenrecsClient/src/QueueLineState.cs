@@ -316,7 +316,6 @@ namespace com.selraren.recsClient
 		public QueueLineState( string host, int tcpPort, IQueueLineStateNotification queueLineStateNotification ) 
 			                                                            : base(host, tcpPort, queueLineStateNotification)
 		{
-			this.queueLineStateNotification = queueLineStateNotification;
 		}
 
 		/// <summary>
@@ -833,7 +832,7 @@ namespace com.selraren.recsClient
 		/// </summary>
 		private LineStateProtocolVersion protocolVersion;
 
-		private IQueueLineStateNotification queueLineStateNotification;
+		private IQueueLineStateNotification queueLineStateNotification => (IQueueLineStateNotification)queueNotification;
 
 		/// <summary>
 		/// Returns message unchanged so it can wrap sendMsg arguments. Both directions reach the

@@ -74,7 +74,7 @@ namespace com.selraren.ServiceAPI.Rel4
         private TcpClient tcpClient = null;
         private TextReader textReader = null;
         private TextWriter textWriter = null;
-        private readonly IServiceConnectionStateNotification notification = null;
+        protected readonly IServiceConnectionStateNotification notification = null;
 
         private Thread thread = null;
         private bool connecting = false;

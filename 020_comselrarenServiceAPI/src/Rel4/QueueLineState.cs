@@ -11,7 +11,7 @@ namespace com.selraren.ServiceAPI.Rel4
     /// </summary>
     class QueueLineState : Queue
     {
-        readonly ILineStateNotification lineStateNotification;
+        ILineStateNotification lineStateNotification => (ILineStateNotification)notification;
 
         enum LineStateProtocolVersion
         {
@@ -29,7 +29,6 @@ namespace com.selraren.ServiceAPI.Rel4
 
         public QueueLineState(string host, int tcpPort, ILineStateNotification lineStateNotification) : base(host, tcpPort, Int32.MaxValue, lineStateNotification)
         {
-            this.lineStateNotification = lineStateNotification;
         }
 
         /// <summary>
