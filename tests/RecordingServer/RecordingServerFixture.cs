@@ -7,6 +7,7 @@
 // Use from any test:  using (var rs = new RecordingServerFixture("4SM00001")) { ... rs.Host, rs.Port,
 // rs.AdminCredential, rs.StartCall(...), rs.SetCallState(...), rs.EndCall(...), rs.AddCall(...),
 // rs.Query(...), rs.GetConfig(...), rs.SetConfig(...), rs.AddUser(...) ... }
+// RecordingServerFixture.Rel4("4SM00001") starts it as with --rel4: the older protocol's RecS queues at the base port instead of Rel5.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -37,7 +38,14 @@ namespace selraren.Tests.RecordingServer
         public string DataDirectory { get; }
 
         /// <summary>Starts the stand-in with these devices (serial numbers such as "4SM00001", four ports).</summary>
-        public RecordingServerFixture(params string[] devices)
+        public RecordingServerFixture(params string[] devices) : this(false, devices)
+        {
+        }
+
+        /// <summary>Starts the stand-in as with --rel4: the base port serves the older protocol (RecS queues) instead of Rel5.</summary>
+        public static RecordingServerFixture Rel4(params string[] devices) => new RecordingServerFixture(true, devices);
+
+        RecordingServerFixture(bool rel4, string[] devices)
         {
             DataDirectory = Path.Combine(Path.GetTempPath(), "recording-server-" + Guid.NewGuid().ToString("N"));
             for (int attempt = 0; ; attempt++)
@@ -45,7 +53,7 @@ namespace selraren.Tests.RecordingServer
                 Port = FreePortPair();
                 try
                 {
-                    Server = new com.selraren.RecordingServerStandIn.RecordingServer(DataDirectory, Port, CertificateFile, AdminUser, AdminPassword);
+                    Server = new com.selraren.RecordingServerStandIn.RecordingServer(DataDirectory, Port, rel4 ? null : CertificateFile, AdminUser, AdminPassword, rel4);
                     Server.Start();
                     break;
                 }

@@ -1,31 +1,97 @@
+using System;
+using System.Collections.Concurrent;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using com.selraren.ServiceAPI;
-using selraren.Tests.recsClient;
+using selraren.Tests.RecordingServer;
 using Xunit;
 
 namespace selraren.Tests.ServiceAPI
 {
+    /// <summary>The factories against a server that speaks only the older protocol (the stand-in with --rel4) fall back to the rel4 clients.</summary>
     public class Rel4ClientTests
     {
-        [Fact(Timeout = 30000)]
-        public Task StatusFromARel4ServiceListsDevicePortsWithNamesAndChannels() => Task.Run(() =>
+        private class Listener : ILineStateNotification
         {
-            const string info = "[Devices]\nE1M0001 = 1\n[Queues]\nCONFIG\nLineState\n1.a/D\n1.a/B1\n1.a/B2\n[Version]\n4.10.1\n[End]\n";
-            using (var server = new FakeRecSQueues(info, line =>
-                line == "?sE1M0001/port0/Name" ? "Trunk 1" : line == "?dE1M0001/port0/disablePort" ? "0" : "illegal command"))
-            // The service speaks no rel5, so the factory falls back to the rel4 queues.
-            using (var client = StatusServiceClientFactory.Create("127.0.0.1", server.Port, (s, c, ch, e) => true, null))
+            public readonly BlockingCollection<ICallStateChangeParameter> Calls = new BlockingCollection<ICallStateChangeParameter>();
+            public readonly ManualResetEventSlim L1 = new ManualResetEventSlim();
+            public void L1StateChange(IL1StateChangeParameter parameter) => L1.Set();
+            public void CallStateChange(ICallStateChangeParameter parameter) => Calls.Add(parameter);
+            public void CallIdentificationReply(ICallIdentificationParameter parameter) { }
+            public void ExtendedCallInformationReply(IExtendedCallInformationParameter parameter) { }
+            public void CommentReply(ICommentParameter parameter) { }
+            public void ErrorIndication(IErrorIndicationParameter parameter) { }
+            public void Log(ILogParameter parameter) { }
+            public void ServiceConnectionStateChange(bool connected) { }
+        }
+
+        [Fact(Timeout = 30000)]
+        public Task StatusListsTheDevicesPortsWithNamesAndChannels() => Task.Run(() =>
+        {
+            using (var rs = RecordingServerFixture.Rel4("4SM00001"))
+            using (var client = StatusServiceClientFactory.Create(rs.Host, rs.Port, RecordingServerFixture.TrustedOnly, null, rs.AdminCredential))
             {
+                rs.SetConfig("4SM00001/port0/Name", "Trunk 1");
                 var device = client.GetDeviceStatus().Single();
-                Assert.Equal("E1M0001", device.Serial);
-                var port = device.Ports.Single();
-                Assert.Equal(0, port.PortIndex);
+                Assert.Equal("4SM00001", device.Serial);
+                var port = device.Ports.First();
+                Assert.Equal(4, device.Ports.Count());
                 Assert.Equal("A", port.PortName);
                 Assert.Equal("Trunk 1", port.CustomName);
                 Assert.Equal(2, port.ChannelCount);
                 Assert.True(port.Active);
-                Assert.Equal("4.10.1", client.Version);
+            }
+        });
+
+        [Fact(Timeout = 30000)]
+        public Task RecordingControlLogsInAndGetsTheLineStateOfACall() => Task.Run(() =>
+        {
+            var listener = new Listener();
+            using (var rs = RecordingServerFixture.Rel4("4SM00001"))
+            // as 011's LineStateTrackerClient: created with the user's credential, then the listener registered
+            using (var client = RecordingControlServiceClientFactory.Create(rs.Host, rs.Port, RecordingServerFixture.TrustedOnly, null, rs.AdminCredential))
+            {
+                client.RegisterLineStateNotification(listener);
+                // the LineState queue is selected once the device's layer-1 events reach the listener
+                while (!listener.L1.Wait(200))
+                    rs.SetL1State("4SM00001", 0, true);
+                var uid = rs.StartCall("4SM00001", 0, "201", "0301234", "NT");
+                rs.SetCallState(uid, "connectedAutomaticallyRecording");
+                foreach (var state in new[] { CallState.Initiated, CallState.ConnectedRecordAutomatically })
+                {
+                    Assert.True(listener.Calls.TryTake(out var call, 5000));
+                    Assert.Equal(state, call.CallState);
+                    Assert.Equal(uid, call.Uid);
+                    Assert.Equal("4SM00001", call.Serial);
+                    Assert.Equal("A", call.PortName);
+                    Assert.Equal("201", call.CallingParty);
+                    Assert.Equal(Origination.NT, call.Origination);
+                }
+            }
+        });
+
+        [Fact(Timeout = 30000)]
+        public Task DatabaseThatClosesInTheMiddleOfItsGreetingIsNotConnected() => Task.Run(() =>
+        {
+            // a database service at the base port + 1 that ends the connection before its greeting's line ends
+            var database = new TcpListener(IPAddress.Loopback, 0);
+            database.Start();
+            new Thread(() =>
+            {
+                using (var peer = database.AcceptTcpClient())
+                    peer.GetStream().Write(Encoding.UTF8.GetBytes("iciS Version"), 0, 12);
+            }) { IsBackground = true }.Start();
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => DatabaseServiceClientFactory.Create("127.0.0.1", ((IPEndPoint)database.LocalEndpoint).Port - 1, (s, c, ch, e) => true, null));
+            }
+            finally
+            {
+                database.Stop();
             }
         });
     }

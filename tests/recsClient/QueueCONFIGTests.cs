@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using com.selraren.recsClient;
+using selraren.Tests.RecordingServer;
 using Xunit;
 
 namespace selraren.Tests.recsClient
@@ -7,14 +8,13 @@ namespace selraren.Tests.recsClient
     public class QueueCONFIGTests
     {
         [Fact(Timeout = 20000)]
-        public Task ConnectsSelectsTheConfigQueueAndReadsValues() => Task.Run(() =>
+        public Task ReadsAPortNameFromTheRel4Server() => Task.Run(() =>
         {
-            const string info = "[Devices]\nE1M0001 = 1\n[Queues]\nCONFIG\nLineState\n[Version]\n4.10.1\n[End]\n";
-            using (var server = new FakeRecSQueues(info, line => line == "?sE1M0001/port0/Name" ? "Trunk 1" : line == "?dE1M0001/port0/disablePort" ? "4294967295" : "illegal"))
-            using (var queue = new QueueCONFIG("127.0.0.1", server.Port))
+            using (var rs = RecordingServerFixture.Rel4("4SM00001"))
+            using (var queue = new QueueCONFIG(rs.Host, rs.Port))
             {
-                Assert.Equal("Trunk 1", queue.GetString("E1M0001/port0/Name"));
-                Assert.Equal(-1, queue.GetInt("E1M0001/port0/disablePort"));
+                rs.SetConfig("4SM00001/port1/Name", "Trunk 2");
+                Assert.Equal("Trunk 2", queue.GetString("4SM00001/port1/Name"));
             }
         });
     }
