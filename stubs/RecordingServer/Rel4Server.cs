@@ -113,14 +113,11 @@ namespace com.selraren.RecordingServerStandIn
 
         static string Stamp() => DateTime.UtcNow.ToString("dd.MM.yyyy-HH:mm:ss.ffffff", System.Globalization.CultureInfo.InvariantCulture);
 
-        /// <summary>The device ids: each device's place among the configured ones.</summary>
-        List<string> DeviceIds() => server.Devices().ToList();
-
         string ServiceInformation()
         {
             var text = new StringBuilder("[Devices]\n");
             var queues = new StringBuilder("[Queues]\nCONFIG\nLineState\n");
-            var devices = DeviceIds();
+            var devices = server.Devices().ToList();   // a device's id is its place among the configured ones
             for (int id = 0; id < devices.Count; id++)
             {
                 if (!server.IsOperating(devices[id]))
@@ -163,7 +160,7 @@ namespace com.selraren.RecordingServerStandIn
             // source: SERIAL.p/B1 (a call's channel) or SERIAL.p/D (the port's layer 1)
             var source = ((string)data["source"]).Split('.', '/');
             var message = string.Join(";", new[] { letter, (string)data["messageTime"], (string)data["timestamp"], source[0] + source[1].ToUpperInvariant(),
-                DeviceIds().IndexOf(source[0]) + "." + source[1] + "/" + source[2] }
+                server.Devices().ToList().IndexOf(source[0]) + "." + source[1] + "/" + source[2] }
                 .Concat(new[] { "callingParty", "callingPartyName", "calledParty", "calledPartyName", "redirectParty", "redirectPartyName",
                     "connectedParty", "connectedPartyName", "teleservice", "origination", "cause", "uid" }.Select(f => ((string)data[f] ?? "").Replace(';', ' '))));
             TextWriter[] clients;
