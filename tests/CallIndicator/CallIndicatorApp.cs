@@ -35,13 +35,9 @@ namespace selraren.Tests.CallIndicator
         public static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "callindicator-tests-" + Guid.NewGuid().ToString("N"));
         public static readonly string ConfigFile = Path.Combine(ConfigHome, "selraren", "callIndicator", "config.xml");
 
-        static readonly FieldInfo invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-
         readonly Thread thread;
         readonly string oldConfigHome;
-        object oldInvokeControl;
         Exception failure;
-        readonly List<Exception> uiErrors = new List<Exception>();
 
         public ViewFactory ViewFactory { get; private set; }
         public IMainPresenter Presenter { get; private set; }
@@ -59,18 +55,10 @@ namespace selraren.Tests.CallIndicator
             }
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
             var shown = new ManualResetEvent(false);
-            thread = new Thread(() =>
+            thread = UiThread.StartProgram(() =>
             {
                 try
                 {
-                    Application.ThreadException += UiError;
-                    var invokeControl = new Control();
-                    invokeControl.CreateControl();
-                    if (invokeControlField != null)
-                    {
-                        oldInvokeControl = invokeControlField.GetValue(null);
-                        invokeControlField.SetValue(null, invokeControl);
-                    }
                     ViewFactory = new ViewFactory();
                     using (Presenter = new PresenterFactory(ViewFactory).CreateMainPresenter())
                     {
@@ -84,13 +72,7 @@ namespace selraren.Tests.CallIndicator
                     failure = e;
                     shown.Set();
                 }
-                finally
-                {
-                    Application.ThreadException -= UiError;
-                }
-            }) { Name = "Main Thread", IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
+            });
             Assert.True(shown.WaitOne(30000), "the main window did not show");
             if (failure != null)
             {
@@ -98,21 +80,8 @@ namespace selraren.Tests.CallIndicator
             }
         }
 
-        void UiError(object sender, ThreadExceptionEventArgs e)
-        {
-            lock (uiErrors)
-                uiErrors.Add(e.Exception);
-        }
-
         /// <summary>What the program threw on its UI thread so far (its windows would be gone).</summary>
-        public Exception[] UiErrors
-        {
-            get
-            {
-                lock (uiErrors)
-                    return uiErrors.ToArray();
-            }
-        }
+        public Exception[] UiErrors => UiThread.Errors.ToArray();
 
         /// <summary>Runs on the UI thread and waits for the result.</summary>
         public T Invoke<T>(Func<T> f)
@@ -154,8 +123,7 @@ namespace selraren.Tests.CallIndicator
                 }
                 if (DateTime.UtcNow > end)
                 {
-                    lock (uiErrors)
-                        throw new TimeoutException("waited in vain for " + what + string.Concat(uiErrors.Select(e => "\n" + e)));
+                    throw new TimeoutException("waited in vain for " + what + string.Concat(UiErrors.Select(e => "\n" + e)));
                 }
                 Thread.Sleep(50);
             }
@@ -218,8 +186,7 @@ namespace selraren.Tests.CallIndicator
                 }
                 catch (Exception e)
                 {
-                    lock (uiErrors)
-                        uiErrors.Add(e);
+                    UiThread.Errors.Enqueue(e);
                 }
             });
         }
@@ -263,10 +230,6 @@ namespace selraren.Tests.CallIndicator
                 var stateService = Field<StateService>(Presenter, "stateService");
                 foreach (var host in Field<HostService>(stateService, "hostService").Hosts)
                     host.Dispose();
-                if (invokeControlField != null && oldInvokeControl != null)
-                {
-                    invokeControlField.SetValue(null, oldInvokeControl);
-                }
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
             }
         }

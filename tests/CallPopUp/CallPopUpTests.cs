@@ -29,7 +29,7 @@ namespace selraren.Tests.CallPopUp
         /// called on the UI thread until it returns true, then the checks run.
         /// </summary>
         static void Run(string settings, string[] args, Func<RecordingServerFixture, CallPopUpApplicationContext, Func<bool>> steps,
-            Action<RecordingServerFixture, string> checks) => Ui.Run(() =>
+            Action<RecordingServerFixture, string> checks) => UiThread.RunOnOwnThread(() =>
         {
             using (var rs = Server())
             {
@@ -92,9 +92,6 @@ namespace selraren.Tests.CallPopUp
         {
             EventHandler onIdle = (sender, e) => quiet = true;
             Application.Idle += onIdle;
-            var invokeControl = new Control();
-            invokeControl.CreateControl();
-            monoInvokeControl?.SetValue(null, invokeControl);
             var context = new CallPopUpApplicationContext(args);
             context.init();
             var watcher = (CallWatcher)context.MainForm;
@@ -109,12 +106,6 @@ namespace selraren.Tests.CallPopUp
                 host.Dispose();
             }
         }
-
-        /// <summary>
-        /// Mono's WinForms posts every WindowsFormsSynchronizationContext call (the hosts' events) to
-        /// one static control, made on the first thread that used WinForms in the process.
-        /// </summary>
-        static readonly FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
 
         static string Settings(string origination, int closeTimeout, string passwordHash = "") =>
             "<settings><origination>" + origination + "</origination><closeWindowTimeout>" + closeTimeout +
@@ -516,7 +507,7 @@ namespace selraren.Tests.CallPopUp
             bool connected = false, reconnected = false;
             string hostShown = null;
             System.Xml.XmlElement host = null;
-            Ui.Run(() =>
+            UiThread.RunOnOwnThread(() =>
             {
                 using (var rs = Server())
                 {

@@ -58,65 +58,30 @@ namespace selraren.Tests.ConfTool
             return page;
         }
 
-        private static Control uiThreadControl;
-
-        /// <summary>
-        /// Mono keeps the control that receives every WinForms synchronization-context post in a
-        /// static field, made on the first thread that used it: an earlier test's thread may be gone.
-        /// </summary>
-        private static readonly System.Reflection.FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
         private static Exception dialogFailure;
         private static readonly System.Collections.Generic.HashSet<Form> handledDialogs = new System.Collections.Generic.HashSet<Form>();
 
         /// <summary>
-        /// Runs a test body on the one UI thread of the test run, named as the program's main
-        /// thread (the forms refuse any other named thread; Mono's WinForms delivers timers and
-        /// background-worker results to the first thread that ran a message loop), and passes on
-        /// what it throws.
+        /// Runs a test body on the tests' UI thread and passes on what it throws; a dialog handler's
+        /// failure comes first.
         /// </summary>
         public static void Run(Action body)
         {
-            lock (typeof(ConfToolSession))
-            {
-                if (uiThreadControl == null)
-                {
-                    var ready = new ManualResetEvent(false);
-                    var thread = new Thread(() =>
-                    {
-                        uiThreadControl = new Control();
-                        uiThreadControl.CreateControl();
-                        ready.Set();
-                        Application.Run();
-                    })
-                    { Name = "Main Thread", IsBackground = true };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    ready.WaitOne();
-                }
-            }
-            monoInvokeControl?.SetValue(null, uiThreadControl);
-            Exception failure = null;
-            var result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
+            UiThread.Run(() =>
             {
                 dialogFailure = null;
                 try
                 {
                     body();
                 }
-                catch (Exception e)
+                catch (Exception) when (dialogFailure != null)
                 {
-                    failure = e;
                 }
-                failure = dialogFailure ?? failure;
-            }));
-            if (!result.AsyncWaitHandle.WaitOne(120000))
-            {
-                throw new TimeoutException("test body did not end");
-            }
-            if (failure != null)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
-            }
+                if (dialogFailure != null)
+                {
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(dialogFailure).Throw();
+                }
+            });
         }
 
         /// <summary>A private field of a form or page (its controls).</summary>

@@ -202,7 +202,7 @@ namespace selraren.Tests.Data
         });
 
         [Fact]
-        public void LogInDialogWorkerAsksForTheCredentialAndHandsOverTheConnectedHost() => Ui.Run(() =>
+        public void LogInDialogWorkerAsksForTheCredentialAndHandsOverTheConnectedHost() => UiThread.Run(() =>
         {
             using (var rs = StandIn())
             using (var parent = new Form())

@@ -17,68 +17,10 @@ namespace selraren.Tests.LiveMonitor
 	{
 	}
 
-	/// <summary>
-	/// The one thread with a message loop that all windows of the tests run on (Mono's Windows
-	/// Forms keeps to the thread that opened the display).
-	/// </summary>
-	static class UiThread
-	{
-		static Control marshal;
-
-		public static readonly List<Exception> Exceptions = new List<Exception>();
-
-		/// <summary>
-		/// Mono's WindowsFormsSynchronizationContext posts through one control of its own, made on
-		/// the first thread with windows in the process; while a test runs, its posts (the hosts'
-		/// events) go to this thread instead, and back afterwards.
-		/// </summary>
-		static readonly FieldInfo invokeControlField = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-		static object oldInvokeControl;
-
-		public static void Acquire()
-		{
-			oldInvokeControl = invokeControlField?.GetValue(null);
-			Invoke(() => { });
-			invokeControlField?.SetValue(null, marshal);
-		}
-
-		/// <summary>
-		/// Puts back the control that was there before (none: the next thread with windows makes
-		/// its own).
-		/// </summary>
-		public static void Release()
-		{
-			invokeControlField?.SetValue(null, oldInvokeControl);
-		}
-
-		public static void Invoke(Action action)
-		{
-			lock (typeof(UiThread))
-			{
-				if (marshal == null)
-				{
-					var ready = new ManualResetEvent(false);
-					var thread = new Thread(() =>
-					{
-						// an exception in an event handler of the window fails the test that runs
-						Application.ThreadException += (sender, e) => Exceptions.Add(e.Exception);
-						marshal = new Control();
-						marshal.CreateControl();
-						ready.Set();
-						Application.Run();
-					}) { IsBackground = true, Name = "Main Thread" };
-					thread.SetApartmentState(ApartmentState.STA);
-					thread.Start();
-					ready.WaitOne();
-				}
-			}
-			marshal.Invoke(action);
-		}
-	}
-
 	public sealed class LiveMonitorApp : IDisposable
 	{
 		readonly string oldConfigHome;
+		readonly UiThread ui = new UiThread();
 		MainForm form;
 
 		public string ConfigHome { get; }
@@ -136,8 +78,7 @@ namespace selraren.Tests.LiveMonitor
 		public LiveMonitorApp Start()
 		{
 			var started = new ManualResetEvent(false);
-			UiThread.Acquire();
-			UiThread.Invoke(() =>
+			ui.Invoke(() =>
 			{
 				form = new MainForm();
 				form.Shown += (s, e) => started.Set();
@@ -247,9 +188,7 @@ namespace selraren.Tests.LiveMonitor
 			{
 			}
 			WaitUntil(() => form == null || form.IsDisposed);
-			var exceptions = UiThread.Exceptions.ToArray();
-			UiThread.Exceptions.Clear();
-			UiThread.Release();
+			var exceptions = UiThread.Errors.ToArray();
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
 			DeleteSettings();
 			Assert.Empty(exceptions);

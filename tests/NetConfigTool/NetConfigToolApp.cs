@@ -73,72 +73,18 @@ namespace selraren.Tests.NetConfigTool
         private readonly Dictionary<Form, DateTime> answered = new Dictionary<Form, DateTime>();
         private readonly System.Windows.Forms.Timer dialogTimer;
 
-        private static Control uiThreadControl;
-
         /// <summary>
-        /// Mono sends every WinForms synchronization-context post to the control in this static
-        /// field, made on the first thread of the process that used WinForms; while a test runs it
-        /// is this UI thread's.
-        /// </summary>
-        private static readonly FieldInfo monoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-
-        /// <summary>
-        /// Runs the body with a newly opened tool on the one UI thread of these tests (the forms
-        /// refuse a named thread other than the program's "Main Thread") and passes on what it
-        /// throws.
+        /// Runs the body with a newly opened tool on the tests' UI thread and passes on what it throws.
         /// </summary>
         public static void Run(Action<NetConfigToolApp> body, string[] manualHosts = null, bool scanFindsDevice = true)
         {
-            lock (typeof(NetConfigToolApp))
+            UiThread.Run(() =>
             {
-                if (uiThreadControl == null)
+                using (NetConfigToolApp app = new NetConfigToolApp(manualHosts ?? new string[0], scanFindsDevice))
                 {
-                    ManualResetEvent ready = new ManualResetEvent(false);
-                    Thread thread = new Thread(() =>
-                    {
-                        uiThreadControl = new Control();
-                        uiThreadControl.CreateControl();
-                        ready.Set();
-                        Application.Run();
-                    }) { Name = "Main Thread", IsBackground = true };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    ready.WaitOne();
+                    body(app);
                 }
-            }
-            object oldInvokeControl = monoInvokeControl == null ? null : monoInvokeControl.GetValue(null);
-            if (monoInvokeControl != null)
-            {
-                monoInvokeControl.SetValue(null, uiThreadControl);
-            }
-            Exception failure = null;
-            IAsyncResult result = uiThreadControl.BeginInvoke(new MethodInvoker(() =>
-            {
-                try
-                {
-                    using (NetConfigToolApp app = new NetConfigToolApp(manualHosts ?? new string[0], scanFindsDevice))
-                    {
-                        body(app);
-                    }
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            }));
-            bool ended = result.AsyncWaitHandle.WaitOne(180000);
-            if (monoInvokeControl != null && oldInvokeControl != null)
-            {
-                monoInvokeControl.SetValue(null, oldInvokeControl);
-            }
-            if (!ended)
-            {
-                throw new TimeoutException("test body did not end");
-            }
-            if (failure != null)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
-            }
+            }, 180000);
         }
 
         private NetConfigToolApp(string[] manualHosts, bool scanFindsDevice)

@@ -16,7 +16,7 @@ namespace selraren.Tests.Shared
             var certificate = new X509Certificate2(RecordingServerFixture.CertificateFile, "");
             var args = new CertificateErrorArgs("example.test", certificate, null, SslPolicyErrors.RemoteCertificateNameMismatch);
             bool subjectShown = false;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 {

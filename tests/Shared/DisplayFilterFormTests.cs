@@ -14,7 +14,7 @@ namespace selraren.Tests.Shared
             var colDef = new ColumnDefinition();
             Filter result = null;
             int height = 0;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var form = new DisplayFilterForm(colDef, null, false, true))
@@ -53,7 +53,7 @@ namespace selraren.Tests.Shared
             var filter = new Filter { Name = "From Bob" };
             filter.expressions.Add(new Filter.Expression { Name = "Bob", CallsFromIncl = "0123" });
             Filter result = null;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var form = new DisplayFilterForm(colDef, null, false, true))

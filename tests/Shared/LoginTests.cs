@@ -21,7 +21,7 @@ namespace selraren.Tests.Shared
                     rs.SetConfig("TapiOutboundDialPrefix", "0");
                     RemoteRegistry connection = null;
                     LoginHistory history = null;
-                    Ui.Run(() =>
+                    UiThread.Run(() =>
                     {
                         using (var parent = Ui.Parent())
                         using (var form = new LoginForm(new LoginHistory(new[] { new LoginHistory.HistoryItem("oldhost", 20000, "bob") }), new LoginHistory.HistoryItem(rs.Host, rs.Port, "admin")))

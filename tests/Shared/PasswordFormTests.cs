@@ -13,7 +13,7 @@ namespace selraren.Tests.Shared
         {
             DialogResult result = DialogResult.None;
             string mismatchText = null;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var form = new PasswordForm(parent, PasswordHash.Hash("s3cret"), "Start-up password", null, true))

@@ -16,7 +16,7 @@ namespace selraren.Tests.Shared
             var seen = new List<string>();
             int finalized = 0;
             DialogResult result = DialogResult.None;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var form = new ProgressForm(parent, "Download", (context, list) =>

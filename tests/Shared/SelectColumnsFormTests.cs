@@ -21,7 +21,7 @@ namespace selraren.Tests.Shared
                 new SelectColumnsForm.Column(Names.calledParty, colDef.ColText(Names.calledParty), null),
             };
             SelectColumnsForm.Column[] result = null;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var form = new SelectColumnsForm(colDef, columns, false))

@@ -16,7 +16,7 @@ namespace selraren.Tests.Shared
             DialogResult inner = DialogResult.None, outer = DialogResult.None;
             Size sizeBefore = Size.Empty, sizeAfter = Size.Empty;
             int controlsAfter = -1;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var first = new PasswordForm(parent, "abc", "Password", null))

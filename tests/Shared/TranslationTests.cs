@@ -69,7 +69,7 @@ namespace selraren.Tests.Shared
         {
             L.SetLanguage(Lang.German);
             string shownAfterSave = null;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var editor = new PoEditForm())
                 {

@@ -12,36 +12,6 @@ namespace selraren.Tests.Shared
     /// </summary>
     static class Ui
     {
-        /// <summary>
-        /// Runs a test body on a thread of its own named like the programs' UI thread (the base
-        /// forms refuse other named threads), and rethrows what it throws.
-        /// </summary>
-        public static void Run(Action body, int timeoutMs = 60000)
-        {
-            Exception failure = null;
-            var thread = new System.Threading.Thread(() =>
-            {
-                try
-                {
-                    body();
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            }) { Name = "Main Thread", IsBackground = true };
-            thread.SetApartmentState(System.Threading.ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(timeoutMs))
-            {
-                throw new TimeoutException("the UI test did not finish");
-            }
-            if (failure != null)
-            {
-                throw new Exception("UI test failed", failure);
-            }
-        }
-
         public static void Drive(Func<bool> step, int timeoutMs = 15000)
         {
             var started = DateTime.Now;

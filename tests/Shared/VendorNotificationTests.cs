@@ -112,7 +112,7 @@ namespace selraren.Tests.Shared
                 new VendorNotification("news 7", new DateTime(2024, 5, 1), 0, "<5.0", "http://127.0.0.1/news7.html", null),
             };
             string[] listed = null;
-            Ui.Run(() =>
+            UiThread.Run(() =>
             {
                 using (var parent = Ui.Parent())
                 using (var form = new VendorNotificationForm2(notices))
