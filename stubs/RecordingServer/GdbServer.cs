@@ -11,43 +11,16 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace com.selraren.RecordingServerStandIn
 {
-    class GdbServer
+    class GdbServer : TcpServer
     {
-        readonly RecordingServer server;
-        readonly TcpListener listener;
-
-        public GdbServer(RecordingServer server, IPAddress address, int port)
+        public GdbServer(RecordingServer server, IPAddress address, int port) : base(server, address, port)
         {
-            this.server = server;
-            listener = new TcpListener(address, port);
         }
 
-        public void Start()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = listener.AcceptTcpClient();
-                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                    }
-                }
-                catch
-                {
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Stop() => listener.Stop();
-
-        void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             CallDatabase database = null;
             try

@@ -17,12 +17,11 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 
 namespace com.selraren.RecordingServerStandIn
 {
-    class Rel4Server
+    class Rel4Server : TcpServer
     {
         /// <summary>The letter of each line-state event in the older protocol (020 LineStateString).</summary>
         static readonly Dictionary<string, string> letters = new Dictionary<string, string>
@@ -40,38 +39,13 @@ namespace com.selraren.RecordingServerStandIn
             ["K"] = "keep", ["D"] = "drop", ["S"] = "record", ["P"] = "stop", ["M"] = "mute",
         };
 
-        readonly RecordingServer server;
-        readonly TcpListener listener;
         readonly List<TextWriter> lineStateClients = new List<TextWriter>();
 
-        public Rel4Server(RecordingServer server, IPAddress address, int port)
+        public Rel4Server(RecordingServer server, IPAddress address, int port) : base(server, address, port)
         {
-            this.server = server;
-            listener = new TcpListener(address, port);
         }
 
-        public void Start()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = listener.AcceptTcpClient();
-                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                    }
-                }
-                catch
-                {
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Stop() => listener.Stop();
-
-        void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             TextWriter writer = null;
             try
