@@ -40,6 +40,14 @@ namespace selraren.Tests
         public UiThread()
         {
             Marshal();
+            ClearErrors();
+        }
+
+        /// <summary>
+        /// Drops what earlier tests' windows threw.
+        /// </summary>
+        private static void ClearErrors()
+        {
             while (Errors.TryDequeue(out _))
             {
             }
@@ -111,9 +119,7 @@ namespace selraren.Tests
             Exception failure = null;
             var result = Marshal().BeginInvoke(new MethodInvoker(() =>
             {
-                while (Errors.TryDequeue(out _))
-                {
-                }
+                ClearErrors();
                 try
                 {
                     body();
@@ -140,9 +146,7 @@ namespace selraren.Tests
         /// </summary>
         public static Thread StartProgram(Action main)
         {
-            while (Errors.TryDequeue(out _))
-            {
-            }
+            ClearErrors();
             return Start(control => main());
         }
 
