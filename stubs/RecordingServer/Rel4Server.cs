@@ -21,7 +21,7 @@ using Newtonsoft.Json.Linq;
 
 namespace com.selraren.RecordingServerStandIn
 {
-    class Rel4Server : TcpServer
+    partial class Rel4Server : TcpServer
     {
         /// <summary>The letter of each line-state event in the older protocol (020 LineStateString).</summary>
         static readonly Dictionary<string, string> letters = new Dictionary<string, string>
@@ -73,6 +73,8 @@ namespace com.selraren.RecordingServerStandIn
                                     writer.WriteLine("?;" + Stamp() + ";" + answer);
                         }
                     }
+                    else if (line != null)
+                        ServeAudioQueue(line, client.GetStream());
                 }
             }
             catch
@@ -84,6 +86,9 @@ namespace com.selraren.RecordingServerStandIn
                     lineStateClients.Remove(writer);
             }
         }
+
+        /// <summary>Serves the audio of a B-channel queue (Rel4Media.cs).</summary>
+        partial void ServeAudioQueue(string queue, Stream stream);
 
         static string Stamp() => DateTime.UtcNow.ToString("dd.MM.yyyy-HH:mm:ss.ffffff", System.Globalization.CultureInfo.InvariantCulture);
 
