@@ -253,6 +253,13 @@ namespace com.selraren.RecordingServerStandIn
 
         internal bool HasCall(ulong uid) => FindCall(uid) != null;
 
+        /// <summary>The uid of the call on a channel of a port of a device; 0 for none.</summary>
+        internal ulong CallOn(string serial, int port, int channel)
+        {
+            lock (calls)
+                return calls.Values.FirstOrDefault(c => string.Equals(c.Serial, serial, StringComparison.OrdinalIgnoreCase) && c.Port == port && c.Channel == channel)?.Uid ?? 0;
+        }
+
         Call FindCall(ulong uid)
         {
             lock (calls)

@@ -160,6 +160,14 @@ namespace com.selraren.Stubs.AudioTool
     }
 
     /// <summary>
+    /// sox's play, playing the 16-bit samples at 8000 Hz written to its standard input.
+    /// </summary>
+    internal static Process StartPlayer()
+    {
+      return Process.Start(new ProcessStartInfo("play", "-q -t raw -r 8000 -e signed-integer -b 16 -c 1 -") { UseShellExecute = false, RedirectStandardInput = true });
+    }
+
+    /// <summary>
     /// A UDP port that receives one direction of a call as RTP and hands its samples to a job.
     /// </summary>
     class Channel
@@ -300,7 +308,7 @@ namespace com.selraren.Stubs.AudioTool
           {
             throw new InvalidOperationException("the job plays already");
           }
-          player = Process.Start(new ProcessStartInfo("play", "-q -t raw -r 8000 -e signed-integer -b 16 -c 1 -") { UseShellExecute = false, RedirectStandardInput = true });
+          player = StartPlayer();
           playerInput = player.StandardInput.BaseStream;
         }
       }

@@ -11,10 +11,15 @@
 //   audioTool -j                       the media helper of a live call: JSON commands one a line on
 //                                      standard input, each answered with one line (see JsonMode.cs).
 //
-// Other callers (live play/save from a recording queue, -h/-p/-q) are not served yet.
+//   audioTool -h HOST -p PORT -q QUEUE [-a|-u|-r] [-f FILE] [-l KEY]
+//                                      plays the live audio of the recording server's queue QUEUE
+//                                      (A-law, u-law or RTP), or with -f writes it to the 16-bit PCM
+//                                      WAV file FILE, until the queue ends or the tool is killed
+//                                      (see QueueMode.cs).
 //
 // Exit codes: 0 done, -1 wrong command line, -2 IN not readable or not a known format,
-// -3 OUT not writable, -8 the audio is coded in a way this tool can't decode.
+// -3 OUT or FILE not writable or play not started, -4 the server not reached,
+// -8 the audio is coded in a way this tool can't decode.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,22 +35,33 @@ namespace com.selraren.Stubs.AudioTool
       {
         return JsonMode.Run();
       }
-      string input = null, output = null;
+      string input = null, output = null, host = null, queue = null, file = null;
+      int port = 0;
+      char format = 'a';
       for (int i = 0; i < args.Length; i++)
       {
         switch (args[i])
         {
           case "-i": input = ++i < args.Length ? args[i] : null; break;
           case "-F": output = ++i < args.Length ? args[i] : null; break;
+          case "-h": host = ++i < args.Length ? args[i] : null; break;
+          case "-p": port = ++i < args.Length && int.TryParse(args[i], out var number) ? number : 0; break;
+          case "-q": queue = ++i < args.Length ? args[i] : null; break;
+          case "-f": file = ++i < args.Length ? args[i] : null; break;
+          case "-a": case "-u": case "-r": format = args[i][1]; break;
           case "-l": ++i; break;
           default:
             Console.Error.WriteLine("audioTool: unknown option " + args[i]);
             return -1;
         }
       }
+      if (host != null && port != 0 && queue != null)
+      {
+        return QueueMode.Run(host, port, queue, format, file);
+      }
       if (input == null || output == null)
       {
-        Console.Error.WriteLine("usage: audioTool -i IN -F OUT [-l KEY]");
+        Console.Error.WriteLine("usage: audioTool -i IN -F OUT [-l KEY] | -h HOST -p PORT -q QUEUE [-a|-u|-r] [-f FILE] [-l KEY]");
         return -1;
       }
 
