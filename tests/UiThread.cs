@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -17,6 +18,11 @@ namespace selraren.Tests
     public sealed class UiThread : IDisposable
     {
         private static Control marshal;
+
+        /// <summary>
+        /// A control of the thread this instance works the windows on.
+        /// </summary>
+        private readonly Control loop;
 
         /// <summary>
         /// What the windows threw while handling their messages since the test began.
@@ -39,8 +45,17 @@ namespace selraren.Tests
         /// </summary>
         public UiThread()
         {
-            Marshal();
+            loop = Marshal();
             ClearErrors();
+        }
+
+        /// <summary>
+        /// For a test that drives the windows of a program on its own UI thread (StartProgram), which one
+        /// of its controls names.
+        /// </summary>
+        public UiThread(Control program)
+        {
+            loop = program;
         }
 
         /// <summary>
@@ -169,12 +184,12 @@ namespace selraren.Tests
 
         public T Invoke<T>(Func<T> function)
         {
-            return (T)marshal.Invoke(function);
+            return (T)loop.Invoke(function);
         }
 
         public void Invoke(Action action)
         {
-            marshal.Invoke(action);
+            loop.Invoke(action);
         }
 
         /// <summary>
@@ -182,7 +197,7 @@ namespace selraren.Tests
         /// </summary>
         public void Post(Action action)
         {
-            marshal.BeginInvoke(new Action(() =>
+            loop.BeginInvoke(new Action(() =>
             {
                 try
                 {
@@ -196,29 +211,57 @@ namespace selraren.Tests
         }
 
         /// <summary>
+        /// The one wait of the tests: checks the condition, on the calling thread, every 50 ms until it
+        /// holds; false once the time is up.
+        /// </summary>
+        public static bool WaitUntil(Func<bool> condition, int timeoutMs)
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end)
+                {
+                    return false;
+                }
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Waits until the condition, checked on the message loop, holds; fails after the timeout.
         /// </summary>
         public void WaitFor(Func<bool> condition, string what, int timeoutMs = 20000)
         {
-            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            while (!Invoke(condition))
+            if (!WaitUntil(() => Invoke(condition), timeoutMs))
             {
-                if (DateTime.UtcNow > end)
-                {
-                    var open = Invoke(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
-                    throw new TimeoutException("waited in vain for " + what + "; open windows: " + open + "; Errors: " + string.Join("\n", Errors));
-                }
-                Thread.Sleep(50);
+                var open = Invoke(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+                throw new TimeoutException("waited in vain for " + what + "; open windows: " + open + "; Errors: " + string.Join("\n", Errors));
             }
         }
 
         /// <summary>
-        /// The open window of type T, once it is shown.
+        /// The controls inside root, at every depth.
+        /// </summary>
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The open window of type T, or the sheet of that type inside one, once it is shown.
         /// </summary>
         public T WaitForForm<T>(int timeoutMs = 20000) where T : Form
         {
             T form = null;
-            WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name, timeoutMs);
+            WaitFor(() => (form = Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(All(f))).OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name, timeoutMs);
             return form;
         }
 

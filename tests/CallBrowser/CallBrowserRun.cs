@@ -12,8 +12,8 @@ namespace selraren.Tests.CallBrowser
 {
     /// <summary>
     /// One run of the Call Browser against the recording-server stand-in: a server with a device,
-    /// the user's settings and stored credentials in a temporary folder, and the main window on a
-    /// thread of its own.
+    /// the user's settings and stored credentials in the test host's home, and the main window on
+    /// the tests' UI thread.
     /// </summary>
     public sealed class CallBrowserRun : IDisposable
     {
@@ -26,8 +26,8 @@ namespace selraren.Tests.CallBrowser
         public string Home { get; }
 
         /// <summary>
-        /// The user's Call Browser settings, which each test starts without and leaves behind
-        /// none of.
+        /// The user's Call Browser settings (in the test host's home), which each test starts
+        /// without and leaves behind none of.
         /// </summary>
         public static string SettingsFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "selraren", "CallBrowser");
 

@@ -1,6 +1,6 @@
 // Test helper: one run of CallIndicator as Program.Main runs it (ViewFactory, PresenterFactory.
-// CreateMainPresenter, ViewFactory.Run) on a UI thread of its own, with its settings in a temp
-// folder; the test works its windows and dialogs from the test thread through Invoke.
+// CreateMainPresenter, ViewFactory.Run) on a UI thread of its own, with its settings in the test
+// host's home; the test works its windows and dialogs from the test thread through Invoke.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,14 +29,13 @@ namespace selraren.Tests.CallIndicator
     sealed class CallIndicatorApp : IDisposable
     {
         /// <summary>
-        /// The program keeps config.xml under the user's application data folder (XDG_CONFIG_HOME
-        /// under Mono), read once per process: one temp folder for every run of the tests.
+        /// The program keeps config.xml under the user's application data folder: the test host's own.
         /// </summary>
-        public static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "callindicator-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string ConfigHome = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         public static readonly string ConfigFile = Path.Combine(ConfigHome, "selraren", "callIndicator", "config.xml");
 
         readonly Thread thread;
-        readonly string oldConfigHome;
+        readonly UiThread ui;
         Exception failure;
 
         public ViewFactory ViewFactory { get; private set; }
@@ -45,15 +44,6 @@ namespace selraren.Tests.CallIndicator
 
         public CallIndicatorApp()
         {
-            oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            // Mono's trusted certificates (the stand-in's among them) stay where they are.
-            var monoFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
-            if (!Directory.Exists(Path.Combine(ConfigHome, ".mono")))
-            {
-                Directory.CreateDirectory(ConfigHome);
-                System.Diagnostics.Process.Start("ln", "-s \"" + monoFolder + "\" \"" + Path.Combine(ConfigHome, ".mono") + "\"").WaitForExit();
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
             var shown = new ManualResetEvent(false);
             thread = UiThread.StartProgram(() =>
             {
@@ -78,79 +68,44 @@ namespace selraren.Tests.CallIndicator
             {
                 throw new Exception("the program failed to start", failure);
             }
+            ui = new UiThread(MainForm);
         }
 
         /// <summary>What the program threw on its UI thread so far (its windows would be gone).</summary>
         public Exception[] UiErrors => UiThread.Errors.ToArray();
 
         /// <summary>Runs on the UI thread and waits for the result.</summary>
-        public T Invoke<T>(Func<T> f)
-        {
-            return (T)MainForm.Invoke(f);
-        }
+        public T Invoke<T>(Func<T> f) => ui.Invoke(f);
 
-        public void Invoke(Action a)
-        {
-            MainForm.Invoke(a);
-        }
+        public void Invoke(Action a) => ui.Invoke(a);
 
         /// <summary>Runs on the UI thread without waiting, for a step that opens a modal dialog.</summary>
-        public void Post(Action a)
-        {
-            MainForm.BeginInvoke(a);
-        }
+        public void Post(Action a) => ui.Post(a);
 
-        /// <summary>Polls a condition on the UI thread until it holds.</summary>
+        /// <summary>Polls a value on the UI thread until it is there; while it throws, it is not.</summary>
         public T WaitFor<T>(Func<T> f, string what, int timeoutMs = 60000) where T : class
         {
-            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            while (true)
+            T result = null;
+            ui.WaitFor(() =>
             {
-                var result = Invoke(() =>
+                try
                 {
-                    try
-                    {
-                        return f();
-                    }
-                    catch
-                    {
-                        return null;
-                    }
-                });
-                if (result != null)
-                {
-                    return result;
+                    return (result = f()) != null;
                 }
-                if (DateTime.UtcNow > end)
+                catch
                 {
-                    throw new TimeoutException("waited in vain for " + what + string.Concat(UiErrors.Select(e => "\n" + e)));
+                    return false;
                 }
-                Thread.Sleep(50);
-            }
+            }, what, timeoutMs);
+            return result;
         }
 
-        public void WaitUntil(Func<bool> f, string what, int timeoutMs = 60000)
-        {
-            WaitFor(() => f() ? "" : null, what, timeoutMs);
-        }
+        public void WaitUntil(Func<bool> f, string what, int timeoutMs = 60000) => WaitFor(() => f() ? "" : null, what, timeoutMs);
 
         /// <summary>The open dialog of this type (a window or a sheet inside one).</summary>
-        public T Dialog<T>() where T : Form
-        {
-            return WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(All(f))).OfType<T>().FirstOrDefault(d => d.Visible), typeof(T).Name);
-        }
+        public T Dialog<T>() where T : Form => ui.WaitForForm<T>(60000);
 
-        public static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (var d in All(c))
-                {
-                    yield return d;
-                }
-            }
-        }
+        public static IEnumerable<Control> All(Control root) => UiThread.All(root);
 
         public static T Field<T>(object owner, string name)
         {
@@ -177,17 +132,10 @@ namespace selraren.Tests.CallIndicator
         {
             Post(() =>
             {
-                try
-                {
-                    if (buttonOrItem is ToolStripItem item)
-                        item.PerformClick();
-                    else
-                        ((Button)buttonOrItem).PerformClick();
-                }
-                catch (Exception e)
-                {
-                    UiThread.Errors.Enqueue(e);
-                }
+                if (buttonOrItem is ToolStripItem item)
+                    item.PerformClick();
+                else
+                    ((Button)buttonOrItem).PerformClick();
             });
         }
 
@@ -230,7 +178,6 @@ namespace selraren.Tests.CallIndicator
                 var stateService = Field<StateService>(Presenter, "stateService");
                 foreach (var host in Field<HostService>(stateService, "hostService").Hosts)
                     host.Dispose();
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
             }
         }
     }

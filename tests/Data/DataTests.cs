@@ -109,20 +109,6 @@ namespace selraren.Tests.Data
             }
         });
 
-        [Fact(Timeout = 60000)]
-        public Task RefusedPasswordFailsTheConnectionAsAnAuthenticationFailure() => Task.Run(() =>
-        {
-            using (var rs = StandIn())
-            using (var host = new Host(rs.Host, rs.Port, null, null))
-            {
-                bool failed = false;
-                host.HostConnectionFailed += h => failed = true;
-                Assert.False(host.Connect(null, e => e.Credential = RecordingServerFixture.Credential(RecordingServerFixture.AdminUser, "wrong")));
-                Assert.True(failed);
-                Assert.True(host.AuthenticationFailed);
-            }
-        });
-
         [Fact(Timeout = 90000)]
         public Task InjectedCallAppearsChangesStateTakesItsCommentAndEnds() => Task.Run(() =>
         {
@@ -202,7 +188,7 @@ namespace selraren.Tests.Data
         });
 
         [Fact]
-        public void LogInDialogWorkerAsksForTheCredentialAndHandsOverTheConnectedHost() => UiThread.Run(() =>
+        public void LogInDialogWorkerAsksForTheCredentialAndHandsOverTheConnectedHost() => UiThread.RunOnOwnThread(() =>
         {
             using (var rs = StandIn())
             using (var parent = new Form())

@@ -1,5 +1,5 @@
 // Runs LiveMonitor's main window in this test process, on a thread with a message loop,
-// with the user's settings in a temp folder, and lets a test drive its menus, buttons and dialogs.
+// with the user's settings in the test host's home, and lets a test drive its menus, buttons and dialogs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,44 +19,23 @@ namespace selraren.Tests.LiveMonitor
 
 	public sealed class LiveMonitorApp : IDisposable
 	{
-		readonly string oldConfigHome;
 		readonly UiThread ui = new UiThread();
 		MainForm form;
 
-		public string ConfigHome { get; }
+		/// <summary>
+		/// The user's settings folder: the test host's own, whose program folders (selraren) each test starts without.
+		/// </summary>
+		public string ConfigHome { get; } = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
 		public string LiveMonitorFolder => Path.Combine(ConfigHome, "selraren", "LiveMonitor");
 
 		/// <summary>
 		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
 		/// </summary>
-		/// <summary>
-		/// The user's settings folder of the tests, one for the test process: Mono reads its trusted
-		/// certificates from the same folder (.mono) and keeps to the first one it used, so it holds
-		/// a copy of the user's and only the program's own folders are emptied between tests.
-		/// </summary>
-		static readonly Lazy<string> configHome = new Lazy<string>(() =>
-		{
-			var home = Path.Combine(Path.GetTempPath(), "livemonitor-tests-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(home);
-			var trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono");
-			if (Directory.Exists(trust))
-			{
-				System.Diagnostics.Process.Start("cp", "-a \"" + trust + "\" \"" + home + "\"").WaitForExit();
-			}
-			return home;
-		});
-
-		/// <summary>
-		/// Prepares the settings folder (hosts.xml for the given host) and leaves the window to Start.
-		/// </summary>
 		public LiveMonitorApp(string host = null, int port = 0, string user = null)
 		{
-			ConfigHome = configHome.Value;
 			DeleteSettings();
 			Directory.CreateDirectory(LiveMonitorFolder);
-			oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
 			if (host != null)
 			{
 				File.WriteAllText(Path.Combine(LiveMonitorFolder, "hosts.xml"),
@@ -91,12 +70,12 @@ namespace selraren.Tests.LiveMonitor
 		public MainForm Form => form;
 
 		/// <summary>Runs on the window's thread and returns the result.</summary>
-		public T Do<T>(Func<MainForm, T> action) => (T)form.Invoke(new Func<T>(() => action(form)));
+		public T Do<T>(Func<MainForm, T> action) => ui.Invoke(() => action(form));
 
-		public void Do(Action<MainForm> action) => form.Invoke(new MethodInvoker(() => action(form)));
+		public void Do(Action<MainForm> action) => ui.Invoke(() => action(form));
 
 		/// <summary>Starts something on the window's thread that shows a dialog, without waiting for it.</summary>
-		public void Begin(Action<MainForm> action) => form.BeginInvoke(new MethodInvoker(() => action(form)));
+		public void Begin(Action<MainForm> action) => ui.Post(() => action(form));
 
 		/// <summary>A field of the main window (its controls and items), by name.</summary>
 		public T Field<T>(string name) => Field<T>(form, name);
@@ -130,26 +109,9 @@ namespace selraren.Tests.LiveMonitor
 			.Invoke(Field<ToolStripTextBox>(textBoxName), new object[] { new KeyEventArgs(Keys.Enter) }));
 
 		/// <summary>The dialog (a sheet inside the window or a form of its own) of that type, once it shows.</summary>
-		public T WaitForDialog<T>(int timeout = 20000) where T : Form
-		{
-			T dialog = null;
-			Assert.True(WaitUntil(() => (dialog = Do(f => f.Controls.OfType<T>().FirstOrDefault(d => d.Visible) ?? Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible))) != null, timeout), typeof(T).Name + " did not show");
-			return dialog;
-		}
+		public T WaitForDialog<T>(int timeout = 20000) where T : Form => ui.WaitForForm<T>(timeout);
 
-		public static bool WaitUntil(Func<bool> condition, int timeout = 20000)
-		{
-			var end = DateTime.UtcNow.AddMilliseconds(timeout);
-			while (!condition())
-			{
-				if (DateTime.UtcNow > end)
-				{
-					return false;
-				}
-				Thread.Sleep(100);
-			}
-			return true;
-		}
+		public static bool WaitUntil(Func<bool> condition, int timeout = 20000) => UiThread.WaitUntil(condition, timeout);
 
 		/// <summary>The application messages so far, for failure reports.</summary>
 		public string Messages()
@@ -181,7 +143,7 @@ namespace selraren.Tests.LiveMonitor
 			{
 				if (form != null && !form.IsDisposed)
 				{
-					form.BeginInvoke(new MethodInvoker(form.Close));
+					ui.Post(form.Close);
 				}
 			}
 			catch
@@ -189,7 +151,6 @@ namespace selraren.Tests.LiveMonitor
 			}
 			WaitUntil(() => form == null || form.IsDisposed);
 			var exceptions = UiThread.Errors.ToArray();
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
 			DeleteSettings();
 			Assert.Empty(exceptions);
 		}

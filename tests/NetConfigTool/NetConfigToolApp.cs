@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using com.selraren;
@@ -19,7 +17,7 @@ using Xunit;
 namespace selraren.Tests.NetConfigTool
 {
     /// <summary>
-    /// The tests share the process-wide settings the tool reads (its data folder, the device
+    /// The tests share the process-wide settings the tool reads (its hosts list, the device
     /// stand-in's data file), so they run one after another; the temp folder goes at the end.
     /// </summary>
     [CollectionDefinition("NetConfigTool")]
@@ -27,34 +25,27 @@ namespace selraren.Tests.NetConfigTool
     {
         public void Dispose()
         {
-            if (Directory.Exists(NetConfigToolApp.ConfigHome))
+            if (Directory.Exists(NetConfigToolApp.TempFolder))
             {
-                Directory.Delete(NetConfigToolApp.ConfigHome, true);
+                Directory.Delete(NetConfigToolApp.TempFolder, true);
             }
         }
     }
 
     /// <summary>
     /// Opens the tool's main window the way Program.Main builds it, against a copy of the device
-    /// stand-in's data file and a hosts.xml in a temp folder, and answers the dialogs it opens.
+    /// stand-in's data file in a temp folder and a hosts.xml, and answers the dialogs it opens.
     /// </summary>
     public sealed class NetConfigToolApp : IDisposable
     {
-        internal static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "netconfig-tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly string TempFolder = Path.Combine(Path.GetTempPath(), "netconfig-tests-" + Guid.NewGuid().ToString("N"));
 
-        static NetConfigToolApp()
-        {
-            // The hosts list lives in the user's application data folder, which Mono takes from
-            // XDG_CONFIG_HOME; the tool reads the folder once, so it is pointed here only meanwhile.
-            string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
-            RuntimeHelpers.RunClassConstructor(typeof(DeviceTreeModel).TypeHandle);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", previous);
-        }
-
+        /// <summary>
+        /// The hosts list, in the user's application data folder: the test host's own.
+        /// </summary>
         public static string HostsFile
         {
-            get { return Path.Combine(ConfigHome, "selraren", "netConfigTool", "hosts.xml"); }
+            get { return Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "netConfigTool", "hosts.xml"); }
         }
 
         public readonly string DataFile;
@@ -90,7 +81,8 @@ namespace selraren.Tests.NetConfigTool
         private NetConfigToolApp(string[] manualHosts, bool scanFindsDevice)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(HostsFile));
-            DataFile = Path.Combine(ConfigHome, Guid.NewGuid().ToString("N") + ".xml");
+            Directory.CreateDirectory(TempFolder);
+            DataFile = Path.Combine(TempFolder, Guid.NewGuid().ToString("N") + ".xml");
             XDocument devices = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.xml"));
             if (!scanFindsDevice)
             {
@@ -132,17 +124,18 @@ namespace selraren.Tests.NetConfigTool
             get { return MainView.ConfigControlPanel.Controls.Cast<Control>().FirstOrDefault(c => c.Visible); }
         }
 
+        /// <summary>
+        /// Waits on the message loop, handling its messages meanwhile, until the condition holds.
+        /// </summary>
         public void WaitFor(Func<bool> condition, int timeoutMs = 30000)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (!condition())
+            if (!UiThread.WaitUntil(() =>
             {
-                if (DateTime.Now > end)
-                {
-                    throw new TimeoutException("Dialogs: " + string.Join(", ", Dialogs));
-                }
                 Application.DoEvents();
-                Thread.Sleep(20);
+                return condition();
+            }, timeoutMs))
+            {
+                throw new TimeoutException("Dialogs: " + string.Join(", ", Dialogs));
             }
         }
 
@@ -233,7 +226,7 @@ namespace selraren.Tests.NetConfigTool
         public static com.selraren.RecordingServerStandIn.RecordingServer StartRecordingServer()
         {
             var server = new com.selraren.RecordingServerStandIn.RecordingServer(
-                Path.Combine(ConfigHome, "recording-server-" + Guid.NewGuid().ToString("N")), 20000,
+                Path.Combine(TempFolder, "recording-server-" + Guid.NewGuid().ToString("N")), 20000,
                 RecordingServerFixture.CertificateFile, RecordingServerFixture.AdminUser, RecordingServerFixture.AdminPassword);
             server.Start();
             server.AddDevice("4SM00001");

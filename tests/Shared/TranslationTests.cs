@@ -17,12 +17,10 @@ namespace selraren.Tests.Shared
         const string Header = "msgid \"\"\nmsgstr \"\"\n\"Content-Type: text/plain; charset=UTF-8\\n\"\n\"PO-Revision-Date: 2020-01-01 10:00+0000\\n\"\n\n";
         readonly string poFolder = Path.Combine(PathConstants.AssemblyFolder, "po");
         readonly string userCopy = Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "po", "de.po");
-        readonly string userCopyBefore;
         readonly System.Collections.Generic.Dictionary<string, byte[]> shipped = new System.Collections.Generic.Dictionary<string, byte[]>();
 
         public TranslationTests()
         {
-            userCopyBefore = File.Exists(userCopy) ? File.ReadAllText(userCopy) : null;
             Directory.CreateDirectory(poFolder);
             foreach (var file in Directory.GetFiles(poFolder, "*.po"))
                 shipped[file] = File.ReadAllBytes(file);
@@ -41,14 +39,8 @@ namespace selraren.Tests.Shared
                 File.Delete(file);
             foreach (var file in shipped)
                 File.WriteAllBytes(file.Key, file.Value);
-            if (userCopyBefore != null)
-                File.WriteAllText(userCopy, userCopyBefore);
-            else if (File.Exists(userCopy))
-            {
+            if (File.Exists(userCopy))
                 File.Delete(userCopy);
-                if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(userCopy)).Any())
-                    Directory.Delete(Path.GetDirectoryName(userCopy));
-            }
             L.Reload();
         }
 

@@ -1,62 +1,49 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace selraren.Tests.Shared
 {
     /// <summary>
-    /// Drives dialogs in tests: a timer on the test thread (whose message loop the dialog runs)
-    /// repeats a step until it returns true; after a time limit it closes all open forms so a
+    /// Drives dialogs in tests: a step, run on the test's thread (whose message loop the dialog
+    /// runs), is repeated until it returns true; after a time limit all open forms are closed so a
     /// dialog that never reacts fails the test instead of hanging it.
     /// </summary>
     static class Ui
     {
         public static void Drive(Func<bool> step, int timeoutMs = 15000)
         {
-            var started = DateTime.Now;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            var loop = new Control();
+            loop.CreateControl();
+            new Thread(() =>
             {
-                bool done;
-                try
+                if (!UiThread.WaitUntil(() => (bool)loop.Invoke(new Func<bool>(() =>
                 {
-                    done = step();
-                }
-                catch
-                {
-                    done = false;
-                }
-                if (done)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                }
-                else if ((DateTime.Now - started).TotalMilliseconds > timeoutMs)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    try
                     {
-                        form.DialogResult = DialogResult.Abort;
-                        form.Close();
+                        return step();
                     }
+                    catch
+                    {
+                        return false;
+                    }
+                })), timeoutMs))
+                {
+                    loop.Invoke(new Action(() =>
+                    {
+                        foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            form.DialogResult = DialogResult.Abort;
+                            form.Close();
+                        }
+                    }));
                 }
-            };
-            timer.Start();
+            }) { IsBackground = true }.Start();
         }
 
-        public static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (var d in All(c))
-                {
-                    yield return d;
-                }
-            }
-        }
+        public static IEnumerable<Control> All(Control root) => UiThread.All(root);
 
         public static T Find<T>(Control root, Func<T, bool> match = null) where T : Control
         {

@@ -49,11 +49,8 @@ namespace selraren.Tests.Shared
                 + "<message><newsid>9</newsid><date>2024-05-03</date><url>" + baseUrl + "missing.html</url></message>"
                 + "</news><platform><name>windows</name><repository><name>release</name><packages><package><name>Windows installer</name>"
                 + "<version>4.1.0</version><url>" + baseUrl + "setup.exe</url><date>2024-06-01</date><notes>fixes</notes></package></packages></repository></platform></product></update>";
-            // the read list is kept in the user's data folder: put back afterwards
+            // the read list is kept in the user's data folder (the test host's own): removed afterwards
             string readList = Path.Combine(PathConstants.UserCompanyApplicationDataFolder, "vendornotifications.xml");
-            string readListBefore = File.Exists(readList) ? File.ReadAllText(readList) : null;
-            if (readListBefore != null)
-                File.Delete(readList);
             string dir = Path.Combine(Path.GetTempPath(), "selraren-update-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string config = Path.Combine(dir, "program.config");
@@ -95,9 +92,7 @@ namespace selraren.Tests.Shared
                 {
                     AppDomain.Unload(domain);
                     Directory.Delete(dir, true);
-                    if (readListBefore != null)
-                        File.WriteAllText(readList, readListBefore);
-                    else if (File.Exists(readList))
+                    if (File.Exists(readList))
                         File.Delete(readList);
                 }
             }

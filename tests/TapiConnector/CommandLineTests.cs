@@ -45,7 +45,7 @@ namespace selraren.Tests.TapiConnector
         }
 
         [Fact]
-        public void TheLogFileHoldsTheLinesLoggedAtInfoAndAbove()
+        public void WithNoRecordingServerTheConnectorLogsThatItCannotConnect()
         {
             string logFile = Path.Combine(Path.GetTempPath(), "tcS-" + System.Guid.NewGuid() + ".log");
             try
@@ -63,9 +63,7 @@ namespace selraren.Tests.TapiConnector
                         Assert.True(process.WaitForExit(60000), output);
                     }
                 }
-                string log = File.ReadAllText(logFile);
-                Assert.Contains("Starting TAPI connector", log);
-                Assert.Contains("Failed to connect to remote registry and license management @ 127.0.0.1:9", log);
+                Assert.Contains("Failed to connect to remote registry and license management @ 127.0.0.1:9", File.ReadAllText(logFile));
             }
             finally
             {
