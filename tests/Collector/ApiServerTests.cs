@@ -16,7 +16,7 @@ namespace selraren.Tests.Collector
     public class ApiServerTests
     {
         [Fact(Timeout = 60000)]
-        public Task TheApiServerGivesItsVersionTakesAKeyLogInRefusesPasswordsAndHasTheUserExtensionTablePulledAgain() => Task.Run(() =>
+        public Task TheApiServerGivesItsVersionTakesAKeyLogInRefusesPasswordsAndTheTableBeforeALogInAndHasTheUserExtensionTablePulledAgain() => Task.Run(() =>
         {
             RSACryptoServiceProvider systemKey = ConnectorFixture.MachineSystemKey();
             using (var gatekeeper = new Gatekeeper())
@@ -42,6 +42,7 @@ namespace selraren.Tests.Collector
                     writer.WriteLine("{\"v\":\"1.0\",\"id\":1,\"req\":\"setPeer\",\"data\":{}}");
                     Assert.Equal(FileVersionInfo.GetVersionInfo(CollectorProcess.Exe).FileVersion, (string)Ask("{\"v\":\"1.0\",\"id\":2,\"req\":\"getVersion\"}")["data"]["version"]);
                     Assert.Equal(17, (int)Ask("{\"v\":\"1.0\",\"id\":3,\"req\":\"authUserPassword\",\"data\":{\"user\":\"admin\",\"password\":\"admin\",\"host\":\"h\",\"extension\":\"\",\"primaryLogin\":true}}")["error"]);
+                    Assert.Equal(31, (int)Ask("{\"v\":\"1.0\",\"id\":3,\"req\":\"updateUserExtensionInfo\",\"data\":{\"userExtensionInfos\":[]}}")["error"]);
 
                     // a key other than the system key is refused, the system key logs in
                     JObject challenge = Ask("{\"v\":\"1.0\",\"id\":4,\"req\":\"authRsaKey\",\"data\":{\"user\":\"recS\",\"host\":\"h\"}}");
