@@ -33,6 +33,7 @@ namespace com.selraren.RecordingServerStandIn
         readonly List<Rel5Session> sessions = new List<Rel5Session>();
         readonly Dictionary<ulong, Call> calls = new Dictionary<ulong, Call>();
         readonly HashSet<string> l1Down = new HashSet<string>(StringComparer.OrdinalIgnoreCase);   // "serial/port" whose layer 1 is down
+        readonly object lineStates = new object();   // held while an event goes out and while a client subscribes
         long lastUid;
 
         public string DataDirectory { get; }
@@ -184,11 +185,33 @@ namespace com.selraren.RecordingServerStandIn
 
         internal void LineStateEvent(JObject data)
         {
-            foreach (var s in Sessions)
-                if (s.LineStateEvents)
-                    s.SendEvent("eventLineState", data);
-            foreach (var rel4Server in rel4Servers)
-                rel4Server.LineStateEvent(data);
+            lock (lineStates)
+            {
+                foreach (var s in Sessions)
+                    if (s.LineStateEvents)
+                        s.SendEvent("eventLineState", data);
+                foreach (var rel4Server in rel4Servers)
+                    rel4Server.LineStateEvent(data);
+            }
+        }
+
+        /// <summary>
+        /// A client subscribes to the line-state events and is sent first, as the event that made it,
+        /// each running call's state since its connect (or setup): the clients learn the running calls
+        /// no other way (a call's event marks its port active in them too). No event goes out in
+        /// between, so none it gets later is older than these.
+        /// </summary>
+        internal void SubscribeLineStates(Action subscribe, Action<JObject> send)
+        {
+            lock (lineStates)
+            {
+                subscribe();
+                List<Call> running;
+                lock (calls)
+                    running = calls.Values.OrderBy(c => c.Uid).ToList();
+                foreach (var call in running)
+                    send(EventData(call, call.State, call.Connect == default(DateTime) ? call.Setup : call.Connect));
+            }
         }
 
         // ---- devices: top-level keys of the configuration whose serial names a known device type ----
@@ -238,12 +261,13 @@ namespace com.selraren.RecordingServerStandIn
 
         static string Stamp(DateTime utc) => utc.ToString("dd.MM.yyyy-HH:mm:ss.ffffff", System.Globalization.CultureInfo.InvariantCulture);
 
-        JObject EventData(Call call, string eventName)
+        /// <summary>The data of a call's line-state event, which happened now or at the given time.</summary>
+        JObject EventData(Call call, string eventName, DateTime? time = null)
         {
             var now = DateTime.UtcNow;
             return new JObject
             {
-                ["eventName"] = eventName, ["uid"] = call.Uid, ["messageTime"] = Stamp(now), ["timestamp"] = Stamp(now),
+                ["eventName"] = eventName, ["uid"] = call.Uid, ["messageTime"] = Stamp(now), ["timestamp"] = Stamp(time ?? now),
                 ["source"] = call.Serial + "." + PortLetter(call.Port).ToLowerInvariant() + "/B" + call.Channel,
                 ["callingParty"] = call.CallingParty, ["calledParty"] = call.CalledParty, ["connectedParty"] = call.ConnectedParty, ["redirectParty"] = "",
                 ["callingPartyName"] = "", ["calledPartyName"] = "", ["connectedPartyName"] = "", ["redirectPartyName"] = "",

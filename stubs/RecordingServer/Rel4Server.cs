@@ -4,12 +4,19 @@
 // one UTF-8 text line per message, no log-in. On connect, and again on each empty line, the service
 // information: "[Devices]" ("SERIAL = ID" for each running device), "[Queues]" (CONFIG, LineState and
 // the B-channel queue "ID.a/B1" of each channel of each port), "[Version]", "[End]". A line naming the
-// CONFIG or LineState queue selects it. CONFIG answers each command line (those of recS's legacyConfig)
-// with one line; a refusal starts with "illegal". LineState sends the line-state events,
+// CONFIG or LineState queue selects it; a line naming another queue (a B-channel audio queue) is
+// served in Rel4Media.cs. CONFIG answers each command line (those of recS's legacyConfig) with one
+// line; a refusal starts with "illegal". LineState sends the line-state events,
 // "EVENT;messageTime;eventTime;SERIALPORT;QUEUE;calling;callingName;called;calledName;redirect;
 // redirectName;connected;connectedName;teleservice;origination;cause;uid" (EVENT a call-state letter,
-// or 1/0 for layer 1 up/down), and takes the recording commands "K|D|S|P|M;time;SERIALPORT;uid"
-// (keep, drop, start, stop, mute); other client messages are answered "?;time;text".
+// or 1/0 for layer 1 up/down), first, on selecting, the current state of each running call. It takes
+// the recording commands "K|D|S|P|M;time;SERIALPORT;uid" (keep, drop, start, stop, mute); a comment
+// "N;time;;uid;note", answered with the call's event fields after "N" and the comment added; and
+// extended call information "E|R|C|T|X;time;SERIALPORT;uid;eventTime;channel;callRef;parties (with
+// names in the long layout);teleservice;origination;;ext0..ext9" (an empty field keeps the call's ext
+// field, one of spaces loses its first space), answered with the call's event fields after "E" and its
+// ten ext fields added. Both are kept in the call's row. Other client messages, and those for no
+// running call, are answered "?;time;text".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,14 +70,13 @@ namespace com.selraren.RecordingServerStandIn
                             writer.WriteLine(Config(line));
                     else if (line == "LineState")
                     {
-                        lock (lineStateClients)
-                            lineStateClients.Add(writer);
+                        server.SubscribeLineStates(() => { lock (lineStateClients) lineStateClients.Add(writer); }, data => Send(writer, data));
                         while ((line = reader.ReadLine()) != null)
                         {
                             var answer = LineStateCommand(line.Split(';'));
                             if (answer != null)
                                 lock (writer)
-                                    writer.WriteLine("?;" + Stamp() + ";" + answer);
+                                    writer.WriteLine(answer);
                         }
                     }
                     else if (line != null)
@@ -123,37 +129,60 @@ namespace com.selraren.RecordingServerStandIn
             }
         }
 
-        /// <summary>Runs a command of a LineState client; the text of its error, or null.</summary>
+        /// <summary>Runs a command of a LineState client; its answer, or null.</summary>
         string LineStateCommand(string[] m)
         {
-            if (!controls.TryGetValue(m[0], out var control) || m.Length != 4 || !ulong.TryParse(m[3], out var uid))
-                return "operation not supported: " + string.Join(";", m);
-            return server.ControlRecording(uid, control) == null ? "call not found: " + uid : null;
+            string error(string text) => "?;" + Stamp() + ";" + text;
+            if (m.Length < 4 || !ulong.TryParse(m[3], out var uid))
+                return error("operation not supported: " + string.Join(";", m));
+            if (controls.TryGetValue(m[0], out var control) && m.Length == 4)
+                return server.ControlRecording(uid, control) == null ? error("call not found: " + uid) : null;
+            JObject call;
+            if (m[0] == "N" && m.Length == 5)
+                call = server.AddToCall(uid, null, m[4]);
+            else if (m[0].Length == 1 && "ERCTX".Contains(m[0]) && (m.Length == 24 || m.Length == 28))   // short (V1) or long layout: ext0..ext9 last
+                call = server.AddToCall(uid, m.Skip(m.Length - 10).Select(f => f.Length == 0 ? null : f.Trim().Length == 0 ? f.Substring(1) : f).ToArray(), null);
+            else
+                return error("operation not supported: " + string.Join(";", m));
+            if (call == null)
+                return error("call not found: " + uid);
+            return m[0] == "N" ? Message("N", call) + ";" + ((string)call["comment"]).Replace(';', ' ')
+                : Message("E", call) + ";" + string.Join(";", call["ext"].Select(f => ((string)f ?? "").Replace(';', ' ')));
         }
 
-        /// <summary>Sends a line-state event (as RecordingServer makes it for Rel5) to the LineState clients.</summary>
-        public void LineStateEvent(JObject data)
+        /// <summary>The fields of a line-state event (as RecordingServer makes it for Rel5) after the given letter.</summary>
+        string Message(string letter, JObject data)
         {
-            if (!letters.TryGetValue((string)data["eventName"] ?? "", out var letter))
-                return;
             // source: SERIAL.p/B1 (a call's channel) or SERIAL.p/D (the port's layer 1)
             var source = ((string)data["source"]).Split('.', '/');
-            var message = string.Join(";", new[] { letter, (string)data["messageTime"], (string)data["timestamp"], source[0] + source[1].ToUpperInvariant(),
+            return string.Join(";", new[] { letter, (string)data["messageTime"], (string)data["timestamp"], source[0] + source[1].ToUpperInvariant(),
                 server.Devices().ToList().IndexOf(source[0]) + "." + source[1] + "/" + source[2] }
                 .Concat(new[] { "callingParty", "callingPartyName", "calledParty", "calledPartyName", "redirectParty", "redirectPartyName",
                     "connectedParty", "connectedPartyName", "teleservice", "origination", "cause", "uid" }.Select(f => ((string)data[f] ?? "").Replace(';', ' '))));
+        }
+
+        /// <summary>Sends a line-state event to the LineState clients.</summary>
+        public void LineStateEvent(JObject data)
+        {
             TextWriter[] clients;
             lock (lineStateClients)
                 clients = lineStateClients.ToArray();
             foreach (var writer in clients)
-                try
-                {
-                    lock (writer)
-                        writer.WriteLine(message);
-                }
-                catch
-                {
-                }
+                Send(writer, data);
+        }
+
+        void Send(TextWriter writer, JObject data)
+        {
+            if (!letters.TryGetValue((string)data["eventName"] ?? "", out var letter))
+                return;
+            try
+            {
+                lock (writer)
+                    writer.WriteLine(Message(letter, data));
+            }
+            catch
+            {
+            }
         }
     }
 }

@@ -38,6 +38,7 @@ namespace com.selraren.RecordingServerStandIn
         readonly string service;
         static long eventId;
         string user, challenge, export;
+        bool subscribing;
         CallDatabase database;
 
         public bool LineStateEvents { get; private set; }
@@ -112,6 +113,11 @@ namespace com.selraren.RecordingServerStandIn
             if (export != null)
                 SendFile(export);
             export = null;
+            // the current line state after the answer to enableLineStateEvents: the client may wait for that
+            // answer on the thread that its handling of the events needs
+            if (subscribing)
+                server.SubscribeLineStates(() => LineStateEvents = true, d => SendEvent("eventLineState", d));
+            subscribing = false;
         }
 
         // ---- log-in ----
@@ -268,7 +274,9 @@ namespace com.selraren.RecordingServerStandIn
                     return new JObject { ["activeDevices"] = active, ["inactiveDevices"] = inactive };
                 case "enableLineStateEvents":
                     Require(!(bool)data["enable"] || CanLiveMonitor("canConnectLineState"));
-                    LineStateEvents = (bool)data["enable"];
+                    subscribing = (bool)data["enable"];
+                    if (!subscribing)
+                        LineStateEvents = false;
                     return new JObject();
                 case "controlRecording":
                     Require(CanLiveMonitor((string)data["control"] == "mute" ? "canMuteRecording" : "canControlRecording"));

@@ -255,6 +255,22 @@ namespace selraren.Tests.CallIndicator
         }
 
         [Fact]
+        public void CallRunningBeforeTheStartShowsAtOnce()
+        {
+            File.Delete(CallIndicatorApp.ConfigFile);
+            using (var rs = new RecordingServerFixture(Serial))
+            {
+                rs.StartCall(Serial, 0, "1234", "5678");
+                using (var app = new CallIndicatorApp())
+                {
+                    ConfigureSalesGroup(app, rs);
+                    var bar = LedBars(app)[0];
+                    app.WaitUntil(() => app.Invoke(() => bar.LedColors[0].Name + " " + bar.Label2) == "Red 0 / 1 / 2", "the running call on port A");
+                }
+            }
+        }
+
+        [Fact]
         public void SelectingAHostThatLostItsConnectionLogsInToItAgainAndItsDevicesAndCallsAreShown()
         {
             File.Delete(CallIndicatorApp.ConfigFile);
