@@ -1,46 +1,51 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace selraren.Tests.Shared
 {
     /// <summary>
-    /// Drives dialogs in tests: a step, run on the test's thread (whose message loop the dialog
-    /// runs), is repeated until it returns true; after a time limit all open forms are closed so a
-    /// dialog that never reacts fails the test instead of hanging it.
+    /// Drives dialogs in tests: a timer on the test thread (whose message loop the dialog runs)
+    /// repeats a step until it returns true; after a time limit it closes all open forms so a
+    /// dialog that never reacts fails the test instead of hanging it. A timer and not UiThread's wait:
+    /// a step that opens a modal dialog leaves its tick inside the dialog's loop, where the timer's
+    /// next ticks run the next steps.
     /// </summary>
     static class Ui
     {
         public static void Drive(Func<bool> step, int timeoutMs = 15000)
         {
-            var loop = new Control();
-            loop.CreateControl();
-            new Thread(() =>
+            var started = DateTime.Now;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
             {
-                if (!UiThread.WaitUntil(() => (bool)loop.Invoke(new Func<bool>(() =>
+                bool done;
+                try
                 {
-                    try
-                    {
-                        return step();
-                    }
-                    catch
-                    {
-                        return false;
-                    }
-                })), timeoutMs))
-                {
-                    loop.Invoke(new Action(() =>
-                    {
-                        foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-                        {
-                            form.DialogResult = DialogResult.Abort;
-                            form.Close();
-                        }
-                    }));
+                    done = step();
                 }
-            }) { IsBackground = true }.Start();
+                catch
+                {
+                    done = false;
+                }
+                if (done)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+                else if ((DateTime.Now - started).TotalMilliseconds > timeoutMs)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        form.DialogResult = DialogResult.Abort;
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
         }
 
         public static IEnumerable<Control> All(Control root) => UiThread.All(root);
