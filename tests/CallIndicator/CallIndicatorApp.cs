@@ -2,7 +2,6 @@
 // CreateMainPresenter, ViewFactory.Run) on a UI thread of its own, with its settings in the test
 // host's home; the test works its windows and dialogs from the test thread through Invoke.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -105,8 +104,6 @@ namespace selraren.Tests.CallIndicator
         /// <summary>The open dialog of this type (a window or a sheet inside one).</summary>
         public T Dialog<T>() where T : Form => ui.WaitForForm<T>(60000);
 
-        public static IEnumerable<Control> All(Control root) => UiThread.All(root);
-
         public static T Field<T>(object owner, string name)
         {
             for (var type = owner.GetType(); type != null; type = type.BaseType)
@@ -149,7 +146,7 @@ namespace selraren.Tests.CallIndicator
             {
                 while (thread.IsAlive && Invoke(() =>
                 {
-                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(All(f))).OfType<Form>().LastOrDefault(f => f != MainForm && f.Visible);
+                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(UiThread.All(f))).OfType<Form>().LastOrDefault(f => f != MainForm && f.Visible);
                     if (dialog != null)
                         dialog.DialogResult = DialogResult.Cancel;
                     return dialog != null;

@@ -43,7 +43,7 @@ namespace selraren.Tests.CallIndicator
 
         static LedBarControl[] LedBars(CallIndicatorApp app)
         {
-            return app.Invoke(() => CallIndicatorApp.All(app.MainForm).OfType<LedBarControl>().ToArray());
+            return app.Invoke(() => UiThread.All(app.MainForm).OfType<LedBarControl>().ToArray());
         }
 
         /// <summary>The main window's context menu item "Configuration".</summary>

@@ -31,7 +31,7 @@ namespace selraren.Tests.Shared
                             {
                                 if (!form.Visible)
                                     return false;
-                                Ui.All(form).OfType<TextBox>().First(t => t.UseSystemPasswordChar).Text = RecordingServerFixture.AdminPassword;
+                                UiThread.All(form).OfType<TextBox>().First(t => t.UseSystemPasswordChar).Text = RecordingServerFixture.AdminPassword;
                                 Ui.Find<CheckBox>(form, c => c.Text == "Remember password").Checked = true;
                                 Ui.Button(form, "OK").PerformClick();
                                 return true;

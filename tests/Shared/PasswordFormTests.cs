@@ -21,7 +21,7 @@ namespace selraren.Tests.Shared
                     int step = 0;
                     Ui.Drive(() =>
                     {
-                        var box = Ui.All(form).OfType<TextBox>().First(t => t.Visible && t.PasswordChar == '*');
+                        var box = UiThread.All(form).OfType<TextBox>().First(t => t.Visible && t.PasswordChar == '*');
                         if (step == 0)
                         {
                             box.Text = "wrong";
@@ -29,7 +29,7 @@ namespace selraren.Tests.Shared
                             step = 1;
                             return false;
                         }
-                        mismatchText = Ui.All(form).OfType<Label>().First(l => l.Name == "labelMismatch").Text;
+                        mismatchText = UiThread.All(form).OfType<Label>().First(l => l.Name == "labelMismatch").Text;
                         box.Text = "s3cret";
                         Ui.Button(form, "Enter").PerformClick();
                         return true;

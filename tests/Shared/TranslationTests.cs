@@ -67,12 +67,12 @@ namespace selraren.Tests.Shared
                 {
                     editor.Show();
                     Application.DoEvents();
-                    var next = Ui.All(editor).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripButtonNext");
+                    var next = UiThread.All(editor).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripButtonNext");
                     next.PerformClick();
                     Application.DoEvents();
                     Assert.Equal("Close", Ui.Find<TextBoxBase>(editor, t => t.Name == "textBoxMsgId").Text);
                     Ui.Find<TextBoxBase>(editor, t => t.Name == "textBoxTranslation").Text = "Schliessen";
-                    var save = Ui.All(editor).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripButtonSave");
+                    var save = UiThread.All(editor).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripButtonSave");
                     save.PerformClick();
                     Application.DoEvents();
                     shownAfterSave = L.SOf("Close");

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -48,11 +47,9 @@ namespace selraren.Tests.Shared
             timer.Start();
         }
 
-        public static IEnumerable<Control> All(Control root) => UiThread.All(root);
-
         public static T Find<T>(Control root, Func<T, bool> match = null) where T : Control
         {
-            return All(root).OfType<T>().FirstOrDefault(c => match == null || match(c));
+            return UiThread.All(root).OfType<T>().FirstOrDefault(c => match == null || match(c));
         }
 
         public static Button Button(Control root, string text)
