@@ -275,6 +275,9 @@ namespace com.selraren.CallIndicator.UI.Model
         {
             if (this.hostStateReference != null)
             {
+                this.hostStateReference.Object.ChannelStateChanged -= GlobalChannelStateChanged;
+                this.hostStateReference.Object.PortStateChanged -= GlobalPortStateChanged;
+                this.hostStateReference.Object.StateChanged -= GlobalHostStateChanged;
                 this.hostStateReference.Dispose();
                 this.hostStateReference = null;
             }
