@@ -49,9 +49,9 @@ namespace com.selraren.CallIndicator.UI.Presenter
 		public void OkClicked()
 		{
 			newModel.LocalPartyFilter.Clear();
-			// Leading or trailing spaces leave empty pieces after splitting; they are dropped
+			// Leading or trailing spaces are trimmed before splitting; empty pieces are dropped
 			// rather than stored as filters.
-			foreach (string localParty in splitFilterRegex.Split(view.LocalPartyFilter))
+			foreach (string localParty in splitFilterRegex.Split(view.LocalPartyFilter.Trim()))
 			{
 				if (!string.IsNullOrEmpty(localParty))
 				{
@@ -60,7 +60,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
 			}
 
 			newModel.RemotePartyFilter.Clear();
-			foreach (string remoteParty in splitFilterRegex.Split(view.RemotePartyFilter))
+			foreach (string remoteParty in splitFilterRegex.Split(view.RemotePartyFilter.Trim()))
 			{
 				if (!string.IsNullOrEmpty(remoteParty))
 				{
