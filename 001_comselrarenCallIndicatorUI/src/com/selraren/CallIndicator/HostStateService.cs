@@ -58,7 +58,13 @@ namespace com.selraren.CallIndicator
 
         public IEnumerable<ProbeStateService> ProbeStateServices
         {
-            get { return probeStates.Values; }
+            get
+            {
+                lock (probeStates)
+                {
+                    return new List<ProbeStateService>(probeStates.Values);
+                }
+            }
         }
         /// <summary>
         /// This setter has no combination step, because the host is the top of the chain. Each real
