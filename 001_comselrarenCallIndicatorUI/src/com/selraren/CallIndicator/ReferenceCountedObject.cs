@@ -62,14 +62,16 @@ namespace com.selraren.CallIndicator
         }
         private void DecrementReferenceCount()
         {
+            bool lastRemoved;
             lock (this)
             {
                 refCount -= 1;
                 // The check uses "<= 0", so every extra decrement past zero fires the removal
                 // callback again.
-                if (refCount <= 0 && onLastReferenceRemoved != null)
-                    onLastReferenceRemoved(this as T);
+                lastRemoved = refCount <= 0 && onLastReferenceRemoved != null;
             }
+            if (lastRemoved)
+                onLastReferenceRemoved(this as T);
         }
     }
 }
