@@ -104,7 +104,7 @@ namespace com.selraren.CallIndicator
 
         /// <summary>
         /// Drops the lookup entry even when references are still outstanding. Disposing those
-        /// references later removes by Id again, which changes nothing.
+        /// references later removes an entry only if it still holds that same state.
         /// </summary>
         public void RemoveHost(string hostName)
         {
@@ -134,7 +134,11 @@ namespace com.selraren.CallIndicator
         private void OnLastHostReferenceRemoved(HostStateService hostState)
         {
             lock (hostStateServices)
-                hostStateServices.Remove(hostState.Id);
+            {
+                HostStateService current;
+                if (hostStateServices.TryGetValue(hostState.Id, out current) && current == hostState)
+                    hostStateServices.Remove(hostState.Id);
+            }
         }
 
         private HostStateService GetHostStateService(Host host)
