@@ -502,8 +502,9 @@ using System.IO;
 				logContext.Event(uid, "failed to transfer call from " + srcDb.Host + ":" + srcDb.Database + " into " + dstDb.Database);
 				logContext.Error("Could not transfer call with UID " + uid.ToString("x2") + " from " + srcDb.Host + ":" + srcDb.Database + " into " + dstDb.Database + ": " + e.Message);
 				// A configuration error that carries an error code is logged and skipped, so that
-				// one bad call does not stop the batch.
-				if (!e.Error.HasValue)
+				// one bad call does not stop the batch. When originals are deleted, it is passed on
+				// so that the caller keeps the original on the source.
+				if (!e.Error.HasValue || !this.doCopy)
 				{
 					throw;
 				}
@@ -520,7 +521,20 @@ using System.IO;
 		{
 			foreach (ulong uid in uids)
 			{
-				GetFileByUid(srcDb, dstDb, uid);
+				try
+				{
+					GetFileByUid(srcDb, dstDb, uid);
+				}
+				catch (IllegalConfigurationRequest e)
+				{
+					// A configuration error that carries an error code skips this call and keeps
+					// its original.
+					if (!e.Error.HasValue)
+					{
+						throw;
+					}
+					continue;
+				}
 				// The original is deleted only after a successful transfer, because a failed
 				// transfer throws before reaching this point.
 				if (!this.doCopy)
