@@ -57,13 +57,13 @@ namespace com.selraren.Data
 
         public Call[] Calls
         {
-            // Returns a copy taken without the lock, so it can race with calls being added or
+            // Returns a copy taken under the lock, consistent with calls being added or
             // removed.
-            get { return this.calls.ToArray(); }
+            get { lock (this) { return this.calls.ToArray(); } }
         }
 
         /// <summary>
-        /// Searches without the lock; returns null when no call has that Uid.
+        /// Searches under the lock; returns null when no call has that Uid.
         /// </summary>
         public Call lookUpCall(ulong uid)
         {
@@ -71,7 +71,10 @@ namespace com.selraren.Data
             {
                 return call.Uid == uid;
             };
-            return this.calls.Find(p);
+            lock (this)
+            {
+                return this.calls.Find(p);
+            }
         }
 
         public string[] CallHistory
