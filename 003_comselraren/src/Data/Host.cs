@@ -469,6 +469,13 @@ namespace com.selraren.Data
                     }
                     catch
                     {
+                        lock (probes)
+                        {
+                            foreach (Probe p in probes)
+                            {
+                                stopProbe(p);
+                            }
+                        }
                         _disconnect();
                     }
                 }
