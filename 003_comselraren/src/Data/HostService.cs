@@ -117,9 +117,13 @@ namespace com.selraren.Data
                     {
                         if ((node.Name == "host") && (node.Attributes["name"] != null) && (node.Attributes["port"] != null))
                         {
-                            // A port that is not a whole number throws and ends the loop, so later
-                            // hosts in the file are not loaded and the error is only logged.
-                            addHost(node.Attributes["name"].Value, Int32.Parse(node.Attributes["port"].Value));
+                            // A port that is not a whole number is skipped, so later hosts in the
+                            // file are still loaded.
+                            int port;
+                            if (Int32.TryParse(node.Attributes["port"].Value, out port))
+                            {
+                                addHost(node.Attributes["name"].Value, port);
+                            }
                         }
                     }
                 }
@@ -127,6 +131,11 @@ namespace com.selraren.Data
                 {
                     // With no config file, one default host on port 20000 is created and written
                     // out at once, so the next start finds a file.
+                    addHost(null, 20000);
+                    saveHosts();
+                }
+                catch (System.IO.DirectoryNotFoundException)
+                {
                     addHost(null, 20000);
                     saveHosts();
                 }
