@@ -251,13 +251,16 @@ namespace com.selraren.Data
 
         /// <summary>
         /// Adds to the caller's counters without resetting them, so callers must zero them first.
-        /// Ports are read without the lock, unlike the other accessors.
+        /// Ports are read under the lock, like the other accessors.
         /// </summary>
         public void getChannelStatistics(ref int channelsConnected, ref int channelsUsed, ref int channelsAvailable)
         {
-            foreach (Port p in ports)
+            lock (this)
             {
-                p.getChannelStatistics(ref channelsConnected, ref channelsUsed, ref channelsAvailable);
+                foreach (Port p in ports)
+                {
+                    p.getChannelStatistics(ref channelsConnected, ref channelsUsed, ref channelsAvailable);
+                }
             }
         }
     }
