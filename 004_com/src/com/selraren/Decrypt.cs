@@ -401,7 +401,8 @@ namespace com.selraren
                 openFileDialog1.InitialDirectory = DirOf(textSource.Text);
             if (FilenameOf(textSource.Text).Length > 0)
                 openFileDialog1.FileName = FilenameOf(textSource.Text);
-            openFileDialog1.ShowDialog();
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
             textSource.Text = openFileDialog1.FileName;
             // An empty selection leaves the destination as it was instead of setting it to ".wav".
             if (textSource.Text.Length > 0)
@@ -416,7 +417,8 @@ namespace com.selraren
                 saveFileDialog1.InitialDirectory = DirOf(textDest.Text);
             if (FilenameOf(textDest.Text).Length > 0)
                 saveFileDialog1.FileName = FilenameOf(textDest.Text);
-            saveFileDialog1.ShowDialog();
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
             textDest.Text = saveFileDialog1.FileName;
         }
 
