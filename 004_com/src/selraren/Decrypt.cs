@@ -78,7 +78,7 @@ public class Decrypt : System.Windows.Forms.Form
 						br.Close();
 						return err.wrongKey;
 					}
-					os = File.OpenWrite(textDest.Text);
+					os = File.Create(textDest.Text);
 					bw = new BinaryWriter(os);
 				}
 				if (bw != null)
@@ -133,7 +133,7 @@ public class Decrypt : System.Windows.Forms.Form
 				br.Close();
 				return err.wrongKey;
 			}
-			os = File.OpenWrite(textDest.Text);
+			os = File.Create(textDest.Text);
 			bw = new BinaryWriter(os);
 			if (bw != null)
 				bw.Write(buffer, 0, 12);
