@@ -18,6 +18,20 @@ namespace com.selraren.netConfigTool
 			this.parent = parent;
 		}
 
+		protected override void ClearItems()
+		{
+			foreach(IConfigItem item in this.Items)
+			{
+				ConfigItem configItem = item as ConfigItem;
+				if(configItem != null)
+				{
+					configItem.StopSubItemDiscovery();
+					configItem.ParentItem = null;
+				}
+			}
+			base.ClearItems();
+		}
+
 		protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
 		{
 			if(e.NewItems != null)
