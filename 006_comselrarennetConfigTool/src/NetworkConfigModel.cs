@@ -93,10 +93,13 @@ namespace com.selraren.netConfigTool
             int hash = 13;
             hash = (hash * 7) + this.Name.GetHashCode();
             hash = (hash * 7) + this.IpV4ConfigMode.GetHashCode();
-            hash = (hash * 7) + this.IpV4Address.GetHashCode();
-            hash = (hash * 7) + this.IpV4Mask.GetHashCode();
-            hash = (hash * 7) + this.IpV4Broadcast.GetHashCode();
-            hash = (hash * 7) + this.IpV4Gateway.GetHashCode();
+            if (NetworkInterfaceIpV4ConfigMode.Static == this.IpV4ConfigMode)
+            {
+                hash = (hash * 7) + this.IpV4Address.GetHashCode();
+                hash = (hash * 7) + this.IpV4Mask.GetHashCode();
+                hash = (hash * 7) + this.IpV4Broadcast.GetHashCode();
+                hash = (hash * 7) + this.IpV4Gateway.GetHashCode();
+            }
             return hash;
         }
     }
@@ -152,12 +155,13 @@ namespace com.selraren.netConfigTool
         }
         public override int GetHashCode()
         {
-            // The hash folds in the servers in list order.
+            // The hash uses the mode and, in Static mode, the server count, since Equals
+            // ignores order and repeated entries.
             int hash = 13;
             hash = (hash * 7) + this.ConfigMode.GetHashCode();
-            foreach (IPAddress address in dnsServers)
+            if (DnsConfigMode.Static == this.ConfigMode)
             {
-                hash = (hash * 13) + address.GetHashCode();
+                hash = (hash * 13) + dnsServers.Count;
             }
             return hash;
         }
@@ -205,10 +209,8 @@ namespace com.selraren.netConfigTool
         public override int GetHashCode()
         {
             int hash = 13;
-            foreach (string server in ntpServers)
-            {
-                hash = (hash * 13) + server.GetHashCode();
-            }
+            // Equals ignores order and repeated entries, so only the count is hashed.
+            hash = (hash * 13) + ntpServers.Count;
             return hash;
         }
 
@@ -287,10 +289,12 @@ namespace com.selraren.netConfigTool
         public override int GetHashCode()
         {
             int hash = 13;
+            int interfacesHash = 0;
             foreach (NetworkInterfaceParams networkInterface in networkInterfaces)
             {
-                hash = (hash * 7) + networkInterface.GetHashCode();
+                interfacesHash += networkInterface.GetHashCode();
             }
+            hash = (hash * 7) + interfacesHash;
             hash = (hash * 7) + dns.GetHashCode();
             hash = (hash * 7) + ntp.GetHashCode();
             return hash;
