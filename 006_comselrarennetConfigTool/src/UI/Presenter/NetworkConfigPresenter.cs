@@ -356,6 +356,21 @@ namespace com.selraren.netConfigTool.UI.Presenter
             return isIpSourceAddress;
         }
 
+        private static bool IsNetworkAddress(byte[] ip, byte[] mask)
+        {
+            bool isIpNetworkAddress = true;
+            for (int i = 0; i < ip.Length; i++)
+            {
+                if ((ip[i] & (~mask[i]) & 0xFF) != 0)
+                {
+                    isIpNetworkAddress = false;
+                    break;
+                }
+            }
+
+            return isIpNetworkAddress;
+        }
+
         private static bool IsBroadcastAddress(byte[] ip, byte[] mask)
         {
             bool isIpBroadcastAddress = true;
@@ -379,7 +394,7 @@ namespace com.selraren.netConfigTool.UI.Presenter
         }
 
         // checks if IP is valid for the given mask
-        // IP should not be source address or broadcast address of the mask
+        // IP should not be source address, network address or broadcast address of the mask
         private static bool IsValidIpV4(byte[] ip, byte[] mask)
         {
             // Byte arrays of different lengths, such as IPv4 against IPv6, are rejected here
@@ -388,6 +403,7 @@ namespace com.selraren.netConfigTool.UI.Presenter
                 return false;
 
             return (!IsSourceAddressOnly(ip, mask) &&
+                !IsNetworkAddress(ip, mask) &&
                 !IsBroadcastAddress(ip, mask) &&
                 !IsLoopbackAddress(ip));
         }
