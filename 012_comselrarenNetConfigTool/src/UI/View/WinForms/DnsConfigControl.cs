@@ -38,13 +38,15 @@ namespace com.selraren.NetConfigTool.UI.View.WinForms
         public void LocalizeComponent()
         {
             // language specific localization
+            int selectedIndex = comboBoxMode.SelectedIndex;
             comboBoxMode.Items.Clear();
             // The item order must stay DHCP then Manual, because Mode maps indices 0 and 1.
-            // Clearing the items drops the current selection.
+            // Clearing the items drops the current selection, so it is restored afterwards.
             comboBoxMode.Items.AddRange(new object[]{
 			L.sOf("DHCP"), 
 			L.sOf("Manual")
             });
+            comboBoxMode.SelectedIndex = selectedIndex;
 
             labelMode.Text = L.sOf("Configuration Mode");
             listViewServers.LabelItem.Text = L.sOf("Server IP Address");
