@@ -194,6 +194,10 @@ namespace com.selraren {
             set {
                 TKey key = sortedKeyList[index];
                 dictionary[key] = (TValue)value;
+                if (propertyDescriptor != null)
+                    ApplySort(propertyDescriptor, listSortDirection);
+                else
+                    sortedKeyList.ResetItem(index);
             }
         }
 
