@@ -195,7 +195,10 @@ namespace com.selraren
                 lock (activeCalls) {
                     // The entry is set to null instead of removed, so later events for the same
                     // live call do not reopen a window the user closed.
-                    activeCalls[form.Uid] = null;
+                    CallPopUpWindow current;
+                    if (activeCalls.TryGetValue(form.Uid, out current) && current == form) {
+                        activeCalls[form.Uid] = null;
+                    }
                 }
             }
         }
