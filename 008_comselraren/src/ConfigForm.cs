@@ -266,6 +266,9 @@ namespace com.selraren
             labelPassword.Enabled =
                 textBoxPassword.Enabled =
                 textBoxPasswordRepeat.Enabled = checkBoxPassword.Checked;
+
+            labelMissmatch.Visible = checkBoxPassword.Checked && (passwordModified != passwordRepeatModified || textBoxPassword.Text != textBoxPasswordRepeat.Text);
+            buttonOk.Enabled = !labelMissmatch.Visible;
         }
 
         /// <summary>
