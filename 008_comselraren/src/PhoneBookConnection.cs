@@ -222,23 +222,32 @@ namespace com.selraren
 			if (bSuccess)
 			{
 				// Looks the person up through the phone book entry id, not a person id.
-				if (db.execSql("select persons.id, name, description from phonebook inner join persons on phonebook.person_id = persons.id where phonebook.id = " + id + ";\n", new recordCallback(parsePersonRecord)) != 0)
+				tempPerson = null;
+				try
 				{
-					bSuccess = false;
-				}
-				else if (tempPerson != null)
-				{
-					if (db.execSql("select id, time, comment, uid from comments where person_id = '" + tempPerson.Id + "';\n", new recordCallback(parseCommentRecord)) != 0)
+					if (db.execSql("select persons.id, name, description from phonebook inner join persons on phonebook.person_id = persons.id where phonebook.id = " + id + ";\n", new recordCallback(parsePersonRecord)) != 0)
 					{
 						bSuccess = false;
 					}
-					else
+					else if (tempPerson != null)
 					{
-						person = tempPerson;
+						if (db.execSql("select id, time, comment, uid from comments where person_id = '" + tempPerson.Id + "';\n", new recordCallback(parseCommentRecord)) != 0)
+						{
+							bSuccess = false;
+						}
+						else
+						{
+							person = tempPerson;
+						}
 					}
-					// tempPerson is cleared so the next lookup cannot reuse it.
-					tempPerson = null;
 				}
+				catch
+				{
+					person = null;
+					bSuccess = false;
+				}
+				// tempPerson is cleared so the next lookup cannot reuse it.
+				tempPerson = null;
 
 				if (transaction)
 				{
@@ -322,7 +331,15 @@ namespace com.selraren
 										id = -1;
 									}
 								}
+								else
+								{
+									bSuccess = false;
+								}
 							}
+						}
+						else
+						{
+							bSuccess = false;
 						}
 					}
 
