@@ -159,17 +159,24 @@ namespace com.selraren.Data {
 				lock (queueLock) {
 					statusService = service;
 					portConfigProvider = outPortNameResolver;
-					var devices = statusService.GetDeviceStatus();
-					lock (probes) {
-						probes.Clear();
-						probes.AddRange(
-							CreateProbesAndPortsFromDeviceStatus(devices));
+					var devicesLoaded = false;
+					try {
+						var devices = statusService.GetDeviceStatus();
+						lock (probes) {
+							probes.Clear();
+							probes.AddRange(
+								CreateProbesAndPortsFromDeviceStatus(devices));
+						}
+						devicesLoaded = true;
+					}
+					catch {
+						Logging.Error("could not get device status");
 					}
 
 					// Connected is set only after both the status service and the line state
 					// tracker are up; if the tracker fails, the status service is disposed again
 					// and the attempt counts as failed.
-					if (lineStateTrackerClient.Connect(
+					if (devicesLoaded && lineStateTrackerClient.Connect(
 						null, null, portConfigProvider.Credential)) {
 						if (portConfigProvider.Credential != null) {
 							this.Credential = portConfigProvider.Credential;
@@ -496,6 +503,12 @@ namespace com.selraren.Data {
 						updated = true;
 					}
 					catch {
+						lock (probes) {
+							foreach (var probe in probes) {
+								StopProbe(probe);
+							}
+						}
+
 						DoDisconnect();
 					}
 				}
