@@ -31,7 +31,7 @@ namespace com.selraren.NetConfigTool
         {
             // The parent is set before StartSubItemDiscovery so that discovery can read ParentItem
             // and RootItem. Both happen before the base class raises CollectionChanged.
-            if (e.NewItems != null)
+            if (e.NewItems != null && e.Action != NotifyCollectionChangedAction.Move)
             {
                 foreach (object newItem in e.NewItems)
                 {
@@ -43,7 +43,7 @@ namespace com.selraren.NetConfigTool
                     }
                 }
             }
-            if (e.OldItems != null)
+            if (e.OldItems != null && e.Action != NotifyCollectionChangedAction.Move)
             {
                 foreach (object oldItem in e.OldItems)
                 {
@@ -58,6 +58,23 @@ namespace com.selraren.NetConfigTool
                 }
             }
             base.OnCollectionChanged(e);
+        }
+
+        /// <summary>
+        /// Called when all items are removed from the collection.
+        /// </summary>
+        protected override void ClearItems()
+        {
+            foreach (IConfigItem item in this.Items)
+            {
+                ConfigItem configItem = item as ConfigItem;
+                if (configItem != null)
+                {
+                    configItem.StopSubItemDiscovery();
+                    configItem.ParentItem = null;
+                }
+            }
+            base.ClearItems();
         }
 
         /// <summary>
