@@ -147,8 +147,10 @@ namespace com.selraren.NetConfigTool.Domain.Network {
         public override Int32 GetHashCode() {
             Int32 hashCode = 13;
             hashCode = (hashCode * 7) + this.ConfigMode.GetHashCode();
-            foreach (IPAddress address in dnsServers) {
-                hashCode = (hashCode * 13) + address.GetHashCode();
+            if (this.ConfigMode == DnsConfigMode.Static) {
+                foreach (IPAddress address in dnsServers.Distinct()) {
+                    hashCode += address.GetHashCode();
+                }
             }
             return hashCode;
         }
@@ -189,8 +191,8 @@ namespace com.selraren.NetConfigTool.Domain.Network {
 
         public override Int32 GetHashCode() {
             Int32 hashCode = 13;
-            foreach (String serverName in ntpServers) {
-                hashCode = (hashCode * 13) + serverName.GetHashCode();
+            foreach (String serverName in ntpServers.Distinct()) {
+                hashCode += serverName.GetHashCode();
             }
             return hashCode;
         }
@@ -255,7 +257,7 @@ namespace com.selraren.NetConfigTool.Domain.Network {
         public override Int32 GetHashCode() {
             Int32 hashCode = 13;
             foreach (NetworkInterfaceParams networkInterface in networkInterfaces) {
-                hashCode = ((hashCode * 7) + networkInterface.GetHashCode());
+                hashCode += networkInterface.GetHashCode();
             }
             hashCode = ((hashCode * 7) + dns.GetHashCode());
             hashCode = ((hashCode * 7) + ntp.GetHashCode());
