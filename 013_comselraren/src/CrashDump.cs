@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Runtime.ExceptionServices;
 using System.IO;
 using System.Windows.Forms;
 
@@ -26,7 +27,7 @@ namespace com.selraren
         static void ThreadExceptionHandler(object sender, ThreadExceptionEventArgs args) 
         {
             HandleException(args.Exception);
-            throw args.Exception;
+            ExceptionDispatchInfo.Capture(args.Exception).Throw();
         }
 
         static void UnhandledException(object sender, UnhandledExceptionEventArgs e) 
