@@ -557,7 +557,8 @@ namespace com.selraren.tapiConnector
         }
 
         /// <summary>
-        /// This only applies when connectedId is non-empty and equals this call's calling number.
+        /// This only applies when connectedId is non-empty and equals this call's calling number,
+        /// or its called number when the call is outbound or of unknown origination.
         /// It then matches if any leg sits on the address callerId, or if the newest leg sits on
         /// address.
         /// </summary>
@@ -576,7 +577,7 @@ namespace com.selraren.tapiConnector
                         isAddressMatch = CallingPartyNumber == connectedId;
                         break;
                     case QueueLineState.Origination.Out:
-                        isAddressMatch = CallingPartyNumber == connectedId;
+                        isAddressMatch = CalledPartyNumber == connectedId;
                         break;
                 }
             }
@@ -858,7 +859,7 @@ namespace com.selraren.tapiConnector
             }
             // Posts only when something differs from what was last posted. The sent* fields hold
             // that last posted state, and they start as empty strings or null.
-            if (Uid != sentUid || ConnectedTime != sentConnectedTime || SetupTime != sentSetupTime || AlertingTime != sentAlertingTime || TransferTime != sentTransferTime || DisconnectTime != sentDisconnectTime || !(callingPartyNumber.Equals(sentCallingPartyNumber) && calledPartyNumber.Equals(sentCalledPartyNumber) && Origination.Equals(sentOrigination) && CallingPartyName == sentCallingPartyName && CalledPartyName == sentCalledPartyName && FirstLine == sentFirstLine && LastLine == sentLastLine && FirstExtension == sentFirstExtension && LastExtension == sentLastExtension && FirstAgentName == sentFirstAgentName && LastAgentName == sentLastAgentName && Key.Equals(sentKey)))
+            if (Uid != sentUid || ConnectedTime != sentConnectedTime || SetupTime != sentSetupTime || AlertingTime != sentAlertingTime || TransferTime != sentTransferTime || DisconnectTime != sentDisconnectTime || !((Origination == QueueLineState.Origination.Out ? null : callingPartyNumber) == sentCallingPartyNumber && (Origination == QueueLineState.Origination.In ? null : calledPartyNumber) == sentCalledPartyNumber && Origination.Equals(sentOrigination) && (Origination == QueueLineState.Origination.Out ? null : CallingPartyName) == sentCallingPartyName && (Origination == QueueLineState.Origination.In ? null : CalledPartyName) == sentCalledPartyName && FirstLine == sentFirstLine && LastLine == sentLastLine && FirstExtension == sentFirstExtension && LastExtension == sentLastExtension && FirstAgentName == sentFirstAgentName && LastAgentName == sentLastAgentName && Key.Equals(sentKey)))
             {
                 this.sentUid = Uid;
                 this.sentSetupTime = SetupTime;
