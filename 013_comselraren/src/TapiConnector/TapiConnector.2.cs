@@ -47,6 +47,11 @@ namespace com.selraren.tapiConnector
         /// </summary>
         public Object mutex = new Object(); 
 
+        /// <summary>
+        /// Serialises changes of Enabled between the configuration thread and Dispose.
+        /// </summary>
+        private readonly Object enabledLock = new Object();
+
         #region Constructor
 
         public TapiConnector()
@@ -385,7 +390,9 @@ namespace com.selraren.tapiConnector
             }
             set
             {
-                if (tapiEnabled != value)
+                lock (enabledLock)
+                {
+                if (tapiEnabled != value && !(value && threadStopEvent.WaitOne(0, false)))
                 {
                     if (tapiEnabled)
                     {
@@ -409,6 +416,7 @@ namespace com.selraren.tapiConnector
                         eyeSDNCallTracker = new EyeSDNCallTracker(this , recSHost, recSPort);
                         tapiCallTracker = new TapiCallTracker(this);
                     }
+                }
                 }
             }
         }
