@@ -573,11 +573,15 @@ namespace com.selraren.TapiConnector
         {
             CleanUpTransferredCalls();
 
-            Call call = FindCall(tapiCall);
-            if (call == null && !IsInFinalCallState(tapiCall))
+            Call call;
+            lock (calls)
             {
-                call = new Call(this, tapiCall);
-                calls.Add(call.Key, call);
+                call = FindCall(tapiCall);
+                if (call == null && !IsInFinalCallState(tapiCall))
+                {
+                    call = new Call(this, tapiCall);
+                    calls.Add(call.Key, call);
+                }
             }
 
             if (call != null)
@@ -593,32 +597,38 @@ namespace com.selraren.TapiConnector
 
         private void LogAllCalls()
         {
-            foreach (Call call in calls.Values)
+            lock (calls)
             {
-                Logging.Logging.Debug(DebugFlag.Tapi, $"call {call.Instance}:");
-                Logging.Logging.IncIndent();
-                try
+                foreach (Call call in calls.Values)
                 {
-                    foreach (Call.RelatedTapiCall relatedCall in call.relatedTapiCalls)
+                    Logging.Logging.Debug(DebugFlag.Tapi, $"call {call.Instance}:");
+                    Logging.Logging.IncIndent();
+                    try
                     {
-                        JulMar.Atapi.TapiCall tapiCall = relatedCall.TapiCall;
-                        Logging.Logging.Debug(DebugFlag.Tapi, $"tapiCall {tapiCall} ({tapiCall.CallState}, {tapiCall.CallReason}, {tapiCall.CallerId}->{tapiCall.CalledId} c:{tapiCall.ConnectedId} r:{tapiCall.RedirectingId} R:{tapiCall.RedirectionId}, {tapiCall.RelatedId}, {tapiCall.Address.Address}, {relatedCall.Line.Name})");
+                        foreach (Call.RelatedTapiCall relatedCall in call.relatedTapiCalls)
+                        {
+                            JulMar.Atapi.TapiCall tapiCall = relatedCall.TapiCall;
+                            Logging.Logging.Debug(DebugFlag.Tapi, $"tapiCall {tapiCall} ({tapiCall.CallState}, {tapiCall.CallReason}, {tapiCall.CallerId}->{tapiCall.CalledId} c:{tapiCall.ConnectedId} r:{tapiCall.RedirectingId} R:{tapiCall.RedirectionId}, {tapiCall.RelatedId}, {tapiCall.Address.Address}, {relatedCall.Line.Name})");
+                        }
                     }
-                }
-                finally
-                {
-                    Logging.Logging.DecIndent();
+                    finally
+                    {
+                        Logging.Logging.DecIndent();
+                    }
                 }
             }
         }
 
         private Call FindCall(JulMar.Atapi.TapiCall tapiCall)
         {
-            foreach (Call call in calls.Values)
+            lock (calls)
             {
-                if (call.IdAndAddressMatch(tapiCall))
+                foreach (Call call in calls.Values)
                 {
-                    return call;
+                    if (call.IdAndAddressMatch(tapiCall))
+                    {
+                        return call;
+                    }
                 }
             }
 
@@ -629,11 +639,14 @@ namespace com.selraren.TapiConnector
         {
             List<Call> forRemoval = new List<Call>();
 
-            foreach (Call call in calls.Values)
+            lock (calls)
             {
-                if (!call.CleanUpTransferredCalls())
+                foreach (Call call in calls.Values)
                 {
-                    forRemoval.Add(call);
+                    if (!call.CleanUpTransferredCalls())
+                    {
+                        forRemoval.Add(call);
+                    }
                 }
             }
 
