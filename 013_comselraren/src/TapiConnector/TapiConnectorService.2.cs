@@ -29,10 +29,12 @@ namespace com.selraren.tapiConnector
         CmdLineArguments.parse (newArgs);
       }
 
-      // A failing constructor leaves tapiConnector null, which OnStop checks.
+      // A failing constructor is logged and rethrown; OnStop still checks for a null tapiConnector.
       try {
         tapiConnector = new TapiConnector ();
-      } catch {
+      } catch (Exception ex) {
+        Logging.error("TAPI connector failed to start: " + ex);
+        throw;
       }
     }
 
