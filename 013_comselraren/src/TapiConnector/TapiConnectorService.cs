@@ -39,11 +39,15 @@ namespace com.selraren.TapiConnector
 
             try
             {
-                // A failing connector start is swallowed; the service then runs with a null
-                // connector, and OnStop allows for that.
+                // A failing connector start is logged and rethrown, so the service does not
+                // report running without a connector; OnStop still allows for a null connector.
                 tapiConnector = new TapiConnector(arguments);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Logging.Logging.Error("TAPI connector failed to start: " + ex);
+                throw;
+            }
         }
 
         protected override void OnStop()
