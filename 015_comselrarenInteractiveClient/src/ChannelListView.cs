@@ -479,6 +479,7 @@ namespace com.selraren.InteractiveClient
 				{
 					// Walks all rows comparing channels with ==. Every row must be a
 					// ChannelListViewItem.
+					this.SelectedItems.Clear();
 					foreach (ListViewItem lvi in this.Items)
 					{
 						ChannelListViewItem cli = lvi as ChannelListViewItem;
