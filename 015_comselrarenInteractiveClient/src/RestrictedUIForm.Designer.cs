@@ -404,7 +404,7 @@ namespace com.selraren.InteractiveClient
             // 
             // RestrictedUIForm
             // 
-            this.AcceptButton = this.buttonCancel;
+            this.AcceptButton = this.buttonRestrict;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
