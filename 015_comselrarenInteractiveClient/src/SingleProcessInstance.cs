@@ -22,6 +22,11 @@ namespace com.selraren.InteractiveClient
             // Nothing happens until MainForm is assigned.
             if (MainForm != null)
             {
+                if (MainForm.InvokeRequired)
+                {
+                    MainForm.Invoke(new MethodInvoker(activate));
+                    return;
+                }
                 MainForm.Visible = true;
                 MainForm.WindowState = FormWindowState.Normal;
                 MainForm.BringToFront();
