@@ -278,7 +278,7 @@ namespace com.selraren
                     if (expression.CallDir != CallOrigination.Direction.All)
                         return false;
 
-                    if (expression.restrictions.Count > 1)
+                    if (expression.restrictions.Count > 0)
                         return false;
                 }
 
@@ -472,7 +472,7 @@ namespace com.selraren
         {
             // The last row is the grid's new-row placeholder and is never removed. Clicks on the
             // delete column of any other row remove that condition.
-            if (e.ColumnIndex == deleteColumn.Index && e.RowIndex != dataGridViewRestrictions.RowCount - 1)
+            if (e.ColumnIndex == deleteColumn.Index && e.RowIndex >= 0 && e.RowIndex != dataGridViewRestrictions.RowCount - 1)
             {
                 dataGridViewRestrictions.Rows.RemoveAt(e.RowIndex);
                 AnyValueChanged(sender, e);
