@@ -43,7 +43,7 @@ namespace com.selraren
         {
           // Rebuilds the typed list from Databases only when it is null, so a later assignment
           // here replaces what the base would return.
-          databases = Databases?.ConvertAll<DatabasePermissionsModel>(item => new DatabasePermissionsModel(item));
+          databases = base.Databases?.ConvertAll<DatabasePermissionsModel>(item => new DatabasePermissionsModel(item));
         }
         return databases;
       }
