@@ -60,6 +60,7 @@ namespace com.selraren
             // Each inner event is re-raised unchanged, with the inner item as sender rather than
             // this control. Handlers must not expect sender to be the UserControl.
             this.toolStripColoredHistoryButton.DefaultObjectChanged += toolStripColoredHistoryButton_DefaultObjectChanged;
+            this.toolStripColoredHistoryButton.DefaultObjectActiveChanged += toolStripColoredHistoryButton_DefaultObjectActiveChanged;
             this.toolStripColoredHistoryButton.AddingNewItem += toolStripColoredHistoryButton_AddingNewItem;
             this.toolStripColoredHistoryButton.AddedNewItem += toolStripColoredHistoryButton_AddedNewItem;
             this.toolStripColoredHistoryButton.EditingItem += toolStripColoredHistoryButton_EditingItem;
