@@ -351,11 +351,11 @@ namespace com.selraren
             // sorting is turned off in CreateDataGridViewColumn.
             columns[(int)ColumnNames._callType] = new CallIconColumn(ColumnNames._callType, L.KOf("Icon"), 32, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
             columns[(int)ColumnNames._localParty] = new StringColumn(ColumnNames._localParty, L.KOf("Local Party"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
-            columns[(int)ColumnNames._localPartyNumber] = new StringColumn(ColumnNames._localParty, L.KOf("Local Party Number"), 110, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
-            columns[(int)ColumnNames._localPartyName] = new PartyNameColumn(ColumnNames._localParty, L.KOf("Local Party Name"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
-            columns[(int)ColumnNames._remoteParty] = new StringColumn(ColumnNames._localParty, L.KOf("Remote Party"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
-            columns[(int)ColumnNames._remotePartyNumber] = new StringColumn(ColumnNames._localParty, L.KOf("Remote Party Number"), 110, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
-            columns[(int)ColumnNames._remotePartyName] = new PartyNameColumn(ColumnNames._localParty, L.KOf("Remote Party Name"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
+            columns[(int)ColumnNames._localPartyNumber] = new StringColumn(ColumnNames._localPartyNumber, L.KOf("Local Party Number"), 110, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
+            columns[(int)ColumnNames._localPartyName] = new PartyNameColumn(ColumnNames._localPartyName, L.KOf("Local Party Name"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
+            columns[(int)ColumnNames._remoteParty] = new StringColumn(ColumnNames._remoteParty, L.KOf("Remote Party"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
+            columns[(int)ColumnNames._remotePartyNumber] = new StringColumn(ColumnNames._remotePartyNumber, L.KOf("Remote Party Number"), 110, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
+            columns[(int)ColumnNames._remotePartyName] = new PartyNameColumn(ColumnNames._remotePartyName, L.KOf("Remote Party Name"), 150, DataGridViewContentAlignment.MiddleCenter, Visibility.User);
             // The _separator entry has width 0, no text and Visibility.Never. A width of 0 makes
             // CreateDataGridViewColumn build it as an invisible grid column.
             columns[(int)ColumnNames._separator] = new StringColumn(ColumnNames._separator, null, 0, DataGridViewContentAlignment.MiddleCenter, Visibility.Never);
@@ -614,7 +614,7 @@ namespace com.selraren
             {
                 StringBuilder sb = new StringBuilder();
                 if (hasFieldsEnclosedInQuotes) sb.Append('"');
-                sb.Append(value.ToString());
+                sb.Append(hasFieldsEnclosedInQuotes ? value.ToString().Replace("\"", "\"\"") : value.ToString());
                 if (hasFieldsEnclosedInQuotes) sb.Append('"');
                 return sb.ToString();
             }
@@ -1290,6 +1290,11 @@ namespace com.selraren
             public override string ToSqlString(object obj)
             {
                 return ((int)Enum.Parse(typeof(T), obj.ToString())).ToString();
+            }
+
+            public override string BuildWhereClause(string op, object value)
+            {
+                return "(([" + SqlName.ToString() + "] & 255) " + op + " " + ToSqlString(value) + ")";
             }
 
             public override object DeserializeFilterValue(string s)
