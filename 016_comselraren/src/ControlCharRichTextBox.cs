@@ -147,7 +147,7 @@ namespace com.selraren
         /// </summary>
         private int FixCursorPositionInMultiCharSequence(string text, int lastPos, int pos, string s1, string s2)
         {
-            if (text != null && pos >= s1.Length && text.Substring(pos - s1.Length, s1.Length) == s1 && pos < text.Length - s2.Length && text.Substring(pos, s2.Length) == s2)
+            if (text != null && pos >= s1.Length && text.Substring(pos - s1.Length, s1.Length) == s1 && pos <= text.Length - s2.Length && text.Substring(pos, s2.Length) == s2)
             {
                 if (pos >= s1.Length && pos == lastPos - s2.Length)
                 {
@@ -213,9 +213,9 @@ namespace com.selraren
 
                     if (keyData == (Keys.Control | Keys.X))
                     {
-                        // Cut rewrites base.Text, and OnTextChanged then repairs any marker pair
+                        // Cut replaces the selection, and OnTextChanged then repairs any marker pair
                         // the selection boundaries split.
-                        base.Text = base.Text.Remove(this.SelectionStart, this.SelectionLength);
+                        this.SelectedText = string.Empty;
                     }
                 }
 
