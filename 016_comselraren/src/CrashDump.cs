@@ -150,8 +150,8 @@ namespace com.selraren
 				// the administrator check.
 				if ( IsAdmin )
 				{
-                    // File.CreateText needs the crashdumps folder to exist. Otherwise it throws
-                    // and Generate writes nothing.
+                    // File.CreateText needs the crashdumps folder to exist, so Generate
+                    // creates it first.
                     return System.IO.Path.Combine(PathConstants.CommonCompanyApplicationDataFolder, "crashdumps", "selrarenCrashDump.txt");
                 }
 				else
@@ -276,11 +276,12 @@ namespace com.selraren
 					prefix = root + Path.DirectorySeparatorChar + dirName;
 				}
 				string[] fileNames = isoStore.GetFileNames( prefix + Path.DirectorySeparatorChar + "*.*" );
+				// GetFileNames returns bare names, so the folder prefix is added back to open each file.
 				foreach( string fileName in fileNames ) 
 				{
 					try 
 					{
-						IsolatedStorageFileStream file = new IsolatedStorageFileStream( fileName, FileMode.Open, isoStore);
+						IsolatedStorageFileStream file = new IsolatedStorageFileStream( prefix + Path.DirectorySeparatorChar + fileName, FileMode.Open, isoStore);
 						DumpFile(stream, file, prefix + Path.DirectorySeparatorChar + fileName);
 					} 
 					catch 
