@@ -212,7 +212,7 @@ namespace com.selraren
                 {
                     // The replaced credential is disposed, so callers must not keep using an
                     // instance they earlier added for the same type.
-                    if (cache.TryGetValue(credential.Type, out ICredential existing) && existing != null)
+                    if (cache.TryGetValue(credential.Type, out ICredential existing) && existing != null && !ReferenceEquals(existing, credential))
                     {
                         existing.Dispose();
                     }
