@@ -9,10 +9,9 @@ namespace com.selraren
     public class DataGridViewImageButtonCell : DataGridViewButtonCell
     {
         /// <summary>
-        /// The image is static, so constructing any cell with an image replaces the image for every
-        /// cell of this type.
+        /// The image is held per cell and is copied to clones of the cell.
         /// </summary>
-        static Image image;
+        Image image;
 
         public DataGridViewImageButtonCell()
             : base()
@@ -26,7 +25,14 @@ namespace com.selraren
             : base()
         {
             this.Enabled = false;
-            DataGridViewImageButtonCell.image = image;
+            this.image = image;
+        }
+
+        public override object Clone()
+        {
+            DataGridViewImageButtonCell cell = (DataGridViewImageButtonCell)base.Clone();
+            cell.image = this.image;
+            return cell;
         }
 
         public bool Enabled { get; set; }
