@@ -65,8 +65,8 @@ namespace com.selraren
 
                 if (this.selectedIndexChangedEventHandler != null)
                 {
-                    // These subscriptions are never undone here. A reused editing control builds
-                    // up repeated handlers across edits.
+                    // These subscriptions are undone in DetachEditingControl, so a reused editing
+                    // control does not build up repeated handlers across edits.
                     ctl.SelectedIndexChanged += this.selectedIndexChangedEventHandler;
                 }
 
@@ -75,6 +75,25 @@ namespace com.selraren
                     ctl.ValueChanged += this.valueChangedEventHandler;
                 }
             }
+        }
+
+        public override void DetachEditingControl()
+        {
+            DataGridViewMyComboBoxEditingControl ctl = this.DataGridView?.EditingControl as DataGridViewMyComboBoxEditingControl;
+            if (ctl != null)
+            {
+                if (this.selectedIndexChangedEventHandler != null)
+                {
+                    ctl.SelectedIndexChanged -= this.selectedIndexChangedEventHandler;
+                }
+
+                if (this.valueChangedEventHandler != null)
+                {
+                    ctl.ValueChanged -= this.valueChangedEventHandler;
+                }
+            }
+
+            base.DetachEditingControl();
         }
 
         // Determines the value of the cell when in edit mode.
