@@ -11,7 +11,7 @@ namespace com.selraren
     /// </summary>
     public class DataGridViewMyTextBoxCell : DataGridViewMyCell
     {
-        private readonly Type valueType;
+        private Type valueType;
         /// <summary>
         /// Set by the last parse, so it governs how later values are formatted. Because it belongs
         /// to this cell and not to the value, a clone resets it to false.
@@ -28,6 +28,24 @@ namespace com.selraren
             this.valueType = valueType;
         }
 
+        public override object Clone()
+        {
+            DataGridViewMyTextBoxCell cell = (DataGridViewMyTextBoxCell)base.Clone();
+            cell.valueType = this.valueType;
+            return cell;
+        }
+
+        public override void DetachEditingControl()
+        {
+            DataGridViewTextBoxEditingControl ctl = this.DataGridView?.EditingControl as DataGridViewTextBoxEditingControl;
+            if (ctl != null)
+            {
+                ctl.TextChanged -= this.valueChangedEventHandler;
+                ctl.KeyPress -= ctl_KeyPress;
+            }
+            base.DetachEditingControl();
+        }
+
         // Sets the value of the editing control to the current cell value.
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
@@ -41,8 +59,8 @@ namespace com.selraren
                 if (this.valueChangedEventHandler != null)
                 {
                     ctl.TextChanged += this.valueChangedEventHandler;
-                    // KeyPress is forwarded only when a ValueChanged handler exists, and neither
-                    // subscription is removed when the edit ends.
+                    // KeyPress is forwarded only when a ValueChanged handler exists, and both
+                    // subscriptions are removed when the edit ends.
                     ctl.KeyPress += ctl_KeyPress;
                 }
             }
