@@ -24,8 +24,7 @@ namespace com.selraren
     {
       if (permissions != null)
       {
-        // A missing JSON token leaves the property null, and Equals and GetHashCode below then
-        // throw on it.
+        // A missing JSON token leaves the property null, and GetHashCode below then throws on it.
         VisibleColumns = permissions.VisibleColumnsJson?.ToObject<VisibleColumnsModel>(JsonSerializerHelper.ErrorTolerantSerializer);
         DisplayFilter = permissions.DisplayFilterJson?.ToObject<DisplayFilterModel>(JsonSerializerHelper.ErrorTolerantSerializer);
 
@@ -115,8 +114,8 @@ namespace com.selraren
         result = result && CanEditFilter == object_to_compare.CanEditFilter;
         // The column and filter models are compared by value, which relies on their own Equals
         // overrides.
-        result = result && VisibleColumns.Equals(object_to_compare.VisibleColumns);
-        result = result && DisplayFilter.Equals(object_to_compare.DisplayFilter);
+        result = result && object.Equals(VisibleColumns, object_to_compare.VisibleColumns);
+        result = result && object.Equals(DisplayFilter, object_to_compare.DisplayFilter);
       }
 
       return result;
