@@ -65,9 +65,8 @@ namespace com.selraren
 
     public override int GetHashCode()
     {
-      // The Expressions term uses the list's reference hash, so two filters that are equal can
-      // still hash differently.
-      return (((((17 * 23) + (string.IsNullOrEmpty(Name) ? "".GetHashCode() : Name.GetHashCode())) * 23 + Color.GetHashCode()) * 23 + Expressions.GetHashCode()) * 23 + PeriodActive.GetHashCode()) * 23 + SelectPeriod.GetHashCode();
+      // The Expressions term uses only the expression count, matching how Equals compares them.
+      return (((((17 * 23) + (string.IsNullOrEmpty(Name) ? "".GetHashCode() : Name.GetHashCode())) * 23 + Color.GetHashCode()) * 23 + Expressions.Count.GetHashCode()) * 23 + PeriodActive.GetHashCode()) * 23 + SelectPeriod.GetHashCode();
     }
   }
 }
