@@ -19,7 +19,7 @@ namespace com.selraren
     [DataMember(Name = "callsToIncl")]
     public string CallsToIncl { get; set; }
 
-    [DataMember(Name = "callsToIncl")]
+    [DataMember(Name = "callsToExcl")]
     public string CallsToExcl { get; set; }
 
     [DataMember(Name = "dateFrom")]
@@ -116,8 +116,8 @@ namespace com.selraren
     public override int GetHashCode()
     {
       // Every string field must be non-null, or this throws. The inactive date and time values are
-      // still hashed here, even though Equals ignores them.
-      return ((((((((((((((17 * 23 + CallsFromIncl.GetHashCode()) * 23 + CallsFromExcl.GetHashCode()) * 23 + CallsToIncl.GetHashCode()) * 23 + CallsToExcl.GetHashCode()) * 23 + DateFromActive.GetHashCode()) * 23 + DateFrom.GetHashCode()) * 23 + DateToActive.GetHashCode()) * 23 + DateTo.GetHashCode()) * 23 + TimeFromActive.GetHashCode()) * 23 + TimeFrom.GetHashCode()) * 23 + TimeToActive.GetHashCode()) * 23 + TimeTo.GetHashCode()) * 23 + DeviceName.GetHashCode()) * 23 + CallDir.GetHashCode()) * 23 + Restrictions.GetHashCode();
+      // left out here, as Equals ignores them.
+      return ((((((((((((((17 * 23 + CallsFromIncl.GetHashCode()) * 23 + CallsFromExcl.GetHashCode()) * 23 + CallsToIncl.GetHashCode()) * 23 + CallsToExcl.GetHashCode()) * 23 + DateFromActive.GetHashCode()) * 23 + (DateFromActive ? DateFrom.GetHashCode() : 0)) * 23 + DateToActive.GetHashCode()) * 23 + (DateToActive ? DateTo.GetHashCode() : 0)) * 23 + TimeFromActive.GetHashCode()) * 23 + (TimeFromActive ? TimeFrom.GetHashCode() : 0)) * 23 + TimeToActive.GetHashCode()) * 23 + (TimeToActive ? TimeTo.GetHashCode() : 0)) * 23 + DeviceName.GetHashCode()) * 23 + CallDir.GetHashCode()) * 23 + Restrictions.Count;
     }
 
     public class RestrictionModel
