@@ -90,9 +90,9 @@ namespace com.selraren
 
     public override int GetHashCode()
     {
-      // Calls GetHashCode on the filter strings and field name directly, so a null in any of them
-      // throws here even though it is the default value.
-      return ((((((((((unchecked(13 * 7) + CanConnectLineState.GetHashCode()) * 7 + CanConnectAudio.GetHashCode()) * 7 + CanSaveAudio.GetHashCode()) * 7 + CanControlRecording.GetHashCode()) * 7 + CanMuteRecording.GetHashCode()) * 7 + CanProvideCallMatchingInfo.GetHashCode()) * 7 + CanEditFilter.GetHashCode()) * 7 + LocalPartyFilter.GetHashCode()) * 7 + RemotePartyFilter.GetHashCode()) * 7 + CallDirectionFilter.GetHashCode()) * 7 + AdditionalInfoFieldName.GetHashCode();
+      // A null filter string or field name, which is the default value, contributes zero to the
+      // hash.
+      return ((((((((((unchecked(13 * 7) + CanConnectLineState.GetHashCode()) * 7 + CanConnectAudio.GetHashCode()) * 7 + CanSaveAudio.GetHashCode()) * 7 + CanControlRecording.GetHashCode()) * 7 + CanMuteRecording.GetHashCode()) * 7 + CanProvideCallMatchingInfo.GetHashCode()) * 7 + CanEditFilter.GetHashCode()) * 7 + (LocalPartyFilter?.GetHashCode() ?? 0)) * 7 + (RemotePartyFilter?.GetHashCode() ?? 0)) * 7 + CallDirectionFilter.GetHashCode()) * 7 + (AdditionalInfoFieldName?.GetHashCode() ?? 0);
     }
 
     #endregion Public methods
