@@ -31,7 +31,15 @@ namespace com.selraren
       }
     }
 
+    private ICollection<PartyNumberPrefixModifierModel> prefixModifiers = new List<PartyNumberPrefixModifierModel>();
+
     [DataMember(Name = "modifierList")]
-    public ICollection<PartyNumberPrefixModifierModel> PrefixModifiers { get; } = new List<PartyNumberPrefixModifierModel>();
+    public ICollection<PartyNumberPrefixModifierModel> PrefixModifiers => prefixModifiers;
+
+    [OnDeserializing]
+    private void OnDeserializing(StreamingContext context)
+    {
+      prefixModifiers = new List<PartyNumberPrefixModifierModel>();
+    }
   }
 }
