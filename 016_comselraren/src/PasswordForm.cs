@@ -17,6 +17,7 @@ namespace com.selraren
         private readonly HelpBrowser helpBrowser;
         private readonly L.AutoUpdater localizationUpdater;
         private bool customRememberPasswordText;
+        private bool showRememberPassword;
 
         /// <summary>
         /// Constructs a new password dialog instance.
@@ -166,10 +167,11 @@ namespace com.selraren
         {
             get
             {
-                return checkBoxRememberPassword.Visible;
+                return showRememberPassword;
             }
             set
             {
+                showRememberPassword = value;
                 checkBoxRememberPassword.Visible = value;
             }
         }
