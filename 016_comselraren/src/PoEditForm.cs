@@ -34,6 +34,7 @@ namespace com.selraren
 		DataRow activeDataRow;
 		L.AutoUpdater localizationUpdater;
 		bool changed;
+		bool writeFailed;
 
 		public PoEditForm()
 		{
@@ -128,6 +129,7 @@ namespace com.selraren
 
 		private void WriteCatalogs()
 		{
+			writeFailed = false;
 			foreach (CatalogInfo ci in catalogs)
 			{
 				// Abort skips the remaining catalogs. Ignore moves on to the next one. Retry
@@ -148,9 +150,13 @@ namespace com.selraren
 						{
 							case DialogResult.Abort:
 								stop = true;
+								writeFailed = true;
 								break;
 							case DialogResult.Retry:
 								retry = true;
+								break;
+							default:
+								writeFailed = true;
 								break;
 						}
 					}
@@ -434,6 +440,8 @@ namespace com.selraren
 			// the table from the files, and after L.Reload the edited strings take effect.
 			UpdateCatalogsFromDataTable();
 			WriteCatalogs();
+			if (writeFailed)
+				return;
 			L.Reload();
 			Init();
 		}
