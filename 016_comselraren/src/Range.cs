@@ -86,7 +86,7 @@ namespace com.selraren
       {
         if (Overlapping)
         {
-          result = Range.ContainsValue(Minimum) || Range.ContainsValue(Maximum);
+          result = (MinimumValid && Range.ContainsValue(Minimum)) || (MaximumValid && Range.ContainsValue(Maximum));
           if (!result)
           {
             // Covers the case where the argument lies wholly inside this range, so neither of this
@@ -96,9 +96,9 @@ namespace com.selraren
         }
         else
         {
-          // Checks only the values of this range's bounds and ignores their valid flags, so an
-          // open bound is tested with its stored default.
-          result = Range.ContainsValue(Minimum) && Range.ContainsValue(Maximum);
+          // An open bound of this range fits only if the argument is open on that side too.
+          result = (MinimumValid ? Range.ContainsValue(Minimum) : !Range.MinimumValid)
+            && (MaximumValid ? Range.ContainsValue(Maximum) : !Range.MaximumValid);
         }
       }
 
@@ -137,7 +137,8 @@ namespace com.selraren
         }
         else
         {
-          result = ContainsValue(Range.Minimum) && ContainsValue(Range.Maximum);
+          result = (Range.MinimumValid ? ContainsValue(Range.Minimum) : !MinimumValid)
+            && (Range.MaximumValid ? ContainsValue(Range.Maximum) : !MaximumValid);
         }
       }
       return result;
@@ -149,10 +150,9 @@ namespace com.selraren
 
       if (obj is Range<T> o)
       {
-        // The bound values are compared even when their valid flag is false, so stale values
-        // affect equality.
-        if (Maximum.Equals( o.Maximum ) && Minimum.Equals(o.Minimum)
-          && MaximumValid == o.MaximumValid && MinimumValid == o.MinimumValid
+        // The bound values are compared only when their valid flag is set.
+        if (MaximumValid == o.MaximumValid && MinimumValid == o.MinimumValid
+          && (!MaximumValid || Equals(Maximum, o.Maximum)) && (!MinimumValid || Equals(Minimum, o.Minimum))
           && Overlapping == o.Overlapping)
         {
           result = true;
@@ -164,8 +164,10 @@ namespace com.selraren
 
     public override int GetHashCode()
     {
-      // Calls GetHashCode on the bounds, so a reference-type T with an unset bound throws here.
-      return ( ( ( ( ( unchecked(17 * 23) + Minimum.GetHashCode() ) * 23 + MinimumValid.GetHashCode() ) * 23 + Maximum.GetHashCode() ) * 23 + MaximumValid.GetHashCode() ) * 23 + Overlapping.GetHashCode() );
+      // Only valid, non-null bounds contribute their hash codes.
+      var minHash = MinimumValid && Minimum != null ? Minimum.GetHashCode() : 0;
+      var maxHash = MaximumValid && Maximum != null ? Maximum.GetHashCode() : 0;
+      return ( ( ( ( ( unchecked(17 * 23) + minHash ) * 23 + MinimumValid.GetHashCode() ) * 23 + maxHash ) * 23 + MaximumValid.GetHashCode() ) * 23 + Overlapping.GetHashCode() );
     }
 
   }
