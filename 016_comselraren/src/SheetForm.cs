@@ -259,8 +259,11 @@ namespace com.selraren
 
 		private void DisableParentFormClosingHandler()
 		{
-			this.parent.FormClosing -= parentForm_FormClosing;
-			this.parent.Disposed -= parentForm_Disposed;
+			if (this.parent != null)
+			{
+				this.parent.FormClosing -= parentForm_FormClosing;
+				this.parent.Disposed -= parentForm_Disposed;
+			}
 		}
 
 		private void EnableRootFormClosingHandler()
@@ -362,13 +365,20 @@ namespace com.selraren
 				// Handlers are detached before the controls are removed and the root size
 				// restored, so that resizing the root does not call CenterMe on a detached sheet.
 				DisableParentFormClosingHandler();
-				DisableRootFormClosingHandler();
-				DisableRootFormSizeChangedHandler();
-				RedrawControl.SuspendLayout(rootForm);
-				rootForm.Controls.Remove(this);
-				rootForm.Controls.Remove(overlay);
-				RestoreRootFormSize();
-				RedrawControl.ResumeLayout(rootForm);
+				if (rootForm != null)
+				{
+					DisableRootFormClosingHandler();
+					DisableRootFormSizeChangedHandler();
+					RedrawControl.SuspendLayout(rootForm);
+					rootForm.Controls.Remove(this);
+					rootForm.Controls.Remove(overlay);
+					RestoreRootFormSize();
+					RedrawControl.ResumeLayout(rootForm);
+				}
+				else
+				{
+					rootFormSizeChangedEventHandlerEnabled = false;
+				}
 				try
 				{
 					if(parentSheetForm!=null){
