@@ -88,7 +88,7 @@ namespace com.selraren
     public override int GetHashCode()
     {
       // All string fields must be non-null, or this throws.
-      return (((((((((((((17 * 23 + NumbersOrNames.GetHashCode()) * 23 + IsExcludingNumbersOrNames.GetHashCode()) * 23 + Extensions.GetHashCode()) * 23 + IsExcludingExtensions.GetHashCode()) * 23 + Comment.GetHashCode()) * 23 + DateFromActive.GetHashCode()) * 23 + DateFrom.GetHashCode()) * 23 + DateToActive.GetHashCode()) * 23 + DateTo.GetHashCode()) * 23 + TimeFromActive.GetHashCode()) * 23 + TimeFrom.GetHashCode()) * 23 + TimeToActive.GetHashCode()) * 23 + TimeTo.GetHashCode()) * 23 + CallDir.GetHashCode();
+      return (((((((((((((17 * 23 + NumbersOrNames.GetHashCode()) * 23 + IsExcludingNumbersOrNames.GetHashCode()) * 23 + Extensions.GetHashCode()) * 23 + IsExcludingExtensions.GetHashCode()) * 23 + Comment.GetHashCode()) * 23 + DateFromActive.GetHashCode()) * 23 + (DateFromActive ? DateFrom.GetHashCode() : 0)) * 23 + DateToActive.GetHashCode()) * 23 + (DateToActive ? DateTo.GetHashCode() : 0)) * 23 + TimeFromActive.GetHashCode()) * 23 + (TimeFromActive ? TimeFrom.GetHashCode() : 0)) * 23 + TimeToActive.GetHashCode()) * 23 + (TimeToActive ? TimeTo.GetHashCode() : 0)) * 23 + CallDir.GetHashCode();
     }
   }
 }
