@@ -126,6 +126,7 @@ namespace com.selraren
                             }
                             else if (SizeMode == PictureBoxSizeMode.CenterImage)
                             {
+                                newGraphics.DrawImage(Image, 0, 0, Width, Height);
                             }
                             else
                             {
