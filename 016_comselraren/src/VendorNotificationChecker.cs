@@ -133,7 +133,7 @@ namespace com.selraren
         /// <summary>
         /// Interval 0 means the notice stays hidden once read. A positive interval hides it only
         /// for that many days after reading: read on the 1st with interval 7, it is hidden until
-        /// the 8th and filtered out again after that. A negative interval never counts as read.
+        /// the 8th and shown again after that. A negative interval never counts as read.
         /// </summary>
         private static bool CompareNotificationReadStatus(string notificationId, int notificationInterval, ReadNotification read, DateTime now)
         {
@@ -142,7 +142,7 @@ namespace com.selraren
                 if (notificationInterval == 0)
                     return true;
                 else if (notificationInterval > 0)
-                    return read.Date.AddDays(notificationInterval) < now;
+                    return read.Date.AddDays(notificationInterval) > now;
             }
 
             return false;
