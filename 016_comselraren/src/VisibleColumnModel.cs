@@ -46,8 +46,8 @@ namespace com.selraren
 
     public override int GetHashCode()
     {
-      // CustomText is hashed without a null check, so a column with no custom text throws here.
-      return (unchecked(13 * 7) + Id.GetHashCode()) * 7 + CustomText.GetHashCode();
+      // A column with no custom text contributes zero for CustomText.
+      return (unchecked(13 * 7) + Id.GetHashCode()) * 7 + (CustomText?.GetHashCode() ?? 0);
     }
 
     #endregion Public methods
