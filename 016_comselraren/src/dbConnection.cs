@@ -768,6 +768,8 @@ namespace com.selraren {
         private int peekChar() {
             if (inPtr == outPtr)
                 fillBuffer();
+            if (inPtr == outPtr)
+                return -1;
             return buffer[outPtr];
         }
 
