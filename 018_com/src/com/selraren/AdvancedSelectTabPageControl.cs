@@ -392,7 +392,7 @@ namespace com.selraren {
         private void dataGridViewRestrictions_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // The last row is the empty new-row placeholder, so its delete button does nothing.
-            if (e.ColumnIndex == deleteColumn.Index && e.RowIndex != dataGridViewRestrictions.RowCount - 1)
+            if (e.ColumnIndex == deleteColumn.Index && e.RowIndex >= 0 && e.RowIndex != dataGridViewRestrictions.RowCount - 1)
             {
                 dataGridViewRestrictions.Rows.RemoveAt(e.RowIndex);
                 AnyValueChanged(sender, e);
