@@ -311,6 +311,7 @@ namespace com.selraren.CallBrowser
         {
             if (waveOut != null)
             {
+                waveOut.PlaybackStopped -= waveOut_PlaybackStopped;
                 try
                 {
                     waveOut.Stop();
