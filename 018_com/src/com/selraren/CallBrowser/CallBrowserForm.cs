@@ -1024,13 +1024,15 @@ namespace com.selraren.CallBrowser {
                                 UpdateDatabaseInFirstLoginHistoryItem(CurrentSession.Db.Host, CurrentSession.Db.BaseTcpPort + 1, CurrentSession.Db.Credential?.User, newDatabase);
                             }
                             catch (DatabaseBusyException) {
-                                // A failed switch only resets the combo box selection to the
-                                // previous database.
+                                // A failed switch resets the combo box selection and returns the
+                                // session and tabs to the previous database.
                                 RestoreSelectedDatabase(databasesComboBox, oldDatabase);
+                                RestoreDatabaseAfterFailedSwitch(oldDatabase);
                                 MessageSheet.Show(this, Localization.SOf("The database is currently not accessible due to maintenance work. This may take up to several hours. Please try again later to connect to it."), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             catch {
                                 RestoreSelectedDatabase(databasesComboBox, oldDatabase);
+                                RestoreDatabaseAfterFailedSwitch(oldDatabase);
                                 MessageSheet.Show(this, Localization.SOf("The database cannot be selected. Please try again later to connect to it."), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                         }
@@ -1068,6 +1070,17 @@ namespace com.selraren.CallBrowser {
                 if (tab.DatabasesComboBox != databasesComboBox) {
                     tab.DatabasesComboBox.SelectedItem = databasesComboBox.SelectedItem;
                 }
+            }
+        }
+
+        private void RestoreDatabaseAfterFailedSwitch(string oldDatabase) {
+            bool restored = false;
+            try {
+                restored = CurrentSession.UseDatabase(oldDatabase, false) && InitTabControls() && ApplyPermissionsToControls();
+            }
+            catch { }
+            if (!restored) {
+                InvokeLogin();
             }
         }
 
