@@ -52,6 +52,10 @@ namespace com.selraren.CallBrowser
 				this.MainTitle = Localization.SOf("Exporting phone book entries");
 				}
 			public bool Result { get; private set; }
+			private string EscapeField(string value)
+				{
+				return this.options.hasFieldsEnclosedInQuotes && value != null ? value.Replace("\"", "\"\"") : value;
+				}
 			public override void Start()
 				{
 				// These are reset on every Start, so a repeated run does not keep an earlier
@@ -70,13 +74,13 @@ namespace com.selraren.CallBrowser
 						this.currentStep++;
 						if (this.options.hasFieldsEnclosedInQuotes)
 							this.writer.Write("\"");
-						this.writer.Write(entry.Key);
+						this.writer.Write(this.EscapeField(entry.Key));
 						if (this.options.hasFieldsEnclosedInQuotes)
 							this.writer.Write("\"");
 						this.writer.Write(this.options.delimiter);
 						if (this.options.hasFieldsEnclosedInQuotes)
 							this.writer.Write("\"");
-						this.writer.Write(entry.Value);
+						this.writer.Write(this.EscapeField(entry.Value));
 						if (this.options.hasFieldsEnclosedInQuotes)
 							this.writer.Write("\"");
 						this.writer.WriteLine();
