@@ -146,10 +146,13 @@ namespace com.selraren.CallBrowser
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            // Reads the stream passed to the constructor, not a reopened copy.
+            // Reads the stream passed to the constructor, not a reopened copy, from its start, so
+            // a retry after a failed import reads the whole file again.
+            this.stream.Position = 0;
             if (!this.Parse(this.stream, false))
             {
                 MessageSheet.Show(this, Localization.SOf("Could not read CSV file."));
+                this.DialogResult = DialogResult.None;
             }
             else
             {
