@@ -1861,6 +1861,7 @@ namespace com.selraren.CallBrowser
 
       do
       {
+        dlgResult = DialogResult.None;
         try
         {
           obift = (EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)listGrid.GetRowObject(uid, "obift", true);
