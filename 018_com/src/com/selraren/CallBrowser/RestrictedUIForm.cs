@@ -826,7 +826,7 @@ namespace com.selraren.CallBrowser
             // 
             // RestrictedUIForm
             // 
-            this.AcceptButton = this.buttonCancel;
+            this.AcceptButton = this.buttonRestrict;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
