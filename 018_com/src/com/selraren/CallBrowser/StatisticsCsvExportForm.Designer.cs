@@ -255,7 +255,7 @@ namespace com.selraren.CallBrowser {
                     isEmpty = true;
                 }
                 else {
-                    string underlyingString = o as string;
+                    string underlyingString = o.ToString();
                     if (string.IsNullOrEmpty(underlyingString)) {
                         isEmpty = true;
                     }
