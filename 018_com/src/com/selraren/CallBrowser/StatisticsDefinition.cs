@@ -283,8 +283,8 @@ namespace com.selraren.CallBrowser
 		}
 
 		/// <summary>
-		/// Combines the fields hashed in order with multiplier 23; the lists contribute their own
-		/// reference hashes, not their contents.
+		/// Combines the fields hashed in order with multiplier 23; the lists contribute their
+		/// lengths, not their contents.
 		/// </summary>
 		public override int GetHashCode()
 		{
@@ -293,8 +293,8 @@ namespace com.selraren.CallBrowser
             hc = unchecked(hc * 23 + this.timeRange.GetHashCode());
             hc = unchecked(hc * 23 + this.sampleInterval.GetHashCode());
             hc = unchecked(hc * 23 + this.hideEmptyRows.GetHashCode());
-            hc = unchecked(hc * 23 + filters.GetHashCode());
-            hc = unchecked(hc * 23 + columns.GetHashCode());
+            hc = unchecked(hc * 23 + filters.Count);
+            hc = unchecked(hc * 23 + columns.Count);
             return hc;
 		}
 	}
