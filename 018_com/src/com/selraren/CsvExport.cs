@@ -110,6 +110,7 @@ namespace com.selraren
         public CsvExport(FileStream stream, listGrid listGrid, columnDefinition colDef)
         {
             this.stream = stream;
+            this.streamStart = stream.CanSeek ? stream.Position : 0;
             this.listGrid = listGrid;
             this.colDef = colDef;
 
@@ -186,6 +187,11 @@ namespace com.selraren
                 // buttonOk carries DialogResult.OK, which would close the form; None keeps it open
                 // so the user can change options and retry.
                 DialogResult = DialogResult.None;
+                if (stream.CanSeek)
+                {
+                    stream.SetLength(streamStart);
+                    stream.Position = streamStart;
+                }
             }
         }
 
@@ -310,6 +316,7 @@ namespace com.selraren
 
         #region Windows Designer
         private FileStream stream;
+        private long streamStart;
         private listGrid listGrid;
         private columnDefinition colDef;
         private SelColumn.ColumnDefinition[] columns;
