@@ -102,12 +102,9 @@ namespace com.selraren
         public override int GetHashCode()
         {
             int hash = 17;
-            hash = hash * 23 + ((string.IsNullOrEmpty(name))? "".GetHashCode() : name.GetHashCode());
-            hash = hash * 23 + color.GetHashCode();
-            hash = hash * 23 + expressions.GetHashCode();
             hash = hash * 23 + periodActive.GetHashCode();
-            hash = hash * 23 + selectPeriod.GetHashCode();
-            hash = hash * 23 + modified.GetHashCode();
+            hash = hash * 23 + (periodActive ? selectPeriod.GetHashCode() : 0);
+            hash = hash * 23 + expressions.Count;
 
             return hash;
         }
