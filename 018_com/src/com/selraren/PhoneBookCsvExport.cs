@@ -253,6 +253,24 @@ namespace com.selraren
                 get { return result; }
             }
 
+            private string escapeField(string value)
+            {
+                if (value == null)
+                {
+                    return value;
+                }
+                if (options.hasFieldsEnclosedInQuotes)
+                {
+                    return value.Replace("\"", "\"\"");
+                }
+                if (value.Contains("\"") || value.Contains("\n") || value.Contains("\r")
+                    || (!string.IsNullOrEmpty(options.delimiter) && value.Contains(options.delimiter)))
+                {
+                    return "\"" + value.Replace("\"", "\"\"") + "\"";
+                }
+                return value;
+            }
+
             public override void Start()
             {
                 // These are reset so that a repeated Start begins from a clean state.
@@ -280,7 +298,7 @@ namespace com.selraren
                         {
                             writer.Write("\"");
                         }
-                        writer.Write(row.Key);
+                        writer.Write(escapeField(row.Key));
                         if (options.hasFieldsEnclosedInQuotes)
                         {
                             writer.Write("\"");
@@ -290,7 +308,7 @@ namespace com.selraren
                         {
                             writer.Write("\"");
                         }
-                        writer.Write(row.Value);
+                        writer.Write(escapeField(row.Value));
                         if (options.hasFieldsEnclosedInQuotes)
                         {
                             writer.Write("\"");
