@@ -144,9 +144,10 @@ namespace com.selraren
               skipLines--;
               continue;
             }
-            // A row with fewer fields than the chosen column throws here. The catch turns that
-            // into a false result, and the entries already added stay in the list.
-            if (!String.IsNullOrEmpty(fields[options.numberColumn])
+            // A row with fewer fields than the chosen column is skipped, like a row with an empty
+            // number or name.
+            if (options.numberColumn < fields.Length && options.nameColumn < fields.Length
+              && !String.IsNullOrEmpty(fields[options.numberColumn])
               && !String.IsNullOrEmpty(fields[options.nameColumn]))
             {
               dataSource.Add(fields[options.numberColumn], fields[options.nameColumn]);
