@@ -86,7 +86,8 @@ namespace com.selraren
                 }
                 else
                 {
-                    ret = Range.ContainsValue(Minimum) && Range.ContainsValue(Maximum);
+                    ret = (MinimumValid ? Range.ContainsValue(Minimum) : !Range.MinimumValid) &&
+                          (MaximumValid ? Range.ContainsValue(Maximum) : !Range.MaximumValid);
                 }
             }
             return ret;
@@ -126,7 +127,8 @@ namespace com.selraren
                 }
                 else
                 {
-                    ret = ContainsValue(Range.Minimum) && ContainsValue(Range.Maximum);
+                    ret = (Range.MinimumValid ? ContainsValue(Range.Minimum) : !MinimumValid) &&
+                          (Range.MaximumValid ? ContainsValue(Range.Maximum) : !MaximumValid);
                 }
             }
             return ret;
@@ -140,8 +142,8 @@ namespace com.selraren
             {
                 // Stored bound values are compared even when their flag is unset, and Overlapping
                 // counts too.
-                if ( Maximum.Equals(val.Maximum) && 
-                     Minimum.Equals(val.Minimum) && 
+                if ( Object.Equals(Maximum, val.Maximum) && 
+                     Object.Equals(Minimum, val.Minimum) && 
                      MaximumValid==val.MaximumValid && 
                      MinimumValid==val.MinimumValid &&
                      Overlapping == val.Overlapping
@@ -153,9 +155,9 @@ namespace com.selraren
         public override int GetHashCode()
         {
             int hash = 17;
-            hash =  hash * 23 + Minimum.GetHashCode();
+            hash =  hash * 23 + (Minimum == null ? 0 : Minimum.GetHashCode());
             hash =  hash * 23 + MinimumValid.GetHashCode();
-            hash =  hash * 23 + Maximum.GetHashCode();
+            hash =  hash * 23 + (Maximum == null ? 0 : Maximum.GetHashCode());
             hash =  hash * 23 + MaximumValid.GetHashCode();
             hash =  hash * 23 + Overlapping.GetHashCode();
             return hash;
