@@ -643,22 +643,22 @@ namespace com.selraren.CallBrowser
                     break;
 
                 case StatisticsDefinition.Operation.Minimum:
-                    if (min < overallMin)
+                    if ((count > 0) && (min < overallMin))
                     {
                         overallMin = min;
                     }
-                    if (min > overallMax)
+                    if ((count > 0) && (min > overallMax))
                     {
                         overallMax = min;
                     }
                     break;
 
                 case StatisticsDefinition.Operation.Maximum:
-                    if (max < overallMin)
+                    if ((count > 0) && (max < overallMin))
                     {
                         overallMin = max;
                     }
-                    if (max > overallMax)
+                    if ((count > 0) && (max > overallMax))
                     {
                         overallMax = max;
                     }
@@ -1260,6 +1260,10 @@ namespace com.selraren.CallBrowser
                         resultRowIndex++;
 
                         columnIndex++;
+                    }
+                    if (worker.CancellationPending == true)
+                    {
+                        e.Cancel = true;
                     }
                 }
             }
