@@ -156,6 +156,11 @@ namespace com.selraren
                     int i;
                     for (i = 1; i < skipLast; i++)
                     {
+                        if (ExportRowCallback(i))
+                        {
+                            break;
+                        }
+
                         DataRow row = table.Rows[i];
 
                         // Hiding empty rows applies to body rows only; the filter row and summary
@@ -173,7 +178,7 @@ namespace com.selraren
                         }
                     }
 
-                    if (options.exportSummaryRows)
+                    if (options.exportSummaryRows && !abort)
                     {
                         // skipLast plus summaryRows equals Rows.Count, so this stops at the last
                         // row.
@@ -250,16 +255,21 @@ namespace com.selraren
                         addDelimiter = true;
                     }
 
-                    if (options.hasFieldsEnclosedInQuotes)
-                    {
-                        writer.Write("\"");
-                    }
-
                     // DBNull.ToString gives an empty string, so missing values become empty
                     // fields.
-                    writer.Write(item.ToString());
+                    string value = item.ToString();
+                    bool quoteField = options.hasFieldsEnclosedInQuotes || value.Contains("\"")
+                        || (!string.IsNullOrEmpty(options.delimiter) && value.Contains(options.delimiter));
 
-                    if (options.hasFieldsEnclosedInQuotes)
+                    if (quoteField)
+                    {
+                        writer.Write("\"");
+                        value = value.Replace("\"", "\"\"");
+                    }
+
+                    writer.Write(value);
+
+                    if (quoteField)
                     {
                         writer.Write("\"");
                     }
