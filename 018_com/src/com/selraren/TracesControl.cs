@@ -222,8 +222,8 @@ namespace com.selraren
     override internal bool updateView(bool force)
     {
       DateTime timeNow = DateTime.Now;
-      timeNow = timeNow.AddMinutes(5);
-      if (timeNow.CompareTo(this.lastTreeUpdate) < 0)
+      timeNow = timeNow.AddMinutes(-5);
+      if (timeNow.CompareTo(this.lastTreeUpdate) > 0)
       {
         this.asyncFillTreeView(false);
       }
