@@ -87,6 +87,13 @@ namespace com.selraren
                     }
                     ex.WaitForExit();
                 }
+                else
+                {
+                    lock (ed.childLock)
+                    {
+                        Monitor.Pulse(ed.childLock);
+                    }
+                }
                 Thread.Sleep(10000);
             }
             catch
