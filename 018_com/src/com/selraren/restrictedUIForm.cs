@@ -899,7 +899,7 @@ namespace com.selraren
             // 
             // restrictedUIForm
             // 
-            this.AcceptButton = this.buttonCancel;
+            this.AcceptButton = this.buttonRestrict;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
