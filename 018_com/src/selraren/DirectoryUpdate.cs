@@ -52,10 +52,13 @@ public class DirectoryUpdate {
       // The flag prevents a nested refresh while the update list is still running.
       if (semaphore) return;
       semaphore = true;
-      // Throws if no update function was added, and semaphore then stays true, blocking every
-      // later refresh.
-      fnList();
-      semaphore = false;
+      // Throws if no update function was added; semaphore is cleared either way, so later
+      // refreshes still run.
+      try {
+          fnList();
+      } finally {
+          semaphore = false;
+      }
   } // function.
 
   // sets change to true.
@@ -73,9 +76,12 @@ public class DirectoryUpdate {
              if (semaphore)
     	    	 return;
     	     else semaphore = true;
-    	     fnList(); // invoke all update lists.
-    	     change = false;
-    	     semaphore = false;
+    	     try {
+    	         fnList(); // invoke all update lists.
+    	         change = false;
+    	     } finally {
+    	         semaphore = false;
+    	     }
           } // if (change).
       } catch {}
   } // timerEvent.
