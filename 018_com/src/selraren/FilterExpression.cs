@@ -114,6 +114,10 @@ public class Filter {
             MessageBox.Show (L.sOf(ResId.Illegal_filter_expression), L.sOf(ResId.Error), MessageBoxButtons.OK, MessageBoxIcon.Information);
             filterReset();
             view.RowFilter = filterGetExpr();
+		} catch (ApplicationException) {
+            MessageBox.Show (L.sOf(ResId.Illegal_filter_expression), L.sOf(ResId.Error), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            filterReset();
+            view.RowFilter = filterGetExpr();
 		}
 		return view;
 	} // updateView.
@@ -166,6 +170,7 @@ public class Filter {
 	public DataView switchTab (RecordType selectedTab, ArrayList speechFilter) {
 		// Saves the sort under the old tab index before whichTab changes.
 		saveSortString (view.Sort);
+		view = null;
 		whichTab = (int)selectedTab;
 		switch (selectedTab) {
 		default:		// voice file tab.
