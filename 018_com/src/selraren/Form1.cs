@@ -1347,7 +1347,14 @@ namespace selraren
 		/// unknown status, and the status bar is still updated afterwards.
 		/// </summary>
 		private void menuSrvStop_Click(object sender, System.EventArgs e) {
-			if (serviceController1.Status != ServiceControllerStatus.Stopped) {
+			ServiceControllerStatus status;
+			try {
+				status = serviceController1.Status;
+			} catch {
+				MessageBox.Show(L.sOf(ResId.statusUnknown), L.sOf(ResId.Service));
+				return;
+			}
+			if (status != ServiceControllerStatus.Stopped) {
 				try {	
 					serviceController1.Stop();
 					updateServiceStatus();
@@ -1360,7 +1367,14 @@ namespace selraren
 		}
 
 		private void menuSrvStart_Click(object sender, System.EventArgs e) {
-			if (serviceController1.Status != ServiceControllerStatus.Running) {
+			ServiceControllerStatus status;
+			try {
+				status = serviceController1.Status;
+			} catch {
+				MessageBox.Show(L.sOf(ResId.statusUnknown), L.sOf(ResId.Service));
+				return;
+			}
+			if (status != ServiceControllerStatus.Running) {
 				try {	
 					serviceController1.Start();
 					updateServiceStatus();
