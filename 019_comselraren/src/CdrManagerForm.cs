@@ -103,7 +103,10 @@ namespace com.selraren
 				// A new source is named by the count of used resources, as it has no index yet.
 				cdrSettingsForm.OwnerName = new CommonOwner(usedResources.Length.ToString(), "");
 				if (cdrSettingsForm.ShowDialog(this) == DialogResult.OK)
+				{
 					cdrInfo = new CdrResourceModel(AllocIdx(), new ResourceOwner[0], cdrSettingsForm.Path, cdrSettingsForm.Type, cdrSettingsForm.Timeout);
+					lineNumberInfo = cdrSettingsForm.LineNumbers;
+				}
 			}
 			return cdrInfo;
 		}
