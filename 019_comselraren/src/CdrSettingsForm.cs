@@ -220,10 +220,11 @@ namespace com.selraren
 				previousDevice = currentDevice;
 				previousPort = currentPort;
 			}
-			// Flushes the last group, which the loop only closes when the next group starts. On an
-			// empty grid this still adds one entry with a null device, port -1 and an empty number
-			// list.
-			result.Add(new LineNumberInfo(previousDevice, previousPort, sb.ToString()));
+			// Flushes the last group, which the loop only closes when the next group starts. An
+			// empty grid has no group, so nothing is added.
+			if (!first) {
+				result.Add(new LineNumberInfo(previousDevice, previousPort, sb.ToString()));
+			}
 			return result.ToArray();
 		}
 
