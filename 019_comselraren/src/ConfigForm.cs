@@ -1051,18 +1051,19 @@ namespace com.selraren
 						textBoxComPortSettings.Text = cps.Summary;
 					}
 
-					// TAPI
-					if (ts != null)
+				}
+
+				// TAPI
+				if ((rel == Release.Xylophone || rel == Release.Marconi) && ts != null)
+				{
+					if (serverParamsSchemaVersion < 23)
 					{
-						if (serverParamsSchemaVersion < 23)
-						{
-							ts.Host = reg.GetString("TapiRecsHost");
-							ts.Port = reg.GetInt("TapiRecsPort");
-						}
-						ts.TapiEnabled = reg.GetInt("TapiEnabled") != 0;
-						ts.OutboundDialPrefix = reg.GetString("TapiOutboundDialPrefix");
-						textBoxTapiSettings.Text = ts.Summary;
+						ts.Host = reg.GetString("TapiRecsHost");
+						ts.Port = reg.GetInt("TapiRecsPort");
 					}
+					ts.TapiEnabled = reg.GetInt("TapiEnabled") != 0;
+					ts.OutboundDialPrefix = reg.GetString("TapiOutboundDialPrefix");
+					textBoxTapiSettings.Text = ts.Summary;
 				}
 
 				// network
@@ -1776,9 +1777,9 @@ namespace com.selraren
 			string txd;
 			string iniPath;
 			int port;
-			foreach (var item in listViewDevices.Items)
+			foreach (ListViewItem item in listViewDevices.Items)
 			{
-				string serial = item.ToString();
+				string serial = item.Text;
 
 				try
 				{
