@@ -128,6 +128,7 @@ namespace com.selraren
                 int intFormat = (int)fmt;
                 // Example: 0x10000 | 0x0005 keeps 0x10000 as the channel part.
                 channelFmt = (TraceFmt)(intFormat & 0xf0000);
+                fmt = (TraceFmt)(intFormat & 0xffff);
             }
 
             String retVal = "";
