@@ -188,7 +188,10 @@ namespace com.selraren
             if (deviceStateUpdateTimer.Enabled)
             {
                 deviceStateUpdateTimer.Stop();
-                deviceStateUpdateBackgroundWorker.RunWorkerAsync();
+                if (!deviceStateUpdateBackgroundWorker.IsBusy)
+                {
+                    deviceStateUpdateBackgroundWorker.RunWorkerAsync();
+                }
             }
         }
 
