@@ -214,9 +214,9 @@ namespace com.selraren
                             var email = persistence.Registry.GetString("emailList/" + emailIdx);
                             if (string.IsNullOrEmpty(email))
                             {
-                                // An empty value ends loading, so entries after it in the
-                                // enumeration order are not shown.
-                                break; // no more entries available
+                                // An empty value is skipped; entries after it in the
+                                // enumeration order are still loaded.
+                                continue; // skip empty entry
                             }
 
                             var emailModel = ParseEmailEntry(email, idx);
