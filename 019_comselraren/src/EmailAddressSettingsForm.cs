@@ -100,10 +100,9 @@ namespace com.selraren
 
         private void SetOkButtonState()
         {
-            // OK is only enabled when the address is both unused elsewhere and passes the
-            // recipient check.
-            buttonOK.Enabled = CheckUsedAddresses(textBoxAddress.Text) &&
-                               EmailCheck.CheckRecipient(textBoxAddress.Text);
+            // OK is only enabled when the address passes the recipient check; whether it is
+            // unused elsewhere is checked on OK, where a message may be shown.
+            buttonOK.Enabled = EmailCheck.CheckRecipient(textBoxAddress.Text);
         }
             
         private void buttonCancel_Click(object sender, EventArgs e)
