@@ -68,7 +68,9 @@ namespace com.selraren {
 
                             if (ExtractEmailIdxFromRule(rule) == emailIdx) {
                                 var portName = $"{serial}-{PortName(port)}";
-                                result.Add(new PreFilterRuleOwner(portName, r, ""));
+                                if (configDevice == null || portName != configDevice.DeviceName) {
+                                    result.Add(new PreFilterRuleOwner(portName, r, ""));
+                                }
                             }
                         }
                     }
