@@ -82,7 +82,7 @@ namespace com.selraren
 
             // Search by data format
             string str;
-            switch (fmt)
+            switch ((((int)(fmt)) >= 0x10000) ? (fmt & (TraceFmt)0xFFFF) : fmt)
             {
                 case TraceFmt.None: str = L.SOf("None"); break;
 				// General
