@@ -10,7 +10,7 @@ namespace com.selraren
    base.OnCellFormatting(args);
 
    // Row 0 has no row above, so its values always show.
-   if (args.RowIndex == 0) return;
+   if (args.RowIndex < 1) return;
   
    if (IsRepeatedCellValue(args.RowIndex, args.ColumnIndex))
    {
