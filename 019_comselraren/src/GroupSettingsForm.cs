@@ -401,21 +401,21 @@ namespace com.selraren
 			{
 				Dictionary<ColumnDefinition.ColumnNames, object> visibleColumnsDict = new Dictionary<ColumnDefinition.ColumnNames, object>();   // Used for duplicate check
 
-				// Copying stops at the first IPAddress entry. Entries after it are not taken over;
-				// they come back only through the ShowColumns pass below, with default text.
+				// Any IPAddress entry is skipped here; all other entries keep their order and
+				// custom text.
 				foreach (VisibleColumnModel column in model.Items)
 				{
 					// IP address column is added later, after the rest of the shown
 					// and hidden columns.
 					if (column.Id == ColumnDefinition.ColumnNames.IPAddress)
 					{
-						break;
+						continue;
 					}
 
 					// Add to visible columns, but check for duplicates
 					visibleColumns.Add(column);
-					// Dictionary.Add throws if the same column Id appears twice before the
-					// IPAddress entry.
+					// Dictionary.Add throws if the same column Id appears twice in the stored
+					// list.
 					visibleColumnsDict.Add(column.Id, null);
 				}
 
