@@ -31,6 +31,10 @@ namespace com.selraren
 		{
 			this.Text = L.SOf("Logging Settings");
 
+			// Rebinding resets the combo boxes, so keep what is shown and put it back afterwards.
+			LoggingConfigModel current = (this.model != null) ? ReadModelFromControls() : null;
+			this.applyingModel = true;
+
 			var logLevelList = new List<IntValueItem>
 						 {
 							 new IntValueItem(L.SOf("Emergency"),   0),
@@ -179,6 +183,12 @@ namespace com.selraren
 			this.comboBoxDebugMask4.DataSource = debugMaskList3;
 			this.comboBoxDebugMask4.DisplayMember = "Name";
 			this.comboBoxDebugMask4.ValueMember = "Value";
+
+			this.applyingModel = false;
+			if (current != null)
+			{
+				ApplyModelToControls(current);
+			}
 
 			this.groupBoxLogLevel.Text = L.SOf("Log level");
 			this.groupBoxDebugMasks.Text = L.SOf("Debug masks");
