@@ -33,10 +33,10 @@ namespace com.selraren
 			haveMailAddressManager = model.haveMailAddressManager;
 			haveStorageManager = model.haveStorageManager;
 
-			Name = model.Name;
-			OAD = model.OAD;
+			name = model.name;
+			oad = model.oad;
 			OADAnon = model.OADAnon;
-			DAD = model.DAD;
+			dad = model.dad;
 			DADAnon = model.DADAnon;
 
 			DateFrom = model.DateFrom;
@@ -67,8 +67,8 @@ namespace com.selraren
 			MailIdx = model.MailIdx;
 			MailAddress = model.MailAddress;
 
-			Ext0 = model.Ext0; Ext1 = model.Ext1; Ext2 = model.Ext2; Ext3 = model.Ext3; Ext4 = model.Ext4;
-			Ext5 = model.Ext5; Ext6 = model.Ext6; Ext7 = model.Ext7; Ext8 = model.Ext8; Ext9 = model.Ext9;
+			ext0 = model.ext0; ext1 = model.ext1; ext2 = model.ext2; ext3 = model.ext3; ext4 = model.ext4;
+			ext5 = model.ext5; ext6 = model.ext6; ext7 = model.ext7; ext8 = model.ext8; ext9 = model.ext9;
 
 			DirIdx = model.DirIdx;
 			Key = model.Key;
