@@ -282,6 +282,7 @@ namespace com.selraren
         /// </summary>
         private void buttonCancel_Click(object sender, EventArgs e)
         {
+            path = currentPath;
             textBoxDir.Text = path.Summary;
             QuotaAgeControlValue = days;
             QuotaSizeControlValue = quota;
