@@ -303,7 +303,10 @@ namespace com.selraren
                 if (isFileBrowser)
                 {
                     if (nodeTag.Type == NodeTag.NodeType.File)
+                    {
                         textBoxFileName.Text = e.Node.Text;
+                        textBoxFileName_TextChanged(textBoxFileName, EventArgs.Empty);
+                    }
                     else
                     {
                         textBoxFileName.Text = "";
@@ -422,6 +425,7 @@ namespace com.selraren
             if (e.Label == null)
             {
                 e.CancelEdit = true;
+                treeView.LabelEdit = false;
                 treeView.SelectedNode = e.Node.Parent;
                 // Typically it is not advisable to make this kind of modification within an event handler 
                 // that is raised beacause of an alteration in a TreeView. This can consistently lead to an exception. 
@@ -444,6 +448,7 @@ namespace com.selraren
                             remoteFileAccess.MakeDirectory(e.Node.FullPath.Substring(hostLength));
                             tmpSelectedItem = e.Node.FullPath.Substring(hostLength);
                             SetImageIdx(e.Node);
+                            treeView.LabelEdit = false;
                         }
                         catch
                         {
