@@ -166,8 +166,8 @@ namespace com.selraren
         }
 
         /// <summary>
-        /// The cast below is used without a null check. It depends on the base check having already
-        /// matched the owner type, and on each type being used only by its own class.
+        /// The cast below yields null for a plain base owner, which is then treated as an owner
+        /// with no name.
         /// </summary>
         public override bool OwnerEquals(ResourceOwner resourceOwner)
         {
@@ -176,14 +176,14 @@ namespace com.selraren
             {
                 var owner = resourceOwner as CommonOwner;
 
-                if (this.owner != null && owner.owner != null)
+                if (this.owner != null && owner?.owner != null)
                 {
                     if (this.owner.Equals(owner.owner))
                     {
                         result = true;
                     }
                 }
-                else if (this.owner == owner.owner)
+                else if (this.owner == owner?.owner)
                 {
                     result = true;
                 }
