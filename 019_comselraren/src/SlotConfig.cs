@@ -19,7 +19,7 @@ namespace com.selraren
             char m = GetModeFromString(name, channels);
             if (m == '0')
             {
-                m = slot.ToString("2d")[0];
+                m = slot.ToString("d2")[0];
             }
             DoSlotConfig(slot, sub, m);
         }
