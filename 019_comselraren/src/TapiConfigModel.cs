@@ -75,8 +75,8 @@ namespace com.selraren
 		}
 
 		/// <summary>
-		/// Uses the same fields as Equals. Host or OutboundDialPrefix being null throws here, while
-		/// Equals accepts null.
+		/// Uses the same fields as Equals. Host or OutboundDialPrefix being null counts as 0 here,
+		/// as Equals accepts null.
 		/// </summary>
 		public override int GetHashCode()
 		{
@@ -86,9 +86,9 @@ namespace com.selraren
 				// around instead of throwing.
 				int hash = 13;
 				hash = (hash * 7) + Port.GetHashCode();
-				hash = (hash * 7) + Host.GetHashCode();
+				hash = (hash * 7) + (Host == null ? 0 : Host.GetHashCode());
 				hash = (hash * 7) + TapiEnabled.GetHashCode();
-				hash = (hash * 7) + OutboundDialPrefix.GetHashCode();
+				hash = (hash * 7) + (OutboundDialPrefix == null ? 0 : OutboundDialPrefix.GetHashCode());
 				hash = (hash * 7) + (LocalNumberPrefixModifiers == null ? 0 : LocalNumberPrefixModifiers.GetHashCode());
 				hash = (hash * 7) + (RemoteNumberPrefixModifiers == null ? 0 : RemoteNumberPrefixModifiers.GetHashCode());
 				hash = (hash * 7) + OverwriteAgentInfo.GetHashCode();
