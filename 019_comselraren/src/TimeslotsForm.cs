@@ -436,9 +436,9 @@ namespace com.selraren
             {
                 if (sc.sub > 0)
                 {
-                    // An entry with sub s writes the character at 4 * slot + s - 1. For example,
-                    // slot 3 with sub 2 writes x[13].
-                    x[4 * sc.slot + sc.sub - 1] = sc.mode;
+                    // An entry with sub s writes the character at 4 * slot + 4 - s. For example,
+                    // slot 3 with sub 2 writes x[14].
+                    x[4 * sc.slot + 4 - sc.sub] = sc.mode;
                 }
                 else
                 {
