@@ -25,18 +25,18 @@ namespace com.selraren
 		}
 
 		/// <summary>
-		/// Throws if any of the string fields is null, even though Equals accepts null fields.
+		/// Null string fields hash as zero, matching Equals, which accepts null fields.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			unchecked
 			{
 				int hash = 13;
-				hash = (hash * 7) + LoginName.GetHashCode();
-				hash = (hash * 7) + DisplayName.GetHashCode();
-				hash = (hash * 7) + Group.GetHashCode();
-				hash = (hash * 7) + Phone.GetHashCode();
-				hash = (hash * 7) + EMail.GetHashCode();
+				hash = (hash * 7) + (LoginName == null ? 0 : LoginName.GetHashCode());
+				hash = (hash * 7) + (DisplayName == null ? 0 : DisplayName.GetHashCode());
+				hash = (hash * 7) + (Group == null ? 0 : Group.GetHashCode());
+				hash = (hash * 7) + (Phone == null ? 0 : Phone.GetHashCode());
+				hash = (hash * 7) + (EMail == null ? 0 : EMail.GetHashCode());
 				hash = (hash * 7) + Enabled.GetHashCode();
 				hash = (hash * 7) + ChangePassword.GetHashCode();
 				return hash;
