@@ -115,8 +115,8 @@ namespace selraren {
 
     /// <summary>
     /// Stop, then Start, blocking the UI thread and polling every 100 ms. There is no timeout: each
-    /// loop ends only when the target state or "not exist" is reached. Any exception abandons the
-    /// restart without a message.
+    /// loop ends when the target state or "not exist" is reached, and the start loop also ends when
+    /// the service falls back to stopped. Any exception abandons the restart without a message.
     /// </summary>
     private void restartService() {
       try {
@@ -144,6 +144,9 @@ namespace selraren {
           while (true) {
             st=updateStatus();
             if (st.CompareTo(L.sOf(ResId.SERVICE_RUNNING))==0) {
+              break;
+            }
+            if (st.CompareTo(L.sOf(ResId.SERVICE_STOPPED))==0) {
               break;
             }
             if (st.CompareTo(L.sOf(ResId.SERVICE_NOT_EXIST))==0) {
