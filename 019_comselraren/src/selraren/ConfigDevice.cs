@@ -133,6 +133,7 @@ namespace selraren
 		private CheckBox checkBoxDTMFControl;
 		private Button buttonExtended;
 		private bool oldA2Config = false;
+		private bool loading = false;
         private System.ComponentModel.Container components = null;
 
         public ConfigDevice(string str)
@@ -184,7 +185,9 @@ namespace selraren
 		    // This must run before loadValues: the combo lists have to be filled before any
 		    // SelectedIndex or format selection is set.
 		    this.LocalizeComponent();
+		    this.loading = true;
 		    this.loadValues();
+		    this.loading = false;
         }
 
 		/// <summary>
@@ -1338,8 +1341,8 @@ namespace selraren
 				reg.SetValue("Encrypted", (checkBoxEncryption.Checked ? 1 : 0));
 				reg.SetValue("ntGain", comboBoxNT.SelectedIndex);
 				reg.SetValue("teGain", comboBoxTE.SelectedIndex);
-				// Combo index 2 is T1 and index 1 is E1 unstructured. On load, isT1 is compared
-				// with 2 while here it is written as 1.
+				// Combo index 2 is T1 and index 1 is E1 unstructured. isT1 is written as 1 and
+				// compared with 1 on load.
 				reg.SetValue("isT1", (comboBoxT1.SelectedIndex == 2 ? 1
 					: 0));
 				reg.SetValue("noCrc4", (comboBoxT1.SelectedIndex == 1 ? 1
@@ -1527,7 +1530,7 @@ namespace selraren
 					comboBoxTE.SelectedIndex = (int)conf;
 				}
 				conf = reg.GetValue("isT1");
-				if ((int)conf == 2)
+				if ((int)conf == 1)
 				{
 					comboBoxT1.SelectedIndex = 2;
 				}
@@ -1977,11 +1980,13 @@ namespace selraren
 
 		private void comboBoxT1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (loading)
+				return;
 			registry reg;
 			try
 			{
-				// The empty path opens the root key, not the per-port key. Every change of index
-				// sets ForceBoot, including the one loadValues makes.
+				// The empty path opens the root key, not the per-port key. A change of index
+				// sets ForceBoot, except the one loadValues makes.
 				reg = new registry("");
 			}
 			catch(System.UnauthorizedAccessException)
