@@ -62,6 +62,7 @@ namespace selraren
 			TraceFmt option = TraceFmt.None;
 			if ((int) fmt >= 65536) {
 				option = fmt & (TraceFmt) 0xf0000;
+				fmt = fmt & (TraceFmt) 0x0ffff;
 			}
 
 			string str;
