@@ -215,7 +215,8 @@ namespace selraren
 			SetA2Option(lineTypeFlags.ltf_50HZ_RING,      checkBox50Hz.Checked);
 			SetA2Option(lineTypeFlags.ltf_POLARITY_DISC,  false);
 			SetA2Option(lineTypeFlags.ltf_K_BREAK_DISC,    false);
-			a2Options |= remoteHangupOptions[comboBoxRemoteHangup.SelectedIndex].mask;
+			if (comboBoxRemoteHangup.SelectedIndex >= 0)
+				a2Options |= remoteHangupOptions[comboBoxRemoteHangup.SelectedIndex].mask;
 			Close();
 		}
 
