@@ -178,6 +178,7 @@ namespace selraren
 					Close();
 				} else {
 					labelWrongEntry.Show();
+					this.DialogResult = System.Windows.Forms.DialogResult.None;
 				}
 			}
 		}
