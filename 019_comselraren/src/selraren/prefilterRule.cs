@@ -568,6 +568,7 @@ namespace selraren
 		/// </summary>
 		public bool Dialog()
 		{
+			this.valid = false;
 			this.ShowDialog();
 			return this.valid;
 		}
