@@ -332,8 +332,9 @@ namespace selraren
 			{
 				if (sc.sub > 0)
 				{
-					// A sub entry of 1-4 writes position sub-1 of the slot's 4-character group.
-					c[4*sc.slot+sc.sub-1] = sc.mode;
+					// A sub entry of 1-4 writes position 4-sub of the slot's 4-character group, where
+					// fillListFromString reads it.
+					c[4*sc.slot+4-sc.sub] = sc.mode;
 				}
 				else
 				{
@@ -440,8 +441,8 @@ namespace selraren
 		public string timeSlotDialog ()
 		{
 			// The result is built even when the dialog is cancelled. Closing the window other than
-			// through Cancel leaves cancelled false, so those edits are returned.
-			cancelled = false;
+			// through OK leaves cancelled true, so those edits are discarded.
+			cancelled = true;
 			ShowDialog ();
 			string retval = getStringFromList ();
 			if (cancelled)
