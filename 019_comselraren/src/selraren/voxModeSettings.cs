@@ -227,7 +227,14 @@ namespace selraren
 		{
 			// Both entries are parsed from the control text; validation limits them to listed
 			// integers, and the stored fields change only on OK.
-			this.a2VoxLevel = this.dbfs2Level(int.Parse(this.domainUpDownSignalLevel.Text));
+			try
+			{
+				this.a2VoxLevel = this.dbfs2Level(int.Parse(this.domainUpDownSignalLevel.Text));
+			}
+			catch (FormatException)
+			{
+				// No listed level was chosen; the stored level is kept.
+			}
 			this.a2VoxDelay = int.Parse(this.domainUpDownSilenceDuration.Text);
 			this.Close();
 		}
