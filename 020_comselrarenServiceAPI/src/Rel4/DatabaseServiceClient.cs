@@ -535,6 +535,8 @@ namespace com.selraren.ServiceAPI.Rel4
             {
                 lock (threadExitEvent)
                 {
+                    if (thread != null && thread.IsAlive)
+                        return;
                     threadExitEvent.Reset();
                     thread = new Thread(() =>
                     {
