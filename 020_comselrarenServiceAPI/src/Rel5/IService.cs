@@ -195,7 +195,7 @@ namespace com.selraren.ServiceAPI.Rel5
         private RpcMessage HandleAuthRsaKeyRequest(string json, RpcRequest req)
         {
             var authRsaKeyReq = JsonSerializerHelper.JsonDeserialize<AuthRsaKeyRequest>(json);
-            if (authRsaKeyReq == null)
+            if (authRsaKeyReq == null || authRsaKeyReq.Data == null)
                 return new RpcResponse(req, RpcMessage.ErrorEnum.REQ_NOT_A_JSON_OBJECT);
             // The state is set before the challenge is made, so the next message must be the
             // reply. The challenge is stored so the reply can be checked against it.
