@@ -39,6 +39,7 @@ namespace com.selraren.ServiceAPI
             {
                 System.Console.WriteLine("SocketException: {0}", e);
                 server.Stop();
+                throw;
             }
 
             TcpPort = ((IPEndPoint)server.LocalEndpoint).Port;
