@@ -92,7 +92,7 @@ namespace com.selraren.ServiceAPI
                         }
 
 
-                        writer = new BinaryWriter(File.OpenWrite(dstFilename));
+                        writer = new BinaryWriter(new FileStream(dstFilename, FileMode.Create, FileAccess.Write));
                     }
 
 
@@ -148,7 +148,7 @@ namespace com.selraren.ServiceAPI
 
             try
             {
-                stream = File.OpenWrite(filename);
+                stream = new FileStream(filename, FileMode.Create, FileAccess.Write);
             }
             catch
             {
@@ -365,11 +365,14 @@ namespace com.selraren.ServiceAPI
                         total += chunkSize;
                     }
 
-                    if (total < size)
+                    while (total < size)
                     {
                         // write possibly missingLIST chunk
-                        n = reader.Read(buf, 0, (int)(size - total));
+                        n = reader.Read(buf, 0, (int)Math.Min(buf.Length, size - total));
+                        if (n == 0)
+                            break;
                         WriteToWriter(writer, buf, n);
+                        total += n;
                     }
                 }
 
