@@ -107,7 +107,7 @@ namespace com.selraren.CallIndicator
             }
         }
 
-        public IEnumerable<PortStateService> PortStateServices { get { return portStateServices.Values; } }
+        public IEnumerable<PortStateService> PortStateServices { get { lock (portStateServices) return new List<PortStateService>(portStateServices.Values); } }
 
         public static string BuildId(string hostName, string serial)
         {
