@@ -58,7 +58,7 @@ namespace com.selraren.CallIndicator
         public int NumberOfBChannels { get; private set; }
         public int AvailableBChannels { get { return State == StateEnum.Activated ? NumberOfBChannels : 0; } }
 
-        public IEnumerable<ChannelStateService> ChannelStateServices { get { return channelStateServices.Values; } }
+        public IEnumerable<ChannelStateService> ChannelStateServices { get { lock (channelStateServices) return new List<ChannelStateService>(channelStateServices.Values); } }
 
         public StateEnum State
         {
