@@ -53,12 +53,15 @@ namespace com.selraren.Data
 
         public Call[] Calls
         {
-            get { return calls.ToArray(); }
+            get { lock (this) { return calls.ToArray(); } }
         }
 
         public Call? LookUpCall(ulong uid)
         {
-            return calls.Find(call => { return (call.Uid == uid); });
+            lock (this)
+            {
+                return calls.Find(call => { return (call.Uid == uid); });
+            }
         }
 
         public string[] CallHistory
