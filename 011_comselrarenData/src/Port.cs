@@ -32,7 +32,16 @@ namespace com.selraren.Data
 
     public int AvailableChannels { get; private set; }
 
-    public IEnumerable<Call> Calls => calls;
+    public IEnumerable<Call> Calls
+    {
+      get
+      {
+        lock (this)
+        {
+          return calls.ToArray();
+        }
+      }
+    }
 
     public bool CanControlRecording { get; private set; }
 
@@ -102,7 +111,10 @@ namespace com.selraren.Data
 
     public Call? LookUpCall(ulong uid)
     {
-      return calls.Find(call => call.Uid == uid);
+      lock (this)
+      {
+        return calls.Find(call => call.Uid == uid);
+      }
     }
   }
 }
