@@ -117,9 +117,12 @@ namespace com.selraren.Data
 
     public void AddChannelStatistics(ref int channelsConnected, ref int channelsUsed, ref int channelsAvailable)
     {
-      foreach (Port port in ports)
+      lock (this)
       {
-        port.AddChannelStatistics(ref channelsConnected, ref channelsUsed, ref channelsAvailable);
+        foreach (Port port in ports)
+        {
+          port.AddChannelStatistics(ref channelsConnected, ref channelsUsed, ref channelsAvailable);
+        }
       }
     }
   }
