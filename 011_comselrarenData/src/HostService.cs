@@ -161,11 +161,12 @@ namespace com.selraren.Data {
 						if (node.Name == "host" &&
 							node.Attributes["name"] != null &&
 							node.Attributes["port"] != null) {
-							// Entries without a name or port are skipped; a non-numeric port
-							// throws and triggers the fallback for the whole file.
-							AddHost(node.Attributes["name"].Value,
-								Int32.Parse(node.Attributes["port"].Value),
-								node.Attributes["user"]?.Value);
+							// Entries without a name or port, or with a port that is not a whole
+							// number, are skipped, so later hosts in the file are still loaded.
+							if (Int32.TryParse(node.Attributes["port"].Value, out var port)) {
+								AddHost(node.Attributes["name"].Value, port,
+									node.Attributes["user"]?.Value);
+							}
 						}
 					}
 				}
