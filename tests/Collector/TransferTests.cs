@@ -148,5 +148,47 @@ namespace selraren.Tests.Collector
                 Directory.Delete(moved, true);
             }
         });
+
+        [Fact(Timeout = 180000)]
+        public Task ACallWhoseRecordingTheSourceCannotExportStaysOnTheSource() => Task.Run(() =>
+        {
+            string moved = Path.Combine(Path.GetTempPath(), "collected-" + Guid.NewGuid());
+            Directory.CreateDirectory(moved);
+            try
+            {
+                using (var source = new RecordingServerFixture())
+                using (var destination = new RecordingServerFixture())
+                using (LocalRegistrySnapshot.Of("Port", "DirIdx", @"folderList\0", @"collector\000"))
+                {
+                    AllowCollector(source);
+                    AllowCollector(destination);
+                    destination.SetConfig(@"folderList\0", moved + "|0|0|0");
+                    // a call whose recording the source has not got: its export is refused with an error code
+                    source.AddCall(Row(1001));
+                    using (var local = new LocalRegistry())
+                    {
+                        local.SetInt("Port", destination.Port);
+                        local.SetInt("DirIdx", 0);
+                        local.SetString(@"folderList\0", moved + "|0|0|0");
+                        local.SetString(@"collector\000", "localhost:" + (source.Port + 1) + ":\"" + RecordingServerFixture.DefaultDatabase + "\"");
+                    }
+
+                    using (var collector = CollectorProcess.Child(""))
+                    {
+                        Assert.True(CollectorProcess.WaitFor(() => collector.Output.Contains("Could not transfer call with UID " + 1001.ToString("x2")), 60000), collector.Output);
+                        // a later call is transferred (and leaves the source) after the refused one was dealt with
+                        source.AddCall(Row(1002), Recording(7));
+                        Assert.True(CollectorProcess.WaitFor(() => Uids(destination, moved).Contains("1002"), 60000), collector.Output);
+                        Assert.True(CollectorProcess.WaitFor(() => !Uids(source, RecordingServerFixture.DefaultDatabase).Contains("1002"), 30000), collector.Output);
+                    }
+                    Assert.Equal(new[] { "1001" }, Uids(source, RecordingServerFixture.DefaultDatabase));
+                    Assert.Equal(new[] { "1002" }, Uids(destination, moved));
+                }
+            }
+            finally
+            {
+                Directory.Delete(moved, true);
+            }
+        });
     }
 }
