@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -92,6 +94,34 @@ namespace selraren.Tests.ServiceAPI
             finally
             {
                 database.Stop();
+            }
+        });
+
+        [Fact(Timeout = 30000)]
+        public Task RecordingFetchedIntoAFolderHoldingALongerFileOfItsNameReplacesThatFile() => Task.Run(() =>
+        {
+            var recording = Enumerable.Range(0, 20000).Select(i => (byte)(i * 7)).ToArray();
+            var folder = Path.Combine(Path.GetTempPath(), "fetched-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (var rs = RecordingServerFixture.Rel4("4SM00001"))
+                {
+                    rs.AddCall(new Dictionary<string, object> { ["uid"] = 1001L, ["callingParty"] = "201" }, recording);
+                    // an older, longer file of the same name, e.g. a recording of another server fetched before
+                    File.WriteAllBytes(Path.Combine(folder, "1001.wav"), new byte[50000]);
+                    using (var client = DatabaseServiceClientFactory.Create(rs.Host, rs.Port, RecordingServerFixture.TrustedOnly, null, rs.AdminCredential))
+                    {
+                        client.SetDownloadPath(folder);
+                        client.UseDatabase(RecordingServerFixture.DefaultDatabase);
+                        var file = client.GetFile(1001, null, out _);
+                        Assert.Equal(recording, File.ReadAllBytes(file));
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         });
     }
