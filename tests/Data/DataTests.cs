@@ -89,6 +89,31 @@ namespace selraren.Tests.Data
             Assert.Equal("alice", host.User);
         });
 
+        [Fact(Timeout = 60000)]
+        public Task AHostWhosePortIsNotANumberIsSkippedAndTheHostsAfterItAreLoadedAndKept() => Task.Run(() =>
+        {
+            var dir = TempDir();
+            int port = new Random().Next(40000, 60000);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "hosts.xml"), "<?xml version=\"1.0\" encoding=\"UTF-8\"?><hosts>" +
+                "<host name=\"127.0.0.1\" port=\"\" user=\"\" /><host name=\"localhost\" port=\"" + port + "\" user=\"alice\" /></hosts>");
+            var first = new HostService(dir, "hosts.xml", null);
+            first.Startup();
+            var host = Assert.Single(first.Hosts);
+            first.Shutdown();
+
+            var second = new HostService(dir, "hosts.xml", null);
+            second.Startup();
+            var kept = Assert.Single(second.Hosts);
+            second.Shutdown();
+            Directory.Delete(dir, true);
+            Assert.Equal("localhost", host.Name);
+            Assert.Equal(port, host.Port);
+            Assert.Equal("alice", host.User);
+            Assert.Equal("localhost", kept.Name);
+            Assert.Equal(port, kept.Port);
+        });
+
         [Fact(Timeout = 90000)]
         public Task AddedHostLogsInSilentlyAndShowsItsProbeAndPorts() => Task.Run(() =>
         {
