@@ -62,7 +62,7 @@ namespace com.selraren.Data {
 		public event HostChangedHandler HostConnectionFailed;
 		public event HostChangedHandler HostDisconnected;
 
-		public int Port { get; set; } = 20000;
+		public int Port { get; set; } = HostLoginDialogWorker.DefaultTcpPort;
 		public dynamic Expando {
 			get; }= new ExpandoObject();
 
@@ -78,7 +78,7 @@ namespace com.selraren.Data {
 				lineStateTrackerClient_CallChanged;
 		}
 
-		public Host() : this("localhost", 20000, null, null) {
+		public Host() : this("localhost", HostLoginDialogWorker.DefaultTcpPort, null, null) {
 		}
 
 		public string Name {

@@ -39,11 +39,11 @@ namespace com.selraren.CallIndicator.UI.Presenter
             stateService = new StateService();
             stateService.AddingHost += this.StateService_AddingHost;
 
-            // One host connection is started per configured host; the port 20000 and a null last
+            // One host connection is started per configured host; the default port and a null last
             // argument are passed the same way for every host.
             foreach (IHostConfigModel host in ConfigModel.Hosts)
             {
-                Host h = new Host(host.Host, 20000, host.User, null);
+                Host h = new Host(host.Host, HostLoginDialogWorker.DefaultTcpPort, host.User, null);
                 h.Start();
                 stateService.AddHost(h);
             }
