@@ -791,6 +791,8 @@ namespace com.selraren {
         private char readChar() {
             if (inPtr == outPtr)
                 fillBuffer();
+            if (inPtr == outPtr)
+                throw new BrokenDatabaseConnectionException();
             char c = buffer[outPtr];
             outPtr = (outPtr + 1) % buffer.Length;
             echoNetworkChar(c);
