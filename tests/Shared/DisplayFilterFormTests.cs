@@ -74,5 +74,42 @@ namespace selraren.Tests.Shared
             var expression = Assert.IsType<Filter.Expression>(result.expressions.Single());
             Assert.Equal("0123", expression.CallsFromIncl);
         }
+
+        /// <summary>
+        /// A stored filter whose second search holds one condition only keeps that search when the
+        /// dialog is confirmed without opening its tab.
+        /// </summary>
+        [Fact]
+        public void AdvancedSearchWithOneConditionOnAnUnopenedTabIsKept()
+        {
+            var colDef = new ColumnDefinition();
+            var filter = new Filter { Name = "Bob or urgent" };
+            filter.expressions.Add(new Filter.Expression { Name = "Bob", CallsFromIncl = "0123" });
+            var urgent = new Filter.Expression { Name = "Urgent" };
+            urgent.restrictions.Add(new Filter.Expression.Restriction { Field = ColumnDefinition.ColumnNames.comment, Operation = "=", Value = "urgent" });
+            filter.expressions.Add(urgent);
+            Filter result = null;
+            UiThread.Run(() =>
+            {
+                using (var parent = Ui.Parent())
+                using (var form = new DisplayFilterForm(colDef, null, false, true))
+                {
+                    form.Filter = filter;
+                    Ui.Drive(() =>
+                    {
+                        if (Ui.Find<AdvancedDisplayFilterTabPageControl>(form) == null || !form.Visible)
+                            return false;
+                        Ui.Button(form, "OK").PerformClick();
+                        return true;
+                    });
+                    if (form.ShowDialog(parent) == DialogResult.OK)
+                        result = form.Filter;
+                }
+            });
+            Assert.NotNull(result);
+            Assert.Equal(2, result.expressions.Count);
+            var restriction = Assert.IsType<Filter.Expression>(result.expressions[1]).restrictions.Single();
+            Assert.Equal("urgent", restriction.Value);
+        }
     }
 }
