@@ -41,5 +41,23 @@ namespace selraren.Tests.Shared
                 Assert.Same(key, cache.Get("rec1", "anna", CredentialType.Any));
             }
         }
+
+        /// <summary>
+        /// A log-in with the credential the cache suggested stores that same credential again; it
+        /// stays usable.
+        /// </summary>
+        [Fact]
+        public void CredentialCacheKeepsACredentialThatIsAddedAgain()
+        {
+            using (var cache = new CredentialCache())
+            {
+                var password = new Credential("anna", CredentialType.UserPass);
+                cache.Add("rec1", password);
+                cache.Add("rec1", cache.Get("rec1", "anna", CredentialType.UserPass));
+
+                Assert.False(password.Disposed);
+                Assert.Same(password, cache.Get("rec1", "anna", CredentialType.UserPass));
+            }
+        }
     }
 }
