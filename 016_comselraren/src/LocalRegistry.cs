@@ -310,7 +310,6 @@ namespace com.selraren
 
         public int GetInt(string name)
         {
-            int rv = -1;
 			if (key == null)
 			{
 				throw (new IllegalQuery());
@@ -330,8 +329,7 @@ namespace com.selraren
 			{
 				throw (new IllegalQuery());
 			}
-			rv = (int)val;
-            return rv;
+			return (int)val;
         }
 
         public void SetInt(string name, int val)
