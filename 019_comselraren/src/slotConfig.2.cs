@@ -211,7 +211,7 @@ namespace com.selraren {
 			// '0' means no table row matched. A character derived from the slot number is stored
 			// instead of a valid mode.
 			if(m == '0')
-				m  = slot.ToString("2d")[0];
+				m  = slot.ToString("d2")[0];
 			doSlotConfig(slot, sub, m);
 		}
 		public slotConfig(int slot, int sub, char mode)

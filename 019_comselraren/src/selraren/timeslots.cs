@@ -700,7 +700,7 @@ namespace selraren
 			// the entry as unassigned.
 			if (cmode == '0')
 			{
-				cmode = slot.ToString("2d")[0];
+				cmode = slot.ToString("d2")[0];
 			}
 
 			doSlotConfig (slot, sub, cmode);
