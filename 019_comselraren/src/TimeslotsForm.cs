@@ -541,9 +541,9 @@ namespace com.selraren
         /// </summary>
         public string TimeSlotDialog(System.Windows.Forms.Form parent)
         {
-            // Closing the window by other means than the two buttons leaves cancelled false, so
-            // that close counts as Apply.
-            this.cancelled = false;
+            // Closing the window by other means than the two buttons leaves cancelled true, so
+            // that close counts as Cancel.
+            this.cancelled = true;
             this.ShowDialog(parent);
             string s = this.GetStringFromList();
             if (!this.cancelled)
