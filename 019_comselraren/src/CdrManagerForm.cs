@@ -405,10 +405,9 @@ namespace com.selraren
 							try
 							{
 								string cdr = persistence.Registry.GetString("cdrSources/" + cdrParam);
-								// An empty entry stops the whole scan; later indices are not
-								// loaded.
+								// An empty entry is skipped; later indices are still loaded.
 								if (String.IsNullOrEmpty(cdr))
-									break;
+									continue;
 								CdrResourceModel cdrInfo = ParseCdrEntry(cdr, cdrIdx);
 								if (cdrInfo != null)
 									listView.Items.Add(CreateListViewItem(cdrInfo));
