@@ -105,12 +105,19 @@ namespace com.selraren
 
 
         /// <summary>
-        /// Reads the text rather than SelectedItem. The Validating handlers have already made sure
-        /// the text is a listed integer.
+        /// Reads the text rather than SelectedItem. The Validating handlers allow only a listed
+        /// integer, but a stored level that no item matches leaves the level text empty.
         /// </summary>
         private void buttonApply_Click(object sender, EventArgs e)
         {
-            this.A2VoxLevel = this.Dbfs2Level(int.Parse(this.domainUpDownSignalLevel.Text));
+            try
+            {
+                this.A2VoxLevel = this.Dbfs2Level(int.Parse(this.domainUpDownSignalLevel.Text));
+            }
+            catch (FormatException)
+            {
+                // No listed level was chosen; the stored level is kept.
+            }
             this.A2VoxDelay = int.Parse(this.domainUpDownSilenceDuration.Text);
 
             this.Close();
