@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using com.selraren;
+using selraren.Tests.Shared;
 using Xunit;
 
 namespace selraren.Tests.ConfTool
@@ -212,6 +213,30 @@ namespace selraren.Tests.ConfTool
 
                     Assert.Equal("48V", connected);
                     Assert.Equal("0V", disconnected);
+                }
+            });
+        }
+
+        [Fact]
+        public void VoiceActivationKeepsAStoredLevelThatNoListedLevelMatches()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("A2M00002"))
+                {
+                    s.Server.SetConfig("A2M00002/port1/A2VoxLevel", "10");
+                    s.Server.SetConfig("A2M00002/port1/A2VoxDelay", "5");
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    list.Items.Cast<ListViewItem>().First(i => i.Text == "A2M00002-B").Selected = true;
+                    Ui.Find<Button>(page, b => b.Name == "buttonEdit").PerformClick();
+                    var editor = Application.OpenForms.OfType<ConfigDeviceForm>().Single();
+                    ConfToolSession.OnDialog<VoxModeSettingsForm>(form => Ui.Find<Button>(form, b => b.Name == "buttonApply").PerformClick());
+                    Ui.Find<Button>(editor, b => b.Name == "buttonVoxMode").PerformClick();
+                    Ui.Find<Button>(editor, b => b.Name == "buttonOK").PerformClick();
+
+                    Assert.False(editor.Visible);
+                    Assert.Equal("10", s.Server.GetConfig("A2M00002/port1/A2VoxLevel"));
                 }
             });
         }
