@@ -112,9 +112,9 @@ namespace com.selraren
     {
       // Uses the same fields as Equals; overflow wraps in the default unchecked context.
       int result = 13;
-      result = result * 7 + SourceHostname.GetHashCode();
+      result = result * 7 + (SourceHostname == null ? 0 : SourceHostname.GetHashCode());
       result = result * 7 + SourceHostPort.GetHashCode();
-      result = result * 7 + SourceDatabase.GetHashCode();
+      result = result * 7 + (SourceDatabase == null ? 0 : SourceDatabase.GetHashCode());
       result = result * 7 + DestinationDatabaseIdx.GetHashCode();
       result = result * 7 + CopyRecordings.GetHashCode();
       return result;

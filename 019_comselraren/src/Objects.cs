@@ -401,9 +401,9 @@ namespace com.selraren
             /// <returns>The hashcode of this instance</returns>
             public override int GetHashCode()
             {
-                // Throws NullReferenceException when Name is null, which the all-values
-                // constructor allows.
-                return ((((((13 * 7) + this.Name.GetHashCode()) * 7 + this.BaudRate.GetHashCode()) * 7 + this.DataBits.GetHashCode()) * 7 + this.Parity.GetHashCode()) * 7 + this.StopBits.GetHashCode());
+                // A null Name, which the all-values constructor allows, hashes as 0, as Equals
+                // accepts it.
+                return ((((((13 * 7) + (this.Name == null ? 0 : this.Name.GetHashCode())) * 7 + this.BaudRate.GetHashCode()) * 7 + this.DataBits.GetHashCode()) * 7 + this.Parity.GetHashCode()) * 7 + this.StopBits.GetHashCode());
             }
 
             /// <summary>
@@ -721,9 +721,8 @@ namespace com.selraren
 
         public override int GetHashCode()
         {
-            // Throws NullReferenceException when HostExtensionTableFile is null, even though
-            // Equals accepts null values.
-            return (13 * 7) + this.HostExtensionTableFile.GetHashCode();
+            // A null HostExtensionTableFile hashes as 0, as Equals accepts null values.
+            return (13 * 7) + (this.HostExtensionTableFile == null ? 0 : this.HostExtensionTableFile.GetHashCode());
         }
     }
 
