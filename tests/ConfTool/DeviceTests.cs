@@ -240,5 +240,37 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void TimeslotMapIsKeptWhenTheTimeslotDialogIsAppliedUnchanged()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession("E1M00002"))
+                {
+                    // Every slot unassigned (the last digit of its number), but bits 7:6 of slot 1.
+                    var map = string.Concat(Enumerable.Range(0, 32).Select(slot => new string((slot % 10).ToString()[0], 4)));
+                    map = map.Substring(0, 4) + "A111" + map.Substring(8);
+                    s.Server.SetConfig("E1M00002/port0/tsMap", map);
+                    s.Server.SetConfig("E1M00002/port0/isT1", "0");
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    list.Items.Cast<ListViewItem>().First(i => i.Text == "E1M00002-A").Selected = true;
+                    Ui.Find<Button>(page, b => b.Name == "buttonEdit").PerformClick();
+                    var editor = Application.OpenForms.OfType<ConfigDeviceForm>().Single();
+                    string shown = null;
+                    ConfToolSession.OnDialog<TimeslotsForm>(form =>
+                    {
+                        shown = Ui.Find<ListBox>(form).Items[0].ToString();
+                        Ui.Find<Button>(form, b => b.Name == "buttonApply").PerformClick();
+                    });
+                    Ui.Find<Button>(editor, b => b.Name == "buttonTimeslots").PerformClick();
+                    Ui.Find<Button>(editor, b => b.Name == "buttonOK").PerformClick();
+
+                    Assert.StartsWith("TS01-7:6 ", shown);
+                    Assert.Equal(map, s.Server.GetConfig("E1M00002/port0/tsMap"));
+                }
+            });
+        }
     }
 }
