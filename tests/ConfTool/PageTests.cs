@@ -5,6 +5,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using com.selraren;
+using selraren.Tests.Shared;
 using Xunit;
 
 namespace selraren.Tests.ConfTool
@@ -462,6 +463,36 @@ namespace selraren.Tests.ConfTool
                     Assert.Equal(Environment.MachineName, stored.SourceHostname);
                     Assert.Equal("recordings", stored.SourceDatabase);
                     Assert.Single(s.Server.Server.State.Users["###collector"].PublicKeys);
+                }
+            });
+        }
+
+        [Fact]
+        public void MailAddressesAfterAnEmptyOneAreListedAndKept()
+        {
+            ConfToolSession.Run(() =>
+            {
+                using (var s = new ConfToolSession())
+                {
+                    s.Server.SetConfig("emailList/0", "admin@example.org");
+                    s.Server.SetConfig("emailList/1", "");
+                    s.Server.SetConfig("emailList/2", "sales@example.org");
+                    var page = s.Page<MailConfigControl>();
+                    string[] listed = null;
+                    ConfToolSession.OnDialog<EmailAddressManagerForm>(form =>
+                    {
+                        var list = Ui.Find<ListView>(form);
+                        listed = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                        list.Items.Cast<ListViewItem>().First(i => i.Text == "admin@example.org").Selected = true;
+                        ConfToolSession.Pump();
+                        Ui.Find<Button>(form, b => b.Name == "buttonRemove").PerformClick();
+                        Ui.Find<Button>(form, b => b.Name == "buttonClose").PerformClick();
+                    });
+                    Ui.Find<Button>(page, b => b.Name == "buttonBrowseAdminAddress").PerformClick();
+
+                    Assert.Contains("sales@example.org", listed);
+                    Assert.Null(s.Server.GetConfig("emailList/0"));
+                    Assert.Equal("sales@example.org", s.Server.GetConfig("emailList/2"));
                 }
             });
         }
