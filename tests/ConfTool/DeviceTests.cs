@@ -272,5 +272,37 @@ namespace selraren.Tests.ConfTool
                 }
             });
         }
+
+        [Fact]
+        public void DevicesRemovedOneAfterTheOtherWhileTheListIsReadAreAllGone()
+        {
+            ConfToolSession.Run(() =>
+            {
+                var serials = Enumerable.Range(10, 16).Select(i => "4SM000" + i).ToArray();
+                using (var s = new ConfToolSession(serials))
+                {
+                    var page = s.Page<DevicesConfigControl>();
+                    var list = DeviceList(page);
+                    var remove = Ui.Find<Button>(page, b => b.Name == "buttonRemove");
+                    using (new ConfToolSession.SheetAnswerer(DialogResult.Yes))
+                    {
+                        foreach (var serial in serials)
+                        {
+                            // Each removal asks for a fresh read of the list at once, while the
+                            // read the one before asked for is still running.
+                            var item = list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text.StartsWith(serial));
+                            if (item != null)
+                            {
+                                item.Selected = true;
+                                remove.PerformClick();
+                            }
+                            ConfToolSession.Pump(() => false, 30);
+                        }
+                    }
+                    Assert.Empty(s.Persistence.DevicesStatus.Devices);
+                    Assert.True(ConfToolSession.Pump(() => list.Items.Count == 0), "removed devices are still listed");
+                }
+            });
+        }
     }
 }
