@@ -33,26 +33,26 @@ namespace com.selraren
             this.oldValue = oldValue;
             this.numSlots = numSlots;
             this.helpBrowser = helpBrowser;
-            this.localizationUpdater = new L.AutoUpdater((com.selraren.ILocalizableComponent)this);
+            this.localizationUpdater = new L.AutoUpdater(this);
             // The list is filled before the combos get their items. At this point selecting a list
             // entry could not yet set any combo.
             this.FillListFromString(oldValue);
             for (int i = 0; i < numSlots; i++)
             {
-                this.comboBoxSlot.Items.Add((object)i.ToString("d"));
+                this.comboBoxSlot.Items.Add(i.ToString("d"));
             }
             this.comboBoxSlot.SelectedIndex = 0;
-            this.comboBoxBits.Items.Add((object)"7:0");
-            this.comboBoxBits.Items.Add((object)"1:0");
-            this.comboBoxBits.Items.Add((object)"3:2");
-            this.comboBoxBits.Items.Add((object)"5:4");
-            this.comboBoxBits.Items.Add((object)"7:6");
+            this.comboBoxBits.Items.Add("7:0");
+            this.comboBoxBits.Items.Add("1:0");
+            this.comboBoxBits.Items.Add("3:2");
+            this.comboBoxBits.Items.Add("5:4");
+            this.comboBoxBits.Items.Add("7:6");
             this.comboBoxBits.SelectedIndex = 0;
             this.checkBoxNT.Checked = true;
             this.checkBoxTE.Checked = true;
             foreach (var mode in SlotConfig.GetModeList())
             {
-                this.comboBoxMode.Items.Add((object)SlotConfig.GetNameOfTraceFmt(mode));
+                this.comboBoxMode.Items.Add(SlotConfig.GetNameOfTraceFmt(mode));
             }
             this.comboBoxMode.SelectedIndex = 0;
         }
@@ -96,7 +96,7 @@ namespace com.selraren
             // 
             this.groupBoxTs.AutoSize = true;
             this.groupBoxTs.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.groupBoxTs.Controls.Add((System.Windows.Forms.Control)this.tableLayoutPanelTs);
+            this.groupBoxTs.Controls.Add(this.tableLayoutPanelTs);
             this.groupBoxTs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxTs.Location = new System.Drawing.Point(12, 12);
             this.groupBoxTs.Name = "groupBoxTs";
@@ -110,23 +110,23 @@ namespace com.selraren
             this.tableLayoutPanelTs.AutoSize = true;
             this.tableLayoutPanelTs.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelTs.ColumnCount = 3;
-            this.tableLayoutPanelTs.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanelTs.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanelTs.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.tableLayoutPanelNtTe, 1, 2);
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.tableLayoutPanelSlot, 1, 0);
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.labelSlot, 0, 0);
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.buttonDelete, 2, 1);
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.labelMode, 0, 1);
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.buttonAdd, 2, 0);
-            this.tableLayoutPanelTs.Controls.Add((System.Windows.Forms.Control)this.comboBoxMode, 1, 1);
+            this.tableLayoutPanelTs.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelTs.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelTs.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelTs.Controls.Add(this.tableLayoutPanelNtTe, 1, 2);
+            this.tableLayoutPanelTs.Controls.Add(this.tableLayoutPanelSlot, 1, 0);
+            this.tableLayoutPanelTs.Controls.Add(this.labelSlot, 0, 0);
+            this.tableLayoutPanelTs.Controls.Add(this.buttonDelete, 2, 1);
+            this.tableLayoutPanelTs.Controls.Add(this.labelMode, 0, 1);
+            this.tableLayoutPanelTs.Controls.Add(this.buttonAdd, 2, 0);
+            this.tableLayoutPanelTs.Controls.Add(this.comboBoxMode, 1, 1);
             this.tableLayoutPanelTs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelTs.Location = new System.Drawing.Point(3, 18);
             this.tableLayoutPanelTs.Name = "tableLayoutPanelTs";
             this.tableLayoutPanelTs.RowCount = 3;
-            this.tableLayoutPanelTs.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanelTs.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanelTs.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelTs.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelTs.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelTs.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tableLayoutPanelTs.Size = new System.Drawing.Size(349, 86);
             this.tableLayoutPanelTs.TabIndex = 10;
             // 
@@ -135,16 +135,16 @@ namespace com.selraren
             this.tableLayoutPanelNtTe.AutoSize = true;
             this.tableLayoutPanelNtTe.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelNtTe.ColumnCount = 2;
-            this.tableLayoutPanelNtTe.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanelNtTe.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanelNtTe.Controls.Add((System.Windows.Forms.Control)this.checkBoxNT, 0, 0);
-            this.tableLayoutPanelNtTe.Controls.Add((System.Windows.Forms.Control)this.checkBoxTE, 1, 0);
+            this.tableLayoutPanelNtTe.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelNtTe.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelNtTe.Controls.Add(this.checkBoxNT, 0, 0);
+            this.tableLayoutPanelNtTe.Controls.Add(this.checkBoxTE, 1, 0);
             this.tableLayoutPanelNtTe.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelNtTe.Location = new System.Drawing.Point(110, 66);
             this.tableLayoutPanelNtTe.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);
             this.tableLayoutPanelNtTe.Name = "tableLayoutPanelNtTe";
             this.tableLayoutPanelNtTe.RowCount = 1;
-            this.tableLayoutPanelNtTe.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelNtTe.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanelNtTe.Size = new System.Drawing.Size(140, 20);
             this.tableLayoutPanelNtTe.TabIndex = 0;
             //
@@ -171,16 +171,16 @@ namespace com.selraren
             this.tableLayoutPanelSlot.AutoSize = true;
             this.tableLayoutPanelSlot.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelSlot.ColumnCount = 2;
-            this.tableLayoutPanelSlot.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanelSlot.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanelSlot.Controls.Add((System.Windows.Forms.Control)this.comboBoxSlot, 0, 0);
-            this.tableLayoutPanelSlot.Controls.Add((System.Windows.Forms.Control)this.comboBoxBits, 1, 0);
+            this.tableLayoutPanelSlot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelSlot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelSlot.Controls.Add(this.comboBoxSlot, 0, 0);
+            this.tableLayoutPanelSlot.Controls.Add(this.comboBoxBits, 1, 0);
             this.tableLayoutPanelSlot.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelSlot.Location = new System.Drawing.Point(110, 0);
             this.tableLayoutPanelSlot.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);
             this.tableLayoutPanelSlot.Name = "tableLayoutPanelSlot";
             this.tableLayoutPanelSlot.RowCount = 1;
-            this.tableLayoutPanelSlot.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelSlot.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanelSlot.Size = new System.Drawing.Size(140, 33);
             this.tableLayoutPanelSlot.TabIndex = 1;
             //
@@ -301,18 +301,18 @@ namespace com.selraren
             this.tableLayoutPanelDialog.AutoSize = true;
             this.tableLayoutPanelDialog.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelDialog.ColumnCount = 1;
-            this.tableLayoutPanelDialog.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanelDialog.Controls.Add((System.Windows.Forms.Control)this.tableLayoutPanelApplyCancel, 0, 2);
-            this.tableLayoutPanelDialog.Controls.Add((System.Windows.Forms.Control)this.groupBoxTs, 0, 0);
-            this.tableLayoutPanelDialog.Controls.Add((System.Windows.Forms.Control)this.listBoxSlots, 0, 1);
+            this.tableLayoutPanelDialog.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelDialog.Controls.Add(this.tableLayoutPanelApplyCancel, 0, 2);
+            this.tableLayoutPanelDialog.Controls.Add(this.groupBoxTs, 0, 0);
+            this.tableLayoutPanelDialog.Controls.Add(this.listBoxSlots, 0, 1);
             this.tableLayoutPanelDialog.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelDialog.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanelDialog.Name = "tableLayoutPanelDialog";
             this.tableLayoutPanelDialog.Padding = new System.Windows.Forms.Padding(9);
             this.tableLayoutPanelDialog.RowCount = 3;
-            this.tableLayoutPanelDialog.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanelDialog.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle());
-            this.tableLayoutPanelDialog.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelDialog.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelDialog.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelDialog.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanelDialog.Size = new System.Drawing.Size(379, 282);
             this.tableLayoutPanelDialog.TabIndex = 4;
             //
@@ -321,28 +321,28 @@ namespace com.selraren
             this.tableLayoutPanelApplyCancel.AutoSize = true;
             this.tableLayoutPanelApplyCancel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanelApplyCancel.ColumnCount = 3;
-            this.tableLayoutPanelApplyCancel.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanelApplyCancel.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanelApplyCancel.ColumnStyles.Add((System.Windows.Forms.ColumnStyle)new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanelApplyCancel.Controls.Add((System.Windows.Forms.Control)this.buttonApply, 1, 0);
-            this.tableLayoutPanelApplyCancel.Controls.Add((System.Windows.Forms.Control)this.buttonCancel, 2, 0);
+            this.tableLayoutPanelApplyCancel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelApplyCancel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelApplyCancel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelApplyCancel.Controls.Add(this.buttonApply, 1, 0);
+            this.tableLayoutPanelApplyCancel.Controls.Add(this.buttonCancel, 2, 0);
             this.tableLayoutPanelApplyCancel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelApplyCancel.Location = new System.Drawing.Point(12, 226);
             this.tableLayoutPanelApplyCancel.Name = "tableLayoutPanelApplyCancel";
             this.tableLayoutPanelApplyCancel.RowCount = 1;
-            this.tableLayoutPanelApplyCancel.RowStyles.Add((System.Windows.Forms.RowStyle)new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelApplyCancel.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanelApplyCancel.Size = new System.Drawing.Size(355, 44);
             this.tableLayoutPanelApplyCancel.TabIndex = 0;
             //
             // timeslots
             //
-            this.AcceptButton = (System.Windows.Forms.IButtonControl)this.buttonApply;
+            this.AcceptButton = this.buttonApply;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.CancelButton = (System.Windows.Forms.IButtonControl)this.buttonCancel;
+            this.CancelButton = this.buttonCancel;
             this.ClientSize = new System.Drawing.Size(379, 282);
-            this.Controls.Add((System.Windows.Forms.Control)this.tableLayoutPanelDialog);
+            this.Controls.Add(this.tableLayoutPanelDialog);
             this.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.MinimumSize = new System.Drawing.Size(365, 241);
             this.Name = "timeslots";
@@ -397,7 +397,7 @@ namespace com.selraren
                     // that yield no entry leave no trace in the list.
                     if (sc.ToString() != null)
                     {
-                        this.listBoxSlots.Items.Add((object)sc);
+                        this.listBoxSlots.Items.Add(sc);
                     }
                 }
                 else
@@ -411,7 +411,7 @@ namespace com.selraren
                         SlotConfig sc = new SlotConfig(slot, index, c);
                         if (sc.ToString() != null)
                         {
-                            this.listBoxSlots.Items.Add((object)sc);
+                            this.listBoxSlots.Items.Add(sc);
                         }
                     }
                 }
@@ -520,7 +520,7 @@ namespace com.selraren
                     }
                 }
             }
-            this.listBoxSlots.Items.Add((object)sc);
+            this.listBoxSlots.Items.Add(sc);
         }
 
         private void buttonApply_Click(object sender, System.EventArgs e)
