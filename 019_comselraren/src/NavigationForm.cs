@@ -535,7 +535,7 @@ namespace com.selraren
         private LoginHistory.HistoryItem ParseApplicationArguments()
         {
 
-            int port = 20000;
+            int port = RemoteRegistryLoginDialogWorker.DefaultTcpPort;
             string recordingDevice = "";
 
             if (this.loginArgs != null && this.loginArgs.Length >= 1)
