@@ -35,7 +35,7 @@ namespace com.selraren
     {
       string[] parts = SplitClientInfoString(clientInfo);
       SourceHostname = parts.Length > 0 ? parts[0] : "";
-      SourceHostPort = parts.Length > 1 ? int.Parse(parts[1]) : 20001;
+      SourceHostPort = parts.Length > 1 ? int.Parse(parts[1]) : DatabaseLoginDialogWorker.DefaultTcpPort;
       SourceDatabase = parts.Length > 2 ? parts[2] : "";
       DestinationDatabaseIdx = parts.Length > 3 ? int.Parse(parts[3]) : defaultDirIdx;
       CopyRecordings = parts.Length > 4 ? int.Parse(parts[4]) != 0 : false;
