@@ -2,11 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Licensing = com.selraren.Licensing;
-using Il8n = com.selraren.L;
 
 namespace com.selraren {
     public partial class AdvancedLicenseBindingSettingsForm : SheetForm, ILocalizableComponent {
-        private Il8n.AutoUpdater localizationUpdater;
+        private L.AutoUpdater localizationUpdater;
 
         /// <summary>
         /// A null collection is replaced by an empty one, so Bindings is never null.
@@ -22,18 +21,18 @@ namespace com.selraren {
             // parent must not be null.
             this.Icon = parent.Icon;
 
-            this.localizationUpdater = new Il8n.AutoUpdater(this);
+            this.localizationUpdater = new L.AutoUpdater(this);
             FillListView();
             UpdateButtonStates();
         }
 
         public void LocalizeComponent() {
-            this.Text = Il8n.SOf("Advanced License Binding Settings");
-            this.buttonAdd.Text = Il8n.SOf("Add");
-            this.buttonChange.Text = Il8n.SOf("Change");
-            this.buttonRemove.Text = Il8n.SOf("Remove");
-            this.buttonApply.Text = Il8n.SOf("Apply");
-            this.buttonCancel.Text = Il8n.SOf("Cancel");
+            this.Text = L.SOf("Advanced License Binding Settings");
+            this.buttonAdd.Text = L.SOf("Add");
+            this.buttonChange.Text = L.SOf("Change");
+            this.buttonRemove.Text = L.SOf("Remove");
+            this.buttonApply.Text = L.SOf("Apply");
+            this.buttonCancel.Text = L.SOf("Cancel");
         }
 
         public Licensing.BindingCollection Bindings { get; private set; }

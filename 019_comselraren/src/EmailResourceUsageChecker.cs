@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using com.selraren.registry;
 using com.selraren.ServiceAPI;
-using Il8n = com.selraren.L;
 
 namespace com.selraren {
     public class EmailResourceUsageChecker {
