@@ -988,7 +988,7 @@ namespace com.selraren
             this.pictureBoxTitle = new com.selraren.ThemedPictureBox();
             this.buttonBack = new com.selraren.ThemedButton();
             this.panelListView = new System.Windows.Forms.Panel();
-            this.listView = new com.selraren.NavigationListVew();
+            this.listView = new com.selraren.NavigationListView();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.tableLayoutPanelDialog.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLine)).BeginInit();
@@ -1183,7 +1183,7 @@ namespace com.selraren
         private TableLayoutPanel tableLayoutPanelTitleRow;
         private Label labelTitle;
         private ThemedPictureBox pictureBoxTitle;
-        private NavigationListVew listView;
+        private NavigationListView listView;
         private ImageList imageList;
         private ThemedButton buttonBack;
         private Panel panelListView;

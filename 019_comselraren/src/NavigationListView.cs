@@ -3,10 +3,10 @@ using System.Drawing;
 using System.ComponentModel.Design;
 
 namespace com.selraren {
-	 class NavigationListVew : FlickerFreeListView {
+	 class NavigationListView : FlickerFreeListView {
 		private int verticalGap = 0;
 
-		public NavigationListVew()
+		public NavigationListView()
 		: base() {
 			this.AutoSize = true;
 			this.OwnerDraw = true;
