@@ -34,7 +34,7 @@ namespace com.selraren.netConfigTool
 
 		protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
 		{
-			if(e.NewItems != null)
+			if(e.NewItems != null && e.Action != NotifyCollectionChangedAction.Move)
 			{
 				foreach(IConfigItem item in e.NewItems)
 				{
@@ -48,7 +48,7 @@ namespace com.selraren.netConfigTool
 					}
 				}
 			}
-			if(e.OldItems != null)
+			if(e.OldItems != null && e.Action != NotifyCollectionChangedAction.Move)
 			{
 				foreach(IConfigItem item in e.OldItems)
 				{
