@@ -351,6 +351,22 @@ namespace com.selraren.NetConfigTool.UI.Presenter
 			return isSourceAddressOnly;
 		}
 
+		private static bool IsNetworkAddress(byte [] ip, byte [] mask)
+		{
+			bool isNetworkAddress = true;
+			
+			for (int pos = 0; pos < ip.Length; pos++)
+			{
+				if ((byte)(ip[pos] & (~mask[pos])) != 0)
+				{
+					isNetworkAddress = false;
+					break;
+				}
+			}
+			
+			return isNetworkAddress;
+		}
+
 		private static bool IsBroadcastAddress(byte [] ip, byte [] mask) 
 		{
 			bool isBroadcastAddress = true;
@@ -380,7 +396,7 @@ namespace com.selraren.NetConfigTool.UI.Presenter
 		/// </summary>
 		private static bool IsValidIpV4(byte [] ip, byte [] mask)
 		{
-			return ip.Length == mask.Length && !IsSourceAddressOnly(ip, mask) && !IsBroadcastAddress(ip, mask) && !IsLoopbackAddress(ip);
+			return ip.Length == mask.Length && !IsSourceAddressOnly(ip, mask) && !IsNetworkAddress(ip, mask) && !IsBroadcastAddress(ip, mask) && !IsLoopbackAddress(ip);
 		}
 
 		/// <summary>
