@@ -268,6 +268,27 @@ namespace selraren.Tests.NetConfigTool
         }
 
         [Fact]
+        public void NetworkPageRefusesTheNetworkAddressOfItsNetmask()
+        {
+            NetConfigToolApp.Run(app =>
+            {
+                NetworkConfigView page = app.Select<NetworkConfigView>(i => i.ItemType == ConfigItemType.NetworkSettings);
+                app.AnswerPassword("admin");
+                app.Click(page, "buttonUnlock");
+                app.WaitFor(() => !page.Invalid);
+
+                page.Eth0IpV4Mode = NetworkInterfaceIpV4ConfigMode.Static;
+                page.Eth0IpV4Address = IPAddress.Parse("10.0.0.0");
+                page.Eth0IpV4Netmask = IPAddress.Parse("255.255.255.0");
+                page.Eth0IpV4Gateway = IPAddress.Parse("10.0.0.1");
+                app.Click(page, "buttonApply");
+
+                Assert.Equal("Error", app.Dialogs.Last());
+                Assert.Equal("1", Table(app.Device, "eth0", "dhcp"));
+            });
+        }
+
+        [Fact]
         public void VolumePageShowsInfoAndInitializesChecksMountsAndEjects()
         {
             NetConfigToolApp.Run(app =>
