@@ -722,9 +722,9 @@ namespace com.selraren.TapiConnector
             bool match = false;
             bool connectedMatch = false;
 
-            // For both inbound and outbound calls the connected id is compared with the calling
-            // number only. The called number is also compared only while the origination is
-            // unknown.
+            // The connected id is compared with the other party's number: the calling number of
+            // an inbound call, the called number of an outbound call, either while the origination
+            // is unknown.
             if (!string.IsNullOrEmpty(connectedId))
             {
                 switch (Origination)
@@ -736,7 +736,7 @@ namespace com.selraren.TapiConnector
                         connectedMatch = CallingPartyNumber == connectedId;
                         break;
                     case Origination.TE:
-                        connectedMatch = CallingPartyNumber == connectedId;
+                        connectedMatch = CalledPartyNumber == connectedId;
                         break;
                 }
             }
