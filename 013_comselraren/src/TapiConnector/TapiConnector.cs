@@ -25,6 +25,8 @@ namespace com.selraren.TapiConnector
 
         private readonly Thread           thread;
         private readonly EventWaitHandle  threadStopEvent;
+        // serialises Enabled between the configuration thread and Dispose
+        private readonly object           enabledLock = new object();
         private readonly ICredential      credential;
 
         private string recSHost;
@@ -364,34 +366,37 @@ namespace com.selraren.TapiConnector
             get { return tapiEnabled; }
             set
             {
-                if (tapiEnabled != value)
+                lock (enabledLock)
                 {
-                    if (tapiEnabled)
+                    if (tapiEnabled != value && !(value && threadStopEvent.WaitOne(0, false)))
                     {
-                        // disable TAPI
-                        eyeSDNCallTracker?.Dispose();
-                        eyeSDNCallTracker = null;
+                        if (tapiEnabled)
+                        {
+                            // disable TAPI
+                            eyeSDNCallTracker?.Dispose();
+                            eyeSDNCallTracker = null;
 
-                        tapiCallTracker?.Dispose();
-                        tapiCallTracker = null;
+                            tapiCallTracker?.Dispose();
+                            tapiCallTracker = null;
 
-                        calls.Clear();
-                        pendingCallIndentifyRequests.Clear();
-                        pendingInboundCalls.Clear();
+                            calls.Clear();
+                            pendingCallIndentifyRequests.Clear();
+                            pendingInboundCalls.Clear();
 
-                        Logging.Logging.Notice("TAPI connector disabled");
-                    }
+                            Logging.Logging.Notice("TAPI connector disabled");
+                        }
 
-                    // set value
-                    tapiEnabled = value;
+                        // set value
+                        tapiEnabled = value;
 
-                    if (tapiEnabled)
-                    {
-                        // enable TAPI
-                        Logging.Logging.Notice("TAPI connector enabled");
+                        if (tapiEnabled)
+                        {
+                            // enable TAPI
+                            Logging.Logging.Notice("TAPI connector enabled");
 
-                        eyeSDNCallTracker = new EyeSDNCallTracker(this, recSHost, recSPort, credential);
-                        tapiCallTracker = new TapiCallTracker(this);
+                            eyeSDNCallTracker = new EyeSDNCallTracker(this, recSHost, recSPort, credential);
+                            tapiCallTracker = new TapiCallTracker(this);
+                        }
                     }
                 }
             }
