@@ -28,6 +28,12 @@ namespace com.selraren.LiveMonitor
 		{
 			if (MainForm != null)
 			{
+				// Remoting runs this on a thread-pool thread, so it moves to the form's thread.
+				if (MainForm.InvokeRequired)
+				{
+					MainForm.Invoke(new MethodInvoker(Activate));
+					return;
+				}
 				MainForm.Visible = true;
 				MainForm.WindowState = FormWindowState.Normal;
 				MainForm.BringToFront();
