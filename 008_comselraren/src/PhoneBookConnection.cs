@@ -173,13 +173,20 @@ namespace com.selraren
 				// tempId is reset before and after each lookup so a stale value is not taken for a
 				// match.
 				tempId = -1;
-				if (db.execSql("select id from phonebook where number = '" + quote(number) + "';\n", new recordCallback(parseIdRecord)) != 0)
+				try
+				{
+					if (db.execSql("select id from phonebook where number = '" + quote(number) + "';\n", new recordCallback(parseIdRecord)) != 0)
+					{
+						bSuccess = false;
+					}
+					else
+					{
+						id = tempId;
+					}
+				}
+				catch
 				{
 					bSuccess = false;
-				}
-				else
-				{
-					id = tempId;
 				}
 				tempId = -1;
 
