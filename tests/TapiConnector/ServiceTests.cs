@@ -54,6 +54,45 @@ namespace selraren.Tests.TapiConnector
             }
         }
 
+        [Fact]
+        public void AServiceWhoseConnectorCannotStartLogsTheCauseAndStops()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "tcS-" + Guid.NewGuid());
+            Directory.CreateDirectory(dir);
+            var output = new StringBuilder();
+            try
+            {
+                // the log file's folder does not exist
+                string logFile = Path.Combine(dir, "missing", "tcS.log");
+                using (Process host = CommandLineTests.Start("mono-service", "--no-daemon -d:" + dir + " -l:" + Path.Combine(dir, "tcS.lock") + " -m:tcS " + CommandLineTests.Exe + " --logfile " + logFile))
+                {
+                    host.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+                    host.ErrorDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
+                    host.BeginOutputReadLine();
+                    host.BeginErrorReadLine();
+                    try
+                    {
+                        Assert.True(host.WaitForExit(20000), output.ToString());
+                        Assert.NotEqual(0, host.ExitCode);
+                        host.WaitForExit();
+                        Assert.Contains("TAPI connector failed to start", output.ToString());
+                    }
+                    finally
+                    {
+                        if (!host.HasExited)
+                        {
+                            Process.Start("kill", host.Id.ToString()).WaitForExit();
+                            host.WaitForExit(20000);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         internal static bool WaitFor(Func<bool> condition, int timeoutMs)
         {
             var watch = Stopwatch.StartNew();
