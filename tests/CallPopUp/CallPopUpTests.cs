@@ -491,6 +491,55 @@ namespace selraren.Tests.CallPopUp
             Assert.Equal(5, timeoutShown);
         }
 
+        [Fact]
+        public void SettingsDialogTurnsThePasswordOffAfterOnlyOneFieldWasTyped()
+        {
+            int step = 0;
+            bool okEnabled = false, mismatchShown = true;
+            Run(Settings("invalid", 0), new string[0], (rs, context) => () =>
+            {
+                var configForm = Open<ConfigForm>();
+                switch (step)
+                {
+                    case 0:
+                        if (!Ready(rs, context))
+                            return false;
+                        Choose(context, "Configure");
+                        break;
+                    case 1:
+                        if (!Display.Shows(configForm) || !quiet)
+                            return false;
+                        var ok = Named<Button>(configForm, "buttonOk");
+                        var protect = Named<CheckBox>(configForm, "checkBoxPassword");
+                        protect.Checked = true;
+                        Named<TextBox>(configForm, "textBoxPassword").Text = "secret";
+                        protect.Checked = false;
+                        okEnabled = ok.Enabled;
+                        mismatchShown = Named<Label>(configForm, "labelMissmatch").Visible;
+                        if (okEnabled)
+                            Click(ok);
+                        else
+                            configForm.Close();
+                        break;
+                    case 2:
+                        if (configForm != null)
+                            return false;
+                        Exit(context);
+                        return true;
+                }
+                step++;
+                return false;
+            }, (rs, dir) =>
+            {
+                Assert.Equal(2, step);
+                var settings = new System.Xml.XmlDocument();
+                settings.Load(Path.Combine(dir, "settings.xml"));
+                Assert.Equal("", settings.DocumentElement["password"].InnerText);
+            });
+            Assert.True(okEnabled);
+            Assert.False(mismatchShown);
+        }
+
         /// <summary>The control right of a label in the user's view (a dialog's table of labelled fields).</summary>
         static T Labelled<T>(Control root, string label) where T : Control
         {
