@@ -1047,11 +1047,11 @@ namespace com.selraren.TapiConnector
 
                 // Only the external party's number and name are sent. The calling side is left
                 // null on outbound calls, and the called side is left null on inbound calls.
-                sentCallingPartyNumber = (Origination == Origination.TE) ? (string)null : CallingPartyNumber;
-                sentCalledPartyNumber = (Origination == Origination.NT) ? (string)null : calledPartyNumber;
+                sentCallingPartyNumber = (Origination == Origination.TE) ? null : CallingPartyNumber;
+                sentCalledPartyNumber = (Origination == Origination.NT) ? null : calledPartyNumber;
                 sentOrigination = Origination;
-                sentCallingPartyName = (Origination == Origination.TE) ? (string)null : CallingPartyName;
-                sentCalledPartyName = (Origination == Origination.NT) ? (string)null : CalledPartyName;
+                sentCallingPartyName = (Origination == Origination.TE) ? null : CallingPartyName;
+                sentCalledPartyName = (Origination == Origination.NT) ? null : CalledPartyName;
 
                 Logging.Debug(DebugFlag.CallEvents, string.Format("{0}: Identifying call: uid={1} setupTime={2} alertingTime={3} connectedTime={4} transferTime={5} disconnectTime={6} ", ToIdString(),
                     sentUid, sentSetupTime, sentAlertingTime, sentConnectedTime, sentTransferTime, sentDisconnectTime) +
