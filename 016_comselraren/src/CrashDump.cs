@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.IsolatedStorage;
+using System.Runtime.ExceptionServices;
 using System.Security;
 using System.Security.Principal;
 using System.Threading;
@@ -59,13 +60,13 @@ namespace com.selraren
 				{
 					// If the dialog or mail step throws, the original exception is thrown again
 					// instead.
-					throw exceptn;
+					ExceptionDispatchInfo.Capture(exceptn).Throw();
 				}
 			} 
 			else 
 			{
 				// With ShowDialog off, the dump is still written and the exception propagates.
-				throw exceptn;
+				ExceptionDispatchInfo.Capture(exceptn).Throw();
 			}
 		}
 		/// <summary>
