@@ -245,6 +245,28 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void KeepsShowingTheCallsOfTheOpenDatabaseWhenTheChosenOneCannotBeOpened()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                // a storage location the server lists but holds no database for
+                run.Server.SetConfig("folderList/1", "lost|0|0|0");
+                run.StoreAdminCredential();
+                run.Start(run.Server.Host, run.UserPort, "_", "admin");
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1, "the call of the default database");
+
+                var databases = run.Ui.Invoke(() => UiThread.All(run.Form).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripComboBox>()).First(c => c.Items.Contains("lost")));
+                run.Ui.Post(() => databases.SelectedItem = "lost");
+                run.Ui.Answer<MessageSheet>(DialogResult.OK);
+
+                Assert.Equal(RecordingServerFixture.DefaultDatabase, run.Ui.Invoke(() => databases.SelectedItem));
+                Assert.Equal(RecordingServerFixture.DefaultDatabase, run.Form.CurrentSession.Db.Database);
+                run.Ui.WaitFor(() => run.Grid.RowCount == 1 && run.RowOf(1) == 0, "the call of the open database listed again");
+            }
+        }
+
+        [Fact]
         public void ShowsAboutTheProgram()
         {
             using (var run = Started(1))
