@@ -1927,6 +1927,7 @@ namespace com.selraren.CallBrowser
       dlgResult = DialogResult.None;
       do
       {
+        dlgResult = DialogResult.None;
         try
         {
           var archiveFile = destinationDir + Path.DirectorySeparatorChar + archiveFileName;
