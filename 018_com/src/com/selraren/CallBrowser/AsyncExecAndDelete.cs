@@ -63,6 +63,10 @@ namespace com.selraren.CallBrowser {
 					if (newChild != null) {
 						newChild.WaitForExit();
 					}
+				} else {
+					lock (exp.childLock) {
+						Monitor.Pulse(exp.childLock);
+					}
 				}
 				System.Threading.Thread.Sleep(10000);
 			} catch {
