@@ -936,10 +936,10 @@ namespace com.selraren.CallBrowser
                         }
                         else
                         {
-                            // A row with an empty number or name is not imported. A row with fewer
-                            // fields than either column index throws, which ends the import as
-                            // failed; rows added before that point stay in the list.
-                            if (!string.IsNullOrEmpty(values[this.options.numberColumn]) && !string.IsNullOrEmpty(values[this.options.nameColumn]))
+                            // A row with an empty number or name, or with fewer fields than either
+                            // column index, is not imported.
+                            if (this.options.numberColumn < values.Length && this.options.nameColumn < values.Length
+                                && !string.IsNullOrEmpty(values[this.options.numberColumn]) && !string.IsNullOrEmpty(values[this.options.nameColumn]))
                             {
                                 this.dataSource.Add(values[this.options.numberColumn], values[this.options.nameColumn]);
                                 ++rows;
