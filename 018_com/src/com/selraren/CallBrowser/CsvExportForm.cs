@@ -172,8 +172,13 @@ namespace com.selraren.CallBrowser
 			{
 				MessageSheet.Show(this, Localization.SOf("Could not write CSV file."));
 				// buttonOk carries DialogResult.OK, so the dialog would close after this handler;
-				// resetting it to None keeps the dialog open after a failed write.
+				// resetting it to None keeps the dialog open after a failed write. The file is
+				// emptied so that a retry does not append to the rows already written.
 				this.DialogResult = DialogResult.None;
+				if (stream.CanSeek)
+				{
+					stream.SetLength(0);
+				}
 			}
 		}
 		#endregion
