@@ -59,6 +59,10 @@ namespace com.selraren.CallBrowser {
             if (!Encode()) {
                 MessageSheet.Show(this, Localization.SOf("Could not write CSV file."));
                 this.DialogResult = System.Windows.Forms.DialogResult.None;
+                // emptied, so that a retry does not append to the rows already written
+                if (this.stream.CanSeek) {
+                    this.stream.SetLength(0);
+                }
             }
         }
 
