@@ -432,8 +432,13 @@ namespace com.selraren
             {
                 MessageSheet.Show(this, L.sOf("Could not write CSV file."));
                 // buttonOk has DialogResult OK, which would close the form. Setting None keeps the
-                // dialog open after a failed write.
+                // dialog open after a failed write; the file is emptied so that a retry does not
+                // append to the rows already written.
                 DialogResult = DialogResult.None;
+                if (stream.CanSeek)
+                {
+                    stream.SetLength(0);
+                }
             }
         }
 
