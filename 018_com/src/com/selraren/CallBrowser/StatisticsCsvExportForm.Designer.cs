@@ -196,13 +196,18 @@ namespace com.selraren.CallBrowser {
                     }
                     int rowIndex = 1;
                     for (; rowIndex < totalRows; rowIndex++) {
+                        if (this.abort) {
+                            break;
+                        }
+                        this.currentStep++;
+                        this.OnOperationProgress(System.EventArgs.Empty);
                         System.Data.DataRow row = this.table.Rows[rowIndex];
                         if (!this.options.hideEmptyRows || !IsEmptyRow(row)) {
                             ExportRow(row);
                         }
                     }
 
-                    if (options.exportSummaryRows) {
+                    if (options.exportSummaryRows && !this.abort) {
                         for (; rowIndex < totalRows + options.summaryRows; rowIndex++) {
                             System.Data.DataRow row = this.table.Rows[rowIndex];
                             ExportRow(row);
@@ -242,11 +247,15 @@ namespace com.selraren.CallBrowser {
                     else {
                         isFirst = false;
                     }
-                    if (options.hasFieldsEnclosedInQuotes) {
+                    string value = o.ToString();
+                    bool quoteField = options.hasFieldsEnclosedInQuotes || value.Contains("\"")
+                        || (!string.IsNullOrEmpty(options.delimiter) && value.Contains(options.delimiter));
+                    if (quoteField) {
                         this.writer.Write("\"");
+                        value = value.Replace("\"", "\"\"");
                     }
-                    this.writer.Write(o.ToString());
-                    if (options.hasFieldsEnclosedInQuotes) {
+                    this.writer.Write(value);
+                    if (quoteField) {
                         this.writer.Write("\"");
                     }
                 }
