@@ -54,7 +54,15 @@ namespace com.selraren.CallBrowser
 			public bool Result { get; private set; }
 			private string EscapeField(string value)
 				{
-				return this.options.hasFieldsEnclosedInQuotes && value != null ? value.Replace("\"", "\"\"") : value;
+				if (value == null)
+					return value;
+				if (this.options.hasFieldsEnclosedInQuotes)
+					return value.Replace("\"", "\"\"");
+				// Unquoted, a field that holds a quote, a line break or the delimiter is quoted on its own.
+				if (value.Contains("\"") || value.Contains("\n") || value.Contains("\r")
+					|| (!string.IsNullOrEmpty(this.options.delimiter) && value.Contains(this.options.delimiter)))
+					return "\"" + value.Replace("\"", "\"\"") + "\"";
+				return value;
 				}
 			public override void Start()
 				{
