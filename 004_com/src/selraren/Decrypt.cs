@@ -447,7 +447,8 @@ public class Decrypt : System.Windows.Forms.Form
 			openFileDialog1.InitialDirectory = dirOf(this.textSource.Text);
 		if (filenameOf(this.textSource.Text).Length > 0)
 			openFileDialog1.FileName = filenameOf(this.textSource.Text) ;
-		openFileDialog1.ShowDialog() ;
+		if (openFileDialog1.ShowDialog() != DialogResult.OK)
+			return;
 		this.textSource.Text = openFileDialog1.FileName;
 		if (textSource.Text.Length > 0)
 			textDest.Text = wavNameOf(textSource.Text);
@@ -461,7 +462,8 @@ public class Decrypt : System.Windows.Forms.Form
 			saveFileDialog1.InitialDirectory = dirOf(this.textDest.Text);
 		if (filenameOf(this.textDest.Text).Length > 0)
 			saveFileDialog1.FileName = filenameOf(this.textDest.Text) ;
-		saveFileDialog1.ShowDialog() ;
+		if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+			return;
 		this.textDest.Text = saveFileDialog1.FileName;
 	}
 
