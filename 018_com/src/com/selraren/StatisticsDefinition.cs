@@ -136,8 +136,8 @@ namespace com.selraren
             hash = hash * 23 + timeRange.GetHashCode();
             hash = hash * 23 + sampleInterval.GetHashCode();
             hash = hash * 23 + hideEmptyRows.GetHashCode();
-            hash = hash * 23 + filters.GetHashCode();
-            hash = hash * 23 + columns.GetHashCode();
+            hash = hash * 23 + filters.Count;
+            hash = hash * 23 + columns.Count;
             return hash;
         }
         #endregion
