@@ -30,9 +30,9 @@ namespace selraren.Tests.Decrypt
             return plain;
         }
 
-        static int RunDecrypt(string source, string passphrase, out string output)
+        static int RunDecrypt(string source, string passphrase, out string output, string step = "")
         {
-            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DecryptDriver.exe") + "\" \"" + source + "\" \"" + passphrase + "\"")
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DecryptDriver.exe") + "\" \"" + source + "\" \"" + passphrase + "\" " + step)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -66,6 +66,25 @@ namespace selraren.Tests.Decrypt
                 Assert.Equal(0, RunDecrypt(source, "s3cret phrase", out _));
                 Assert.Equal(plain, File.ReadAllBytes(Path.Combine(dir, "call 17.wav")));
                 Assert.True(File.Exists(source));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void CancelledBrowseDialogsKeepTheFoldersOfSourceAndDestination()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "selraren-decrypt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var plain = Recording(out var cipher, "s3cret phrase");
+                string source = Path.Combine(dir, "call 20.rc4");
+                File.WriteAllBytes(source, cipher);
+                Assert.Equal(0, RunDecrypt(source, "s3cret phrase", out _, "--browse-and-cancel"));
+                Assert.Equal(plain, File.ReadAllBytes(Path.Combine(dir, "call 20.wav")));
             }
             finally
             {

@@ -1,5 +1,6 @@
 // Test helper for tests/Decrypt: runs Decrypt's Main with the recording given, enters the passphrase
-// and clicks "Decrypt" (or, given "--crash", throws in the program's UI thread). The program itself exits
+// and clicks "Decrypt" (or, given "--crash", throws in the program's UI thread). Given a third argument
+// "--browse-and-cancel", it first opens both Browse dialogs and cancels them. The program itself exits
 // with 0 after a successful decryption; a message box is printed and ends this process with exit code 3.
 using System;
 using System.Linq;
@@ -26,8 +27,18 @@ static class Program
                         decrypt.Invalidate();
                         return;
                     }
+                    if (args.Length > 2 && args[2] == "--browse-and-cancel")
+                    {
+                        // each click shows its file dialog modally; the dialog is cancelled below
+                        ((Button)decrypt.Controls.Find("browseSrc", true)[0]).PerformClick();
+                        ((Button)decrypt.Controls.Find("browseDst", true)[0]).PerformClick();
+                    }
                     Field<TextBox>(decrypt, "textPassphrase").Text = args[1];
                     Field<Button>(decrypt, "buttonOK").PerformClick();
+                }
+                else if (form.Visible && form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                {
+                    form.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick();
                 }
                 else if (!(form is com.selraren.Decrypt))
                 {
