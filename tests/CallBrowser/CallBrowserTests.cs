@@ -328,6 +328,31 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void RestrictsTheUserInterfaceWhenEnterConfirmsThePasswords()
+        {
+            using (var run = new CallBrowserRun())
+            {
+                run.AddCall(1, "100", "200");
+                run.WithoutAuthentication();
+                run.Start(run.Server.Host, run.UserPort);
+
+                run.Click("menuSettingsRestrictedUI");
+                var dialog = run.Ui.WaitForForm<RestrictedUIForm>();
+                run.Ui.Invoke(() =>
+                {
+                    dialog.Controls.Find("textBoxEnterPassword", true)[0].Text = "lock";
+                    var repeat = dialog.Controls.Find("textBoxRepeatPassword", true)[0];
+                    repeat.Text = "lock";
+                    // the Enter key pressed in the second password box
+                    var enter = Message.Create(repeat.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+                    repeat.PreProcessMessage(ref enter);
+                });
+                run.Ui.WaitFor(() => !dialog.Visible, "the dialog to close");
+                run.Ui.WaitFor(() => run.Form.Store.RestrictedUI.Active, "the restriction");
+            }
+        }
+
+        [Fact]
         public void AsksForTheStartUpPasswordBeforeShowingTheCalls()
         {
             using (var run = new CallBrowserRun())
