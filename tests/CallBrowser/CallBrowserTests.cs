@@ -559,6 +559,32 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void LeavesDaysWithoutCallsOutOfTheSummaryOfAMinimumColumn()
+        {
+            using (var run = Started(1, 2))
+            {
+                run.Click("buttonStatistics");
+                var statistics = run.Ui.WaitForForm<StatisticsForm>();
+                run.Ui.Invoke(() =>
+                {
+                    // two days without calls, then today's two calls
+                    var definition = new StatisticsDefinition { Name = "shortest", SampleInterval = StatisticsDefinition.IntervalType.Daily };
+                    definition.TimeRange.Minimum = DateTime.Now.AddDays(-2);
+                    definition.TimeRange.Maximum = DateTime.Now.AddDays(1);
+                    definition.Columns.Add(new StatisticsDefinition.Column { Name = "shortest", Operation = StatisticsDefinition.Operation.Minimum, Field = StatisticsDefinition.Field.ConnectTime });
+                    typeof(StatisticsForm).GetField("definition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(statistics, definition);
+                    CallBrowserRun.Call(statistics, "getStatistics");
+                });
+
+                string Summary(string row) => CallBrowserRun.Get<System.Data.DataTable>(statistics, "resultTable").Rows.Cast<System.Data.DataRow>()
+                    .Where(r => Equals(r[0], row)).Select(r => r[1].ToString()).FirstOrDefault();
+                run.Ui.WaitFor(() => run.Ui.Invoke(() => !string.IsNullOrEmpty(Summary("Minimum"))), "the summary");
+                // today is the only day with calls: its shortest call is both the least and the greatest daily minimum
+                Assert.Equal(run.Ui.Invoke(() => Summary("Minimum")), run.Ui.Invoke(() => Summary("Maximum")));
+            }
+        }
+
+        [Fact]
         public void ChangesThePasswordOnTheServerAndLogsInWithTheNewOne()
         {
             using (var run = Started(1))
