@@ -440,6 +440,27 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void ImportsThePhoneBookEntriesOfACsvFileThatEndsWithANoteLine()
+        {
+            using (var run = Started(1))
+            {
+                var file = Path.Combine(run.Home, "phonebook.csv");
+                File.WriteAllText(file, "number,name\n299,Alice\nexported by hand\n");
+                run.Click("menuEditPhoneBook");
+                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
+                var open = run.Ui.Invoke(() => UiThread.All(manager).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripItem>()).First(i => i.Name == "toolStripButtonOpen"));
+                run.Ui.Post(() => open.PerformClick());
+                run.Ui.AnswerFileDialog("Open", file);
+                var import = run.Ui.WaitForForm<PhoneBookCsvImportForm>();
+                run.Ui.Post(() => ((Button)import.Controls.Find("buttonOk", true)[0]).PerformClick());
+                run.Ui.WaitFor(() => !import.Visible, "the import to end");
+                run.Ui.Click<PhoneBookManagerForm>("buttonOk");
+
+                run.Ui.WaitFor(() => run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice", "the caller named from the phone book");
+            }
+        }
+
+        [Fact]
         public void KeepsThePhoneBookAfterLoggingOutAndAfterARestart()
         {
             using (var run = Started(1))
