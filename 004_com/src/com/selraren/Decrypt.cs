@@ -326,7 +326,7 @@ namespace com.selraren
         public Decrypt(string filename)
         {
             InitializeComponent();
-            Icon = (System.Drawing.Icon)DefaultResources.app_decrypt;
+            Icon = DefaultResources.app_decrypt;
             localizationUpdater = new L.AutoUpdater(this);            
 
             textSource.Text = filename;
@@ -424,8 +424,7 @@ namespace com.selraren
 
         private void buttonOK_Click(object sender, System.EventArgs e)
         {
-            Vaw l = new Vaw(textPassphrase.Text);
-            FileStream from;
+            Vaw vaw = new Vaw(textPassphrase.Text);
             bool rc4;
             Vaw.VawErr err;
             rc4 = false;
@@ -435,12 +434,10 @@ namespace com.selraren
             {
                 rc4 = true;
             }
-            string dst = textDest.Text;
-
             StreamReader si;
-            BinaryReader to;
+            BinaryReader reader;
             long fromsize;
-            byte [] tail;
+            byte [] md5Hash;
 
             try
             {
@@ -450,11 +447,11 @@ namespace com.selraren
                 // starts at byte 0.
                 fromsize = si.BaseStream.Seek(0, SeekOrigin.End);
                 si.BaseStream.Seek(0, SeekOrigin.Begin);
-                to = new BinaryReader(si.BaseStream);
+                reader = new BinaryReader(si.BaseStream);
             }
             catch
             {
-                to = null;
+                reader = null;
                 si = null;
                 err = Vaw.VawErr.FileIO;
                 fromsize = 0;
@@ -462,10 +459,10 @@ namespace com.selraren
             if (err == Vaw.VawErr.NoError)
             {
                 if (rc4)
-                    err = l.Rc4Decrypt(to, textDest.Text);
+                    err = vaw.Rc4Decrypt(reader, textDest.Text);
                 else
-                    err = l.VawDecrypt(to, textDest.Text, fromsize, out tail);
-                to.Close();
+                    err = vaw.VawDecrypt(reader, textDest.Text, fromsize, out md5Hash);
+                reader.Close();
                 si.Close();
             }
 
