@@ -250,20 +250,20 @@ namespace com.selraren.CallBrowser
 		public override bool Equals(object obj)
 		{
             bool equals = false;
-            var columnOrder = obj as StatisticsDefinition;
+            var other = obj as StatisticsDefinition;
 
-            if (columnOrder != null)
-                if(name == columnOrder.name
-                    && this.timeRange.Equals(columnOrder.timeRange)
-                    && this.sampleInterval == columnOrder.sampleInterval
-                    && this.hideEmptyRows == columnOrder.hideEmptyRows
-                    && this.filters.Count == columnOrder.filters.Count
-                    && this.columns.Count == columnOrder.columns.Count)
+            if (other != null)
+                if(name == other.name
+                    && this.timeRange.Equals(other.timeRange)
+                    && this.sampleInterval == other.sampleInterval
+                    && this.hideEmptyRows == other.hideEmptyRows
+                    && this.filters.Count == other.filters.Count
+                    && this.columns.Count == other.columns.Count)
                 {
                     //all filters must match
                     equals = true;
                     for(int i = 0; i < filters.Count; i++)
-                        if ((object)filters[i] != (object)columnOrder.filters[i])
+                        if (filters[i] != other.filters[i])
                         {
                             equals = false;
                             break;
@@ -272,7 +272,7 @@ namespace com.selraren.CallBrowser
                     //all columns must match
                     if(equals)
                         for (int i = 0; i < columns.Count; i++)
-                            if (columns[i] != columnOrder.columns[i])
+                            if (columns[i] != other.columns[i])
                             {
                                 equals = false;
                                 break;
