@@ -1,12 +1,4 @@
-using NAudio.Wave;
-using Newtonsoft.Json.Bson;
 using System;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Reflection.Emit;
-using System.Runtime.InteropServices.ComTypes;
-using System.Runtime.Serialization.Json;
-using System.Windows.Forms;
 
 
 namespace com.selraren.CallBrowser
