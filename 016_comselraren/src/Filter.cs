@@ -272,13 +272,10 @@ namespace com.selraren
 
         public override int GetHashCode()
         {
-            return unchecked((((((17 * 23 +
-                (string.IsNullOrEmpty(name) ? "".GetHashCode() : name.GetHashCode())) * 23 +
-                color.GetHashCode()) * 23 +
-                expressions.GetHashCode()) * 23 +
+            return unchecked(((17 * 23 +
                 periodActive.GetHashCode()) * 23 +
-                selectPeriod.GetHashCode()) * 23 +
-                modified.GetHashCode());
+                (periodActive ? selectPeriod.GetHashCode() : 0)) * 23 +
+                expressions.Count);
         }
 
         public bool Compare(Filter filter)
