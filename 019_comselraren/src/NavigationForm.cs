@@ -351,7 +351,7 @@ namespace com.selraren
                 if (newReg == null)
                 {
                     // Auto login has failed or was aborted
-                    using (var form = new LoginForm(this.LoadLoginHistry(), autoLoginItem))
+                    using (var form = new LoginForm(this.LoadLoginHistory(), autoLoginItem))
                     {
                         // The command-line item only pre-fills the dialog. Auto-login is switched
                         // off here because that attempt already ran above.
@@ -592,7 +592,7 @@ namespace com.selraren
         /// Any failure, including a missing file on first run or unreadable XML, returns null, and
         /// the login form gets no history.
         /// </summary>
-        private LoginHistory LoadLoginHistry()
+        private LoginHistory LoadLoginHistory()
         {
             try
             {

@@ -105,7 +105,7 @@ namespace selraren.Tests.ConfTool
                         Assert.Equal(2, sheets.Texts.Count);
                         Assert.Contains("permissions", sheets.Texts[0]);
                         Assert.Contains("newer", sheets.Texts[1]);
-                        var history = (LoginHistory)ConfToolSession.Call(form, "LoadLoginHistry");
+                        var history = (LoginHistory)ConfToolSession.Call(form, "LoadLoginHistory");
                         Assert.Contains(history.Items, item => item.Hostname == s.Server.Host);
                     }
                 }
