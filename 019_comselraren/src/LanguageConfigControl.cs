@@ -19,9 +19,9 @@ namespace com.selraren
             localizationUpdater = new L.AutoUpdater(this);
             labelLanguage.Text = "";
             comboBoxLanguage.Items.Clear();
-            // Skips lang_Default and stops before lang_Last; each item is named in its own
+            // Skips LangID and stops before Max; each item is named in its own
             // language.
-            for (var l = Lang.LangID+1; (int)l < (int)Lang.Max; l++)
+            for (var l = Lang.LangID+1; l < Lang.Max; l++)
             {
                 // The prompt is repeated in every language, one per line.
                 labelLanguage.Text += L.SOf(l,"Select &Language") + "\r\n";
