@@ -524,8 +524,7 @@ namespace com.selraren
             // because ParseSubjectAlternateNames matches one line at a time. The prefix must be at
             // the very start of the line.
             var rex = new Regex (@"^DNS Name=(.*)", RegexOptions.Compiled|RegexOptions.CultureInvariant);
-            var dnsNames2 = ParseSubjectAlternateNames (cert, rex);
-            return dnsNames2;
+            return ParseSubjectAlternateNames (cert, rex);
         }
         
         public static IEnumerable<string> GetIPAddressesFromCertificate (X509Certificate2 cert)
@@ -533,8 +532,7 @@ namespace com.selraren
             // Group 1 takes the rest of the line after the prefix, including any trailing
             // characters. Consumers split the final text on whitespace again.
             var rex = new Regex (@"^IP Address=(.*)", RegexOptions.Compiled|RegexOptions.CultureInvariant);
-            var ipAddresses2 = ParseSubjectAlternateNames (cert, rex);
-            return ipAddresses2;
+            return ParseSubjectAlternateNames (cert, rex);
         }
 
         /// <summary>
