@@ -28,13 +28,13 @@ namespace com.selraren
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="persistance">The persistance providing access to all data parts in the config</param>
+        /// <param name="persistence">The persistence providing access to all data parts in the config</param>
         /// <param name="configDevice">The device configuration, in which production ongoing right now</param>
         /// <param name="activeCollectorConfigDialog">The collector configuratio, that is used right now. New configuration, or old one, if not changed</param>
-        public LocationResourceUsageChecker(IConfigPersistence persistance, ConfigDeviceForm configDevice, ICollectorConfigModelProvider activeCollectorConfigDialog)
+        public LocationResourceUsageChecker(IConfigPersistence persistence, ConfigDeviceForm configDevice, ICollectorConfigModelProvider activeCollectorConfigDialog)
         {
 
-            persistence = persistance;
+            this.persistence = persistence;
             this.configDevice = configDevice;
             this.activeCollectorConfigDialog = activeCollectorConfigDialog;
         }
