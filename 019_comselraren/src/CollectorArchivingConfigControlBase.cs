@@ -202,17 +202,17 @@ namespace com.selraren
             bool isMultipleMovingSourceDatabase = false;
             foreach (ListViewItem item in this.listViewTransferSets.Items)
             {
-                CollectorTransferSetModel encountedCollectorParameters = item.Tag as CollectorTransferSetModel;
+                CollectorTransferSetModel encounteredCollectorParameters = item.Tag as CollectorTransferSetModel;
 
-                if (encountedCollectorParameters.IsSameSource(collectorParameters))
+                if (encounteredCollectorParameters.IsSameSource(collectorParameters))
                 {
-                    if (!encountedCollectorParameters.CopyRecordings || !collectorParameters.CopyRecordings)
+                    if (!encounteredCollectorParameters.CopyRecordings || !collectorParameters.CopyRecordings)
                     {
                         // Once a clash is found the loop ends at once, and a match with the
                         // ignored set just moves on to the next item.
                         if (ignoredCollectorParameters != null)
                         {
-                            if (ReferenceEquals(encountedCollectorParameters, ignoredCollectorParameters))
+                            if (ReferenceEquals(encounteredCollectorParameters, ignoredCollectorParameters))
                             {
                                 continue;
                             }
