@@ -416,11 +416,11 @@ namespace com.selraren
         /// </summary>
         private void ApplyHostPortValuesToRemoteRegistryConnectThread()
         {
-            string hostnm = textBoxHost.Text;
-            int prt = (int)numericUpDownPort.Value;
+            string host = textBoxHost.Text;
+            int port = (int)numericUpDownPort.Value;
             StopRemoteRegistryConnectThread();
             Cursor.Current = Cursors.AppStarting;
-            this.StartRemoteRegistryConnectThread(hostnm, prt);
+            this.StartRemoteRegistryConnectThread(host, port);
         }
 
         private void StartRemoteRegistryConnectThread(string hostname, int port)
