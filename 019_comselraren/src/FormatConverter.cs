@@ -182,7 +182,7 @@ namespace com.selraren
         /// <summary>
         /// Requires a selection. SelectedIndex -1 would make the Items indexer throw.
         /// </summary>
-        public static TraceFmt GetSelectedIndex(System.Windows.Forms.ComboBox box)
+        public static TraceFmt GetSelectedFormat(System.Windows.Forms.ComboBox box)
         {
             return FormatOfString(box.Items[box.SelectedIndex].ToString());
         }        
