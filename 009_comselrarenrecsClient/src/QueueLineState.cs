@@ -761,7 +761,7 @@ namespace com.selraren.recsClient
 					                                                               uidStr, callingParty, callingPartyName, calledParty, calledPartyName, 
 																				   redirectParty, redirectPartyName, connectedParty, connectedPartyName, 
 																				   teleserviceStr, originationStr, causeStr );
-				( (IQueueLineStateNotification)queueLineStateNotification ).callStateChange( parameter );
+				queueLineStateNotification.callStateChange( parameter );
 			}
 		}
 
@@ -777,7 +777,7 @@ namespace com.selraren.recsClient
 					                                                               callingParty, callingPartyName, calledParty, calledPartyName, 
 																				   redirectParty, redirectPartyName, connectedParty, connectedPartyName, 
 																				   teleserviceStr, originationStr, causeStr, uidStr, ext0, ext1, ext2, ext3, ext4, ext5, ext6, ext7, ext8, ext9, success );
-				( (IQueueLineStateNotification)queueLineStateNotification ).extendedCallInformationReply( parameter );
+				queueLineStateNotification.extendedCallInformationReply( parameter );
 			}
 		}
 
@@ -792,7 +792,7 @@ namespace com.selraren.recsClient
 					                                               callingParty, callingPartyName, calledParty, calledPartyName, 
 																   redirectParty, redirectPartyName, connectedParty, connectedPartyName, 
 																   teleserviceStr, originationStr, causeStr, uidStr, comment, success );
-				( (IQueueLineStateNotification)queueLineStateNotification ).commentReply( parameter );
+				queueLineStateNotification.commentReply( parameter );
 			}
 		}
 
@@ -801,7 +801,7 @@ namespace com.selraren.recsClient
 			if ( queueLineStateNotification != null)
 			{
 				L1StateChangeParameter parameter = new L1StateChangeParameter( now, messageTime, eventTime, serialPortStr, eventStr );
-				( (IQueueLineStateNotification)queueLineStateNotification ).l1StateChange( parameter );
+				queueLineStateNotification.l1StateChange( parameter );
 			}
 		}
 
@@ -812,7 +812,7 @@ namespace com.selraren.recsClient
 				// Passing sendTime as both arguments makes the shift yield now.
 				ErrorIndicationParameter parameter = new ErrorIndicationParameter( MessageOrigination.Server, 
 					                                                               ParameterBase.adjustTimestamp( now, sendTime, sendTime ), message );
-				( (IQueueLineStateNotification)queueLineStateNotification ).errorIndication( parameter );
+				queueLineStateNotification.errorIndication( parameter );
 			}
 		}
 
@@ -822,7 +822,7 @@ namespace com.selraren.recsClient
 			{
 				// Uses the local receive time and the whole raw line.
 				ErrorIndicationParameter parameter = new ErrorIndicationParameter( MessageOrigination.Client, now, message );
-				( (IQueueLineStateNotification)queueLineStateNotification ).errorIndication( parameter );
+				queueLineStateNotification.errorIndication( parameter );
 			}
 		}
 
@@ -846,7 +846,7 @@ namespace com.selraren.recsClient
 				parameter.origination = origination;
 				parameter.timestamp   = now;
 				parameter.message     = message;
-				( (IQueueLineStateNotification)queueLineStateNotification ).log( parameter );
+				queueLineStateNotification.log( parameter );
 			}
 			return ( message );
 		}

@@ -112,7 +112,7 @@ namespace com.selraren.Data {
 				if (statusService == null) {
 					return false;
 				}
-				return ((ILoginConnection)statusService).RequiresAuthentication;
+				return statusService.RequiresAuthentication;
 			}
 		}
 

@@ -96,7 +96,7 @@ namespace com.selraren
 			comboBoxPeriod.Items.AddRange(new object[] { L.sOf("unlimited"), L.sOf("last minute"), L.sOf("last 2 minutes"), L.sOf("last 10 minutes"), L.sOf("last 15 minutes"), L.sOf("last 30 minutes"), L.sOf("last hour"), L.sOf("last 2 hours"), L.sOf("last 6 hours"), L.sOf("last 12 hours"), L.sOf("last day"), L.sOf("last 2 days"), L.sOf("last 5 days"), L.sOf("last week"), L.sOf("last 2 weeks"), L.sOf("last 4 weeks"), L.sOf("last month"), L.sOf("last 2 months"), L.sOf("last 3 months"), L.sOf("last 6 months"), L.sOf("last year"), L.sOf("last 2 years"), L.sOf("last 5 years") });
 			// Selecting the first entry sets the period back to unlimited. Calling this after
 			// writeToControls drops the period that was loaded.
-			comboBoxPeriod.Text = (string)comboBoxPeriod.Items[(int)0];
+			comboBoxPeriod.Text = (string)comboBoxPeriod.Items[0];
 			toolStripMenuItemRename.Text = L.sOf("Rename filter expression");
 			tabControlExpressions.TabAdderTooltipTitle = L.sOf("Add Another Search Filter");
 			tabControlExpressions.TabAdderTooltipText = L.sOf("You can add another search filter in order to extend the search result. The final search result will contain calls matching any of the defined search filter.");

@@ -41,8 +41,8 @@ namespace com.selraren
         this.CanEditPhoneBook = true;
         this.CanModifyConfig = false;
 
-        this.CallBrowser = new CallBrowserPermissionsModel((CallBrowserPermissions)null);
-        this.LiveMonitor = new LiveMonitorPermissionsModel((LiveMonitorPermissions)null);
+        this.CallBrowser = new CallBrowserPermissionsModel(null);
+        this.LiveMonitor = new LiveMonitorPermissionsModel(null);
       }
     }
 

@@ -26,7 +26,7 @@ namespace com.selraren.ServiceAPI
 
         public static IDatabaseServiceClient Create(IDatabaseServiceClient serviceTemplate)
         {
-            IDatabaseServiceClient client = ServiceClientFactory.Create<Rel4.DatabaseServiceClient, Rel5.IciServiceClient, IDatabaseServiceClient>((ICommonServiceClient)serviceTemplate);
+            IDatabaseServiceClient client = ServiceClientFactory.Create<Rel4.DatabaseServiceClient, Rel5.IciServiceClient, IDatabaseServiceClient>(serviceTemplate);
 
             if (!String.IsNullOrEmpty(serviceTemplate.Database))
                 client.UseDatabase(serviceTemplate.Database);
