@@ -18,7 +18,7 @@ namespace com.selraren
 
             this.Text = string.Format(L.SOf("About {0}"), titleText);
             this.Icon = mainApplicationForm.Icon;
-            string sNLx2 = System.Environment.NewLine;
+            string newLine = System.Environment.NewLine;
 
             this.labelProduct.Text = VersionInfo.Product;
             this.labelDescription.Text = VersionInfo.Description;
@@ -29,8 +29,8 @@ namespace com.selraren
                 string company = VersionInfo.Company;
                 this.labelCopyright.Text =
                     ((company != "selraren Ltd.") && (company != "Priroza electronic AG")) ?
-                    string.Format(L.SOf("Developed for {0}."), company) + sNLx2 : "";
-                this.labelCopyright.Text += VersionInfo.Copyright + sNLx2 + L.SOf("All rights reserved.");
+                    string.Format(L.SOf("Developed for {0}."), company) + newLine : "";
+                this.labelCopyright.Text += VersionInfo.Copyright + newLine + L.SOf("All rights reserved.");
             }
 
             this.pictureBoxIcon.Image = VersionInfo.VendorIcon;

@@ -431,10 +431,10 @@ namespace com.selraren
 
             if (viewRow.IsNewRow)
             {
-                DataGridViewMyComboBoxCell fieldd = viewRow.Cells[fieldColumn.Index] as DataGridViewMyComboBoxCell;
-                if (fieldd != null)
+                DataGridViewMyComboBoxCell fieldCell = viewRow.Cells[fieldColumn.Index] as DataGridViewMyComboBoxCell;
+                if (fieldCell != null)
                 {
-                    fieldd.SelectedIndexChanged += fieldCell_SelectedIndexChanged;
+                    fieldCell.SelectedIndexChanged += fieldCell_SelectedIndexChanged;
                 }
 
                 // The new row gets its own clones of the operation and value cells, so later

@@ -312,9 +312,9 @@ namespace com.selraren
 			// write expressions
 			tabControlExpressions.BeginInit();
 			tabControlExpressions.TabPages.Clear();
-			foreach (Filter.ExpressionBase stpc in f.expressions)
+			foreach (Filter.ExpressionBase expression in f.expressions)
 			{
-				addExpressionPage(stpc);
+				addExpressionPage(expression);
 			}
 			// At least one page always exists, even for a filter with no expressions.
 			if (tabControlExpressions.TabCount == 0)

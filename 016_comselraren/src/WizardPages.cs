@@ -242,7 +242,7 @@ namespace com.selraren
 
         #endregion
 
-        #region Routines fier "inAction" and "outAction"
+        #region Routines for "inAction" and "outAction"
 
         private bool OnEnterPage()
         {
