@@ -6,8 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using com.selraren.ServiceAPI;
 
-using L = com.selraren.L;
-
 namespace com.selraren
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using L = com.selraren.L;
-
 using System;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using L = com.selraren.L;
 
 namespace com.selraren
 {

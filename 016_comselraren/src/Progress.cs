@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using L = com.selraren.Localization;
 using System.Collections;
 using System.Threading;
 using System;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.ComponentModel;
 using System.Threading;
-using L = com.selraren.L;
 
 namespace com.selraren
 {

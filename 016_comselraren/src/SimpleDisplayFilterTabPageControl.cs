@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using L = com.selraren.L;
 using com.selraren.ServiceAPI;
 
 namespace com.selraren {
