@@ -2699,8 +2699,8 @@ namespace com.selraren.CallBrowser
             {
               using (var destinationStream = new System.IO.FileStream(saveDialog.FileName, System.IO.FileMode.Create))
               {
-                var sexerializer = new XmlSerializer(filter.GetType());
-                sexerializer.Serialize(destinationStream, filter);
+                var serializer = new XmlSerializer(filter.GetType());
+                serializer.Serialize(destinationStream, filter);
               }
             }
             catch
