@@ -1160,7 +1160,7 @@ namespace com.selraren.CallBrowser
 
                         patternBegin = 0;
                         int tempRows = this.tempTable.Rows.Count;
-                        int columns2 = this.tempTable.Columns.Count;
+                        int tempColumns = this.tempTable.Columns.Count;
                         int resultRowIndex = 0;
                         setResultFilterCell(columnIndex, column.FilterName);
                         do
@@ -1185,7 +1185,7 @@ namespace com.selraren.CallBrowser
                                         // When the column has no SQL expression, the temp table
                                         // holds only the timestamp. In that case only count is
                                         // filled and min, max and sum keep their start values.
-                                        if (columns2 > 1) // first column is timestamp
+                                        if (tempColumns > 1) // first column is timestamp
                                         {
                                             int val;
                                             val = (int)tableView[patternBegin][1];
@@ -1243,7 +1243,7 @@ namespace com.selraren.CallBrowser
                         // mean per record, e.g. a sum of 600 over 4 records gives 150. For a
                         // count-only column it is the mean count per interval row, e.g. 30 records
                         // over 6 intervals gives 5.
-                        if (columns2 > 1) // first column is timestamp
+                        if (tempColumns > 1) // first column is timestamp
                         {
                             setSummaryCell(column, columnIndex, resultRowIndex, (overallCount > 0) && (overallSum >= 0) ? overallSum / overallCount : -1);
                         }
