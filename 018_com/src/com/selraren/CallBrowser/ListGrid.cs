@@ -429,16 +429,15 @@ namespace com.selraren.CallBrowser
             // Example: "[setupTime] DESC" splits into "[setupTime" and " DESC". Substring(1)
             // removes the '['. A missing order means ascending, and anything other than "ASC"
             // means descending.
-            var pera = sortString.Split(']');
-            var sortColStr = pera[0].Substring(1);
-            if (pera[1] == null || pera[1].Length == 0)
-                pera[1] = "ASC";
-            var sortString2 = pera[1].Trim();
+            var parts = sortString.Split(']');
+            var sortColStr = parts[0].Substring(1);
+            if (parts[1] == null || parts[1].Length == 0)
+                parts[1] = "ASC";
+            var order = parts[1].Trim();
             var colDefinition = new ColumnDefinition();
-            sortOrder = sortString2.CompareTo("ASC") == 0 ? ColumnLayoutModel.SortOrderEnum.Ascending : ColumnLayoutModel.SortOrderEnum.Descending;
+            sortOrder = order.CompareTo("ASC") == 0 ? ColumnLayoutModel.SortOrderEnum.Ascending : ColumnLayoutModel.SortOrderEnum.Descending;
 
-            var column = colDefinition.ColEnum(sortColStr);
-            return column;
+            return colDefinition.ColEnum(sortColStr);
         }
 
         private static bool IsEncryptedCall(ColumnDefinition.Obift ext)
