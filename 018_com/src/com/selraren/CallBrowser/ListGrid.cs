@@ -814,9 +814,9 @@ namespace com.selraren.CallBrowser
             VirtualFileDataObject.DoDragDrop(null, vfd, DragDropEffects.Copy);
         }
 
-        public class WhereClaseChangedEventArgs
+        public class WhereClauseChangedEventArgs
         {
-            public WhereClaseChangedEventArgs(bool userFilterActive, bool restrictingFilterActive)
+            public WhereClauseChangedEventArgs(bool userFilterActive, bool restrictingFilterActive)
             {
                 this.UserFilterActive = userFilterActive;
                 this.RestrictingFilterActive = restrictingFilterActive;
@@ -826,7 +826,7 @@ namespace com.selraren.CallBrowser
             public bool RestrictingFilterActive { get; set; }
         }
 
-        public delegate void WhereClauseChangedEventHandler(object sender, WhereClaseChangedEventArgs e);
+        public delegate void WhereClauseChangedEventHandler(object sender, WhereClauseChangedEventArgs e);
         public event WhereClauseChangedEventHandler WhereClauseChanged;
 
         private void OnWhereClauseChanged()
@@ -836,7 +836,7 @@ namespace com.selraren.CallBrowser
             {
                 // UserFilterActive reports the user's own clause or period;
                 // RestrictingFilterActive reports the restricted ones.
-                eh(this, new WhereClaseChangedEventArgs(this.FilterActive, this.haveRestrictedWhereClause || this.haveRestrictedPeriod));
+                eh(this, new WhereClauseChangedEventArgs(this.FilterActive, this.haveRestrictedWhereClause || this.haveRestrictedPeriod));
             }
         }
 

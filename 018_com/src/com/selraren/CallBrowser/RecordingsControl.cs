@@ -310,7 +310,7 @@ namespace com.selraren.CallBrowser
       toolStripStatusValueSelected.Text = e.SelectedCount.ToString();
     }
 
-    private void List_WhereClauseChanged(object sender, ListGrid.WhereClaseChangedEventArgs e)
+    private void List_WhereClauseChanged(object sender, ListGrid.WhereClauseChangedEventArgs e)
     {
       // The theming override is on only while these colors are set. The user filter takes
       // precedence over the restricting filter when choosing the color.
