@@ -5,7 +5,7 @@ using System.ComponentModel.Design;
 
 namespace com.selraren
 {
-    public delegate void InvalidataDataGridDelegate(int rowCount);
+    public delegate void InvalidateDataGridDelegate(int rowCount);
 
     public delegate bool CsvExportRowCallback(int rowId);
 

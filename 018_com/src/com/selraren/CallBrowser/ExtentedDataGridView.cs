@@ -6,6 +6,6 @@ namespace com.selraren.CallBrowser
     /// <summary>
     /// Passes the new row count, so the grid can be refreshed to that size.
     /// </summary>
-    public delegate void InvalidataDataGridDelegate(int rowCount);
+    public delegate void InvalidateDataGridDelegate(int rowCount);
 
 }

@@ -9,7 +9,7 @@ using com.selraren.ServiceAPI;
 
 
 namespace com.selraren.CallBrowser {
-    public delegate void InvalidataDataGridDelegate(int newRows);
+    public delegate void InvalidateDataGridDelegate(int newRows);
 
     public delegate bool CsvExportRowCallback(int currentRow);
 
@@ -27,7 +27,7 @@ namespace com.selraren.CallBrowser {
 
         readonly DataTable tableCalls;
         System.Data.DataTable newTable = null;
-        readonly InvalidataDataGridDelegate invalidateDataGrid;
+        readonly InvalidateDataGridDelegate invalidateDataGrid;
 
         int viewCount;
         int listCount;
@@ -84,7 +84,7 @@ namespace com.selraren.CallBrowser {
             }
         }
 
-        public SqlDataset(CallBrowserForm cb, string whereClause, TimeSpan period, InvalidataDataGridDelegate invalidateDataGrid) {
+        public SqlDataset(CallBrowserForm cb, string whereClause, TimeSpan period, InvalidateDataGridDelegate invalidateDataGrid) {
             callBrowser = cb;
             db = callBrowser.CurrentSession.Db;
             colDefs = callBrowser.CurrentSession.ColumnDefinitions;
