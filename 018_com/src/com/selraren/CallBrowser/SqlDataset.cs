@@ -1174,24 +1174,23 @@ namespace com.selraren.CallBrowser {
                             break;
 
                         case ColumnDefinition.ColumnNames._channel:
-                            string chargingScheme = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.channelType));
-                            if (chargingScheme == null) {
-                                chargingScheme = "B";
+                            string channelType = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.channelType));
+                            if (channelType == null) {
+                                channelType = "B";
                             }
-                            if (chargingScheme.CompareTo("B") == 0) {
-                                string timeZoneString = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.serial));
-                                int interval = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.timeslot));
-                                if (interval > 16
-                                        && Interface.IsPri(timeZoneString)) {
-                                    // The value No user specified and Time zone is not set
-                                    // is transcribed in the old Micra format (V7.5.27) by the databus,
-                                    // so output no tariffing indication if we see it.
-                                    interval--;
+                            if (channelType.CompareTo("B") == 0) {
+                                string serial = (string)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.serial));
+                                int timeslot = (int)rowElements.GetValue(PosOf(ColumnDefinition.ColumnNames.timeslot));
+                                if (timeslot > 16
+                                        && Interface.IsPri(serial)) {
+                                    // Timeslot 16 of a PRI line carries signalling, not a B
+                                    // channel, so the timeslots above it count one down.
+                                    timeslot--;
                                 }
-                                str = chargingScheme + interval.ToString();
+                                str = channelType + timeslot.ToString();
                             }
                             else {
-                                str = chargingScheme;
+                                str = channelType;
                             }
                             break;
 
