@@ -952,11 +952,11 @@ namespace com.selraren.CallBrowser {
             ColumnDefinition.Obift ext = (ColumnDefinition.Obift)(EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.obift));
             ColumnDefinition.CallType callType;
             // Call type "f" marks a fax; a call that recorded no samples was never connected.
-            long detailedCause = (long)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.sampleCount));
+            long sampleCount = (long)colList.GetValue(PosOf(ColumnDefinition.ColumnNames.sampleCount));
 
             if (dir.Value == CallOrigination.Direction.In) {
                 if (cmi == "f") {
-                    if (detailedCause == 0) {
+                    if (sampleCount == 0) {
                         callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_INBOUND_ENCRYPTED_FAX : ColumnDefinition.CallType.UNCONNECTED_INBOUND_FAX;
                     }
                     else {
@@ -964,7 +964,7 @@ namespace com.selraren.CallBrowser {
                     }
                 }
                 else {
-                    if (detailedCause == 0) {
+                    if (sampleCount == 0) {
                         callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_INBOUND_ENCRYPTED_CALL : ColumnDefinition.CallType.UNCONNECTED_INBOUND_CALL;
                     }
                     else {
@@ -974,7 +974,7 @@ namespace com.selraren.CallBrowser {
             }
             else {
                 if (cmi == "f") {
-                    if (detailedCause == 0) {
+                    if (sampleCount == 0) {
                         callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_ENCRYPTED_FAX : ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_FAX;
                     }
                     else {
@@ -982,7 +982,7 @@ namespace com.selraren.CallBrowser {
                     }
                 }
                 else {
-                    if (detailedCause == 0) {
+                    if (sampleCount == 0) {
                         callType = IsEncryptedCall(ext) ? ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_ENCRYPTED_CALL : ColumnDefinition.CallType.UNCONNECTED_OUTBOUND_CALL;
                     }
                     else {
