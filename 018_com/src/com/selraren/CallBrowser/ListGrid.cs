@@ -466,7 +466,7 @@ namespace com.selraren.CallBrowser
             try
             {
                 this.datasetLock.AcquireReaderLock(Timeout.Infinite);
-                // No row colouring while the TableMark column is shown.
+                // No row colouring while the call-type icon column is shown.
                 if (this.dataset != null && !this.colDefs.IsShown(ColumnDefinition.ColumnNames._callType))
                 {
                     try
@@ -474,11 +474,11 @@ namespace com.selraren.CallBrowser
                         Color effectiveForeColor = Color.Empty;
                         Color effectiveBackColor = Color.Empty;
                         System.Data.DataRowView row = dataset.DataView[e.RowIndex];
-                        ColumnDefinition.Obift tableMark = (ColumnDefinition.Obift)(EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)row["obift"];
-                        CallOrigination.Direction inBound = ((CallOrigination)row["origination"]).Value;
+                        ColumnDefinition.Obift obift = (ColumnDefinition.Obift)(EnumAndFlagsValue<ColumnDefinition.Obift, ColumnDefinition.ObiftFlags>)row["obift"];
+                        CallOrigination.Direction direction = ((CallOrigination)row["origination"]).Value;
                         string callType = (string)row["callType"];
                         long samples = (long)row["sampleCount"];
-                        if (inBound == CallOrigination.Direction.In)
+                        if (direction == CallOrigination.Direction.In)
                         {
                             effectiveBackColor = inboundBackColor;
                             effectiveForeColor = inboundForeColor;
@@ -493,24 +493,24 @@ namespace com.selraren.CallBrowser
                         // encrypted or fax colours.
                         if (callType.CompareTo("x") == 0)
                         {
-                            effectiveBackColor = (inBound == CallOrigination.Direction.In) ? inboundLicenseLimitBackColor : outboundLicenseLimitBackColor;
+                            effectiveBackColor = (direction == CallOrigination.Direction.In) ? inboundLicenseLimitBackColor : outboundLicenseLimitBackColor;
                         }
                         else if (samples == 0)
                         {
-                            e.CellStyle.ForeColor = (inBound == CallOrigination.Direction.In) ? inboundNotConnectedForeColor : outboundNotConnectedForeColor;
+                            e.CellStyle.ForeColor = (direction == CallOrigination.Direction.In) ? inboundNotConnectedForeColor : outboundNotConnectedForeColor;
                         }
                         else
                         {
-                            if (IsEncryptedCall(tableMark))
+                            if (IsEncryptedCall(obift))
                             {
                                 var currentRow = this.grid.CurrentRow;
                                 // The current row of an encrypted call gets its own back colour.
                                 // Other encrypted rows are coloured by direction.
-                                effectiveBackColor = (currentRow != null && e.RowIndex == currentRow.Index) ? cryptSelectedBackColor : ((inBound == CallOrigination.Direction.In) ? inboundCryptBackColor : outboundCryptBackColor);
+                                effectiveBackColor = (currentRow != null && e.RowIndex == currentRow.Index) ? cryptSelectedBackColor : ((direction == CallOrigination.Direction.In) ? inboundCryptBackColor : outboundCryptBackColor);
                             }
                             if (callType.CompareTo("f") == 0)
                             {
-                                effectiveForeColor = (inBound == CallOrigination.Direction.In) ? inboundFaxForeColor : outboundFaxForeColor;
+                                effectiveForeColor = (direction == CallOrigination.Direction.In) ? inboundFaxForeColor : outboundFaxForeColor;
                             }
                         }
                         // A theme colour left as Color.Empty leaves the grid's default style in
