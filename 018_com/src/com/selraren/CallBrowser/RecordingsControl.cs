@@ -59,7 +59,7 @@ namespace com.selraren.CallBrowser
       Abort = 4,
     }
 
-    private delegate string AskPassphraseDelegate(string message, ref bool remberPassphrase);
+    private delegate string AskPassphraseDelegate(string message, ref bool rememberPassphrase);
 
     #region Create Control
     public RecordingsControl()
@@ -1603,15 +1603,15 @@ namespace com.selraren.CallBrowser
     /// an argument array and reads the ref flag back from parameters[1] after the call. A cancelled
     /// dialog returns null and clears the remember flag.
     /// </summary>
-    private string AskForPassphrase(string message, ref bool remberPassphrase)
+    private string AskForPassphrase(string message, ref bool rememberPassphrase)
     {
       string passphrase = null;
 
       if (InvokeRequired)
       {
-        var parameters = new object[] { message, remberPassphrase };
+        var parameters = new object[] { message, rememberPassphrase };
         passphrase = (string)Invoke(new AskPassphraseDelegate(AskForPassphrase), parameters);
-        remberPassphrase = (bool)parameters[1];
+        rememberPassphrase = (bool)parameters[1];
       }
       else
       {
@@ -1619,16 +1619,16 @@ namespace com.selraren.CallBrowser
         {
           passwordForm.DontCheck = true;
           passwordForm.ShowRememberPassword = true;
-          passwordForm.RememberPassword = remberPassphrase;
+          passwordForm.RememberPassword = rememberPassphrase;
           passwordForm.RememberPasswordText = Localization.SOf("Remember passphrase during this session");
           if (passwordForm.ShowDialog(cb) == DialogResult.OK)
           {
             passphrase = passwordForm.Password;
-            remberPassphrase = passwordForm.RememberPassword;
+            rememberPassphrase = passwordForm.RememberPassword;
           }
           else
           {
-            remberPassphrase = false;
+            rememberPassphrase = false;
           }
         }
       }
