@@ -466,8 +466,7 @@ namespace com.selraren
          if (null != deleteRv && deleteRv.Count == 1)
          {
             // Parse return value
-            string tmp = ((string)deleteRv[0]);
-            rv = int.Parse(tmp);
+            rv = int.Parse((string)deleteRv[0]);
          }
 
 
