@@ -2734,10 +2734,10 @@ namespace com.selraren.CallBrowser
 
             if (success)
             {
-              var nUpdated = new List<ColumnDefinition.ColumnNames>();
+              var shownColumns = new List<ColumnDefinition.ColumnNames>();
               foreach (var col in columnDialog.Columns)
               {
-                nUpdated.Add(col.Id);
+                shownColumns.Add(col.Id);
 
                 if (!string.IsNullOrEmpty(col.CustomText))
                 {
@@ -2748,7 +2748,7 @@ namespace com.selraren.CallBrowser
                   session.ColumnDefinitions.ClearCustomText(col.Id);
                 }
               }
-              session.ColumnDefinitions.ShowColumns = nUpdated.ToArray();
+              session.ColumnDefinitions.ShowColumns = shownColumns.ToArray();
               cb.SaveColumnDefinitions();
 
               if (!InitView())
