@@ -2893,35 +2893,35 @@ namespace com.selraren.CallBrowser
       var calledParty = listGrid.GetActiveRowValue("calledParty", false);
       var origination = listGrid.GetActiveRowValue("origination", false);
 
-      var callTableFirst = new Filter.Expression();
-      var callTableSecond = new Filter.Expression();
+      var firstExpression = new Filter.Expression();
+      var secondExpression = new Filter.Expression();
       if (origination == "<--")
       {
-        callTableFirst.Name = Localization.SOf("Inbound calls");
-        callTableFirst.CallDir = CallOrigination.Direction.In;
+        firstExpression.Name = Localization.SOf("Inbound calls");
+        firstExpression.CallDir = CallOrigination.Direction.In;
 
-        callTableSecond.Name = Localization.SOf("Outbound calls");
-        callTableSecond.CallDir = CallOrigination.Direction.Out;
+        secondExpression.Name = Localization.SOf("Outbound calls");
+        secondExpression.CallDir = CallOrigination.Direction.Out;
       }
       else
       {
-        callTableFirst.Name = Localization.SOf("Outbound calls");
-        callTableFirst.CallDir = CallOrigination.Direction.Out;
+        firstExpression.Name = Localization.SOf("Outbound calls");
+        firstExpression.CallDir = CallOrigination.Direction.Out;
 
-        callTableSecond.Name = Localization.SOf("Inbound calls");
-        callTableSecond.CallDir = CallOrigination.Direction.In;
+        secondExpression.Name = Localization.SOf("Inbound calls");
+        secondExpression.CallDir = CallOrigination.Direction.In;
       }
 
-      callTableFirst.CallsFromIncl = callingParty;
-      callTableFirst.CallsToIncl = calledParty;
+      firstExpression.CallsFromIncl = callingParty;
+      firstExpression.CallsToIncl = calledParty;
 
-      callTableSecond.CallsFromIncl = calledParty;
-      callTableSecond.CallsToIncl = callingParty;
+      secondExpression.CallsFromIncl = calledParty;
+      secondExpression.CallsToIncl = callingParty;
 
       // Empty party numbers appear as "anonymous" in the filter name.
       var filter = new Filter { Name = (string.IsNullOrEmpty(callingParty) ? Localization.SOf("anonymous") : callingParty) + " <-> " + (string.IsNullOrEmpty(calledParty) ? Localization.SOf("anonymous") : calledParty) };
-      filter.expressions.Add(callTableFirst);
-      filter.expressions.Add(callTableSecond);
+      filter.expressions.Add(firstExpression);
+      filter.expressions.Add(secondExpression);
 
       coloredHistoryButtonFilter.DefaultObject = new Filter(filter);
       coloredHistoryButtonFilter.DefaultObjectActive = true;
