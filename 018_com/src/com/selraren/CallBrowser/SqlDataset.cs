@@ -1169,8 +1169,8 @@ namespace com.selraren.CallBrowser {
                         case ColumnDefinition.ColumnNames._to:
                             string called = ResolveParty(rowElements, ColumnDefinition.ColumnNames.calledParty, ColumnDefinition.ColumnNames.calledPartyName);
                             string connected = ResolveParty(rowElements, ColumnDefinition.ColumnNames.connectedParty, ColumnDefinition.ColumnNames.connectedPartyName);
-                            string receiver = ResolveParty(rowElements, ColumnDefinition.ColumnNames.redirectParty, ColumnDefinition.ColumnNames.redirectPartyName);
-                            str = BuildToField(called, connected, receiver);
+                            string redirect = ResolveParty(rowElements, ColumnDefinition.ColumnNames.redirectParty, ColumnDefinition.ColumnNames.redirectPartyName);
+                            str = BuildToField(called, connected, redirect);
                             break;
 
                         case ColumnDefinition.ColumnNames._channel:
@@ -1264,7 +1264,7 @@ namespace com.selraren.CallBrowser {
 
         public void ApplyPhoneBookChanges(bool phoneBookPrecedesDatabase) {
             dictPrecedesDatabase = phoneBookPrecedesDatabase;
-            int remoteNumberCol = PosOf(ColumnDefinition.ColumnNames._from);
+            int fromCol = PosOf(ColumnDefinition.ColumnNames._from);
             int toCol = PosOf(ColumnDefinition.ColumnNames._to);
             int callingNumberCol = PosOf(ColumnDefinition.ColumnNames.callingParty);
             int callingNameCol = PosOf(ColumnDefinition.ColumnNames.callingPartyName);
@@ -1272,19 +1272,19 @@ namespace com.selraren.CallBrowser {
             int calledNameCol = PosOf(ColumnDefinition.ColumnNames.calledPartyName);
             int connectedNumberCol = PosOf(ColumnDefinition.ColumnNames.connectedParty);
             int connectedNameCol = PosOf(ColumnDefinition.ColumnNames.connectedPartyName);
-            int receiverNumberCol = PosOf(ColumnDefinition.ColumnNames.redirectParty);
-            int receiverNameCol = PosOf(ColumnDefinition.ColumnNames.redirectPartyName);
+            int redirectNumberCol = PosOf(ColumnDefinition.ColumnNames.redirectParty);
+            int redirectNameCol = PosOf(ColumnDefinition.ColumnNames.redirectPartyName);
             foreach (DataRow row in tableCalls.Rows) {
                 object[] rowElements = row.ItemArray;
                 UpdatePhonebookEntryInPartyName(rowElements, callingNumberCol, callingNameCol);
                 UpdatePhonebookEntryInPartyName(rowElements, calledNumberCol, calledNameCol);
                 UpdatePhonebookEntryInPartyName(rowElements, connectedNumberCol, connectedNameCol);
-                UpdatePhonebookEntryInPartyName(rowElements, receiverNumberCol, receiverNameCol);
-                rowElements[remoteNumberCol] = ResolveParty(rowElements, callingNumberCol, callingNameCol);
+                UpdatePhonebookEntryInPartyName(rowElements, redirectNumberCol, redirectNameCol);
+                rowElements[fromCol] = ResolveParty(rowElements, callingNumberCol, callingNameCol);
                 string called = ResolveParty(rowElements, calledNumberCol, calledNameCol);
                 string connected = ResolveParty(rowElements, connectedNumberCol, connectedNameCol);
-                string receiver = ResolveParty(rowElements, receiverNumberCol, receiverNameCol);
-                rowElements[toCol] = BuildToField(called, connected, receiver);
+                string redirect = ResolveParty(rowElements, redirectNumberCol, redirectNameCol);
+                rowElements[toCol] = BuildToField(called, connected, redirect);
                 row.ItemArray = rowElements;
             }
         }
