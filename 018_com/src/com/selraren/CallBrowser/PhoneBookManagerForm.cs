@@ -298,10 +298,10 @@ namespace com.selraren.CallBrowser
 					object name;
 					if ((name = dataGridViewPhoneBook.SelectedRows[0].Cells[1].Value) != null)
 					{
-						bool numberEquals = this.textBoxNumber.Text != number.ToString();
-						bool nameEquals = this.textBoxName.Text != name.ToString();
-						this.buttonAdd.Enabled = numberEquals && !numberOrNameEmpty;
-						this.buttonChange.Enabled = (numberEquals || nameEquals) && !numberOrNameEmpty;
+						bool numberChanged = this.textBoxNumber.Text != number.ToString();
+						bool nameChanged = this.textBoxName.Text != name.ToString();
+						this.buttonAdd.Enabled = numberChanged && !numberOrNameEmpty;
+						this.buttonChange.Enabled = (numberChanged || nameChanged) && !numberOrNameEmpty;
 						return;
 					}
 				}
