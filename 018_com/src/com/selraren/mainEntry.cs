@@ -715,8 +715,7 @@ namespace com.selraren
         {
             // FileInfo.Exists returns false rather than throwing for a missing file. It also
             // returns false for a directory of that name.
-            FileInfo f = new FileInfo(name);
-            return f.Exists;
+            return new FileInfo(name).Exists;
         }
 
     }
