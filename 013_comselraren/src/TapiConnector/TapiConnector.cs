@@ -156,11 +156,11 @@ namespace com.selraren.TapiConnector
                             }
 
                             localConfig.SetString("TapiRecsHost", "");
-                            localConfig.SetInt("TapiRecsPort", 20000);
+                            localConfig.SetInt("TapiRecsPort", RemoteRegistryLoginDialogWorker.DefaultTcpPort);
 
                             hostHasChanged = true;
                             recSHost = "";
-                            recSPort = 20000;
+                            recSPort = RemoteRegistryLoginDialogWorker.DefaultTcpPort;
                         }
                         catch
                         {
@@ -170,7 +170,7 @@ namespace com.selraren.TapiConnector
                 }
                 else
                 {
-                    if (recSHost != "" || recSPort != 20000)
+                    if (recSHost != "" || recSPort != RemoteRegistryLoginDialogWorker.DefaultTcpPort)
                     {
                         if (!errorLocalConfigRegShown)
                         {
@@ -180,7 +180,7 @@ namespace com.selraren.TapiConnector
 
                         hostHasChanged = true;
                         recSHost = "";
-                        recSPort = 20000;
+                        recSPort = RemoteRegistryLoginDialogWorker.DefaultTcpPort;
                     }
                 }
 
