@@ -161,8 +161,8 @@ namespace com.selraren.InteractiveClient
             selectedHost = listViewHosts.SelectedItems.Count > 0 ? listViewHosts.SelectedItems[0].Tag as Host : null;
 
             textBoxHost.Text = selectedHost != null ? selectedHost.Name : string.Empty;
-            // 20000 is also the designer default for the port box.
-            numericUpDownHostPort.Value = selectedHost != null ? selectedHost.Port : 20000;
+            // HostLoginDialogWorker.DefaultTcpPort (20000) is also the designer default for the port box.
+            numericUpDownHostPort.Value = selectedHost != null ? selectedHost.Port : HostLoginDialogWorker.DefaultTcpPort;
 
             this.labelHostTestResult.Text = string.Empty;
             this.listViewHostInfo.Visible = false;
