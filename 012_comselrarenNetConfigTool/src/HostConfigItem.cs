@@ -50,7 +50,7 @@ namespace com.selraren.NetConfigTool
         /// <summary>
         /// Every Host connection, in both discovery and login, uses this port.
         /// </summary>
-        private readonly int recsPort = 20000;
+        private readonly int recsPort = HostLoginDialogWorker.DefaultTcpPort;
 
         /// <summary>
         /// Constructor.
