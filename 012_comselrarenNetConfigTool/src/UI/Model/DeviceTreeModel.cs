@@ -183,7 +183,7 @@ namespace com.selraren.NetConfigTool.UI.Model
 				foreach (string hostAddress in manualHostList)
 				{
 					XmlElement element = (XmlElement)xmldoc.DocumentElement.AppendChild(xmldoc.CreateElement("host"));
-					XmlAttribute name = (XmlAttribute)element.Attributes.Append(xmldoc.CreateAttribute("name"));
+					XmlAttribute name = element.Attributes.Append(xmldoc.CreateAttribute("name"));
 					name.Value = hostAddress;
 				}
 
