@@ -1293,7 +1293,7 @@ namespace com.selraren.LiveMonitor
 
 		public IEnumerator<Call> GetEnumerator()
 		{
-			return (IEnumerator<Call>) new CallEnumerator (this);
+			return new CallEnumerator (this);
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
