@@ -16,7 +16,7 @@ namespace com.selraren.TapiConnector
         private          TapiCallTracker   tapiCallTracker;
 
         private readonly Dictionary<string, Call> calls                           = new Dictionary<string, Call>();
-        private readonly Dictionary<string, Call> pendingCallIndentifyRequests    = new Dictionary<string, Call>();
+        private readonly Dictionary<string, Call> pendingCallIdentifyRequests    = new Dictionary<string, Call>();
         private readonly Dictionary<string, DateTime> pendingInboundCalls         = new Dictionary<string, DateTime>();
 
         public string[] OutboundDialPrefixes { get; private set; }
@@ -380,7 +380,7 @@ namespace com.selraren.TapiConnector
                             tapiCallTracker = null;
 
                             calls.Clear();
-                            pendingCallIndentifyRequests.Clear();
+                            pendingCallIdentifyRequests.Clear();
                             pendingInboundCalls.Clear();
 
                             Logging.Logging.Notice("TAPI connector disabled");
