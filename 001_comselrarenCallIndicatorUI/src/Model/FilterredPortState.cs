@@ -208,13 +208,13 @@ namespace com.selraren.CallIndicator.UI.Model
                 string remoteParty;
                 if (channelState.CallOrigination == Origination.NT)
                 {
-                    localParty = channelState.CalledPartNumber ?? "";
+                    localParty = channelState.CalledPartyNumber ?? "";
                     remoteParty = channelState.CallingPartyNumber ?? "";
                 }
                 else
                 {
                     localParty = channelState.CallingPartyNumber ?? "";
-                    remoteParty = channelState.CalledPartNumber ?? "";
+                    remoteParty = channelState.CalledPartyNumber ?? "";
                 }
 
                 matches = this.filterLocalParty.IsMatch(localParty) && this.filterRemoteParty.IsMatch(remoteParty);

@@ -71,7 +71,7 @@ namespace com.selraren.CallIndicator
         }
         public string CallingPartyNumber { get; private set; }
         public string CallingPartyName { get; private set; }
-        public string CalledPartNumber { get; private set; }
+        public string CalledPartyNumber { get; private set; }
         public string CalledPartyName { get; private set; }
         public Origination CallOrigination { get; private set; }
 
@@ -133,7 +133,7 @@ namespace com.selraren.CallIndicator
                     return;
                 CallingPartyNumber = call.CallingPartyNumber;
                 CallingPartyName = call.CallingPartyName;
-                CalledPartNumber = call.CalledPartyNumber;
+                CalledPartyNumber = call.CalledPartyNumber;
                 CalledPartyName = call.CalledPartyName;
                 CallOrigination = call.Origination;
                 callUid = call.Uid;
@@ -162,7 +162,7 @@ namespace com.selraren.CallIndicator
                 // next call is always accepted.
                 CallingPartyNumber = string.Empty;
                 CallingPartyName = string.Empty;
-                CalledPartNumber = string.Empty;
+                CalledPartyNumber = string.Empty;
                 CalledPartyName = string.Empty;
                 CallOrigination = Origination.invalid;
                 State = ChannelStateEnum.Idle;
