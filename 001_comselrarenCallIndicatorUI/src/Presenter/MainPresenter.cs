@@ -49,7 +49,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
             }
 
             // Create state view
-            PopulalateStateView();
+            PopulateStateView();
         }
 
         private void StateService_AddingHost(AddingHostEventArgs eventArgs)
@@ -67,7 +67,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
                 {
                     this.ConfigModel = p.Model;
                     WriteConfiguration(configFileName, ConfigModel);
-                    PopulalateStateView();
+                    PopulateStateView();
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace com.selraren.CallIndicator.UI.Presenter
         /// The old state presenter is disposed first so its groups are removed from the view before
         /// the new presenter adds its own.
         /// </summary>
-        private void PopulalateStateView()
+        private void PopulateStateView()
         {
             if (statePresenter != null)
             {
