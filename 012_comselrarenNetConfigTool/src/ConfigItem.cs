@@ -147,11 +147,11 @@ namespace com.selraren.NetConfigTool
                 if (this.operationState != value)
                 {
                     this.operationState = value;
-                    this.OnOperationStatedChanged();
+                    this.OnOperationStateChanged();
                 }
             }
         }
-        private void OnOperationStatedChanged()
+        private void OnOperationStateChanged()
         {
             if (this.OperationStateChanged != null)
             {
@@ -254,7 +254,7 @@ namespace com.selraren.NetConfigTool
         private void parent_OperationStateChanged(object sender, OperationStateChangedEventArgs e)
         {
             // Re-raised even when this item's effective state did not change.
-            this.OnOperationStatedChanged();
+            this.OnOperationStateChanged();
         }
 
         /// <summary>
