@@ -14,7 +14,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
         /// Localization interface.
         /// </summary>
         private L.AutoUpdater localizationUpdater = null;
-        private string selectedAvaliablePortItemId = null;
+        private string selectedAvailablePortItemId = null;
         private string selectedPortItemId = null;
         private bool handleListViewAvailablePortItemRemoved = true;
         private bool handleSelectedAvailablePortIndexChanged = true;
@@ -175,9 +175,9 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
             this.handleListViewAvailablePortItemRemoved = false;
             // The saved id is kept across ClearItems and written back, so handlers run during
             // clearing cannot lose the node to reselect after the rebuild.
-            var selectedPortItemId = this.selectedAvaliablePortItemId;
+            var selectedPortItemId = this.selectedAvailablePortItemId;
             this.listViewAvailablePorts.ClearItems();
-            this.selectedAvaliablePortItemId = selectedPortItemId;
+            this.selectedAvailablePortItemId = selectedPortItemId;
             this.handleListViewAvailablePortItemRemoved = true;
 
             var subNodes = tree.Hosts.ToArray();
@@ -324,13 +324,13 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
 
         private void SaveSelectedAvailablePortItemId()
         {
-            this.selectedAvaliablePortItemId = null;
+            this.selectedAvailablePortItemId = null;
             if (this.listViewAvailablePorts.SelectedItems.Count == 1)
             {
                 var node = this.listViewAvailablePorts.SelectedItems[0].Tag as ISubTreeNode;
                 if (node != null)
                 {
-                    this.selectedAvaliablePortItemId = node.Id;
+                    this.selectedAvailablePortItemId = node.Id;
                 }
             }
         }
@@ -347,7 +347,7 @@ namespace com.selraren.CallIndicator.UI.View.WinForms
                 var node = item.Tag as ISubTreeNode;
                 if (node != null)
                 {
-                    if (node.Id == this.selectedAvaliablePortItemId)
+                    if (node.Id == this.selectedAvailablePortItemId)
                         selected = true;
                 }
 
