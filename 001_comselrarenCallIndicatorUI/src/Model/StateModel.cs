@@ -32,11 +32,11 @@ namespace com.selraren.CallIndicator.UI.Model
                 var groupState = new GroupState(this, gId.ToString(), configGroup);
                 foreach (var p in configGroup.Ports)
                 {
-                    var filtterdPortState = new FilterredPortState(
+                    var filteredPortState = new FilterredPortState(
                         groupState,
                         p,
                         stateService.AddHost(p.HostName));
-                    groupState.AddPortState(filtterdPortState);
+                    groupState.AddPortState(filteredPortState);
                 }
                 this.groupStates.Add(groupState);
             }
