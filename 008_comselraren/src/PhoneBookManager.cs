@@ -446,7 +446,7 @@ namespace com.selraren
         private int getPreviousEntryId(int entryId)
         {
             int previousEntryId = -1;
-            int prevPrevousEntryId = -1;
+            int lastSeenEntryId = -1;
 
             foreach (DataGridViewRow r in dataGridViewPhoneBook.Rows)
             {
@@ -454,11 +454,11 @@ namespace com.selraren
 
                 if (phoneBookEntry.Id == entryId)
                 {
-                    previousEntryId = prevPrevousEntryId;
+                    previousEntryId = lastSeenEntryId;
                     break;
                 }
 
-                prevPrevousEntryId = phoneBookEntry.Id;
+                lastSeenEntryId = phoneBookEntry.Id;
             }
 
             return previousEntryId;
