@@ -153,11 +153,11 @@ namespace com.selraren.InteractiveClient {
         // null list also clears them. Unknown strings are skipped, and a repeated string just sets
         // its flag again.
         if (haveTapi && (value != null)) {
-          foreach (string ttype in value) {
-            if (ttype == "ext0") { useExt0AsLocalPartyFilter = true; }
-            if (ttype == "ext1") { useExt1AsLocalPartyFilter = true; }
-            if (ttype == "ext2") { useExt2AsLocalPartyFilter = true; }
-            if (ttype == "ext3") { useExt3AsLocalPartyFilter = true; }
+          foreach (string source in value) {
+            if (source == "ext0") { useExt0AsLocalPartyFilter = true; }
+            if (source == "ext1") { useExt1AsLocalPartyFilter = true; }
+            if (source == "ext2") { useExt2AsLocalPartyFilter = true; }
+            if (source == "ext3") { useExt3AsLocalPartyFilter = true; }
           }
         }
         checkBoxLocalFilterSourceFirstCallExtension.Checked = useExt0AsLocalPartyFilter;
