@@ -893,7 +893,7 @@ namespace com.selraren.LiveMonitor
       return false;
     }
 
-    public void Update(IEnumerable<Call> calls, bool hideFilterredCalls, out int total, out int filtered, out bool permissionFilterNotMatched, out bool userFilterNotMatched)
+    public void Update(IEnumerable<Call> calls, bool hideFilteredCalls, out int total, out int filtered, out bool permissionFilterNotMatched, out bool userFilterNotMatched)
     {
       lock (this)
       {
@@ -927,7 +927,7 @@ namespace com.selraren.LiveMonitor
           permissionFilterNotMatched |= !permissionMatched;
           userFilterNotMatched |= !userMatched;
 
-          if (matched || !hideFilterredCalls)
+          if (matched || !hideFilteredCalls)
           {
             UpdateGroup (call, groups);
             SetListViewItem (itemIndex, call, matched, callingMatched, calledMatched, extensionMatched, lineMatched);
@@ -1014,7 +1014,7 @@ namespace com.selraren.LiveMonitor
       }
     }
 
-    public void Update(IEnumerable<Call> calls, bool hideFilterredCalls, Port port, out int total, out int filtered, out bool permissionFilterNotMatched, out bool userFilterNotMatched)
+    public void Update(IEnumerable<Call> calls, bool hideFilteredCalls, Port port, out int total, out int filtered, out bool permissionFilterNotMatched, out bool userFilterNotMatched)
     {
       lock (this)
       {
@@ -1054,7 +1054,7 @@ namespace com.selraren.LiveMonitor
               userFilterNotMatched |= !userMatched;
 
               // A hidden call takes no row at all. It does not fall back to an idle channel row.
-              if (matched || !hideFilterredCalls)
+              if (matched || !hideFilteredCalls)
               {
                 SetListViewItem (itemIndex, call, matched, callingMatched, calledMatched, extensionMatched, lineMatched);
                 itemIndex++;
