@@ -599,7 +599,9 @@ namespace selraren.Tests.CallBrowser
 
                 string Summary(string row) => CallBrowserRun.Get<System.Data.DataTable>(statistics, "resultTable").Rows.Cast<System.Data.DataRow>()
                     .Where(r => Equals(r[0], row)).Select(r => r[1].ToString()).FirstOrDefault();
-                run.Ui.WaitFor(() => run.Ui.Invoke(() => !string.IsNullOrEmpty(Summary("Minimum"))), "the summary");
+                // the worker fills the table on its own thread: it is read once the worker is done
+                run.Ui.WaitFor(() => run.Ui.Invoke(() => !CallBrowserRun.Get<System.ComponentModel.BackgroundWorker>(statistics, "backgroundWorker").IsBusy
+                    && !string.IsNullOrEmpty(Summary("Minimum"))), "the summary");
                 // today is the only day with calls: its shortest call is both the least and the greatest daily minimum
                 Assert.Equal(run.Ui.Invoke(() => Summary("Minimum")), run.Ui.Invoke(() => Summary("Maximum")));
             }
