@@ -562,48 +562,50 @@ namespace selraren.Tests.CallBrowser
         {
             using (var run = Started(1, 2))
             {
-                run.Click("buttonStatistics");
-                var statistics = run.Ui.WaitForForm<StatisticsForm>();
-                run.Ui.Invoke(() =>
-                {
-                    var definition = new StatisticsDefinition { Name = "calls", SampleInterval = StatisticsDefinition.IntervalType.Daily };
-                    definition.TimeRange.Minimum = DateTime.Now.AddDays(-1);
-                    definition.TimeRange.Maximum = DateTime.Now.AddDays(1);
-                    definition.Columns.Add(new StatisticsDefinition.Column { Name = "calls", Operation = StatisticsDefinition.Operation.Count });
-                    typeof(StatisticsForm).GetField("definition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(statistics, definition);
-                    CallBrowserRun.Call(statistics, "getStatistics");
-                });
-
-                run.Ui.WaitFor(() => CallBrowserRun.Get<System.Data.DataTable>(statistics, "resultTable").Rows.Cast<System.Data.DataRow>()
-                    .Any(r => Equals(r[0], "Sum") && Equals(r[1].ToString(), "2")), "two calls counted");
+                var statistics = RunStatistics(run, 1, new StatisticsDefinition.Column { Name = "calls", Operation = StatisticsDefinition.Operation.Count });
+                run.Ui.WaitFor(() => Summary(run, statistics, "Sum") == "2", "two calls counted");
             }
         }
+
+        /// <summary>
+        /// Opens the statistics window and has it compute one column for each day from the given days back until
+        /// tomorrow.
+        /// </summary>
+        static StatisticsForm RunStatistics(CallBrowserRun run, int daysBack, StatisticsDefinition.Column column)
+        {
+            run.Click("buttonStatistics");
+            var statistics = run.Ui.WaitForForm<StatisticsForm>();
+            run.Ui.Invoke(() =>
+            {
+                var definition = new StatisticsDefinition { Name = column.Name, SampleInterval = StatisticsDefinition.IntervalType.Daily };
+                definition.TimeRange.Minimum = DateTime.Now.AddDays(-daysBack);
+                definition.TimeRange.Maximum = DateTime.Now.AddDays(1);
+                definition.Columns.Add(column);
+                typeof(StatisticsForm).GetField("definition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(statistics, definition);
+                CallBrowserRun.Call(statistics, "getStatistics");
+            });
+            return statistics;
+        }
+
+        /// <summary>
+        /// The value of a summary row (such as "Sum") in the statistics' first column; null while the worker, which
+        /// fills the table on its own thread, is busy.
+        /// </summary>
+        static string Summary(CallBrowserRun run, StatisticsForm statistics, string row) => run.Ui.Invoke(() =>
+            CallBrowserRun.Get<System.ComponentModel.BackgroundWorker>(statistics, "backgroundWorker").IsBusy ? null
+                : CallBrowserRun.Get<System.Data.DataTable>(statistics, "resultTable").Rows.Cast<System.Data.DataRow>()
+                    .Where(r => Equals(r[0], row)).Select(r => r[1].ToString()).FirstOrDefault());
 
         [Fact]
         public void LeavesDaysWithoutCallsOutOfTheSummaryOfAMinimumColumn()
         {
             using (var run = Started(1, 2))
             {
-                run.Click("buttonStatistics");
-                var statistics = run.Ui.WaitForForm<StatisticsForm>();
-                run.Ui.Invoke(() =>
-                {
-                    // two days without calls, then today's two calls
-                    var definition = new StatisticsDefinition { Name = "shortest", SampleInterval = StatisticsDefinition.IntervalType.Daily };
-                    definition.TimeRange.Minimum = DateTime.Now.AddDays(-2);
-                    definition.TimeRange.Maximum = DateTime.Now.AddDays(1);
-                    definition.Columns.Add(new StatisticsDefinition.Column { Name = "shortest", Operation = StatisticsDefinition.Operation.Minimum, Field = StatisticsDefinition.Field.ConnectTime });
-                    typeof(StatisticsForm).GetField("definition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(statistics, definition);
-                    CallBrowserRun.Call(statistics, "getStatistics");
-                });
-
-                string Summary(string row) => CallBrowserRun.Get<System.Data.DataTable>(statistics, "resultTable").Rows.Cast<System.Data.DataRow>()
-                    .Where(r => Equals(r[0], row)).Select(r => r[1].ToString()).FirstOrDefault();
-                // the worker fills the table on its own thread: it is read once the worker is done
-                run.Ui.WaitFor(() => run.Ui.Invoke(() => !CallBrowserRun.Get<System.ComponentModel.BackgroundWorker>(statistics, "backgroundWorker").IsBusy
-                    && !string.IsNullOrEmpty(Summary("Minimum"))), "the summary");
+                // two days without calls, then today's two calls
+                var statistics = RunStatistics(run, 2, new StatisticsDefinition.Column { Name = "shortest", Operation = StatisticsDefinition.Operation.Minimum, Field = StatisticsDefinition.Field.ConnectTime });
+                run.Ui.WaitFor(() => !string.IsNullOrEmpty(Summary(run, statistics, "Minimum")), "the summary");
                 // today is the only day with calls: its shortest call is both the least and the greatest daily minimum
-                Assert.Equal(run.Ui.Invoke(() => Summary("Minimum")), run.Ui.Invoke(() => Summary("Maximum")));
+                Assert.Equal(Summary(run, statistics, "Minimum"), Summary(run, statistics, "Maximum"));
             }
         }
 
