@@ -16,7 +16,7 @@ namespace com.selraren.TapiConnector
         private          TapiCallTracker   tapiCallTracker;
 
         private readonly Dictionary<string, Call> calls                           = new Dictionary<string, Call>();
-        private readonly Dictionary<string, Call> pendingCallIdentifyRequests    = new Dictionary<string, Call>();
+        private readonly Dictionary<string, Call> pendingCallIdentifyRequests     = new Dictionary<string, Call>();
         private readonly Dictionary<string, DateTime> pendingInboundCalls         = new Dictionary<string, DateTime>();
 
         public string[] OutboundDialPrefixes { get; private set; }
