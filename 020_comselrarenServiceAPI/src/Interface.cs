@@ -56,8 +56,8 @@ namespace com.selraren
         public static bool IsFile(Interface.Type type)
         {
             return ((Interface.Type.FileS0 == type) || (Interface.Type.File4S == type) || (Interface.Type.File2S == type) ||
-                    (Interface.Type.FileE1 == type) || (Interface.Type.FileA2 == type) || (Interface.Type.FileA8 == type) ||
-                    (Interface.Type.FileSIP == type));
+                    (Interface.Type.FileE1 == type) || (Interface.Type.FileT1 == type) ||
+                    (Interface.Type.FileA2 == type) || (Interface.Type.FileA8 == type) || (Interface.Type.FileSIP == type));
         }
         public static bool IsFile(string serial)
         {

@@ -124,5 +124,12 @@ namespace selraren.Tests.ServiceAPI
                 Directory.Delete(folder, true);
             }
         });
+
+        [Fact]
+        public void AT1FileSerialIsAFileAndNotADevice()
+        {
+            Assert.True(com.selraren.Interface.IsFile("T1F00001"));
+            Assert.False(com.selraren.Interface.IsDevice("T1F00001"));
+        }
     }
 }
