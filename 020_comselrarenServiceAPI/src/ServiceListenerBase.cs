@@ -113,6 +113,18 @@ namespace com.selraren.ServiceAPI
                     {
                         server.Stop();
                     }
+
+                    // the live instances too: each one closes its connection and ends its thread
+                    // (disposed outside the lock, as an ending instance takes it to remove itself)
+                    List<ServiceInstanceBase> live;
+                    lock (instances)
+                    {
+                        live = new List<ServiceInstanceBase>(instances);
+                    }
+                    foreach (var instance in live)
+                    {
+                        instance.Dispose();
+                    }
                 }
 
                 disposedValue = true;

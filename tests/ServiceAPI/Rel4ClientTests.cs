@@ -131,5 +131,21 @@ namespace selraren.Tests.ServiceAPI
             Assert.True(com.selraren.Interface.IsFile("T1F00001"));
             Assert.False(com.selraren.Interface.IsDevice("T1F00001"));
         }
+
+        [Fact(Timeout = 30000)]
+        public Task DisposedListenerClosesTheConnectionsOfItsClients() => Task.Run(() =>
+        {
+            var listener = CollectorServiceListenerFactory.Create(0, null);
+            var port = listener.ListenAndServe();
+            using (var client = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 5000 })
+            {
+                var reader = new StreamReader(client.GetStream());
+                var writer = new StreamWriter(client.GetStream()) { AutoFlush = true };
+                writer.WriteLine("{\"v\":\"1.0\",\"id\":1,\"req\":\"getVersion\"}");
+                Assert.NotNull(reader.ReadLine());
+                listener.Dispose();
+                Assert.Null(reader.ReadLine());
+            }
+        });
     }
 }
