@@ -381,6 +381,10 @@ namespace com.selraren.ServiceAPI
 
                 md5Hash = md5.Hash;
                 CloseWriter(writer);
+
+                // the destination could not be opened: the input was read through, but nothing was written
+                if (writer == null)
+                    return VawErr.FileIO;
             }
             catch (FileNotFoundException)
             {

@@ -126,6 +126,26 @@ namespace selraren.Tests.ServiceAPI
         });
 
         [Fact]
+        public void DecryptingIntoADestinationThatCannotBeOpenedReportsAFileError()
+        {
+            var wave = new byte[100];
+            Encoding.ASCII.GetBytes("RIFF").CopyTo(wave, 0);
+            Encoding.ASCII.GetBytes("WAVE").CopyTo(wave, 8);
+            // the destination is a folder, so no file can be opened there
+            var folder = Path.Combine(Path.GetTempPath(), "decrypt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var err = new Vaw("s3cret").VawDecrypt(new BinaryReader(new MemoryStream(wave)), folder, wave.Length, out _);
+                Assert.Equal(Vaw.VawErr.FileIO, err);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void AT1FileSerialIsAFileAndNotADevice()
         {
             Assert.True(com.selraren.Interface.IsFile("T1F00001"));
