@@ -283,9 +283,12 @@ namespace com.selraren
                 catch
                 {
                     //Can't parse the incoming model string? For each wrong value, take a default value!
-                    this.Name = "";
-                    // Any failure resets all fields to these values, even fields that were parsed
-                    // before the error.
+                    // The entry is kept as read (e.g. a USB device without ':') as the name and is
+                    // written back unchanged by ConfigString.
+                    this.Name = configString;
+                    this.unparsed = true;
+                    // Any failure resets the other fields to these values, even fields that were
+                    // parsed before the error.
                     this.BaudRate = 9600;
                     this.DataBits = 8;
                     this.Parity = ParityEnum.None;
@@ -342,9 +345,12 @@ namespace com.selraren
                 {
                     // The output can be read back by the string constructor, so a model survives
                     // the round trip.
-                    return string.Format("{0}:{1}/{2}-{3}-{4}", this.Name, this.BaudRate, this.DataBits.ToString(), ParityEnumToString(this.Parity), StopBitsEnumToString(this.StopBits) );
+                    return this.unparsed ? this.Name : string.Format("{0}:{1}/{2}-{3}-{4}", this.Name, this.BaudRate, this.DataBits.ToString(), ParityEnumToString(this.Parity), StopBitsEnumToString(this.StopBits) );
                 }
             }
+
+            // True if the config string could not be parsed; Name then holds it as read.
+            private readonly bool unparsed;
 
             /// <summary>
             /// The com port name

@@ -63,6 +63,25 @@ namespace selraren.Tests.ConfTool
         }
 
         [Fact]
+        public void ComPortPageKeepsAUsbDeviceEntryWhenAPortIsAdded()
+        {
+            ConfToolSession.Run(() =>
+            {
+            using (var s = new ConfToolSession())
+            {
+                s.Server.SetConfig("ComPorts", "ATIUSBHOTKEY0/9600/8-N-1,COM1:9600/8-N-1");
+                var page = s.Page<ComPortConfigControl>();
+
+                ConfToolSession.Field<TextBox>(page, "textBoxPortName").Text = "COM2";
+                ConfToolSession.Call(page, "buttonAdd_Click", null, System.EventArgs.Empty);
+                ConfToolSession.Call(page, "buttonApply_Click", null, System.EventArgs.Empty);
+
+                Assert.StartsWith("ATIUSBHOTKEY0/9600/8-N-1,COM1:9600/8-N-1,COM2:", s.Server.GetConfig("ComPorts"));
+            }
+            });
+        }
+
+        [Fact]
         public void UsersPageAddsAUserWhoCanLogIn()
         {
             ConfToolSession.Run(() =>
