@@ -1,6 +1,14 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
+using com.selraren;
 using com.selraren.TapiConnector;
 using JulMar.Atapi;
 using Xunit;
@@ -79,6 +87,38 @@ namespace selraren.Tests.TapiConnector
                 Assert.True(ServiceTests.WaitFor(() => (setup = tracking.Connector.GetSetupTimeOfPendingInboundCall("0309999")) != DateTime.MinValue, 10000));
                 Assert.InRange(setup, before, DateTime.Now.AddSeconds(1));
                 Assert.Equal(DateTime.MinValue, tracking.Connector.GetSetupTimeOfPendingInboundCall("0308888"));
+            }
+        }
+
+        [Fact]
+        public void ARecordingServiceWhoseCertificateIsNotTrustedIsRefused()
+        {
+            using (var fixture = new ConnectorFixture())
+            {
+                string key = Path.Combine(Path.GetTempPath(), "tcS-" + Guid.NewGuid());
+                Process.Start("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=other -keyout {key}.key -out {key}.pem").WaitForExit();
+                Process.Start("openssl", $"pkcs12 -export -in {key}.pem -inkey {key}.key -out {key}.pfx -passout pass: -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1").WaitForExit();
+                var other = new X509Certificate2(key + ".pfx", "");
+                var listener = new TcpListener(IPAddress.Any, 0);
+                listener.Start();
+                using (var local = new LocalRegistry())
+                {
+                    local.SetString("TapiRecsHost", Dns.GetHostName());
+                    local.SetInt("TapiRecsPort", ((IPEndPoint)listener.LocalEndpoint).Port);
+                }
+                fixture.Connector.Dispose();
+                var accepted = listener.AcceptTcpClientAsync();
+                using (new com.selraren.TapiConnector.TapiConnector(new CmdLineArguments.Arguments { repeat = 1 }))
+                {
+                    Assert.True(accepted.Wait(30000));
+                    using (var tls = new SslStream(accepted.Result.GetStream()))
+                    {
+                        Assert.ThrowsAny<Exception>(() => tls.AuthenticateAsServer(other, false, SslProtocols.Tls12, false));
+                    }
+                }
+                listener.Stop();
+                foreach (string file in new[] { ".key", ".pem", ".pfx" })
+                    File.Delete(key + file);
             }
         }
     }

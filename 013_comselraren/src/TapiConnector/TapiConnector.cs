@@ -198,7 +198,7 @@ namespace com.selraren.TapiConnector
 
                         FreeRemoteRegistry(ref remoteConfig);
 
-                        remoteConfig = new RemoteRegistry(recSHost, recSPort, (e) => { e.Action = CertificateErrorArgs.Actions.TrustThisTime; }, null, credential, false /* no debug messages */);
+                        remoteConfig = new RemoteRegistry(recSHost, recSPort, null, null, credential, false /* no debug messages */);
 
                         FreeLicenseManagement(ref licenseRpc, ref licenseManagement);
                         ConnectToLicenseManagement(ref licenseRpc, ref licenseManagement);
