@@ -518,12 +518,12 @@ namespace com.selraren
                     b1 = chroma;
                     break;
                 case 4:
-                    r1 = chroma;
-                    b1 = x;
-                    break;
-                case 5:
                     r1 = x;
                     b1 = chroma;
+                    break;
+                case 5:
+                    r1 = chroma;
+                    b1 = x;
                     break;
             }
 
