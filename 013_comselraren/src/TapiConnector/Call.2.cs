@@ -885,7 +885,7 @@ namespace com.selraren.tapiConnector
                 // One post is sent per event time that has a value. For example, after setup,
                 // alerting and connect have been seen, a change causes three posts with the same
                 // party data and different event types.
-                EventTime[] eventTimes = { new EventTime(this.setupTime, QueueLineState.EventTimeType.Setup), new EventTime(this.alertingTime, QueueLineState.EventTimeType.Alerting), new EventTime(this.connectedTime, QueueLineState.EventTimeType.Connect), new EventTime(this.transferTime, QueueLineState.EventTimeType.Transfer), new EventTime(this.disconnectTime, QueueLineState.EventTimeType.Disconnect) };
+                EventTime[] eventTimes = { new EventTime(this.setupTime, QueueLineState.EventTimeType.Setup), new EventTime(this.alertingTime, QueueLineState.EventTimeType.Alerting), new EventTime(this.connectedTime, QueueLineState.EventTimeType.Connect), new EventTime(this.TransferTime, QueueLineState.EventTimeType.Transfer), new EventTime(this.disconnectTime, QueueLineState.EventTimeType.Disconnect) };
                 foreach (var eventTime in eventTimes)
                 {
                     if (eventTime.time.HasValue)

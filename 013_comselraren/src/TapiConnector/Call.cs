@@ -1063,7 +1063,7 @@ namespace com.selraren.TapiConnector
                     new EventTime(SetupTime,        EventTimeType.Setup),
                     new EventTime(AlertingTime,     EventTimeType.Ring),
                     new EventTime(ConnectedTime,    EventTimeType.Connect),
-                    new EventTime(transferTime,     EventTimeType.Transfer),
+                    new EventTime(TransferTime,     EventTimeType.Transfer),
                     new EventTime(DisconnectTime,   EventTimeType.Disconnect) })
                 {
                     if (eventTime.Time.HasValue)
