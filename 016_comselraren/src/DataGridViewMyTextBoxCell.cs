@@ -116,8 +116,7 @@ namespace com.selraren
 
                         if (this.valueType == typeof(int))
                         {
-                            // Convert accepts the 0x prefix when base 16 is given. With any other
-                            // value type, hex input falls through and returns null.
+                            // Convert accepts the 0x prefix when base 16 is given.
                             return Convert.ToInt32(s, 16);
                         }
                         else if (this.valueType == typeof(long))
@@ -131,6 +130,13 @@ namespace com.selraren
                         else if (this.valueType == typeof(ulong))
                         {
                             return Convert.ToUInt64(s, 16);
+                        }
+                        else
+                        {
+                            // Text of a string or any other value type is kept as entered, and
+                            // shown as it is.
+                            this.isHex = false;
+                            return s;
                         }
                     }
                     else
@@ -157,8 +163,8 @@ namespace com.selraren
                         }
                         else
                         {
-                            // Only here is non-numeric text passed through unchanged, for string
-                            // and any other value type.
+                            // Non-numeric text is passed through unchanged, for string and any
+                            // other value type, as in the hex branch above.
                             return s;
                         }
                     }

@@ -111,5 +111,44 @@ namespace selraren.Tests.Shared
             var restriction = Assert.IsType<Filter.Expression>(result.expressions[1]).restrictions.Single();
             Assert.Equal("urgent", restriction.Value);
         }
+
+        /// <summary>
+        /// A text value typed with a leading "0x" into an advanced condition is kept as typed.
+        /// </summary>
+        [Fact]
+        public void AdvancedConditionKeepsATextValueTypedWithAHexPrefix()
+        {
+            var colDef = new ColumnDefinition();
+            var filter = new Filter { Name = "Tagged" };
+            var tagged = new Filter.Expression { Name = "Tagged" };
+            tagged.restrictions.Add(new Filter.Expression.Restriction { Field = ColumnDefinition.ColumnNames.comment, Operation = "=", Value = "urgent" });
+            filter.expressions.Add(tagged);
+            Filter result = null;
+            UiThread.Run(() =>
+            {
+                using (var parent = Ui.Parent())
+                using (var form = new DisplayFilterForm(colDef, null, false, true))
+                {
+                    form.Filter = filter;
+                    Ui.Drive(() =>
+                    {
+                        var grid = Ui.Find<DataGridView>(form);
+                        if (grid == null || !form.Visible)
+                            return false;
+                        grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Value").Index, 0];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = "0xfeed";
+                        grid.EndEdit();
+                        Ui.Button(form, "OK").PerformClick();
+                        return true;
+                    });
+                    if (form.ShowDialog(parent) == DialogResult.OK)
+                        result = form.Filter;
+                }
+            });
+            Assert.NotNull(result);
+            var restriction = Assert.IsType<Filter.Expression>(result.expressions.Single()).restrictions.Single();
+            Assert.Equal("0xfeed", restriction.Value);
+        }
     }
 }
