@@ -46,6 +46,8 @@ namespace com.selraren.NetConfigTool
         protected override RecsConfigItem CreateConnection(string hostname, int port, CertificateErrorHandler certificateErrorHandler, bool checkLocalHostSslCertificate, AuthenticationRequestHandler authenticationRequestHandler, params object[] list)
         {
             RecsConfigItem recsConfigItem = this.existingRecsConfigItem ?? new RecsConfigItem(hostname, port, null);            
+            // A temporary item logs in through a host item of its own, as it has no host in the tree.
+            if (this.existingRecsConfigItem == null) new HostConfigItem(hostname, false).SubItems.Add(recsConfigItem);
             if (!recsConfigItem.Login(certificateErrorHandler, authenticationRequestHandler))
             {
                 // Only a temporary item is disposed. An existing item stays owned by the
