@@ -315,6 +315,7 @@ namespace com.selraren.netConfigTool
         /// </summary>
         public override void StartSubItemDiscovery()
         {
+            StopSubItemDiscovery();
             host = new Host(HostAddress, recsPort);
             host.HostConnected += new HostChangedHandler(host_HostConnected);
             host.HostDisconnected += new HostChangedHandler(host_HostDisconnected);

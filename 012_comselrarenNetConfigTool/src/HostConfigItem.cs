@@ -275,8 +275,9 @@ namespace com.selraren.NetConfigTool
         /// </summary>
         public override void StartSubItemDiscovery()
         {
-            // Each call creates a new Host on recsPort; its events build the recording service,
-            // device and port items below this host.
+            // Each call stops the earlier Host and creates a new one on recsPort; its events build
+            // the recording service, device and port items below this host.
+            this.StopSubItemDiscovery();
             this.syncContext = SynchronizationContext.Current;
             this.host = new Host(this.HostAddress, this.recsPort, null, null);
             this.host.HostConnected += new HostChangedHandler(this.host_HostConnected);

@@ -92,6 +92,28 @@ namespace selraren.Tests.NetConfigTool
         }
 
         [Fact]
+        public void HostDiscoveryStartedAgainEndsWithOneStop()
+        {
+            NetConfigToolApp.Run(app =>
+            {
+                HostConfigItem host = null;
+                app.WaitFor(() => (host = app.TreeItems.OfType<HostConfigItem>().FirstOrDefault()) != null);
+                host.StartSubItemDiscovery();
+                host.StopSubItemDiscovery();
+
+                // No host is left to find the recording service once it comes up (hosts retry every 10 s).
+                using (var server = NetConfigToolApp.StartRecordingServer())
+                {
+                    Assert.False(UiThread.WaitUntil(() =>
+                    {
+                        Application.DoEvents();
+                        return host.SubItems.Count > 0;
+                    }, 15000));
+                }
+            }, new[] { "localhost" }, false);
+        }
+
+        [Fact]
         public void RecordingServiceShowsItsDevicesAndPortsLive()
         {
             using (var server = NetConfigToolApp.StartRecordingServer())
