@@ -38,9 +38,15 @@ namespace com.selraren.NetConfigTool.UI.Presenter
             this.serial = configItem.Serial;
             this.agingPassword = configItem.Password;
 
-            // The handler is never removed, so the config item's password keeps this presenter
-            // reachable after its view is gone.
+            // The handler is removed in ViewDisposed, so the config item's password does not keep
+            // this presenter reachable after its view is gone.
             agingPassword.PasswordChanged += new AgingPassword.PasswordChangedEventHandler(agingPassword_PasswordChanged);
+        }
+
+        public override void ViewDisposed()
+        {
+            agingPassword.PasswordChanged -= new AgingPassword.PasswordChangedEventHandler(agingPassword_PasswordChanged);
+            base.ViewDisposed();
         }
 
         public override void Init()
