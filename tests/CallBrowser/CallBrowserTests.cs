@@ -610,6 +610,25 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void KeepsTheNameOfAStatisticsColumnChangedInTheDefinition()
+        {
+            using (var run = Started(1))
+            {
+                var statistics = RunStatistics(run, 1, new StatisticsDefinition.Column { Name = "calls", Operation = StatisticsDefinition.Operation.Count });
+                run.Ui.WaitFor(() => Summary(run, statistics, "Sum") == "1", "one call counted");
+                run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(statistics, "buttonEdit").PerformClick());
+                var definition = run.Ui.WaitForForm<StatisticsDefinitionForm>();
+                var columns = run.Ui.Invoke(() => CallBrowserRun.Get<ListView>(definition, "listViewColumns"));
+                run.Ui.Invoke(() => columns.Items[0].Selected = true);
+                run.Ui.Post(() => CallBrowserRun.Get<Button>(definition, "buttonEdit").PerformClick());
+                run.Ui.Click<StatisticsColumnEditForm>("buttonOk");
+
+                run.Ui.WaitFor(() => !run.Ui.Invoke(() => Application.OpenForms.OfType<StatisticsColumnEditForm>().Any(f => f.Visible)), "the column dialog to close");
+                Assert.Equal("calls", run.Ui.Invoke(() => columns.Items[0].Text));
+            }
+        }
+
+        [Fact]
         public void ChangesThePasswordOnTheServerAndLogsInWithTheNewOne()
         {
             using (var run = Started(1))

@@ -76,7 +76,6 @@ namespace com.selraren {
             get { return column; }
             set {
                 column = value;
-                textBoxName.Text = column.Name;
 
                 // The loop has no break, so if several items match, the last one is selected; if
                 // none match, the previous selection is kept.
@@ -92,6 +91,9 @@ namespace com.selraren {
                     Filter filter = resolveFilter(value.FilterName);
                     coloredHistoryButton.DefaultObject = filter;
                     coloredHistoryButton.DefaultObjectActive = filter != null;
+                    // The name is set last: selecting the measure and the filter above suggests a
+                    // name, which would replace the column's own.
+                    textBoxName.Text = column.Name;
                     buttonOk.Enabled = validate();
                 }
             }

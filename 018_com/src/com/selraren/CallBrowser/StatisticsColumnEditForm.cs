@@ -75,7 +75,6 @@ namespace com.selraren.CallBrowser
       set
       {
         this.column = value;
-        this.textBoxName.Text = this.column.Name;
         foreach (FieldComboBoxItem item in this.comboBoxField.Items)
         {
           // An item matches only if both field and operation are equal. If nothing matches, the
@@ -90,6 +89,9 @@ namespace com.selraren.CallBrowser
         Filter filter = this.ResolveFilter(value.FilterName);
         this.buttonFilter.DefaultObject = filter;
         this.buttonFilter.DefaultObjectActive = (filter != null);
+        // The name is set last: selecting the measure and the filter above suggests a name, which
+        // would replace the column's own.
+        this.textBoxName.Text = this.column.Name;
         this.buttonOk.Enabled = this.ValidateInput();
       }
     }
