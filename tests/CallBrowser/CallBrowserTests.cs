@@ -440,6 +440,33 @@ namespace selraren.Tests.CallBrowser
         }
 
         [Fact]
+        public void RefusesToExportThePhoneBookWithAnEmptyOtherDelimiter()
+        {
+            using (var run = Started(1))
+            {
+                var file = Path.Combine(run.Home, "phonebook.csv");
+                run.Click("menuEditPhoneBook");
+                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
+                run.Ui.Invoke(() =>
+                {
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
+                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
+                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
+                });
+
+                run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonSave").PerformClick());
+                run.Ui.AnswerFileDialog("Save", file);
+                var export = run.Ui.WaitForForm<PhoneBookCsvExportForm>();
+                run.Ui.Invoke(() => CallBrowserRun.Get<RadioButton>(export, "radioButtonOther").Checked = true);
+                run.Ui.Post(() => CallBrowserRun.Get<Button>(export, "buttonOk").PerformClick());
+                run.Ui.Answer<MessageSheet>(DialogResult.OK);
+
+                run.Ui.WaitFor(() => !export.Visible, "the export dialog to close");
+                Assert.DoesNotContain("299Alice", File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
         public void ImportsThePhoneBookEntriesOfACsvFileThatEndsWithANoteLine()
         {
             using (var run = Started(1))

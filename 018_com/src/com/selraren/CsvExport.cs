@@ -227,6 +227,12 @@ namespace com.selraren
                 {
                     options.delimiter = textBoxOther.Text;
                 }
+                // Other with an empty box leaves no delimiter: nothing is written, and the error is
+                // shown.
+                if (String.IsNullOrEmpty(options.delimiter))
+                {
+                    return false;
+                }
                 options.hasFieldsEnclosedInQuotes = checkBoxQuotedFields.Checked;
 
                 List<columnDefinition.columnNames> list = new List<columnDefinition.columnNames>();

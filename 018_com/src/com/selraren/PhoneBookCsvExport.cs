@@ -129,6 +129,12 @@ namespace com.selraren
                 {
                     options.delimiter = textBoxOther.Text;
                 }
+                // Other with an empty box leaves no delimiter: nothing is written, and the error is
+                // shown.
+                if (string.IsNullOrEmpty(options.delimiter))
+                {
+                    return false;
+                }
                 options.hasFieldsEnclosedInQuotes = checkBoxQuotedFields.Checked;
 
                 EncodeOperation csvOperation 

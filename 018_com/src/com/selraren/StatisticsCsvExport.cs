@@ -477,6 +477,12 @@ namespace com.selraren
                 {
                     options.delimiter = textBoxOther.Text;
                 }
+                // Other with an empty box leaves no delimiter: nothing is written, and the error is
+                // shown.
+                if (string.IsNullOrEmpty(options.delimiter))
+                {
+                    return false;
+                }
                 options.hasFieldsEnclosedInQuotes = checkBoxQuotedFields.Checked;
                 options.exportFilterRow = checkBoxExportFilterLine.Checked;
                 options.exportSummaryRows = checkBoxExportSummaryLines.Checked;

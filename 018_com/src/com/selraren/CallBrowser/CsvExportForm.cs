@@ -185,7 +185,8 @@ namespace com.selraren.CallBrowser
 
 		#region private functions
 		/// <summary>
-		/// Returns false only when the progress dialog did not end with OK or the export threw.
+		/// Returns false only when no delimiter is chosen, the progress dialog did not end with OK or
+		/// the export threw.
 		/// </summary>
 		bool Encode()
 		{
@@ -222,6 +223,11 @@ namespace com.selraren.CallBrowser
 				if (!String.IsNullOrEmpty(textBoxOther.Text))
 				{
 					options.delimiter = textBoxOther.Text;
+				}
+				// Other with an empty box leaves no delimiter: nothing is written, and the error is shown.
+				if (String.IsNullOrEmpty(options.delimiter))
+				{
+					return false;
 				}
 
 				options.hasFieldsEnclosedInQuotes = checkBoxQuotedFields.Checked;

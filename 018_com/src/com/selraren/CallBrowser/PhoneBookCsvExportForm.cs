@@ -221,6 +221,11 @@ namespace com.selraren.CallBrowser
 					{
 					options.delimiter = this.textBoxOther.Text;
 					}
+				// Other with an empty box leaves no delimiter: nothing is written, and the error is shown.
+				if (String.IsNullOrEmpty(options.delimiter))
+					{
+					return false;
+					}
 				options.hasFieldsEnclosedInQuotes = this.checkBoxQuotedFields.Checked;
 				// The write runs inside a modal progress window. It succeeds only if that window
 				// returns OK and the operation itself reports no exception.

@@ -93,6 +93,10 @@ namespace com.selraren.CallBrowser {
                 if (!string.IsNullOrEmpty(this.textBoxOther.Text)) {
                     options.delimiter = this.textBoxOther.Text;
                 }
+                // Other with an empty box leaves no delimiter: nothing is written, and the error is shown.
+                if (string.IsNullOrEmpty(options.delimiter)) {
+                    return false;
+                }
 
                 options.hasFieldsEnclosedInQuotes = this.checkBoxQuotedFields.Checked;
                 options.exportFilterRow = checkBoxExportFilterLine.Checked;
