@@ -43,8 +43,12 @@ namespace com.selraren
             return new AudioPlayerExternal(executable);
         }
 
+        /// <summary>
+        /// Stops playback, so a player's device, streams and file are released with it.
+        /// </summary>
         public virtual void Dispose()
         {
+            stop();
         }
 
         /// <summary>

@@ -37,7 +37,11 @@ namespace com.selraren.CallBrowser {
             return new AudioPlayerExternal(executable);
         }
 
+        /// <summary>
+        /// Stops playback, so a player's device, streams and file are released with it.
+        /// </summary>
         public virtual void Dispose() {
+            Stop();
         }
 
         public virtual void UpdateState() {
