@@ -158,12 +158,12 @@ namespace com.selraren.CallBrowser
         {
             try
             {
-                this.datasetLock.AcquireReaderLock(Timeout.Infinite);
+                this.datasetLock.AcquireWriterLock(Timeout.Infinite);
                 this.DisposeDataset();
             }
             finally
             {
-                this.datasetLock.ReleaseReaderLock();
+                this.datasetLock.ReleaseWriterLock();
             }
         }
 
