@@ -283,7 +283,11 @@ namespace com.selraren.CallBrowser
                     // does not change on every refresh. A larger count is measured as its own
                     // digits, e.g. 2500000. The extra 20 pixels cover the 12-pixel left margin
                     // used by grid_RowPostPaint.
-                    Size s = TextRenderer.MeasureText(this.grid.CreateGraphics(), rowCount > 100000 ? rowCount.ToString() : "100000", this.grid.Font, new Size(Int32.MaxValue, Int32.MaxValue), TextFormatFlags.NoPadding);
+                    Size s;
+                    using (Graphics g = this.grid.CreateGraphics())
+                    {
+                        s = TextRenderer.MeasureText(g, rowCount > 100000 ? rowCount.ToString() : "100000", this.grid.Font, new Size(Int32.MaxValue, Int32.MaxValue), TextFormatFlags.NoPadding);
+                    }
                     this.grid.RowHeadersWidth = s.Width + 20;
                     this.grid.Invalidate();
                     // This must run after RowCount is set, because it maps the saved uids to the
