@@ -415,17 +415,7 @@ namespace selraren.Tests.CallBrowser
             using (var run = Started(1))
             {
                 var file = Path.Combine(run.Home, "phonebook.csv");
-                run.Click("menuEditPhoneBook");
-                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
-                run.Ui.Invoke(() =>
-                {
-                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
-                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
-                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
-                });
-
-                run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonSave").PerformClick());
-                run.Ui.AnswerFileDialog("Save", file);
+                var manager = SavePhoneBookOfAlice(run, file);
                 run.Ui.Click<PhoneBookCsvExportForm>("buttonOk");
                 run.Ui.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains("Alice"), "the exported phone book");
 
@@ -445,17 +435,7 @@ namespace selraren.Tests.CallBrowser
             using (var run = Started(1))
             {
                 var file = Path.Combine(run.Home, "phonebook.csv");
-                run.Click("menuEditPhoneBook");
-                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
-                run.Ui.Invoke(() =>
-                {
-                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
-                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
-                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
-                });
-
-                run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonSave").PerformClick());
-                run.Ui.AnswerFileDialog("Save", file);
+                SavePhoneBookOfAlice(run, file);
                 var export = run.Ui.WaitForForm<PhoneBookCsvExportForm>();
                 run.Ui.Invoke(() => CallBrowserRun.Get<RadioButton>(export, "radioButtonOther").Checked = true);
                 run.Ui.Post(() => CallBrowserRun.Get<Button>(export, "buttonOk").PerformClick());
@@ -592,6 +572,25 @@ namespace selraren.Tests.CallBrowser
                 var statistics = RunStatistics(run, 1, new StatisticsDefinition.Column { Name = "calls", Operation = StatisticsDefinition.Operation.Count });
                 run.Ui.WaitFor(() => Summary(run, statistics, "Sum") == "2", "two calls counted");
             }
+        }
+
+        /// <summary>
+        /// Opens the phone book, adds Alice (299) and saves it to the file; the export dialog comes next.
+        /// </summary>
+        static PhoneBookManagerForm SavePhoneBookOfAlice(CallBrowserRun run, string file)
+        {
+            run.Click("menuEditPhoneBook");
+            var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
+            run.Ui.Invoke(() =>
+            {
+                CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
+                CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
+                CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
+            });
+
+            run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonSave").PerformClick());
+            run.Ui.AnswerFileDialog("Save", file);
+            return manager;
         }
 
         /// <summary>

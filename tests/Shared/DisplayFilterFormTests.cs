@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using com.selraren;
@@ -12,27 +13,15 @@ namespace selraren.Tests.Shared
         public void DisplayFilterPageTakesANumberPatternIntoTheFilterAndItsWhereClause()
         {
             var colDef = new ColumnDefinition();
-            Filter result = null;
             int height = 0;
-            UiThread.Run(() =>
+            var result = Confirm(colDef, new Filter { Name = "Calls with Bob" }, form =>
             {
-                using (var parent = Ui.Parent())
-                using (var form = new DisplayFilterForm(colDef, null, false, true))
-                {
-                    form.Filter = new Filter { Name = "Calls with Bob" };
-                    Ui.Drive(() =>
-                    {
-                        var page = Ui.Find<SimpleDisplayFilterTabPageControl>(form);
-                        if (page == null || !form.Visible)
-                            return false;
-                        height = form.Height;
-                        Ui.Find<TextBox>(page, t => t.Name == "textBoxNumber").Text = "0123*";
-                        Ui.Button(form, "OK").PerformClick();
-                        return true;
-                    });
-                    if (form.ShowDialog(parent) == DialogResult.OK)
-                        result = form.Filter;
-                }
+                var page = Ui.Find<SimpleDisplayFilterTabPageControl>(form);
+                if (page == null)
+                    return false;
+                height = form.Height;
+                Ui.Find<TextBox>(page, t => t.Name == "textBoxNumber").Text = "0123*";
+                return true;
             });
             // its group boxes grow no further than their content (Mono counted their captions twice)
             Assert.InRange(height, 100, Screen.PrimaryScreen.WorkingArea.Height);
@@ -52,24 +41,7 @@ namespace selraren.Tests.Shared
             var colDef = new ColumnDefinition();
             var filter = new Filter { Name = "From Bob" };
             filter.expressions.Add(new Filter.Expression { Name = "Bob", CallsFromIncl = "0123" });
-            Filter result = null;
-            UiThread.Run(() =>
-            {
-                using (var parent = Ui.Parent())
-                using (var form = new DisplayFilterForm(colDef, null, false, true))
-                {
-                    form.Filter = filter;
-                    Ui.Drive(() =>
-                    {
-                        if (Ui.Find<AdvancedDisplayFilterTabPageControl>(form) == null || !form.Visible)
-                            return false;
-                        Ui.Button(form, "OK").PerformClick();
-                        return true;
-                    });
-                    if (form.ShowDialog(parent) == DialogResult.OK)
-                        result = form.Filter;
-                }
-            });
+            var result = Confirm(colDef, filter, form => Ui.Find<AdvancedDisplayFilterTabPageControl>(form) != null);
             Assert.NotNull(result);
             var expression = Assert.IsType<Filter.Expression>(result.expressions.Single());
             Assert.Equal("0123", expression.CallsFromIncl);
@@ -88,24 +60,7 @@ namespace selraren.Tests.Shared
             var urgent = new Filter.Expression { Name = "Urgent" };
             urgent.restrictions.Add(new Filter.Expression.Restriction { Field = ColumnDefinition.ColumnNames.comment, Operation = "=", Value = "urgent" });
             filter.expressions.Add(urgent);
-            Filter result = null;
-            UiThread.Run(() =>
-            {
-                using (var parent = Ui.Parent())
-                using (var form = new DisplayFilterForm(colDef, null, false, true))
-                {
-                    form.Filter = filter;
-                    Ui.Drive(() =>
-                    {
-                        if (Ui.Find<AdvancedDisplayFilterTabPageControl>(form) == null || !form.Visible)
-                            return false;
-                        Ui.Button(form, "OK").PerformClick();
-                        return true;
-                    });
-                    if (form.ShowDialog(parent) == DialogResult.OK)
-                        result = form.Filter;
-                }
-            });
+            var result = Confirm(colDef, filter, form => Ui.Find<AdvancedDisplayFilterTabPageControl>(form) != null);
             Assert.NotNull(result);
             Assert.Equal(2, result.expressions.Count);
             var restriction = Assert.IsType<Filter.Expression>(result.expressions[1]).restrictions.Single();
@@ -123,6 +78,28 @@ namespace selraren.Tests.Shared
             var tagged = new Filter.Expression { Name = "Tagged" };
             tagged.restrictions.Add(new Filter.Expression.Restriction { Field = ColumnDefinition.ColumnNames.comment, Operation = "=", Value = "urgent" });
             filter.expressions.Add(tagged);
+            var result = Confirm(colDef, filter, form =>
+            {
+                var grid = Ui.Find<DataGridView>(form);
+                if (grid == null)
+                    return false;
+                grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Value").Index, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "0xfeed";
+                grid.EndEdit();
+                return true;
+            });
+            Assert.NotNull(result);
+            var restriction = Assert.IsType<Filter.Expression>(result.expressions.Single()).restrictions.Single();
+            Assert.Equal("0xfeed", restriction.Value);
+        }
+
+        /// <summary>
+        /// Shows the dialog with the filter. Once the dialog is shown and drive says it is done (false: not
+        /// yet), OK is pressed. Returns the filter that OK gave back, else null.
+        /// </summary>
+        static Filter Confirm(ColumnDefinition colDef, Filter filter, Func<DisplayFilterForm, bool> drive)
+        {
             Filter result = null;
             UiThread.Run(() =>
             {
@@ -132,13 +109,8 @@ namespace selraren.Tests.Shared
                     form.Filter = filter;
                     Ui.Drive(() =>
                     {
-                        var grid = Ui.Find<DataGridView>(form);
-                        if (grid == null || !form.Visible)
+                        if (!form.Visible || !drive(form))
                             return false;
-                        grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Value").Index, 0];
-                        grid.BeginEdit(true);
-                        grid.EditingControl.Text = "0xfeed";
-                        grid.EndEdit();
                         Ui.Button(form, "OK").PerformClick();
                         return true;
                     });
@@ -146,9 +118,7 @@ namespace selraren.Tests.Shared
                         result = form.Filter;
                 }
             });
-            Assert.NotNull(result);
-            var restriction = Assert.IsType<Filter.Expression>(result.expressions.Single()).restrictions.Single();
-            Assert.Equal("0xfeed", restriction.Value);
+            return result;
         }
     }
 }
