@@ -18,7 +18,6 @@ namespace com.selraren.netConfigTool
 			get { return operationState; }
 		}
 	}
-	public delegate void OperationStateChangedEventHandler(object sender, OperationStateChangedEventArgs e);
 
 	public class ChangesPendingChangedEventArgs : EventArgs
 	{
@@ -33,14 +32,12 @@ namespace com.selraren.netConfigTool
 			get { return changesPending; }
 		}
 	}
-	public delegate void ChangesPendingChangedEventHandler(object sender, ChangesPendingChangedEventArgs e);
 
 	public class SubItemCollectionChangedEventArgs : EventArgs
 	{
 		public IEnumerable<ConfigItem> NewItems { get; set; }
 		public IEnumerable<ConfigItem> OldItems { get; set; }
 	}
-	public delegate void SubItemCollectionChangedEventHandler(object sender, SubItemCollectionChangedEventArgs e);
 
 	/// <summary>
 	/// Base node of the configuration tree. It owns its sub-item collection, tracks its parent, and
