@@ -472,14 +472,7 @@ namespace selraren.Tests.CallBrowser
         {
             using (var run = Started(1))
             {
-                run.Click("menuEditPhoneBook");
-                var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
-                run.Ui.Invoke(() =>
-                {
-                    CallBrowserRun.Get<TextBox>(manager, "textBoxNumber").Text = "299";
-                    CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
-                    CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
-                });
+                AddAliceToThePhoneBook(run);
                 run.Ui.Click<PhoneBookManagerForm>("buttonOk");
                 Func<bool> named = () => run.Grid.RowCount == 1 && run.Grid.Rows[0].Cells["_from"].FormattedValue.ToString() == "Alice";
                 run.Ui.WaitFor(named, "the caller named from the phone book");
@@ -575,9 +568,9 @@ namespace selraren.Tests.CallBrowser
         }
 
         /// <summary>
-        /// Opens the phone book, adds Alice (299) and saves it to the file; the export dialog comes next.
+        /// Opens the phone book and adds Alice (299).
         /// </summary>
-        static PhoneBookManagerForm SavePhoneBookOfAlice(CallBrowserRun run, string file)
+        static PhoneBookManagerForm AddAliceToThePhoneBook(CallBrowserRun run)
         {
             run.Click("menuEditPhoneBook");
             var manager = run.Ui.WaitForForm<PhoneBookManagerForm>();
@@ -587,7 +580,15 @@ namespace selraren.Tests.CallBrowser
                 CallBrowserRun.Get<TextBox>(manager, "textBoxName").Text = "Alice";
                 CallBrowserRun.Get<Button>(manager, "buttonAdd").PerformClick();
             });
+            return manager;
+        }
 
+        /// <summary>
+        /// Adds Alice to the phone book and saves it to the file; the export dialog comes next.
+        /// </summary>
+        static PhoneBookManagerForm SavePhoneBookOfAlice(CallBrowserRun run, string file)
+        {
+            var manager = AddAliceToThePhoneBook(run);
             run.Ui.Post(() => CallBrowserRun.Get<ToolStripItem>(manager, "toolStripButtonSave").PerformClick());
             run.Ui.AnswerFileDialog("Save", file);
             return manager;
